@@ -1,0 +1,27 @@
+using Device.Infrastructure.ObjectModel;
+
+namespace Device.VALRIFEN.Commands
+{
+    /// <summary>
+    /// Command class of the query (CUS) "Get temperature calibrations applied"
+    /// </summary>
+    public class GetTemperatureCalibrationAppliedCommand : CommandBase
+    {
+        /// <summary>
+        /// No constructor passes this byte to CommandBase here.
+        /// </summary>
+        private const byte CommandByte = 0x3E;
+
+        /// <summary>
+        /// Gets the Value Temperature Conversion. Value/10
+        /// </summary>
+        /// <value>
+        /// The value temperature conversion.
+        /// </value>
+        public double ValueTemperatureConversion
+        {
+            // Value is in tenths of a degree: 253 gives 25.3.
+            get { return Value / 10.0d; }
+        }
+    }
+}

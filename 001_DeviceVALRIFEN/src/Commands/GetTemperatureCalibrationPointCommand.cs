@@ -1,0 +1,34 @@
+#region
+
+using Device.Infrastructure.ObjectModel;
+
+#endregion
+
+namespace Device.VALRIFEN.Commands
+{
+#pragma warning disable 1591
+
+    /// <summary>
+    /// Command class of the query (CUS) "Get temperature calibrations applied" CP
+    /// </summary>
+    public class GetTemperatureCalibrationPointCommand : CommandBase
+    {
+        /// <summary>
+        /// No constructor passes this byte to CommandBase here.
+        /// </summary>
+        private const byte CommandByte = 0x3D;
+
+        /// <summary>
+        /// Gets the Value Temperature Conversion. Value/10
+        /// </summary>
+        /// <value>
+        /// The value temperature conversion.
+        /// </value>
+        public double ValueTemperatureConversion
+        {
+            // Value is in tenths of a degree: 253 gives 25.3, same scaling as the applied
+            // calibration query.
+            get { return Value / 10.0d; }
+        }
+    }
+}

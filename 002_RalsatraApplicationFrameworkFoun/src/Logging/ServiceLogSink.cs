@@ -1,0 +1,18 @@
+namespace Ralsatra.ApplicationFramework.Foundation.Logging
+{
+    /// <summary>
+    /// Implementation of a Trace Listener that sends logging to the web-service log.
+    /// </summary>
+    public class ServiceLogSink : LogSinkBase
+    {
+        /// <summary>
+        /// Gets the log destination
+        /// </summary>
+        public override RalsatraLogDestination LogDestination
+        {
+            // Fixed destination for every entry written through this sink; the routing itself is
+            // left to the shared base class.
+            get { return RalsatraLogDestination.Service; }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+
+namespace Dalsario.AnalysisLibrary.ObjectModel.DataSources
+{
+    /// <summary>
+    /// Holds the image for the  Melting Curves tab.
+    /// </summary>
+    [Serializable]
+    [ExcludeFromCodeCoverage]
+    public class MeltDataCurves
+    {
+        /// <summary>
+        /// Gets or sets the curves image.
+        /// </summary>
+        /// <value>
+        /// The curves image.
+        /// </value>
+        [SuppressMessage("Microsoft.Performance", "CA1819:PropertiesShouldNotReturnArrays", Justification = "DT: Property is required for serialization.")]
+        public byte[] CurvesImage { get; set; }
+    }
+}

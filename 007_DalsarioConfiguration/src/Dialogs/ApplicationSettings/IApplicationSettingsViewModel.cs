@@ -1,0 +1,19 @@
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Dalsario.Auth.DataTypes;
+
+namespace Dalsario.Configuration.Dialogs.ApplicationSettings
+{
+  /// <summary>
+  /// Settings edited in the application-settings dialog: password renewal interval and required
+  /// password strength.
+  /// </summary>
+  public interface IApplicationSettingsViewModel : IViewModel
+  {
+    /// <summary>
+    /// Nullable, so the dialog can hold no interval value at all.
+    /// </summary>
+    int? PasswordRenewalInterval { get; set; }
+
+    PasswordStrength PasswordStrengthCurrentValue { get; set; }
+  }
+}

@@ -1,0 +1,15 @@
+namespace Dalsario.Controls.RunPhaseControl.Phases
+{
+    using Infrastructure.Interfaces.RunProfile;
+
+    using ObjectModel.Experiment.Run;
+
+    /// <summary>
+    /// A temperature step inside a cycle, bound to its object-model CycleStep.
+    /// </summary>
+    public interface ICycleStepViewModel : ITemperatureStepViewModel
+    {
+        CycleStep CycleStep { get; set; }
+        bool IsRemoveEnabled { get; set; }
+    }
+}

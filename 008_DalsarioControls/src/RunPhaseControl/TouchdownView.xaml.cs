@@ -1,0 +1,20 @@
+using Dalsario.Infrastructure.CustomAttributes;
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using ExcludeFromCodeCoverageAttribute = Dalsario.Infrastructure.CustomAttributes.RalsatraExcludeFromCodeCoverageAttribute;
+
+namespace Dalsario.Controls.RunPhaseControl
+{
+    [ExcludeFromCodeCoverage("UI: advantage of unit tests compared to efforts is too small", ApprovedBy = "John Sample", ApprovedOn = "2016-02-10")]
+    public partial class TouchdownView : MitavikViewBase, ITouchdownView
+    {
+
+        /// <summary>
+        /// Code-behind only loads the XAML; the touchdown fields and OK/Cancel buttons are declared
+        /// in the markup.
+        /// </summary>
+        public TouchdownView()
+        {
+            InitializeComponent();
+        }
+    }
+}

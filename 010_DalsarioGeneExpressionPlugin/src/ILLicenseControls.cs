@@ -1,0 +1,8 @@
+using Microsoft.Practices.ObjectBuilder2;
+
+/// <summary>
+/// Empty internal class with no members.
+/// </summary>
+internal class ILLicenseControls
+{
+}

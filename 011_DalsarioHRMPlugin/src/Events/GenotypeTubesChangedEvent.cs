@@ -1,0 +1,9 @@
+using Ralsatra.ApplicationFramework.Foundation.Events;
+
+namespace Dalsario.HRMPlugin.Events
+{
+    /// <summary>
+    /// The GenotypeTubesChangedEvent class.
+    /// </summary>
+    public class GenotypeTubesChangedEvent : EventAggregatorEventBase<GenotypeTubesChangedEventArgs> { }
+}

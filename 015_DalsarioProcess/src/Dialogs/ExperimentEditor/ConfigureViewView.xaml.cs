@@ -1,0 +1,38 @@
+namespace Dalsario.Process.Dialogs.ExperimentEditor
+{
+    using System.Diagnostics.CodeAnalysis;
+    using System.Windows;
+    using System.Windows.Controls;
+
+    using Ralsatra.ApplicationFramework.Foundation.Utility.Formatter;
+    using Ralsatra.ApplicationFramework.Presentation.KeyBoards;
+    using Ralsatra.ApplicationFramework.Presentation.Utilities;
+
+    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.Infrastructure.Plugins.Entities;
+    using Dalsario.Infrastructure.Resources;
+
+    using Dalsario.ObjectModel.Experiment.Run;
+    using Dalsario.ObjectModel.ExternalIO;
+    using Dalsario.Process.Resources;
+    using Dalsario.Process.Resources.Messages;
+
+    /// <summary>
+    /// Interaction logic for ConfigureViewView.xaml
+    /// </summary>
+    [RalsatraExcludeFromCodeCoverage("UI: advantage of unit tests compared to efforts is too small", ApprovedBy = "Sam Reviewer", ApprovedOn = "2016-02-10")]
+    public partial class ConfigureViewView : IConfigureViewView
+    {
+        #region constructors
+
+        /// <summary>
+        ///   Initializes a new instance of the <see cref="ConfigureViewView" /> class.
+        /// </summary>
+        public ConfigureViewView()
+        {
+            this.InitializeComponent();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+namespace Dalsario.TargetDetectionPlugin.Common.Events
+{
+    /// <summary>
+    /// Kind of change carried by a run-profile data change.
+    /// </summary>
+    public enum DataChangedOperation
+    {
+        Added,
+        Updated,
+        Deleted,
+
+    };
+}

@@ -1,0 +1,8 @@
+using Ralsatra.ApplicationFramework.Foundation.Events;
+
+namespace Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process
+{
+    public class StepSelectionChangedEvent : EventAggregatorEventBase<StepSelectionChangedEventArguments>
+    {
+    }
+}
