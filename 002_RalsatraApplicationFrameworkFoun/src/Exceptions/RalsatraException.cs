@@ -1,5 +1,5 @@
 using Ralsatra.ApplicationFramework.Foundation.Logging;
-using Ralsatra.ApplicationFramework.Foundation.Resources.LogMessages;
+using static Ralsatra.ApplicationFramework.Foundation.Resources.LogMessages;
 using Ralsatra.ApplicationFramework.Internationalization;
 using System;
 using System.Diagnostics;

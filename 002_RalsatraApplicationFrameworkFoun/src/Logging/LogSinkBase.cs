@@ -273,6 +273,8 @@ namespace Ralsatra.ApplicationFramework.Foundation.Logging
                         eventType = TraceEventType.Warning;
                         break;
 
+                    case RalsatraLogLevel.UserInfo:
+                    case RalsatraLogLevel.Default:
                     case RalsatraLogLevel.Information:
                         eventType = TraceEventType.Information;
                         break;

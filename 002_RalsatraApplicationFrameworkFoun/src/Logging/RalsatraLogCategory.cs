@@ -47,5 +47,70 @@ namespace Ralsatra.ApplicationFramework.Foundation.Logging
         /// Models all log contents that do not describe in the other categories.
         /// </summary>
         Other = 7,
+
+        /// <summary>
+        /// Used for logging the work of the application's controllers.
+        /// </summary>
+        Application = 8,
+
+        /// <summary>
+        /// Used for logging business rules and domain data, e.g. kit information.
+        /// </summary>
+        Business = 9,
+
+        /// <summary>
+        /// Used for logging configuration and settings changes.
+        /// </summary>
+        Configuration = 10,
+
+        /// <summary>
+        /// Used for logging the setting up of views and view models.
+        /// </summary>
+        Setup = 11,
+
+        /// <summary>
+        /// Used for logging technical details such as file loading.
+        /// </summary>
+        Technical = 12,
+
+        /// <summary>
+        /// Used for tracing the end of methods.
+        /// </summary>
+        MethodExit = 13,
+
+        /// <summary>
+        /// Used for logging how the application is used.
+        /// </summary>
+        Usage = 14,
+
+        /// <summary>
+        /// Used for messages meant for development and debugging.
+        /// </summary>
+        Debug = 15,
+
+        /// <summary>
+        /// Used for informational messages of the application.
+        /// </summary>
+        Information = 16,
+
+        /// <summary>
+        /// Used for warnings of the application.
+        /// </summary>
+        Warning = 17,
+
+        /// <summary>
+        /// Used for errors of the application.
+        /// </summary>
+        Error = 18,
+
+        /// <summary>
+        /// Used for critical events of the application, such as its start, and failures it cannot continue after.
+        /// </summary>
+        Critical = 19,
+
+        /// <summary>
+        /// Used for exceptions caught by the application.
+        /// </summary>
+        Exception = 20,
     }
 }

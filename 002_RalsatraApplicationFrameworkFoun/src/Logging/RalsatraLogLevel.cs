@@ -38,13 +38,24 @@ namespace Ralsatra.ApplicationFramework.Foundation.Logging
         Warning = 3,
 
         /// <summary>
+        /// Information meant for the user's record, such as the start and end of the application.
+        /// Written wherever information is written.
+        /// </summary>
+        UserInfo = 4,
+
+        /// <summary>
+        /// The level of a message that asks for no particular level. Written wherever information is written.
+        /// </summary>
+        Default = 5,
+
+        /// <summary>
         /// Informations. Confirmation that an action was taken or a task operated on expectantly.
         /// </summary>
-        Information = 4,
+        Information = 6,
 
         /// <summary>
         /// Verbose information. Log all information to assist with debugging.
         /// </summary>
-        Verbose = 5,
+        Verbose = 7,
     }
 }

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.InteropServices;
 using Ralsatra.ApplicationFramework.Foundation.Resources;
-using Ralsatra.ApplicationFramework.Foundation.Resources.LogMessages;
+using static Ralsatra.ApplicationFramework.Foundation.Resources.LogMessages;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace Ralsatra.ApplicationFramework.Foundation.Logging

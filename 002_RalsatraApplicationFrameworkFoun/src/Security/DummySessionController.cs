@@ -6,11 +6,11 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
     using Microsoft.Practices.Composite.Events;
 
     using Ralsatra.ApplicationFramework.Foundation.Logging;
-    using Ralsatra.ApplicationFramework.Foundation.Resources.LogMessages;
+    using static Ralsatra.ApplicationFramework.Foundation.Resources.LogMessages;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.GalteLin.Model;
+    using Ralsatra.MitavikAuth.Model;
 
     using Stateless;
 
@@ -196,7 +196,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
 
             AuthenticationResult authenticationResult = this.Authenticate(applicationMode, userName, password);
 
-            if(authenticationResult.Status == AuthenticationStatus.Authenticated)
+            if(authenticationResult.Status == AuthenticationStatus.AuthenticationSucceeded)
             {
                 // The user comes from the authentication result, not from userName. Authenticate
                 // currently returns a fixed "Admin" user whatever name is passed in.
@@ -235,7 +235,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
             // match its signature.
             AuthenticationResult authenticationResult = this.Authenticate(applicationMode, pin, fileName);
 
-            if (authenticationResult.Status == AuthenticationStatus.Authenticated)
+            if (authenticationResult.Status == AuthenticationStatus.AuthenticationSucceeded)
             {
                 this.startSessionTriggerParameter = new StartSessionTriggerParameter
                 {
@@ -318,7 +318,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
 
             // If authentication fails, the session stays locked and the result is returned for the
             // caller to inspect.
-            if(authenticationResult.Status == AuthenticationStatus.Authenticated)
+            if(authenticationResult.Status == AuthenticationStatus.AuthenticationSucceeded)
             {
                 this.machine.Fire(SessionControllerStateTrigger.UnlockSession);
             }
@@ -369,7 +369,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
         {
             // Every call is accepted with the same user and the same two permissions. The
             // arguments are ignored.
-            return new AuthenticationResult(AuthenticationStatus.Authenticated, new UserInfo("Admin", DateTime.Now, true), new[] {"diagnose", "service"});
+            return new AuthenticationResult(AuthenticationStatus.AuthenticationSucceeded, new UserInfo("Admin", DateTime.Now, true), new[] {"diagnose", "service"});
         }
 
         /// <summary>
@@ -382,7 +382,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
         [SuppressMessage("Microsoft.Usage", "CA1801", Justification = "This warning will disappear as soon as there is a real implementation.")]
         private AuthenticationResult Authenticate(ApplicationMode applicationMode, string pin, string filename)
         {
-            return new AuthenticationResult(AuthenticationStatus.Authenticated, new UserInfo("Admin", DateTime.Now, true), new[] { "diagnose", "service" });
+            return new AuthenticationResult(AuthenticationStatus.AuthenticationSucceeded, new UserInfo("Admin", DateTime.Now, true), new[] { "diagnose", "service" });
         }
 
         /// <summary>

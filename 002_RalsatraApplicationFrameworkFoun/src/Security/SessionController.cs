@@ -6,8 +6,8 @@ using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Resources;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
-using Ralsatra.GalteLin.Model;
-using Ralsatra.GalteLin.Services;
+using Ralsatra.MitavikAuth.Model;
+using Ralsatra.MitavikAuth.Services;
 using Stateless;
 using Ralsatra.ApplicationFramework.Internationalization;
 
@@ -75,7 +75,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
 		{
 			var authenticationResult = _authenticationService.CheckCredentials(password.Password, userName);
 
-			if (authenticationResult.Status == AuthenticationStatus.Success)
+			if (authenticationResult.Status == AuthenticationStatus.AuthenticationSucceeded)
 			{
 				// Stored in a field before Fire because the OpenSession entry action reads it from
 				// there; the trigger itself carries no arguments.
@@ -98,7 +98,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
 		{
 			var authenticationResult = _serviceUserAuthenticationService.CheckCredentials(pin, fileName);
 
-			if (authenticationResult.Status == AuthenticationStatus.Success)
+			if (authenticationResult.Status == AuthenticationStatus.AuthenticationSucceeded)
 			{
 				_startSessionTriggerParameter = new StartSessionTriggerParameter
 					{
@@ -141,7 +141,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
 				authenticationResult = _authenticationService.CheckCredentials(password.Password, CurrentSession.CurrentUser.UserName);
 			}
 
-			if (authenticationResult.Status == AuthenticationStatus.Success)
+			if (authenticationResult.Status == AuthenticationStatus.AuthenticationSucceeded)
 			{
 				_stateMachine.Fire(SessionControllerStateTrigger.UnlockSession);
 			}

@@ -19,7 +19,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
     /// var propertyName = PropertyHelper.GetPropertyName(() => this.Record.Name);
     /// </code>
     /// </example>
-    public static class PropertyHelper
+    public static partial class PropertyHelper
     {
         /// <summary>
         /// Extracts the name of the property that is represented in the expression.

@@ -35,9 +35,12 @@ namespace Ralsatra.MitavikAuth.Services
         private readonly object syncRoot = new object();
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="UserStore"/> class with no accounts and no roles.
+        /// Initializes a new instance of the <see cref="UserStore"/> class with no accounts and the roles
+        /// listed, separated by commas, in the appSetting Security.Roles.
         /// </summary>
         public UserStore()
+            : this((System.Configuration.ConfigurationManager.AppSettings["Security.Roles"] ?? string.Empty)
+                .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(role => role.Trim()))
         {
         }
 

@@ -3,6 +3,7 @@ namespace Ralsatra.ApplicationFramework.WcfClient.Service {
     using System.Diagnostics;
     using System.ServiceModel;
     using BrokerInterface;
+    using Ralsatra.Garrilio.InstrumentInterface.Bvbroker;
     
     
     [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
