@@ -17,11 +17,6 @@ namespace Device.Infrastructure.Interfaces
         bool IsOpen { get; }
 
         /// <summary>
-        /// Gets the number of received bytes that have not been read yet.
-        /// </summary>
-        int BytesToRead { get; }
-
-        /// <summary>
         /// Gets or sets the time in milliseconds <see cref="Read"/> waits for the first byte.
         /// </summary>
         int ReadTimeout { get; set; }

@@ -13,6 +13,14 @@ namespace Device.VALRIFEN.Commands
         private const byte CommandByte = 0x3E;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="GetTemperatureCalibrationAppliedCommand"/> class.
+        /// </summary>
+        public GetTemperatureCalibrationAppliedCommand()
+            : base(CommandByte)
+        {
+        }
+
+        /// <summary>
         /// Gets the Value Temperature Conversion. Value/10
         /// </summary>
         /// <value>

@@ -19,6 +19,14 @@ namespace Device.VALRIFEN.Commands
         private const byte CommandByte = 0x3D;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="GetTemperatureCalibrationPointCommand"/> class.
+        /// </summary>
+        public GetTemperatureCalibrationPointCommand()
+            : base(CommandByte)
+        {
+        }
+
+        /// <summary>
         /// Gets the Value Temperature Conversion. Value/10
         /// </summary>
         /// <value>

@@ -17,6 +17,14 @@ namespace Device.VALRIFEN.Commands
         private const int Offset = 10;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="MoveDetectorCommand"/> class; the position is set before the command is sent.
+        /// </summary>
+        public MoveDetectorCommand()
+            : base(CommandByte)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="T:Device.VALRIFEN.Commands.MoveDetectorCommand" /> class.
         /// </summary>
         /// <param name="position">The position.</param>

@@ -22,7 +22,7 @@ namespace Device.VALRIFEN.Commands
         /// <summary>
         /// Empty constructor that calls the base constructor with the corresponding command byte.
         /// </summary>
-        private MoveSourceCommand()
+        public MoveSourceCommand()
             : base(CommandByteConstant)
         {
             // The table maps the caller's emitter position (keys 1 to 6) to the value the device

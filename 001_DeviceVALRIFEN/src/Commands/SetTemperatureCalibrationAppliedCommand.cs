@@ -14,6 +14,14 @@ namespace Device.VALRIFEN.Commands
         private const byte CommandByteConstant = 52;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="SetTemperatureCalibrationAppliedCommand"/> class.
+        /// </summary>
+        public SetTemperatureCalibrationAppliedCommand()
+            : base(CommandByteConstant)
+        {
+        }
+
+        /// <summary>
         /// Gets or sets the value temperature conversion.
         /// </summary>
         /// <value>

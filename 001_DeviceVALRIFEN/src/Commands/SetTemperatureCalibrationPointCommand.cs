@@ -14,6 +14,14 @@ namespace Device.VALRIFEN.Commands
         private const byte CommandByteConstant = 51;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="SetTemperatureCalibrationPointCommand"/> class.
+        /// </summary>
+        public SetTemperatureCalibrationPointCommand()
+            : base(CommandByteConstant)
+        {
+        }
+
+        /// <summary>
         /// Gets or sets the value temperature conversion.
         /// </summary>
         /// <value>

@@ -17,6 +17,14 @@ namespace Device.VALRIFEN.Commands
         private const ushort ValueStartConstant = 0x11;
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="TurnOnSourceCommand"/> class; the position is set before the command is sent.
+        /// </summary>
+        public TurnOnSourceCommand()
+            : base(CommandByteConstant)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the <see cref="TurnOnSourceCommand"/> class.
         /// </summary>
         /// <param name="position">The position.</param>

@@ -6,7 +6,6 @@ namespace Device.VALRIFEN.Interfaces
     using Device.VALRIFEN.Configuration;
     using Device.VALRIFEN.Enums;
     using Device.VALRIFEN.Events;
-    using Device.VALRIFEN.ExpectedInterfaces;
     using Device.VALRIFEN.ObjectModel;
     using Device.VALRIFEN.ThermalModel;
     using Device.VALRIFEN.Utility;

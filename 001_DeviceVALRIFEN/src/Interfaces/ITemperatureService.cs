@@ -2,7 +2,6 @@ namespace Device.VALRIFEN.Interfaces
 {
     using System.Diagnostics.CodeAnalysis;
 
-    using Device.VALRIFEN.ExpectedInterfaces;
     using Device.VALRIFEN.ObjectModel;
 
     /// <summary>

@@ -48,6 +48,15 @@ namespace Device.VALRIFEN.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The acquisition is ready..
+        /// </summary>
+        internal static string AcquisitionStep_AcquisitionIsReady {
+            get {
+                return ResourceManager.GetString("AcquisitionStep_AcquisitionIsReady", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Failed to find the default resource..
         /// </summary>
         internal static string Configuration_DefaultSection_NotFound {

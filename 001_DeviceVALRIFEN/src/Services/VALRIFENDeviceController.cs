@@ -17,6 +17,7 @@ using Device.VALRIFEN.Steps;
 using Microsoft.Practices.Composite.Logging;
 using Microsoft.Practices.Unity;
 using VALRIFENEngineState = Device.VALRIFEN.Interfaces.EngineState;
+using CycleStep = Device.ApplicationInterface.ObjectModel.DeviceRunProfile.CycleStep;
 
 namespace Device.VALRIFEN.Services
 {
@@ -25,7 +26,7 @@ namespace Device.VALRIFEN.Services
     /// Implements members that handle events occurring in the cycler connection and RotorGeneEngine. On invocation,
     /// these events are passed onto the application layer.
     /// </summary>
-    public class VALRIFENDeviceController : IDeviceController, INotifyPropertyChanged
+    public partial class VALRIFENDeviceController : IDeviceController, INotifyPropertyChanged
     {
         private const string NoCyclerConnectedPortName = "No Cycler connected";
         private readonly IFirmwareVersion _valrifenCarrierMinimumFirmwareVersion;

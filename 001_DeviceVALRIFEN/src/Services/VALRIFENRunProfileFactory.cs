@@ -2,11 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
+using Device.ApplicationInterface.ObjectModel;
 using Device.ApplicationInterface.ObjectModel.DeviceRunProfile;
 using Device.VALRIFEN.Configuration;
 using Device.VALRIFEN.Exceptions;
 using Device.VALRIFEN.Resources;
 using Device.VALRIFEN.Steps;
+using CycleStep = Device.VALRIFEN.Steps.CycleStep;
+using RunProfileCycleStep = Device.ApplicationInterface.ObjectModel.DeviceRunProfile.CycleStep;
 
 namespace Device.VALRIFEN.Services
 {
@@ -75,7 +78,7 @@ namespace Device.VALRIFEN.Services
                     if (!IsFirstCyclingPhase && runProfile.AutogainTimepoint == AutogainTimepoint.FirstCyclingStep)
                     {
                         var cyclingStep = runPhase as Cycling;
-                        List<CycleStep> steps = cyclingStep.CycleSteps;
+                        List<RunProfileCycleStep> steps = cyclingStep.CycleSteps;
                         
                         if (steps.Any(step => step.Acquisitions.Count > 0)) 
                         {
@@ -275,7 +278,7 @@ namespace Device.VALRIFEN.Services
         }
 
         #region Cycling Steps
-        private HoldStep CreateVALRIFENCycleStep(CycleStep step, int repetition)
+        private HoldStep CreateVALRIFENCycleStep(RunProfileCycleStep step, int repetition)
         {
             var holdStep = new HoldStep(step.Temperature, step.Duration);
             // The first repetition always uses the base temperature and duration. The touchdown

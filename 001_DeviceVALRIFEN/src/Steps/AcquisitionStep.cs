@@ -16,7 +16,7 @@ namespace Device.VALRIFEN.Steps
   using Device.VALRIFEN.Interfaces;
   using Device.VALRIFEN.Resources;
 
-  public class AcquisitionStep : Step, IAcquisitionStep
+  public partial class AcquisitionStep : Step, IAcquisitionStep
 {
   private const int NUMBER_OF_READINGS = 20;
   private readonly MoveSourceCommand moveExitationSourceCommand;

@@ -20,7 +20,7 @@ namespace Device.VALRIFEN.Steps
             set
             {
                 _runExecutionCancellationTokenSource = value;
-                TemperatureSteps.ForEach(step => { step.RunExecutionCancellationTokenSource = value; });
+                TemperatureSteps?.ForEach(step => { step.RunExecutionCancellationTokenSource = value; });
             }
         }
 

@@ -19,7 +19,7 @@ namespace Device.VALRIFEN.Steps
             set
             {
                 _runExecutionCancellationTokenSource = value;
-                CycleSteps.ForEach(step => { step.RunExecutionCancellationTokenSource = value; });
+                CycleSteps?.ForEach(step => { step.RunExecutionCancellationTokenSource = value; });
             }
         }
 

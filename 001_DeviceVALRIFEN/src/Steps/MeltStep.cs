@@ -22,7 +22,7 @@ namespace Device.VALRIFEN.Steps
             set
             {
                 _runExecutionCancellationToken = value;
-                TemperatureSteps.ForEach(step => step.RunExecutionCancellationTokenSource = value);
+                TemperatureSteps?.ForEach(step => step.RunExecutionCancellationTokenSource = value);
             }
         }
 

@@ -3,9 +3,6 @@ namespace Device.VALRIFEN.ThermalModel
     using System.Diagnostics.CodeAnalysis;
 
     using Device.VALRIFEN.Enums;
-    using Device.VALRIFEN.ThermalModel.Version40;
-    using Device.VALRIFEN.ThermalModel.Version50;
-    using Device.VALRIFEN.ThermalModel.Version60;
     using Device.VALRIFEN.Utility;
 
     /// <summary>
