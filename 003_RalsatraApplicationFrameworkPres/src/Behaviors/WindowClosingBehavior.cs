@@ -7,7 +7,7 @@ using System.Windows.Interactivity;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Presentation.Resources.TechnicalMessages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.TechnicalMessages;
 using Microsoft.Practices.ServiceLocation;
 
 #endregion Using Directives
@@ -36,7 +36,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Behaviors
             // Every close attempt is cancelled, including ones not made by the user, so this
             // window can only go away through the application manager.
             e.Cancel = true;
-            ServiceLocator.Current.GetInstance<IRalsatraLoggerFacade>().Log(RalsatraLogLevel.Info,
+            ServiceLocator.Current.GetInstance<IRalsatraLoggerFacade>().Log(RalsatraLogLevel.Information,
                 RalsatraLogCategory.User,
                 new RalsatraMessage(MessageKeys.WindowClosingBehavior_InterceptedClosingApplicationLogMessage));
 

@@ -14,15 +14,7 @@ using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Unity;
 using Microsoft.Win32;
 using Ralsatra.ApplicationFramework.Foundation;
-using Ralsatra.ApplicationFramework.Foundation.Auditing;
-using Ralsatra.ApplicationFramework.Foundation.ConfigurationReader;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-using Ralsatra.ApplicationFramework.Foundation.Ipc;
-using Ralsatra.ApplicationFramework.Foundation.Support;
-using Ralsatra.ApplicationFramework.Foundation.Support.ActionExecution;
-using Ralsatra.ApplicationFramework.Foundation.Support.AttributeValidation;
-using Ralsatra.ApplicationFramework.Foundation.Support.Retry;
-using Ralsatra.ApplicationFramework.Foundation.Tasks;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
@@ -631,11 +623,6 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
     /// showing the dialog.
     /// </summary>
     void SetUnsavedChangesDependentDialogFields();
-  }
-
-  public interface IUnlockSessionDialogViewModel : INonModalDialog
-  {
-    bool IsAuthenticationSuccessful { get; }
   }
 
   public interface IChangePasswordViewModel : INonModalDialog

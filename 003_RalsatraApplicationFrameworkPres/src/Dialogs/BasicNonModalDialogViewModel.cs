@@ -9,7 +9,7 @@ using Microsoft.Practices.Composite.Regions;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Foundation;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Presentation.Library;
+using Ralsatra.ApplicationFramework.Presentation.Resources;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Dialogs
 {

@@ -7,7 +7,6 @@ using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Foundation;
-using Ralsatra.ApplicationFramework.Presentation.Library;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Dialogs
 {

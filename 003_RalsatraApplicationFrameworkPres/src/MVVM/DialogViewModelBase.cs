@@ -10,7 +10,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
     /// Stores the result chosen through CloseCommand; subclasses decide when closing is allowed and
     /// what closing does.
     /// </summary>
-    public abstract class DialogViewModelBase : ViewModelBase
+    public abstract partial class DialogViewModelBase : ViewModelBase
     {
         private RalsatraParameterCommand<MessageBoxResult> closeCommand;
         private MessageBoxResult dialogResult;

@@ -11,7 +11,7 @@ using Microsoft.Practices.ServiceLocation;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Resources;
-using Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.Theme.AttachedProperties;
 using Ralsatra.Theme.Bindings;
@@ -229,7 +229,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
                 {
                     message = new RalsatraMessage(MessageKeys.MitavikViewBase_ViewIsInvisibleMessage, GetType().FullName);
                 }
-                Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Controller, message);
+                Logger.Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.Presentation, message);
             }
         }
 
@@ -237,7 +237,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         {
             if (Logger != null)
             {
-                Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Controller, new RalsatraMessage(MessageKeys.MitavikViewBase_ViewLoadedMessage, GetType().FullName));
+                Logger.Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.Presentation, new RalsatraMessage(MessageKeys.MitavikViewBase_ViewLoadedMessage, GetType().FullName));
             }
             // Loaded can fire more than once for the same view. The null check keeps a second
             // Loaded from attaching a duplicate handler, and Unloaded clears the field so the next
@@ -278,7 +278,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         {
             if (Logger != null)
             {
-                Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Controller,
+                Logger.Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.Presentation,
                            new RalsatraMessage(MessageKeys.MitavikViewBase_ViewUnloadedMessage, GetType().FullName));
             }
             if (errorEventhandler != null)
@@ -354,7 +354,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         {
             if (Logger != null)
             {
-                if (Logger.IsLogEnabled(RalsatraLogLevel.Debug, RalsatraLogCategory.View))
+                if (Logger.IsLogEnabled(RalsatraLogLevel.Verbose, RalsatraLogCategory.Presentation))
                 {
                     if (viewModel != null)
                     {
@@ -455,7 +455,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
                                         else
                                         {
                                             var msg = new RalsatraMessage(MessageKeys.TextBoxValueChangedByUserLogMessage, path, typeName, valueAsString);
-                                            Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.View, msg);
+                                            Logger.Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.Presentation, msg);
                                         }
                                         // This is set only after a TwoWay or OneWayToSource
                                         // binding was processed here. Other binding modes leave
@@ -543,7 +543,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
             {
                 if (Logger != null)
                 {
-                    if (Logger.IsLogEnabled(RalsatraLogLevel.Debug, RalsatraLogCategory.View))
+                    if (Logger.IsLogEnabled(RalsatraLogLevel.Verbose, RalsatraLogCategory.Presentation))
                     {
                         // Logging happens only if this TextBox is the one cached in
                         // OnSourceUpdated. Focus leaving a TextBox whose value did not change
@@ -552,7 +552,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
                         {
                             var msg = new RalsatraMessage(MessageKeys.TextBoxValueChangedByUserLogMessage, loggingDummyTextBoxPath,
                                                        loggingDummyTextBoxViewModelType, loggingDummyTextBoxValue);
-                            Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.View, msg);
+                            Logger.Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.Presentation, msg);
                             // Clearing the cache makes each cached value log only once, even if
                             // both focus loss and a forced update happen afterwards.
                             loggingDummyTextBox = null;

@@ -9,8 +9,8 @@ using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Foundation.Utility.ContextHelp;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
-using Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
-using Ralsatra.ApplicationFramework.Presentation.Resources.TechnicalMessages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.TechnicalMessages;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using System.Collections.Generic;
 namespace Ralsatra.ApplicationFramework.Presentation.MVVM
@@ -420,7 +420,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
         {
             // The notification carries the event's name, so bindings on that name refresh on every
             // state change.
-            OnPropertyChanged(p => ViewModelStateChanged);
+            OnPropertyChanged("ViewModelStateChanged");
             // The handler is copied so that a subscriber removed between the null check and the
             // call cannot cause a null invocation.
             EventHandler handler = ViewModelStateChanged;
@@ -513,10 +513,10 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
                 if (value != userCanActivate)
                 {
                     userCanActivate = value;
-                    OnPropertyChanged(p => UserCanActivate);
+                    this.OnPropertyChanged(p => UserCanActivate);
                     // CanActivate depends on this value, so bindings to CanActivate are notified
                     // as well.
-                    OnPropertyChanged(p => CanActivate);
+                    this.OnPropertyChanged(p => CanActivate);
                 }
             }
         }
@@ -583,7 +583,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
             // when the Created state is logged.
             RalsatraMessage ralsatraMessage = new RalsatraMessage(Resources.LogMessages.MessageKeys.ViewModelStateLogMessage,
                                                             DisplayName, State);
-            this.GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.Setup, ralsatraMessage);
+            this.GetLogger().Log(RalsatraLogLevel.Information, RalsatraLogCategory.Setup, ralsatraMessage);
         }
 
         /// <summary>
@@ -623,7 +623,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
                 if (value != displayName)
                 {
                     displayName = value;
-                    OnPropertyChanged(p => DisplayName);
+                    this.OnPropertyChanged(p => DisplayName);
                 }
             }
         }

@@ -6,7 +6,6 @@ using System.Linq;
 
 using Microsoft.Practices.Composite.Presentation.Regions;
 using Microsoft.Practices.Composite.Regions;
-using Ralsatra.ApplicationFramework.Foundation.Extensions;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Regions

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using Microsoft.Practices.Composite.Presentation.Regions.Behaviors;
 using Microsoft.Practices.Composite.Regions;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using PresentationConstants = Ralsatra.ApplicationFramework.Presentation.PresentationConstants;
 
 
 namespace Ralsatra.ApplicationFramework.Presentation.Regions

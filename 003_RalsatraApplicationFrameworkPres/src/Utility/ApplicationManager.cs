@@ -13,7 +13,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Utility
 	using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 	using Ralsatra.ApplicationFramework.Presentation.Events;
 	using Ralsatra.ApplicationFramework.Presentation.MVVM;
-	using Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
+	using static Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages;
 
 	/// <summary>
 	/// The Application Manager class is used to shutdown the application.

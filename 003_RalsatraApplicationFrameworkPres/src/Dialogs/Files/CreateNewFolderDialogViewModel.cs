@@ -33,7 +33,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
             // dereferences OkayCommand.
             this.CreateLocalCommands();
 
-            this.DisplayName = Strings.CreateNewFolderDialog_Caption;
+            this.DisplayName = Labels.CreateNewFolderDialog_Caption;
         }
 
         #endregion

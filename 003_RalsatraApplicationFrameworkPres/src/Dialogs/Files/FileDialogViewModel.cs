@@ -28,7 +28,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
     /// <summary>
     /// View model between the external interface and file dialog view.
     /// </summary>
-    public abstract class FileDialogViewModel : ModalDialogViewModelBase, IFileDialogViewModel
+    public abstract partial class FileDialogViewModel : ModalDialogViewModelBase, IFileDialogViewModel
     {
         private const string DefaultInitialPath = @"C:\";
 
@@ -472,7 +472,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
             // Box input is assumed only in file mode with a list entry selected, and only when
             // that entry has focus or nothing was typed; otherwise the typed text wins and goes
             // through manual validation.
-            var inputType = (PathSelectionMode == FileDialogPathSelectionMode.FilePath) && (SelectedEntry != null) && (SelectedEntryHasFocus || string.IsNullOrEmpty(EnteredPath)) ? FileDialogUserInputType.Box : FileDialogUserInputType.Manual;
+            var inputType = (PathSelectionMode == FileDialogPathSelectionMode.FilePath) && (SelectedEntry != null) && (SelectedEntryHasFocus || string.IsNullOrEmpty(EnteredPath)) ? FileDialogUserInputType.Selection : FileDialogUserInputType.Manual;
             Closing(inputType);
         }
 
@@ -1026,7 +1026,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
                 // The log records SelectedPath, not the path argument; both are the same when
                 // called from Closing.
                 var logMessage = new RalsatraMessage(Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages.MessageKeys.FileDialog_SelectedPath_msg, SelectedPath);
-                GetLogger().Log(RalsatraLogLevel.Info, RalsatraLogCategory.MethodExit, logMessage);
+                GetLogger().Log(RalsatraLogLevel.Information, RalsatraLogCategory.MethodExit, logMessage);
             }
         }
 
@@ -1044,7 +1044,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
                 // be published or keep the dialog from staying open after a failed validation.
                 SelectedPath = string.Empty;
                 // Check if the user selected a file/folder or enterd the path manually
-                if (inputType == FileDialogUserInputType.Box)
+                if (inputType == FileDialogUserInputType.Selection)
                 {
                     // If file path selection mode and a valid entry is selected handle it
                     if (PathSelectionMode == FileDialogPathSelectionMode.FilePath && SelectedEntry != null)

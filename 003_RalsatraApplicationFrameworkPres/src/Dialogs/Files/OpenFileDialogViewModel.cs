@@ -13,7 +13,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
     using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
-    using Ralsatra.ApplicationFramework.Presentation.Resources.ErrorMessages;
+    using static Ralsatra.ApplicationFramework.Presentation.Resources.ErrorMessages;
 
     /// <summary>
     /// This class contains the OpenFile ViewModel.

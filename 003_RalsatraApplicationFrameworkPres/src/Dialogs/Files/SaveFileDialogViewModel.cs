@@ -11,7 +11,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
     using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
-    using Ralsatra.ApplicationFramework.Presentation.Resources.ErrorMessages;
+    using static Ralsatra.ApplicationFramework.Presentation.Resources.ErrorMessages;
     using Messages = Ralsatra.ApplicationFramework.Presentation.Resources.Messages;
 
     ///<summary>

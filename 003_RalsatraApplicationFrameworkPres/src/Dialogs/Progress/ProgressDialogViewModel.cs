@@ -47,7 +47,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress
         public ProgressDialogViewModel(IUnityContainer container)
             : base(container)
         {
-            this.DisplayName = Strings.ProgressDialog_Caption;
+            this.DisplayName = Labels.ProgressDialog_Caption;
         }
 
         #endregion

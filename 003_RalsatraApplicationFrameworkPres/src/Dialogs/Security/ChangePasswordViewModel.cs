@@ -20,8 +20,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Ralsatra.ApplicationFramework.Presentation.Regions;
     using Ralsatra.ApplicationFramework.Presentation.Resources;
-    using Ralsatra.GalteLin.Model;
-    using Ralsatra.GalteLin.Services;
+    using Ralsatra.MitavikAuth.Model;
+    using Ralsatra.MitavikAuth.Services;
     using Ralsatra.Theme.Utility;
     using LogMessageKeys = Ralsatra.ApplicationFramework.Presentation.Resources.LogMessages.MessageKeys;
     using MessageKeys = Ralsatra.ApplicationFramework.Presentation.Resources.Messages.MessageKeys;
@@ -32,7 +32,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
     /// show its own messages.
     /// </summary>
     [HasSelfValidationAttribute]
-    public class ChangePasswordViewModel : NonModalDialogViewModelBase, IChangePasswordViewModel
+    public partial class ChangePasswordViewModel : NonModalDialogViewModelBase, IChangePasswordViewModel
     {
         private readonly IAuthenticationService authenticationService;
         private readonly ObservableCollection<MessageItem> _errorMessages;
@@ -60,7 +60,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
         {
             // The whitespace error item is built once and reused, so a repeated whitespace failure
             // adds the same object to ErrorMessages each time.
-            this._newPasswordPasswordEmptySpace = new ValidationErrorMessageItem(new RalsatraMessage(ErrorMessages.MessageKeys.Validation_Password_MustNotContainWhitespaces_msg));
+            this._newPasswordPasswordEmptySpace = new ValidationErrorMessageItem(new RalsatraMessage(Resources.ErrorMessages.MessageKeys.Validation_Password_MustNotContainWhitespaces_msg));
             this.authenticationService = authenticationService;
             this.CreateLocalCommands();
 
@@ -413,7 +413,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                 // Under the NoPassword policy, empty new and confirmation passwords are allowed.
                 if (string.IsNullOrEmpty(this.NewPassword) && this._passwordPolicyCategory != PasswordPolicyType.NoPassword)
                 {
-                    RalsatraMessage message = new RalsatraMessage(ErrorMessages.MessageKeys.ChangePassword_NewPasswordIsEmpty);
+                    RalsatraMessage message = new RalsatraMessage(Resources.ErrorMessages.MessageKeys.ChangePassword_NewPasswordIsEmpty);
                     results.AddResult(new ValidationResult(message, null, TypeHelper.NameOf(() => this.NewPassword), TypeHelper.NameOf<ChangePasswordViewModel>(c => ValidateNewPasswords(null)), null));
                     this._errorMessages.Add(new ValidationErrorMessageItem(message));
                 }
@@ -425,7 +425,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
 
                 if (string.IsNullOrEmpty(this.NewPasswordConfirmation) && this._passwordPolicyCategory != PasswordPolicyType.NoPassword)
                 {
-                    RalsatraMessage message = new RalsatraMessage(ErrorMessages.MessageKeys.ChangePassword_NewPasswordConfIsEmpty);
+                    RalsatraMessage message = new RalsatraMessage(Resources.ErrorMessages.MessageKeys.ChangePassword_NewPasswordConfIsEmpty);
                     results.AddResult(new ValidationResult(message, null, TypeHelper.NameOf(() => this.NewPasswordConfirmation), TypeHelper.NameOf<ChangePasswordViewModel>(c => ValidateNewPasswords(null)), null));
                     this._errorMessages.Add(new ValidationErrorMessageItem(message));
                 }
@@ -436,7 +436,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                 {
                     if (this.NewPassword != this.NewPasswordConfirmation)
                     {
-                        RalsatraMessage message = new RalsatraMessage(ErrorMessages.MessageKeys.ChangePassword_NewPasswordAndConfirmationMismatch);
+                        RalsatraMessage message = new RalsatraMessage(Resources.ErrorMessages.MessageKeys.ChangePassword_NewPasswordAndConfirmationMismatch);
                         results.AddResult(new ValidationResult(message, null, TypeHelper.NameOf(() => this.NewPasswordConfirmation), TypeHelper.NameOf<ChangePasswordViewModel>(c => ValidateNewPasswords(null)), null));
                         this._errorMessages.Add(new ValidationErrorMessageItem(message));
                     }
@@ -447,7 +447,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                 if (!string.IsNullOrEmpty(this.NewPassword) && !PasswordValidator.Validate(this.NewPassword, this._passwordPolicyCategory))
                 {
                     RalsatraMessage errorMessage = new RalsatraMessage(MessageKeys.ChangePassword_NewPasswordTooWeak, Messages.ChangePassword_NewStrongPasswordTooWeak);
-                    if (this._passwordPolicyCategory == PasswordPolicyType.Softer)
+                    if (this._passwordPolicyCategory == PasswordPolicyType.Basic)
                     {
                         errorMessage = new RalsatraMessage(MessageKeys.ChangePassword_NewPasswordTooWeak, MessageKeys.ChangePassword_NewSofterPasswordTooWeak);
                     }
@@ -461,7 +461,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
 
                 if (string.IsNullOrEmpty(this.OldPassword) && this._passwordPolicyCategory != PasswordPolicyType.NoPassword)
                 {
-                    RalsatraMessage message = new RalsatraMessage(ErrorMessages.MessageKeys.ChangePassword_OldPasswordIsEmpty);
+                    RalsatraMessage message = new RalsatraMessage(Resources.ErrorMessages.MessageKeys.ChangePassword_OldPasswordIsEmpty);
                     results.AddResult(new ValidationResult(message, null, TypeHelper.NameOf(() => this.OldPassword), TypeHelper.NameOf<ChangePasswordViewModel>(c => ValidateNewPasswords(null)), null));
                     this._errorMessages.Add(new ValidationErrorMessageItem(message));
                 }
@@ -471,7 +471,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                 // null, new "" gives an error too.
                 if (this.NewPassword == this.OldPassword || (string.IsNullOrEmpty(this.NewPassword) && string.IsNullOrEmpty(this.OldPassword)))
                 {
-                    RalsatraMessage message = new RalsatraMessage(ErrorMessages.MessageKeys.ChangePassword_NewPasswordAndOldMatch);
+                    RalsatraMessage message = new RalsatraMessage(Resources.ErrorMessages.MessageKeys.ChangePassword_NewPasswordAndOldMatch);
                     results.AddResult(new ValidationResult(message, null, TypeHelper.NameOf(() => this.NewPassword), TypeHelper.NameOf<ChangePasswordViewModel>(c => ValidateNewPasswords(null)), null));
                     this._errorMessages.Add(new ValidationErrorMessageItem(message));
                 }
@@ -550,7 +550,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                 this.Container.Resolve<IRemoteStateMonitorController>().UpdateUsersFromLocalUserManagement();
             }
 
-            if (result.Status == AuthenticationStatus.WrongPassword)
+            if (result.Status == AuthenticationStatus.UsernameOrPasswordIsNotCorrect)
             {
                 this.Container.Resolve<IAuditTrailLogger>().LogUserChanges(this.currentUser, new RalsatraMessage(LogMessageKeys.ChangePassword_InvalidOldPassword_adt, this.currentUser));
 
@@ -607,7 +607,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                 this.Container.Resolve<IAuditTrailLogger>().LogUserChanges(this.currentUser, new RalsatraMessage(LogMessageKeys.ChangePassword_NewPasswordAlreadyUsed_adt, this.currentUser));
 
                 this.Container.Resolve<IErrorDialogViewModel>().ShowError(
-                    new RalsatraMessage(ErrorMessages.MessageKeys.ChangePassword_NewPasswordUsedBefore),
+                    new RalsatraMessage(Resources.ErrorMessages.MessageKeys.ChangePassword_NewPasswordUsedBefore),
                     Messages.Login_ErrorCaption);
 
                 // The old password field is cleared only when it is visible. A password supplied
@@ -627,7 +627,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
 
                 var passwordHistoryService = this.Container.Resolve<IPasswordHistoryService>();
                 this.Container.Resolve<IErrorDialogViewModel>().ShowError(
-                    new RalsatraMessage(ErrorMessages.MessageKeys.ChangePassword_NewPasswordPartOfPasswordHistory, passwordHistoryService.HistorySize),
+                    new RalsatraMessage(Resources.ErrorMessages.MessageKeys.ChangePassword_NewPasswordPartOfPasswordHistory, passwordHistoryService.HistorySize),
                     Messages.Login_ErrorCaption);
 
                 if (this.ShowOldPassword)

@@ -11,6 +11,7 @@ using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Resources;
 using Ralsatra.ApplicationFramework.Presentation.Services;
 using Ralsatra.ApplicationFramework.Presentation.Utility;

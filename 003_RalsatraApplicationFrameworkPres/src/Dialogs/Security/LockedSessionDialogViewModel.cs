@@ -4,6 +4,7 @@ using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
+using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Resources;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security

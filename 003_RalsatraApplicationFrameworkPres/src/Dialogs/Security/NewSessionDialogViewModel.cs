@@ -342,7 +342,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                         Resources.Messages.Login_ErrorCaption,
                         true);
             }
-            else if (LastAuthenticationResponse.Status == AuthenticationStatus.PasswordInvalid)
+            else if (LastAuthenticationResponse.Status == AuthenticationStatus.LockedByWrongPasswordCounter)
             {
                 // PasswordInvalid is treated as too many wrong attempts and uses the
                 // deactivated-user dialog.
@@ -351,7 +351,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                         new RalsatraMessage(Resources.Messages.MessageKeys.NewSession_PasswordWrongTooManyTimes),
                         UserName);
             }
-            else if (LastAuthenticationResponse.Status == AuthenticationStatus.UserDeactivated)
+            else if (LastAuthenticationResponse.Status == AuthenticationStatus.UserIsDeactivated)
             {
                 Container.Resolve<IAuditTrailLogger>().LogSessionChanges(loweredUser, new RalsatraMessage(Resources.LogMessages.MessageKeys.NewSession_UserDeactivated_adt, loweredUser));
                 Container.Resolve<IDeactivatedUserDialogViewModel>().ShowDialog(

@@ -120,7 +120,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
 
             var e = Container.Resolve<Foundation.AuditTrailLogging.IAuditTrailLogger>();
 
-            if (LastAuthenticationResponse.Status == AuthenticationStatus.UserUnlocked)
+            if (LastAuthenticationResponse.Status == AuthenticationStatus.AuthenticationSucceeded)
             {
                 IsAuthenticationSuccessful = true;
 
@@ -129,7 +129,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                 Close();
             }
 
-            if (LastAuthenticationResponse.Status == AuthenticationStatus.InvalidPassword)
+            if (LastAuthenticationResponse.Status == AuthenticationStatus.UsernameOrPasswordIsNotCorrect)
             {
                 e.LogSessionChanges(UserName, new RalsatraMessage(LogMessages.MessageKeys.UnlockSession_InvalidPassword_adt, UserName));
 
@@ -137,21 +137,21 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                 Container.Resolve<IErrorDialogViewModel>().ShowError(new RalsatraMessage(ErrorMessages.MessageKeys.UnlockDialog_Invalid_User_Password), Messages.Login_ErrorCaption, true);
             }
 
-            if (LastAuthenticationResponse.Status == AuthenticationStatus.PasswordExpired)
+            if (LastAuthenticationResponse.Status == AuthenticationStatus.PasswordChangeRequired)
             {
                 var changePwdViewModel = Container.Resolve<IChangePasswordViewModel>();
 
-                changePwdViewModel.Show(UserName, Password.Password, !PasswordChanged);
+                changePwdViewModel.Show(UserName, Password.Password);
                 changePwdViewModel.Closed += ChangePWDialog_Closed;
             }
-            if (LastAuthenticationResponse.Status == AuthenticationStatus.MaxLoginAttemptsReached)
+            if (LastAuthenticationResponse.Status == AuthenticationStatus.LockedByWrongPasswordCounter)
             {
                 e.LogSessionChanges(UserName, new RalsatraMessage(LogMessages.MessageKeys.Authentication_UserEnteredPasswordTooManyTimes_adt, UserName));
 
                 Container.Resolve<IDeactivatedUserDialogViewModel>().ShowDialog(new RalsatraMessage(Messages.MessageKeys.NewSession_PasswordWrongTooManyTimes), UserName);
             }
 
-            if (LastAuthenticationResponse.Status == AuthenticationStatus.UserDeactivated)
+            if (LastAuthenticationResponse.Status == AuthenticationStatus.UserIsDeactivated)
             {
                 e.LogSessionChanges(UserName, new RalsatraMessage(LogMessages.MessageKeys.UnlockSession_UserDeactivated_adt, UserName));
 

@@ -14,8 +14,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
     using Foundation.Utility.Wrappers;
     using Foundation.Utility.Collections;
     using Foundation.Model;
-    using GalteLin.Model;
-    using GalteLin.Services;
+    using MitavikAuth.Model;
+    using MitavikAuth.Services;
     using Internationalization;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
@@ -32,7 +32,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
     /// View Model class for new user dialog view.
     /// </summary>
     [HasSelfValidation]
-    public class EditUserViewModel : ModalDialogViewModelBase, IEditUserViewModel
+    public partial class EditUserViewModel : ModalDialogViewModelBase, IEditUserViewModel
     {
         #region Private Members
 
@@ -642,7 +642,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
                 UserManagementService.ForcePasswordExpiration(UserManagementTO.UserName);
                 var windowsMessageBase = new RalsatraMessage(MessageKeys.EditUser_AdminchangedPass,
                                SessionController.CurrentSession.CurrentUser.UserName, UserManagementTO.UserName);
-                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.LoggedChange, windowsMessageBase);
+                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.AuditTrail, windowsMessageBase);
                 after.Add(new RalsatraMessage(LogMessages.MessageKeys.EditUserProfile_PasswordChanged_adt, UserManagementTO.UserName));
             }
         }
@@ -700,12 +700,12 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
             {
                 var windowsMessageBase = new RalsatraMessage(MessageKeys.EditUser_AdminAssignedRole,
                                 SessionController.CurrentSession.CurrentUser.UserName, assignedRoles, UserManagementTO.UserName);
-                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.LoggedChange, windowsMessageBase);
+                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.AuditTrail, windowsMessageBase);
             }
 
             var windowsMessageBase1 = new RalsatraMessage(MessageKeys.EditUser_CreateNewUser,
                                 SessionController.CurrentSession.CurrentUser.UserName, UserManagementTO.UserName);
-            GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.LoggedChange, windowsMessageBase1);
+            GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.AuditTrail, windowsMessageBase1);
 
             if (!string.IsNullOrEmpty(assignedRoles))
             {
@@ -756,7 +756,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
 
                 var windowsMessageBase = new RalsatraMessage(MessageKeys.EditUser_AdminActivateUser,
                                SessionController.CurrentSession.CurrentUser.UserName, UserManagementTO.UserName);
-                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.LoggedChange, windowsMessageBase);
+                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.AuditTrail, windowsMessageBase);
 
                 after.Add(new RalsatraMessage(LogMessages.MessageKeys.EditUserProfile_UserProfileActivated_adt, UserManagementTO.UserName));
             }
@@ -767,7 +767,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
 
                 var windowsMessageBase = new RalsatraMessage(MessageKeys.EditUser_AdminDeacivatedUser,
                                SessionController.CurrentSession.CurrentUser.UserName, UserManagementTO.UserName);
-                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.LoggedChange, windowsMessageBase);
+                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.AuditTrail, windowsMessageBase);
 
                 after.Add(new RalsatraMessage(LogMessages.MessageKeys.EditUserProfile_UserProfileDeactivated_adt, UserManagementTO.UserName));
             }
@@ -790,7 +790,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
 
             var windowsMessageBase = new RalsatraMessage(MessageKeys.EditUser_AdminActivateUser,
                                SessionController.CurrentSession.CurrentUser.UserName, UserManagementTO.UserName);
-            GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.LoggedChange, windowsMessageBase);
+            GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.AuditTrail, windowsMessageBase);
         }
 
         /// <summary>
@@ -813,7 +813,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
             {
                 var windowsMessageBase = new RalsatraMessage(MessageKeys.EditUser_AdminUnassignedRole,
                                SessionController.CurrentSession.CurrentUser.UserName, deleteRoles, UserManagementTO.UserName);
-                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.LoggedChange, windowsMessageBase);
+                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.AuditTrail, windowsMessageBase);
             }
         }
 
@@ -837,7 +837,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
             {
                 var windowsMessageBase = new RalsatraMessage(MessageKeys.EditUser_AdminAssignedRole,
                                SessionController.CurrentSession.CurrentUser.UserName, assignedRoles, UserManagementTO.UserName);
-                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.LoggedChange, windowsMessageBase);
+                GetLogger().Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.AuditTrail, windowsMessageBase);
             }
         }
 
@@ -1391,7 +1391,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
                       new RalsatraMessage(MessageKeys.Validation_InitialPass_msg));
 
             if (IsPasswordValidationNeeded() && string.IsNullOrEmpty(NewPassword.Password) && Container.Resolve<ISecurityConfiguration>().PasswordPolicyType !=
-                PasswordPolicyType.Open)
+                PasswordPolicyType.NoPassword)
             {
                 AddError(passwordErrorMessage);
             }
@@ -1554,7 +1554,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
             {
                 PasswordPolicyType passwordPolicyType = Container.Resolve<ISecurityConfiguration>().PasswordPolicyType;
 
-                if (string.IsNullOrEmpty(NewPassword.Password) && passwordPolicyType != PasswordPolicyType.Open)
+                if (string.IsNullOrEmpty(NewPassword.Password) && passwordPolicyType != PasswordPolicyType.NoPassword)
                 {
                     results.AddResult(new ValidationResult(new RalsatraMessage(MessageKeys.Validation_InitialPass_msg), this, "NewPassword", string.Empty, null));
                 }

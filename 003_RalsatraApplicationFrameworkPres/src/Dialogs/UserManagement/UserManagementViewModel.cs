@@ -11,7 +11,7 @@ using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Events;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Resources;
-using Ralsatra.ApplicationFramework.Presentation.Resources.Messages;
+using static Ralsatra.ApplicationFramework.Presentation.Resources.Messages;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.MitavikAuth.Services;
 using Ralsatra.ApplicationFramework.Presentation.Services;
