@@ -1,6 +1,6 @@
 using System;
 using Ralsatra.ApplicationFramework.Foundation.Model;
-using Ralsatra.GalteLin.Model;
+using Ralsatra.MitavikAuth.Model;
 
 namespace Dalsario.ObjectModel.ApplicationSettings
 {

@@ -3,7 +3,6 @@ namespace Dalsario.ObjectModel.Datatypes
     using System;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Ralsatra.ApplicationFramework.Foundation.Validation;
     using System.Xml.Serialization;
     using Ralsatra.ApplicationFramework.Foundation;
     using Ralsatra.MitavikAuth;

@@ -43,6 +43,22 @@ namespace Dalsario.ObjectModel.Kits
             reagentType = string.Empty;
             startMaterial = string.Empty;
         }
+
+        /// <summary>
+        /// Copies the six descriptive strings of the given kit (not its Id), so the copy is a new,
+        /// not yet stored kit with the same description.
+        /// </summary>
+        /// <param name="ralsatraKit">The kit to copy.</param>
+        public RalsatraKit(RalsatraKit ralsatraKit)
+            : this()
+        {
+            Application = ralsatraKit.Application;
+            CatalogNumber = ralsatraKit.CatalogNumber;
+            MaterialNumber = ralsatraKit.MaterialNumber;
+            KitName = ralsatraKit.KitName;
+            ReagentType = ralsatraKit.ReagentType;
+            StartMaterial = ralsatraKit.StartMaterial;
+        }
         #endregion constructors
 
         #region Properties

@@ -8,7 +8,6 @@ using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Ralsatra.ApplicationFramework.Foundation.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 namespace Dalsario.ObjectModel.Experiment.Run

@@ -7,7 +7,6 @@ using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Ralsatra.ApplicationFramework.Foundation.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Dalsario.ObjectModel.Datatypes;
 using System.Collections.ObjectModel;

@@ -12,7 +12,6 @@ using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Ralsatra.ApplicationFramework.Foundation.Validation;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using System.Collections.ObjectModel;

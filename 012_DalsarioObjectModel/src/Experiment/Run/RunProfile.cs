@@ -9,7 +9,6 @@ using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Ralsatra.ApplicationFramework.Foundation.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
