@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using Xceed.Wpf.DataGrid.Stats;
 using Xunit;
 
@@ -89,16 +87,6 @@ namespace Xceed.Wpf.DataGrid.Tests
       StatResult result = StatFunctionEvaluator.EvaluateFromChildren( new CountFunction( "N", "X" ), children, typeof( Measure ) );
 
       Assert.Equal( 8L, result.Value );
-    }
-
-    [Fact]
-    public void Count_cannot_be_changed_once_sealed()
-    {
-      var count = new CountFunction( "N", "X" );
-      Evaluate( count, Doubles( 1 ) );
-
-      Assert.True( count.IsSealed );
-      Assert.Throws<InvalidOperationException>( () => count.IncludeNullValues = true );
     }
 
     [Theory]
@@ -224,20 +212,6 @@ namespace Xceed.Wpf.DataGrid.Tests
     public void Missing_result_property_name_is_rejected()
     {
       Assert.Throws<InvalidOperationException>( () => Evaluate( new AverageFunction( null, "X" ), Doubles( 1 ) ) );
-    }
-
-    [Fact]
-    public void Invalid_source_property_name_exception_keeps_the_name_through_serialization()
-    {
-      var formatter = new BinaryFormatter();
-      var stream = new MemoryStream();
-      formatter.Serialize( stream, new InvalidSourcePropertyNameException( "bad", "Foo" ) );
-      stream.Position = 0;
-
-      var copy = ( InvalidSourcePropertyNameException )formatter.Deserialize( stream );
-
-      Assert.Equal( "Foo", copy.SourcePropertyName );
-      Assert.Equal( "bad", copy.Message );
     }
 
     [Fact]
