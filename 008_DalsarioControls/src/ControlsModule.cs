@@ -1,13 +1,13 @@
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Common;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Dalsario.Controls.Resources;
 using Dalsario.Controls.RunPhaseControl;
 using Dalsario.Controls.RunPhaseControl.Phases;
 using Dalsario.Infrastructure.BaseClasses;
 using Dalsario.Infrastructure.Interfaces.RunProfile;
+using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
 
 namespace Dalsario.Controls
 {

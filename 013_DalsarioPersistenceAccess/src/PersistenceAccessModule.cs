@@ -57,6 +57,7 @@ namespace Dalsario.PersistenceAccess
                 _container.RegisterType<ICustomChannelRepository, CustomChannelRepository>();
                 _container.RegisterType<ICarrierInformationRepository, CarrierInformationRepository>();
                 _container.RegisterType<ISystemSettingsRepository, SystemSettingsRepository>();
+                _container.RegisterType<IUserManagementSettingsRepository, UserManagementSettingsRepository>();
                 _container.RegisterType<ICyclerRegistrationRepository, CyclerRegistrationRepository>();
                 // Kept as a container singleton so every consumer shares one opened configuration
                 // object. Separate instances would each hold their own copy of the file, and a

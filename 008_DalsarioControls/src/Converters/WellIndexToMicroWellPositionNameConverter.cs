@@ -4,8 +4,6 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 using Dalsario.Controls.Resources;
-using Dalsario.ObjectModel.Common;
-using Dalsario.ObjectModel.RunProfile.Instruments;
 
 namespace Dalsario.Controls.Converters
 {

@@ -1,6 +1,6 @@
 namespace Dalsario.Controls.Resources {
     using System.Diagnostics.CodeAnalysis;
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
     /// <summary>
     /// This class defines constant values.

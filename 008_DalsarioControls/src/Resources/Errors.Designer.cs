@@ -6,7 +6,7 @@ namespace Dalsario.Controls.Resources {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute()]
     [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
-    public class Errors {
+    public partial class Errors {
         private static global::System.Resources.ResourceManager resourceManager;
         private static object internalSyncObject;
         private static global::System.Globalization.CultureInfo resourceCulture;

@@ -10,7 +10,7 @@ namespace Dalsario.Controls.Resources {
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
     [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute()]
-    public class Labels {
+    public partial class Labels {
         
         private static global::System.Resources.ResourceManager _resourceManager;
         

@@ -13,7 +13,7 @@ namespace Dalsario.Controls.Resources
     [System.Diagnostics.DebuggerNonUserCode()]
     [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage()]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
-    public class Messages
+    public partial class Messages
     {
         private static System.Resources.ResourceManager _resourceManager;
         private static object _internalSyncObject;

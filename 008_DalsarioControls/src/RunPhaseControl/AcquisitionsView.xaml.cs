@@ -1,7 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
 using Dalsario.Infrastructure.Interfaces.RunProfile;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 namespace Dalsario.Controls.RunPhaseControl

@@ -13,6 +13,7 @@ using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Controls.Resources;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Infrastructure.Resources;
+using ConstantValues = Dalsario.Infrastructure.Resources.ConstantValues;
 using Dalsario.Infrastructure.Utility;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Experiment;
@@ -20,7 +21,7 @@ using Dalsario.ObjectModel.Experiment.Run;
 
 namespace Dalsario.Controls.RunPhaseControl
 {
-	public class AcquisitionsViewModel : ModalDialogViewModelBase, IAcquisitionsViewModel
+	public partial class AcquisitionsViewModel : ModalDialogViewModelBase, IAcquisitionsViewModel
     {
         private enum PhaseType
         {
@@ -338,16 +339,16 @@ namespace Dalsario.Controls.RunPhaseControl
                         switch ((_selectedRunPhase as Melt).MeltType)
                         {
                             case MeltType.Melt:
-                                acquisition.AcquisitionOrigin = Dalsario.ObjectModel.Enums.AcquisitionOrigin.MeltStep;
+                                acquisition.AcquisitionOrigin = Dalsario.ObjectModel.Enums.AcquisitionOrigin.Melt;
                                 break;
                             case MeltType.HRM:
-                                acquisition.AcquisitionOrigin = Dalsario.ObjectModel.Enums.AcquisitionOrigin.Hrm;
+                                acquisition.AcquisitionOrigin = Dalsario.ObjectModel.Enums.AcquisitionOrigin.HRM;
                                 break;
                             case MeltType.Hybrid:
-                                acquisition.AcquisitionOrigin = Dalsario.ObjectModel.Enums.AcquisitionOrigin.HybridMelt;
+                                acquisition.AcquisitionOrigin = Dalsario.ObjectModel.Enums.AcquisitionOrigin.Hybrid;
                                 break;
                             case MeltType.HRMHybrid:
-                                acquisition.AcquisitionOrigin = Dalsario.ObjectModel.Enums.AcquisitionOrigin.HybridHrm;
+                                acquisition.AcquisitionOrigin = Dalsario.ObjectModel.Enums.AcquisitionOrigin.HrmHybrid;
                                 break;
                         }
                         meltGainSettings.GainMethod = ConstantValues.DefaultGainMethod;

@@ -5,9 +5,8 @@ namespace Dalsario.Controls.RunPhaseControl
 
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
-    using Dalsario.Controls.RunPhaseControl.Channel.Interface;
     using System.Diagnostics.CodeAnalysis;
-    using Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
     #endregion
 

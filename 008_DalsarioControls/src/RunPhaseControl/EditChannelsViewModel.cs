@@ -22,13 +22,15 @@ namespace Dalsario.Controls.RunPhaseControl
     using Dalsario.Controls.Resources;
     using Dalsario.Infrastructure.Interfaces;
     using Dalsario.Infrastructure.Resources;
+    using ConstantValues = Dalsario.Infrastructure.Resources.ConstantValues;
+    using Labels = Dalsario.Controls.Resources.Labels;
     using Dalsario.ObjectModel.Cycler;
     using Xceed.Wpf.Toolkit;
 
     /// <summary>
     /// This class implements the IEditChannelsViewModel interface.
     /// </summary>
-    public class EditChannelsViewModel : ModalDialogViewModelBase, IEditChannelsViewModel
+    public partial class EditChannelsViewModel : ModalDialogViewModelBase, IEditChannelsViewModel
     {
         private ObservableCollection<SystemChannel> systemChannels;
 

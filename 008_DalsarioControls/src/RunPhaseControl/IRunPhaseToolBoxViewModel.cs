@@ -5,6 +5,7 @@ namespace Dalsario.Controls.RunPhaseControl
     using System.Collections.ObjectModel;
 
     using Infrastructure.Interfaces.RunProfile;
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
 
     /// <summary>
     /// Toolbox listing previews of the phases that can be added to a run profile.

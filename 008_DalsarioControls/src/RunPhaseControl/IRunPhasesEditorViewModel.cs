@@ -6,6 +6,7 @@ namespace Dalsario.Controls.RunPhaseControl
 
     using Dalsario.Infrastructure.Interfaces.RunProfile;
     using Dalsario.ObjectModel.Experiment.Run;
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
 
     /// <summary>
     /// Editor over a run profile's phases. It holds both view models and the object-model phases

@@ -2,8 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows.Controls;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Controls.Resources;
-using Dalsario.Infrastructure.CustomAttributes;
-using Dalsario.Infrastructure.EntLib.Validation;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Integration.WPF;
 
 namespace Dalsario.Controls.RunPhaseControl

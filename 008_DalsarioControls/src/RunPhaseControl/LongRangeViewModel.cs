@@ -8,14 +8,12 @@ using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Controls.RunPhaseControl.Phases;
-using Dalsario.Infrastructure.Mediation;
-using Dalsario.Infrastructure.Validation;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment.Run;
 using Dalsario.Infrastructure.Resources;
 using System.Globalization;
 using Dalsario.Controls.Resources;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 namespace Dalsario.Controls.RunPhaseControl
 {
@@ -63,7 +61,7 @@ namespace Dalsario.Controls.RunPhaseControl
             }
         }
 
-        [PropertyValidator(PropertyValidatorType.GreaterThanOrEqual, typeof(CycleStep), @"LongRangeDurationDelta")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(CycleStep), @"LongRangeDurationDelta")]
         public double? LongRangeDurationDelta
         {
             get
@@ -120,7 +118,7 @@ namespace Dalsario.Controls.RunPhaseControl
             }
         }
 
-        [PropertyValidator(PropertyValidatorType.GreaterThanOrEqual, typeof(CycleStep), @"Duration")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(CycleStep), @"Duration")]
         public double StartHoldTime
         {
             get

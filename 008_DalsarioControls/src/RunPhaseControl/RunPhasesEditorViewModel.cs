@@ -26,6 +26,8 @@ namespace Dalsario.Controls.RunPhaseControl
     using ErrorMessages = Dalsario.Controls.Resources.Errors.MessageKeys;
     using Messages1 = Dalsario.Controls.Resources.Messages;
     using ObjectModelMessages = Dalsario.ObjectModel.Resources.Messages;
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
 
     /// <summary>
     /// Represents the view model for the Run phase eidtor.
@@ -340,18 +342,18 @@ namespace Dalsario.Controls.RunPhaseControl
                     {
                         switch (melt.MeltType)
                         {
-                            case MeltType.HiRes:
-                                this.AddRunPhase(pos, RunPhaseTypes.HiResMelt, phase);
+                            case MeltType.HRM:
+                                this.AddRunPhase(pos, RunPhaseTypes.Hrm, phase);
                                 break;
-                            case MeltType.Hybridization:
-                                this.AddRunPhase(pos, RunPhaseTypes.Hyb, phase);
+                            case MeltType.Hybrid:
+                                this.AddRunPhase(pos, RunPhaseTypes.Hybrid, phase);
                                 break;
-                            case MeltType.HiResHybridization:
-                                this.AddRunPhase(pos, RunPhaseTypes.HiResHyb, phase);
+                            case MeltType.HRMHybrid:
+                                this.AddRunPhase(pos, RunPhaseTypes.HybridHrm, phase);
                                 break;
                             // MeltType.None is shown as a plain melt.
                             case MeltType.None:
-                            case MeltType.Melting:
+                            case MeltType.Melt:
                                 this.AddRunPhase(pos, RunPhaseTypes.Melt, phase);
                                 break;
                         }
@@ -472,7 +474,7 @@ namespace Dalsario.Controls.RunPhaseControl
                     runPhase.PhaseContentViewModel = cyclingViewModel as IRepetitionPhaseViewModel;
                     break;
 
-                case RunPhaseTypes.PCR2Step:
+                case RunPhaseTypes.CyclingTwoSteps:
                     {
                         // Get the correct Object Model with standard Values.
                         var newCyclingObjectModel = new Cycling();
@@ -492,7 +494,7 @@ namespace Dalsario.Controls.RunPhaseControl
 
                         // Apply the ObjectModel to the newly Created View Model
                         runPhase = this.Container.Resolve<IRunPhaseViewModel>();
-                        runPhase.RunPhaseType = RunPhaseTypes.PCR2Step;
+                        runPhase.RunPhaseType = RunPhaseTypes.CyclingTwoSteps;
                         runPhase.RunPhase = newCyclingObjectModel;
                         runPhase.HeaderText = ObjectModelMessages.Enum_RunPhaseTypes_Cycling;
 
@@ -529,7 +531,7 @@ namespace Dalsario.Controls.RunPhaseControl
                     }
 
                     break;
-                case RunPhaseTypes.PCR3Step:
+                case RunPhaseTypes.CyclingThreeSteps:
                     {
                         // Get the correct Object Model with standard Values.
                         var newCyclingObjectModel = new Cycling();
@@ -552,7 +554,7 @@ namespace Dalsario.Controls.RunPhaseControl
 
                         // Apply the ObjectModel to the newly Created View Model
                         runPhase = this.Container.Resolve<IRunPhaseViewModel>();
-                        runPhase.RunPhaseType = RunPhaseTypes.PCR3Step;
+                        runPhase.RunPhaseType = RunPhaseTypes.CyclingThreeSteps;
                         runPhase.RunPhase = newCyclingObjectModel;
                         runPhase.HeaderText = ObjectModelMessages.Enum_RunPhaseTypes_Cycling;
 
@@ -599,12 +601,12 @@ namespace Dalsario.Controls.RunPhaseControl
                     }
 
                     break;
-                case RunPhaseTypes.HiResMelt:
+                case RunPhaseTypes.Hrm:
                     // Get the correct Object Model with standard Values.
                     if (objModel == null)
                     {
                         melt = new Melt();
-                        melt.MeltType = MeltType.HiRes;
+                        melt.MeltType = MeltType.HRM;
                         melt.StartTemperature = Consts.DefaultStartTemperatureHRM;
                         melt.EndTemperature = Consts.DefaultEndTemperatureHRM;
                         melt.HoldFor = Consts.DefaultHoldForHRM;
@@ -616,7 +618,7 @@ namespace Dalsario.Controls.RunPhaseControl
                     }
 
                     runPhase = this.Container.Resolve<IRunPhaseViewModel>();
-                    runPhase.RunPhaseType = RunPhaseTypes.HiResMelt;
+                    runPhase.RunPhaseType = RunPhaseTypes.Hrm;
                     runPhase.RunPhase = melt;
                     runPhase.HeaderText = ObjectModelMessages.Enum_RunPhaseTypes_Hrm;
 
@@ -636,13 +638,13 @@ namespace Dalsario.Controls.RunPhaseControl
                     meltHrmViewModel.Prepare(this.ScopedRegionManager);
                     runPhase.PhaseContentViewModel = meltHrmViewModel as IRepetitionPhaseViewModel;
                     break;
-                case RunPhaseTypes.Hyb:
+                case RunPhaseTypes.Hybrid:
 
                     // Get the correct Object Model with standard Values.
                     if (objModel == null)
                     {
                         melt = new Melt();
-                        melt.MeltType = MeltType.Hybridization;
+                        melt.MeltType = MeltType.Hybrid;
                         melt.StartTemperature = Consts.DefaultStartTemperatureHybrid;
                         melt.EndTemperature = Consts.DefaultEndTemperatureHybrid;
                         melt.HoldFor = Consts.DefaultHoldForHybrid;
@@ -654,7 +656,7 @@ namespace Dalsario.Controls.RunPhaseControl
                     }
 
                     runPhase = this.Container.Resolve<IRunPhaseViewModel>();
-                    runPhase.RunPhaseType = RunPhaseTypes.Hyb;
+                    runPhase.RunPhaseType = RunPhaseTypes.Hybrid;
                     runPhase.RunPhase = melt;
                     runPhase.HeaderText = ObjectModelMessages.Enum_RunPhaseTypes_Hybrid;
 
@@ -674,13 +676,13 @@ namespace Dalsario.Controls.RunPhaseControl
                     meltHybViewModel.Prepare(this.ScopedRegionManager);
                     runPhase.PhaseContentViewModel = meltHybViewModel as IRepetitionPhaseViewModel;
                     break;
-                case RunPhaseTypes.HiResHyb:
+                case RunPhaseTypes.HybridHrm:
 
                     // Get the correct Object Model with standard Values.
                     if (objModel == null)
                     {
                         melt = new Melt();
-                        melt.MeltType = MeltType.HiResHybridization;
+                        melt.MeltType = MeltType.HRMHybrid;
                         melt.StartTemperature = Consts.DefaultStartTemperatureHRHybrid;
                         melt.EndTemperature = Consts.DefaultEndTemperatureHRHybrid;
                         melt.HoldFor = Consts.DefaultHoldForHRHybrid;
@@ -692,7 +694,7 @@ namespace Dalsario.Controls.RunPhaseControl
                     }
 
                     runPhase = this.Container.Resolve<IRunPhaseViewModel>();
-                    runPhase.RunPhaseType = RunPhaseTypes.HiResHyb;
+                    runPhase.RunPhaseType = RunPhaseTypes.HybridHrm;
                     runPhase.RunPhase = melt;
                     runPhase.HeaderText = ObjectModelMessages.Enum_RunPhaseTypes_HybridHrm;
 
@@ -718,7 +720,7 @@ namespace Dalsario.Controls.RunPhaseControl
                     if (objModel == null)
                     {
                         melt = new Melt();
-                        melt.MeltType = MeltType.Melting;
+                        melt.MeltType = MeltType.Melt;
                         melt.StartTemperature = Consts.DefaultStartTemperatureMelt;
                         melt.EndTemperature = Consts.DefaultEndTemperatureMelt;
                         melt.HoldFor = Consts.DefaultHoldForMelt;
@@ -910,8 +912,8 @@ namespace Dalsario.Controls.RunPhaseControl
                         break;
 
                     case RunPhaseTypes.Cycling:
-                    case RunPhaseTypes.PCR2Step:
-                    case RunPhaseTypes.PCR3Step:
+                    case RunPhaseTypes.CyclingTwoSteps:
+                    case RunPhaseTypes.CyclingThreeSteps:
                         var cycleViewModel = rp.PhaseContentViewModel as ICycleViewModel;
                         // Needs at least one step. Cyclings are built with two or three steps, and
                         // removal is disabled once only two remain, so index 0 exists.
@@ -921,9 +923,9 @@ namespace Dalsario.Controls.RunPhaseControl
                         prevViewModel = cycleViewModel.TemperatureSteps.LastOrDefault();
                         break;
 
-                    case RunPhaseTypes.HiResMelt:
-                    case RunPhaseTypes.Hyb:
-                    case RunPhaseTypes.HiResHyb:
+                    case RunPhaseTypes.Hrm:
+                    case RunPhaseTypes.Hybrid:
+                    case RunPhaseTypes.HybridHrm:
                     case RunPhaseTypes.Melt:
                         var meltHybViewModel = rp.PhaseContentViewModel as IMeltHybViewModel;
                         meltHybViewModel.PreMeltViewModel.Predecessor = prevViewModel;

@@ -1,6 +1,6 @@
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using ExcludeFromCodeCoverageAttribute = Dalsario.Infrastructure.CustomAttributes.RalsatraExcludeFromCodeCoverageAttribute;
+using ExcludeFromCodeCoverageAttribute = Dalsario.TargetDetectionPlugin.Common.CustomAttributes.RalsatraExcludeFromCodeCoverageAttribute;
 
 namespace Dalsario.Controls.RunPhaseControl
 {

@@ -71,7 +71,7 @@ namespace Dalsario.GeneExpressionPlugin.Converters
                 // FORMAT - MANDATORY Convert object
                 // Then we make sure that the parameter is the correct Enum and 
                 // that the values are not null
-                FloatingNumberFormat floatingNumberFormat = values[1] is FloatingNumberFormat ? (FloatingNumberFormat)values[1] : FloatingNumberFormat.Numeric;
+                FloatingNumberFormat floatingNumberFormat = values[1] is FloatingNumberFormat ? (FloatingNumberFormat)values[1] : FloatingNumberFormat.Decimal;
 
                 // "F" with no precision uses the culture's default number of decimal digits. It is
                 // kept when the decimals value is zero, negative or unparsable.
@@ -82,7 +82,7 @@ namespace Dalsario.GeneExpressionPlugin.Converters
                 // original text of values[0].
                 switch (floatingNumberFormat)
                 {
-                    case FloatingNumberFormat.Numeric:
+                    case FloatingNumberFormat.Decimal:
                         /*
                          * In here we'll be parsing the double to the exact decimals we need to obtain.
                          * This will be in the following format: "F3"; Where F means the type of formatting (float in this case)
@@ -110,7 +110,7 @@ namespace Dalsario.GeneExpressionPlugin.Converters
                         valueAsString = valueAsDouble.ToString(floatingPointNumberFormat, culture);
                         break;
 
-                    case FloatingNumberFormat.Exponential:            	
+                    case FloatingNumberFormat.Scientific:            	
                     	/*
                          * Similar to the Numeric one, but will convert the values into the following format: 3.2E-000
                          */

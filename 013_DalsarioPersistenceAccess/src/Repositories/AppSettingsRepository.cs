@@ -13,7 +13,7 @@ namespace Dalsario.PersistenceAccess.Repositories
         private const string UICultureSetting = "UICulture";
         private const string ApplicationSettingsSection = "appSettings";
 
-        private readonly Configuration _configFile;
+        private readonly System.Configuration.Configuration _configFile;
         private readonly AppSettingsSection _appSettingsSection;
 
         /// <summary>

@@ -3,7 +3,7 @@
 namespace Dalsario.PersistenceAccess.Services {
 	
 	
-	public class SessionFactoryProxy : Dalsario.Infrastructure.Interfaces.ISessionFactoryProxy, NHibernate.Engine.ISessionFactoryImplementor, NHibernate.Engine.IMapping, NHibernate.ISessionFactory, System.IDisposable {
+	public partial class SessionFactoryProxy : Dalsario.Infrastructure.Interfaces.ISessionFactoryProxy, NHibernate.Engine.ISessionFactoryImplementor, NHibernate.Engine.IMapping, NHibernate.ISessionFactory, System.IDisposable {
 		
 		private readonly NHibernate.Engine.ISessionFactoryImplementor _productionFactory;
 		
@@ -194,7 +194,7 @@ namespace Dalsario.PersistenceAccess.Services {
 			_productionFactory.Dispose();
 		}
 		
-		public NHibernate.ISession OpenSession(System.Data.IDbConnection conn) {
+		public NHibernate.ISession OpenSession(System.Data.Common.DbConnection conn) {
 			return _productionFactory.OpenSession(conn);
 		}
 		
@@ -274,11 +274,11 @@ namespace Dalsario.PersistenceAccess.Services {
 			return _productionFactory.GetCurrentSession();
 		}
 		
-		public NHibernate.IStatelessSession OpenStatelessSession(System.Data.IDbConnection connection) {
+		public NHibernate.IStatelessSession OpenStatelessSession(System.Data.Common.DbConnection connection) {
 			return _productionFactory.OpenStatelessSession(connection);
 		}
 		
-		public NHibernate.ISession OpenSession(System.Data.IDbConnection conn, NHibernate.IInterceptor sessionLocalInterceptor) {
+		public NHibernate.ISession OpenSession(System.Data.Common.DbConnection conn, NHibernate.IInterceptor sessionLocalInterceptor) {
 			return _productionFactory.OpenSession(conn, sessionLocalInterceptor);
 		}
 		
@@ -290,7 +290,7 @@ namespace Dalsario.PersistenceAccess.Services {
 			return _productionFactory.GetCollectionPersister(role);
 		}
 		
-		public Iesi.Collections.Generic.ISet<string> GetCollectionRolesByEntityParticipant(string entityName) {
+		public System.Collections.Generic.ISet<string> GetCollectionRolesByEntityParticipant(string entityName) {
 			return _productionFactory.GetCollectionRolesByEntityParticipant(entityName);
 		}
 		
@@ -338,7 +338,7 @@ namespace Dalsario.PersistenceAccess.Services {
 			return _productionFactory.GetSecondLevelCacheRegion(regionName);
 		}
 		
-		public NHibernate.ISession OpenSession(System.Data.IDbConnection connection, bool flushBeforeCompletionEnabled, bool autoCloseSessionEnabled, NHibernate.ConnectionReleaseMode connectionReleaseMode) {
+		public NHibernate.ISession OpenSession(System.Data.Common.DbConnection connection, bool flushBeforeCompletionEnabled, bool autoCloseSessionEnabled, NHibernate.ConnectionReleaseMode connectionReleaseMode) {
 			return _productionFactory.OpenSession(connection, flushBeforeCompletionEnabled, autoCloseSessionEnabled, connectionReleaseMode);
 		}
 		
@@ -429,24 +429,24 @@ namespace Dalsario.PersistenceAccess.UserTypes {
 			return x.Equals(y);
 		}
 		
-		public object NullSafeGet(System.Data.IDataReader rs, string[] names, object owner) {
+		public object NullSafeGet(System.Data.Common.DbDataReader rs, string[] names, NHibernate.Engine.ISessionImplementor session, object owner) {
 			// A database NULL stays null and is never passed to Decrypt.
-			object value = NHibernate.NHibernateUtil.String.NullSafeGet(rs, names[0]);
+			object value = NHibernate.NHibernateUtil.String.NullSafeGet(rs, names[0], session);
 			if (value != null) {
 				return _encryptionService.Decrypt((string)value);
 			}
 			return null;
 		}
 		
-		public void NullSafeSet(System.Data.IDbCommand cmd, object value, int index) {
+		public void NullSafeSet(System.Data.Common.DbCommand cmd, object value, int index, NHibernate.Engine.ISessionImplementor session) {
 			// Null is written as database NULL rather than encrypted, so a null value and an empty
 			// string stay distinguishable.
 			if (value == null) {
-				NHibernate.NHibernateUtil.String.NullSafeSet(cmd, null, index);
+				NHibernate.NHibernateUtil.String.NullSafeSet(cmd, null, index, session);
 				return;
 			}
 			string encrypted = _encryptionService.Encrypt((string)value);
-			NHibernate.NHibernateUtil.String.NullSafeSet(cmd, encrypted, index);
+			NHibernate.NHibernateUtil.String.NullSafeSet(cmd, encrypted, index, session);
 		}
 		
 		/// <summary>

@@ -6,7 +6,7 @@ using Dalsario.Controls.Resources;
 namespace Dalsario.Controls.CurveControl.CurveHelper
 {
     [ExcludeFromCodeCoverage]
-    public static class ChartTools
+    public static partial class ChartTools
     {
         /// <summary>
         /// Rounds input to a "nice" scale step of the form n * baseValue^k, with n taken from

@@ -10,11 +10,10 @@ using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Foundation.Extensions;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Controls.Resources.Errors;
+using static Dalsario.Controls.Resources.Errors;
 using Dalsario.Infrastructure.Events.Process;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Infrastructure.Interfaces.RunProfile;
@@ -23,6 +22,7 @@ using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Enums;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
+using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
 
 #endregion
 
@@ -161,7 +161,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
         /// <summary>
         ///   Gets or sets the target temperature of the temperature step.
         /// </summary>
-        [PropertyValidator(PropertyValidatorType.SelfValidation, typeof (CycleStep), "Temperature")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof (CycleStep), "Temperature")]
         public override double? TargetTemperature
         {
             get
@@ -235,7 +235,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
         /// <summary>
         ///   Gets or sets the duration of the temperature step.
         /// </summary>
-        [PropertyValidator(PropertyValidatorType.SelfValidation, typeof (CycleStep), "Duration")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof (CycleStep), "Duration")]
         public override int? Duration
         {
             get
@@ -435,12 +435,12 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
                     // step. For example, a selected decrease of 0.5 is stored as -0.5, while an
                     // increase of 0.5 is stored as 0.5.
                     this.cycleStep.TouchdownTemperatureDelta = -dialog.TouchdownTemperatureDelta;
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchdownAdded), MessageType.Info, this.cycleStep.Name);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchdownAdded), MessageType.Information, this.cycleStep.Name);
                 }
                 else
                 {
                     this.cycleStep.TouchdownTemperatureDelta = dialog.TouchdownTemperatureDelta;
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchupAdded), MessageType.Info, this.cycleStep.Name);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchupAdded), MessageType.Information, this.cycleStep.Name);
                 }
 
                 this.UpdateValidationErrors();
@@ -493,12 +493,12 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
                 {
                     // Extending stores a positive delta. Shortening by 5 stores -5.
                     this.cycleStep.LongRangeDurationDelta = dialog.LongRangeDurationDelta.GetValueOrDefault();
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseExtendedHoldTimeAdded), MessageType.Info, this.cycleStep.Name);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseExtendedHoldTimeAdded), MessageType.Information, this.cycleStep.Name);
                 }
                 else
                 {
                     this.cycleStep.LongRangeDurationDelta = -dialog.LongRangeDurationDelta.GetValueOrDefault();
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseShortenHoldTimeAdded), MessageType.Info, this.cycleStep.Name);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseShortenHoldTimeAdded), MessageType.Information, this.cycleStep.Name);
                 }
 
                 this.UpdateValidationErrors();

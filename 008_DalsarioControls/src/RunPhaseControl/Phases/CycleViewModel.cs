@@ -3,26 +3,25 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Microsoft.Practices.Composite.Presentation.Commands;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.CommonInterfaces;
 using Ralsatra.ApplicationFramework.Foundation.Model;
-using Ralsatra.ApplicationFramework.Presentation.Controls.ModalDialog;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Infrastructure;
 using Dalsario.Infrastructure.Events.Process;
 using Dalsario.Infrastructure.Interfaces.RunProfile;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment.Run;
+using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
+using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
 
 namespace Dalsario.Controls.RunPhaseControl.Phases
 {
     /// <summary> A Cycle view model. </summary>
     [HasSelfValidation]
-    public class CycleViewModel : ViewModelBase, ICycleViewModel
+    public class CycleViewModel : ViewModelBase, ICycleViewModel, IRepetitionPhaseViewModel
     {
         /// <summary>
         /// Kept so that OnDeactivate can unsubscribe the same handler that OnActivate subscribed.
@@ -194,7 +193,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
 
         /// <summary> Gets or sets the number of repetitions.</summary>
         /// <value> The number of repetitions.</value>
-        [PropertyValidator(PropertyValidatorType.RepetitionCount, typeof(Cycling), "RepetitionCount")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(Cycling), "RepetitionCount")]
         public int? RepetitionCount
         {
             get
@@ -236,7 +235,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
                     // here on change.
                     foreach (var step in TemperatureSteps)
                     {
-                        step.IsEditable = _isEditable;
+                        step.IsRunPhaseSectionEditable = _isEditable;
                     }
 
                     OnPropertyChanged("IsEditable");

@@ -13,11 +13,12 @@ using Dalsario.Infrastructure.Events.Process;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
+using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
 
 namespace Dalsario.Controls.RunPhaseControl.Phases
 {
   [HasSelfValidation]
-  public class HoldViewModel : TemperatureStepViewModelBase, IHoldViewModel
+  public class HoldViewModel : TemperatureStepViewModelBase, IHoldViewModel, Dalsario.Infrastructure.Interfaces.RunProfile.IRepetitionPhaseViewModel
   {
     private IEventAggregator eventAggregator;
 
@@ -75,7 +76,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
     /// The temperature is validated with the rules declared on Hold.Temperature, so the allowed
     /// range lives on the model type.
     /// </summary>
-    [PropertyValidator(PropertyValidatorType.PropertyType, typeof(Hold), "Temperature")]
+    [PropertyValidator(PropertyValidatorType.Inherited, typeof(Hold), "Temperature")]
     public override double? TargetTemperature
     {
       get
@@ -124,7 +125,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
       get { return ( false ); }
     }
 
-    [PropertyValidator(PropertyValidatorType.PropertyType, typeof(Hold), "Duration")]
+    [PropertyValidator(PropertyValidatorType.Inherited, typeof(Hold), "Duration")]
     public override int? Duration
     {
       get

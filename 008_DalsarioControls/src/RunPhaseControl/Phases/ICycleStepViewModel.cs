@@ -3,6 +3,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
     using Infrastructure.Interfaces.RunProfile;
 
     using ObjectModel.Experiment.Run;
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
 
     /// <summary>
     /// A temperature step inside a cycle, bound to its object-model CycleStep.

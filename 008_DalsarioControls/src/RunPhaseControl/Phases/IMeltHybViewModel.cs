@@ -3,6 +3,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
     using Infrastructure.Interfaces.RunProfile;
 
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
     
     /// <summary>
     /// A melt phase made of two parts: a pre-melt hold followed by a ramp.

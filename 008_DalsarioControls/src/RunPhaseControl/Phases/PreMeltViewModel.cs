@@ -5,7 +5,6 @@ using Microsoft.Practices.Composite.Events;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
-using Dalsario.ObjectModel.RunData;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using System.Windows.Input;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
@@ -79,7 +78,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
         /// Gets or sets the target temperature.
         /// </summary>
         /// <value>The target temperature.</value>
-        [PropertyValidator(PropertyValidatorType.All, typeof(Melt), "StartTemperature")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(Melt), "StartTemperature")]
         public override double? TargetTemperature
         {
             get

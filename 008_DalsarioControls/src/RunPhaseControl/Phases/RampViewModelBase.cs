@@ -12,7 +12,6 @@ using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
-using Dalsario.ObjectModel.RunData;
 using System;
 using System.ComponentModel;
 using Dalsario.Infrastructure.Interfaces.RunProfile;
@@ -135,7 +134,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
         /// Gets or sets the target temperature.
         /// </summary>
         /// <value>The target temperature.</value>
-        [PropertyValidator(PropertyValidatorType.All, typeof(Melt), "EndTemperature")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(Melt), "EndTemperature")]
         public override double? TargetTemperature
         {
             get
@@ -171,7 +170,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
         /// <summary>
         /// Gets or sets the temperature to add or subtract from the base value.
         /// </summary>
-        [PropertyValidator(PropertyValidatorType.All, typeof(Melt), "TemperatureDelta")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(Melt), "TemperatureDelta")]
         public double? TemperatureDelta
         {
             get
@@ -207,7 +206,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
         /// Gets or sets the duration of the ramp.
         /// </summary>
         /// <value>The duration.</value>
-        [PropertyValidator(PropertyValidatorType.All, typeof(Melt), "HoldFor")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(Melt), "HoldFor")]
         public override int? Duration
         {
             get

@@ -15,6 +15,8 @@ using Dalsario.Infrastructure.Interfaces.RunProfile;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
+using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
+using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
 
 namespace Dalsario.Controls.RunPhaseControl.Phases
 {

@@ -15,6 +15,7 @@ using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Controls.Resources;
 using Dalsario.Infrastructure.Events.Process;
 using Dalsario.Infrastructure.Resources;
+using Labels = Dalsario.Controls.Resources.Labels;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.Infrastructure.Interfaces.RunProfile;
@@ -22,11 +23,13 @@ using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
 using System.Windows.Input;
 using System.Globalization;
+using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
+using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
 
 namespace Dalsario.Controls.RunPhaseControl.Phases
 {
     [HasSelfValidation]
-    public abstract class TemperatureStepViewModelBase : ViewModelBase, ITemperatureStepViewModel
+    public abstract partial class TemperatureStepViewModelBase : ViewModelBase, ITemperatureStepViewModel
     {
         #region fields
 

@@ -1,6 +1,8 @@
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Unity;
 using Dalsario.Infrastructure.BaseClasses;
+using Dalsario.PluginInterface.Core;
+using Dalsario.PluginInterface.Core.Interfaces;
 
 
 namespace Dalsario.PluginInterface
@@ -27,6 +29,7 @@ namespace Dalsario.PluginInterface
         /// </summary>
 		public void Initialize()
 		{
+			this.Container.RegisterType<IPluginController, PluginController>(new ContainerControlledLifetimeManager());
 		}
 		#endregion
 	}

@@ -1,0 +1,11 @@
+namespace Dalsario.Infrastructure.Events.Run
+{
+    using Ralsatra.ApplicationFramework.Foundation.Events;
+
+    /// <summary>
+    /// Reports the temperatures the cycler measured.
+    /// </summary>
+    public class TemperatureInfoChangedEvent : EventAggregatorEventBase<TemperatureInfoChangedEventArgs>
+    {
+    }
+}

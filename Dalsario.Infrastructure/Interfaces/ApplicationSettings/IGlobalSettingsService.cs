@@ -1,0 +1,9 @@
+namespace Dalsario.Infrastructure.Interfaces.ApplicationSettings
+{
+    /// <summary>
+    /// Gives the global settings.
+    /// </summary>
+    public interface IGlobalSettingsService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dalsario.Infrastructure.Interfaces.ApplicationSettings
+{
+    /// <summary>
+    /// Gives the system settings of the reports.
+    /// </summary>
+    public interface IReportSystemSettingsService
+    {
+    }
+}
