@@ -10,18 +10,12 @@ using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Reporting.WinForms;
 
-using Dalsario.AnalysisLibrary.Aggregation;
-using Dalsario.AnalysisLibrary.AnalysisTypes;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.Interfaces;
 using Dalsario.AnalysisLibrary.ObjectModel.DataSources;
-using Dalsario.AnalysisLibrary.Utilities;
-using Dalsario.AnalysisLibrary.Validation;
 using Dalsario.Infrastructure;
 using Dalsario.Infrastructure.Events.ExperimentModification;
-using Dalsario.Infrastructure.Extensions;
 using Dalsario.Infrastructure.Interfaces;
-using Dalsario.Infrastructure.Logging.Controller;
 using Dalsario.ObjectModel.Analysis;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
@@ -123,7 +117,7 @@ namespace Dalsario.AnalysisLibrary.Controller
           // Indexing throws KeyNotFoundException when the target has no entry in
           // TargetMeltAcquisitionPointId, so every target passed here must have been registered
           // first, even if its value is empty.
-          var meltAcquisitionPointId = TargetMeltAcquisitionPointId[target];
+          var meltAcquisitionPointId = MappedMeltTargets[target];
           if (!string.IsNullOrEmpty(meltAcquisitionPointId))
           {
             // First throws InvalidOperationException if the tube has no acquisition set with the
@@ -165,17 +159,17 @@ namespace Dalsario.AnalysisLibrary.Controller
     {
       // Either result collection may be null before aggregation has been initialized; a null
       // collection is skipped.
-      if (analysis.AnalysisSampleResults != null)
+      if (basicQuantificationAnalysisBase.AnalysisSampleResults != null)
       {
-        foreach (var sampleResult in analysis.AnalysisSampleResults.Where(quantificationResult => quantificationResult.Target == target))
+        foreach (var sampleResult in basicQuantificationAnalysisBase.AnalysisSampleResults.Where(quantificationResult => quantificationResult.Target == target))
         {
           sampleResult.HasValidationErrors = hasValidationErrors;
         }
       }
 
-      if (analysis.AnalysisGroupResults != null)
+      if (basicQuantificationAnalysisBase.AnalysisGroupResults != null)
       {
-        foreach (var groupResult in analysis.AnalysisGroupResults.Where(quantificationResult => quantificationResult.Target == target))
+        foreach (var groupResult in basicQuantificationAnalysisBase.AnalysisGroupResults.Where(quantificationResult => quantificationResult.Target == target))
         {
           groupResult.HasValidationErrors = hasValidationErrors;
         }
@@ -190,7 +184,7 @@ namespace Dalsario.AnalysisLibrary.Controller
       Analysis analysis = Analysis;
       // The analysis is valid only when no target has validation errors; with no targets at all it
       // counts as valid.
-      analysis.IsAnalysisValid = !TargetValidationResults.Values.Any(hasErrors => hasErrors.HasValidationErrors);
+      analysis.IsAnalysisValid = !PropertiesValidationForTargets.Values.Any(hasErrors => hasErrors.AnyParameterInvalid);
     }
     #endregion Protected Methods
 
@@ -202,7 +196,7 @@ namespace Dalsario.AnalysisLibrary.Controller
     {
       get
       {
-        return currentUniqueId;
+        return identifier;
       }
     }
 
@@ -213,16 +207,16 @@ namespace Dalsario.AnalysisLibrary.Controller
     {
       get
       {
-        return associatedExperimentControllerId;
+        return lastNodeId;
       }
 
       set
       {
-        if (associatedExperimentControllerId != value)
+        if (lastNodeId != value)
         {
           // int.MinValue marks "no controller assigned yet", so there are no earlier subscriptions
           // to remove on the first assignment.
-          if (associatedExperimentControllerId != int.MinValue)
+          if (lastNodeId != int.MinValue)
           {
             EventAggregator.GetEvent<TargetAssignmentChangedEvent>().Unsubscribe(OnTargetAssignementChanged);
             EventAggregator.GetEvent<TargetInformationChangedEvent>().Unsubscribe(OnTargetInformationChangedEvent);
@@ -233,19 +227,19 @@ namespace Dalsario.AnalysisLibrary.Controller
 
           // The id has to be stored before subscribing, because the filters read it on each
           // publish to accept only events from the associated experiment controller.
-          associatedExperimentControllerId = value;
+          lastNodeId = value;
           // Subscriptions are not kept alive (keepSubscriberReferenceAlive is false), and handlers
           // run synchronously on the publishing thread.
           EventAggregator.GetEvent<TargetAssignmentChangedEvent>().Subscribe(
               OnTargetAssignementChanged,
               ThreadOption.PublisherThread,
               false,
-              args => args.ControllerId == associatedExperimentControllerId);
+              args => args.ControllerId == lastNodeId);
           EventAggregator.GetEvent<TargetInformationChangedEvent>().Subscribe(
               OnTargetInformationChangedEvent,
               ThreadOption.PublisherThread,
               false,
-              args => args.ControllerId == associatedExperimentControllerId);
+              args => args.ControllerId == lastNodeId);
           // This filter reads the property rather than the field; both return the same value.
           EventAggregator.GetEvent<TubeInformationChangedEvent>().Subscribe(
               OnTubeInformationChanged,
@@ -320,7 +314,7 @@ namespace Dalsario.AnalysisLibrary.Controller
     {
       get
       {
-        return analysis;
+        return basicQuantificationAnalysisBase;
       }
     }
 
@@ -345,13 +339,13 @@ namespace Dalsario.AnalysisLibrary.Controller
       {
         // The payload dictionary is reused, so it is cleared on every read. Each read rebuilds
         // every data source, and references from earlier reads see the new contents.
-        reportDataPayload.Clear();
+        reportDataSources.Clear();
 
         // Puts the normalization settings to the paylaod.
         var normalizationReportDataSource = new ReportDataSource(
           PrefixDatasourceName("NormalizationSettings"),
           GetAnalysisSettings(BasicQuantificationAnalysisBase.NormalizationSettings));
-        reportDataPayload.Add(PrefixDatasourceName("NormalizationSettings"), normalizationReportDataSource);
+        reportDataSources.Add(PrefixDatasourceName("NormalizationSettings"), normalizationReportDataSource);
 
         // Get the filtered tubes.
         var filteredTubes = BasicQuantificationAnalysisBase.AnalysisTubeResults.Where(tubeResult => 
@@ -365,7 +359,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         filteredTargets.ForEach(
             filteredTarget => AddSettingFluorescenceCurves(rawCurves, filteredTarget, filteredTubes));
         var rawDataReportDataSource = new ReportDataSource(PrefixDatasourceName("RawData"), rawCurves);
-        reportDataPayload.Add(PrefixDatasourceName("RawData"), rawDataReportDataSource);
+        reportDataSources.Add(PrefixDatasourceName("RawData"), rawDataReportDataSource);
 
         // Gets the normalized tubes
         List<INormalizedTube> filteredNormalizedQuantificationTubes = BasicQuantificationAnalysisBase.NormalizedQuantificationResults
@@ -379,10 +373,10 @@ namespace Dalsario.AnalysisLibrary.Controller
         filteredTargets.ForEach(
           filteredTarget => AddSettingFluorescenceCurves(normalizedCurves, filteredTarget, filteredNormalizedQuantificationTubes));
         var normalizedDataReportDataSource = new ReportDataSource(PrefixDatasourceName("NormalizedData"), normalizedCurves);
-        reportDataPayload.Add(PrefixDatasourceName("NormalizedData"), normalizedDataReportDataSource);
+        reportDataSources.Add(PrefixDatasourceName("NormalizedData"), normalizedDataReportDataSource);
 
         // Allow derived classes to add other stuff
-        OnAddReportDataPayload(reportDataPayload);
+        OnAddReportDataPayload(reportDataSources);
 
         // Empty melt data sources are still added so reports that expect them can bind even
         // without a melt phase.
@@ -390,10 +384,10 @@ namespace Dalsario.AnalysisLibrary.Controller
         {
           // Add Melt empty reports.
           var meltReportDataSource = new ReportDataSource(PrefixDatasourceName("MeltData"), new List<MeltDataCurves>());
-          reportDataPayload.Add(PrefixDatasourceName("MeltData"), meltReportDataSource);
+          reportDataSources.Add(PrefixDatasourceName("MeltData"), meltReportDataSource);
           var meltPeakCurvesReportDataSource = new ReportDataSource(
             PrefixDatasourceName("MeltPeakData"), new List<MeltPeakDataCurves>());
-          reportDataPayload.Add(PrefixDatasourceName("MeltPeakData"), meltPeakCurvesReportDataSource);
+          reportDataSources.Add(PrefixDatasourceName("MeltPeakData"), meltPeakCurvesReportDataSource);
         }
         else
         {
@@ -403,7 +397,7 @@ namespace Dalsario.AnalysisLibrary.Controller
           AddMeltPeakCurvesToReportDataPayload(filteredTargets, meltPhases);
         }
 
-        return reportDataPayload;
+        return reportDataSources;
       }
     }
 

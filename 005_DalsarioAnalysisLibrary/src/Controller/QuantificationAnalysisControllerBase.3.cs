@@ -13,21 +13,13 @@ using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Unity;
 using Microsoft.Reporting.WinForms;
 using Ralsatra.ApplicationFramework.Foundation.Services;
-using Dalsario.AnalysisLibrary.Calculations;
-using Dalsario.AnalysisLibrary.Calculations.Analysis;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
 using Dalsario.AnalysisLibrary.Events.Analysis;
 using Dalsario.AnalysisLibrary.Interfaces;
 using Dalsario.AnalysisLibrary.ObjectModel.DataSources;
-using Dalsario.Common;
 using Dalsario.Controls;
-using Dalsario.Infrastructure.Eventing.Events;
-using Dalsario.Infrastructure.Eventing.Payloads;
-using Dalsario.Infrastructure.Eventing.Subscriptions;
 using Dalsario.Infrastructure.Interfaces;
-using Dalsario.ObjectModel.ApplicationInformation;
-using Dalsario.ObjectModel.Common;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
 using Dalsario.PluginInterface.Interfaces;
@@ -66,8 +58,8 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// </summary>
         public virtual bool MeltAnalysisForAllSettingsPerformed
         {
-            get { return OMKANCFLCCEFCCBKFCPIJBCJCMFFPLIHFEAA; }
-            private set { OMKANCFLCCEFCCBKFCPIJBCJCMFFPLIHFEAA = value; }
+            get { return meltAnalysisForAllSettingsPerformed; }
+            private set { meltAnalysisForAllSettingsPerformed = value; }
         }
         #endregion
 
@@ -85,8 +77,8 @@ namespace Dalsario.AnalysisLibrary.Controller
                 // to block analysis for the whole run.
                 return Experiment.Runs.Count == 0 ||
                        Experiment.Runs[0].Tubes.Count == 0 ||
-                       Experiment.Runs[0].Tubes.Any(x => !x.IsPCREnded) ||
-                       Experiment.Runs[0].Tubes.Any(t => t.SampleTube.CompletedPCRCycles < GetMinimumPCRCycleCount());
+                       Experiment.Runs[0].Tubes.Any(x => !this.IsPCREnded(x)) ||
+                       Experiment.Runs[0].Tubes.Any(t => GetCompletedPCRCycles(t) < GetMinimumPCRCycleCount());
             }
         }
         #endregion
@@ -106,8 +98,8 @@ namespace Dalsario.AnalysisLibrary.Controller
             // target therefore appears once even when many tubes share it. Throws when the
             // experiment has no run.
             var meltAcquisitionInformation = from tube in Experiment.Runs[0].Tubes
-                                             from acquisitionInformation in tube.AcquisitionInformation
-                                             where acquisitionInformation.IsAvailableForMeltAnalysis == true && !filteredTargets.Contains(acquisitionInformation.Target)
+                                             from acquisitionInformation in tube.AcquisitionInformations
+                                             where this.AreMeltAcquisitionInformationPresentForTarget(acquisitionInformation.Target) && !filteredTargets.Contains(acquisitionInformation.Target)
                                              select acquisitionInformation;
             foreach (AcquisitionInformation acquisitionInformation in meltAcquisitionInformation)
             {
@@ -121,7 +113,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// </summary>
         public virtual Dictionary<Target, string> MappedMeltTargets
         {
-            get { return PIBDKNEBCLHEPMPEJALEJJPHPDHMLJPLLHKI; }
+            get { return mappedTargets; }
         }
 
         /// <summary>
@@ -185,7 +177,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         public bool AreMeltAcquisitionInformationPresentForTarget(Target target)
         {
             // An empty mapping string counts as no acquisition point, the same as a missing key.
-            return PIBDKNEBCLHEPMPEJALEJJPHPDHMLJPLLHKI != null && target != null && PIBDKNEBCLHEPMPEJALEJJPHPDHMLJPLLHKI.ContainsKey(target) && !string.IsNullOrEmpty(PIBDKNEBCLHEPMPEJALEJJPHPDHMLJPLLHKI[target]);
+            return mappedTargets != null && target != null && mappedTargets.ContainsKey(target) && !string.IsNullOrEmpty(mappedTargets[target]);
         }
 
         #endregion
@@ -194,7 +186,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         {
             // Throws KeyNotFoundException for a target without a mapping; callers pass only
             // targets that came through the melt calculation.
-            string meltAcquisitionPointId = PIBDKNEBCLHEPMPEJALEJJPHPDHMLJPLLHKI[target];
+            string meltAcquisitionPointId = mappedTargets[target];
             if (string.IsNullOrEmpty(meltAcquisitionPointId))
             {
                 return null;
@@ -202,12 +194,14 @@ namespace Dalsario.AnalysisLibrary.Controller
 
             // First throws when no melt phase carries the mapped acquisition point id, so the
             // mapping and the run profile must agree.
-            return meltPhases.First(mp => mp.OriginMeltAcquisitionPointId == meltAcquisitionPointId);
+            return meltPhases.First(mp => mp.Acquisitions.Any(acquisition => acquisition.AcquisitionPointID == meltAcquisitionPointId));
         }
         #endregion
 
         #region Private/Protected methods
 
+        // Left out (README): repeats PerformQuantificationAnalysisAsync(string) of .5, which analyses every target.
+#if CALCULATION_MANAGER_VARIANT
         /// <summary>
         /// Executes the analysis for all targets in cyclingTargets that are chosen for analysis. Sets the flipped sign for the melt analysis if specified
         /// </summary>
@@ -222,6 +216,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             // target is passed on.
             await PerformQuantificationAnalysisAsync(runDetails.Targets.FirstOrDefault(), triggeredPropertyName);
         }
+#endif
 
         /// <summary>
         /// Executes the analysis for all targets in cyclingTargets that are chosen for analysis. Sets the flipped sign for the melt analysis if specified
@@ -250,6 +245,8 @@ namespace Dalsario.AnalysisLibrary.Controller
             BasicQuantificationAnalysis.CurrentAnalysisTaskList[GetType().FullName] = internalRunAnalysisTask;
         }
 
+        // Left out (README): this variant's InternalPerformAnalysisAsync and PerformQuantificationAnalysisAsync() repeat .6's, and its PerformMeltAnalysisAsync is built on CalculationManager, which exists nowhere.
+#if CALCULATION_MANAGER_VARIANT
         private async Task InternalPerformAnalysisAsync(Target target, string triggeredPropertyName, CancellationToken token)
         {
             if (IsMockRun())
@@ -282,7 +279,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             bool isNormalizationDataInvalid = BasicQuantificationAnalysis.IsNormalizationDataInvalid;
             // Indexing throws KeyNotFoundException when the target has no validation entry, so
             // every target analysed must already be in the per-target validation map.
-            var results = new Dictionary<Target, PropertiesValidationResults> { { target, IKMBIINHGEFNFGPPNOFCEJKJOLJOIKIKGGEL[target] } };
+            var results = new Dictionary<Target, PropertiesValidationResults> { { target, propertiesValidationResults[target] } };
 
             // A filter-data failure for this target is treated like invalid normalization data, so
             // the tube results are built as invalid as well.
@@ -352,7 +349,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                 bool isNormalizationValid = this.ValidateNormalizationSettingsInBasicAnalysis(target);
 
                 bool isNormalizationDataInvalid = BasicQuantificationAnalysis.IsNormalizationDataInvalid;
-                var results = new Dictionary<Target, PropertiesValidationResults> { { target, IKMBIINHGEFNFGPPNOFCEJKJOLJOIKIKGGEL[target] } };
+                var results = new Dictionary<Target, PropertiesValidationResults> { { target, propertiesValidationResults[target] } };
 
                 if (results != null && results[target].IsFilterDataInvalid)
                 {
@@ -460,7 +457,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                         FailureObject meltFailureState =
                             CalculationManager.CalculateMeltAnalysisForTargetSetting(basicRunDetails,
                                 new List<Melt>(meltPhases), new List<Tube>(filteredTubes), null, this.GetAnalysisReader,
-                                this.BasicQuantificationAnalysis, false, false, 0.0, false, selectedTarget, false, string.Empty, false, assayTypesForNoNormalization, ref PIBDKNEBCLHEPMPEJALEJJPHPDHMLJPLLHKI);
+                                this.BasicQuantificationAnalysis, false, false, 0.0, false, selectedTarget, false, string.Empty, false, assayTypesForNoNormalization, ref mappedTargets);
 
                         if (meltFailureState.ErrorOccurred)
                         {
@@ -494,15 +491,16 @@ namespace Dalsario.AnalysisLibrary.Controller
             ReportDataSource nativeMeltSettings = new ReportDataSource(PrefixDatasourceName(Constants.NativeMeltSettingsReportDataSet), BasicQuantificationAnalysis.MeltSettings);
             // Dictionary.Add throws when the key already exists, so the report source collection
             // must be emptied before each melt analysis that reaches this point.
-            OEFFPCBHFNNOPDOADNBEPPCPMGOINKEOLALN.Add(PrefixDatasourceName(Constants.NativeMeltSettingsReportDataSet), nativeMeltSettings);
+            reportDataSources.Add(PrefixDatasourceName(Constants.NativeMeltSettingsReportDataSet), nativeMeltSettings);
             ReportDataSource nativeMeltAcquisitionFailures = new ReportDataSource(PrefixDatasourceName(Constants.MeltAcquisitionFailureReportDataSet), calculationFailedTargets);
-            OEFFPCBHFNNOPDOADNBEPPCPMGOINKEOLALN.Add(PrefixDatasourceName(Constants.MeltAcquisitionFailureReportDataSet), nativeMeltAcquisitionFailures);
+            reportDataSources.Add(PrefixDatasourceName(Constants.MeltAcquisitionFailureReportDataSet), nativeMeltAcquisitionFailures);
 
             //If not all tubes were in the calculation method, the analysis is not valid for all targets
             MeltAnalysisForAllSettingsPerformed = qualifiedCyclingTargets.SelectMany(t => t.AcquisitionPoints, (t, a) => a.Id).Count() == Experiment.MeltAcquisitionPoints.Count;
             
             EventAggregator.GetEvent<MeltAnalysisDoneEvent>().Publish(new AnalysisControllerArgs(ExperimentControllerId));
         }
+#endif
 
         /// <summary>
         /// Empties the content of the MeltPeaks collection for all tube results.
@@ -544,7 +542,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// </summary>
         public virtual Dictionary<Target, PropertiesValidationResults> PropertiesValidationForTargets
         {
-            get { return IKMBIINHGEFNFGPPNOFCEJKJOLJOIKIKGGEL; }
+            get { return propertiesValidationResults; }
         }
 
         /// <summary>
@@ -559,31 +557,33 @@ namespace Dalsario.AnalysisLibrary.Controller
             // Returns false without changing anything when the target has no validation entry, the
             // property type is not accepted, or no analysis exists.
             if (target == null || propertyInfo == null || !this.IsCompatiblePropertyType(propertyInfo) ||
-                this.IKMBIINHGEFNFGPPNOFCEJKJOLJOIKIKGGEL.ContainsKey(target) == false || Analysis == null)
+                this.propertiesValidationResults.ContainsKey(target) == false || Analysis == null)
             {
                 return false;
             }
             else
             {
                 // SetValue throws error for string property
-                propertyInfo.SetValue(this.IKMBIINHGEFNFGPPNOFCEJKJOLJOIKIKGGEL[target], isInvalid, null);
+                propertyInfo.SetValue(this.propertiesValidationResults[target], isInvalid, null);
                 SetIsAnalysisValid();
             }
 
             this.SetAggregatedResultsValidationResults(target, isInvalid);
             // Invalid normalization, filter data or Cq thresholds make existing Cq values
             // meaningless, so they are nulled right away.
-            if (this.IKMBIINHGEFNFGPPNOFCEJKJOLJOIKIKGGEL[target].IsNormalizationOrFilterDataInvalid || this.IKMBIINHGEFNFGPPNOFCEJKJOLJOIKIKGGEL[target].AreCqThresholdsInvalid)
+            if (this.propertiesValidationResults[target].IsNormalizationOrFilterDataInvalid || this.propertiesValidationResults[target].AreCqThresholdsInvalid)
             {
                 this.ChangeCqValuesToNull(target);
             }
-            if(this.IKMBIINHGEFNFGPPNOFCEJKJOLJOIKIKGGEL[target].AreMeltThresholdsInvalid)
+            if(this.propertiesValidationResults[target].AreMeltThresholdsInvalid)
             {
                 this.EmptyMeltAnalysisResults(target);
             }
             return true;
         }
 
+        // Left out (README): the melt report curves of the variant built on CalculationManager, which exists nowhere; QuantificationAnalysisControllerBase.Members.cs draws them with Accept (.8).
+#if CALCULATION_MANAGER_VARIANT
         /// <summary>
         /// Generates report data sources for melt curves and updates the analysisReportDataSources
         /// </summary>
@@ -606,7 +606,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                 }
             });
             ReportDataSource meltTargetResultsReportSource = new ReportDataSource(PrefixDatasourceName(Constants.MeltCurvesReportDataSet), meltCurves);
-            OEFFPCBHFNNOPDOADNBEPPCPMGOINKEOLALN.Add(PrefixDatasourceName(Constants.MeltCurvesReportDataSet), meltTargetResultsReportSource);
+            reportDataSources.Add(PrefixDatasourceName(Constants.MeltCurvesReportDataSet), meltTargetResultsReportSource);
         }
 
         /// <summary>
@@ -634,8 +634,9 @@ namespace Dalsario.AnalysisLibrary.Controller
                 }
             });
             ReportDataSource meltTargetResultsReportSource = new ReportDataSource(PrefixDatasourceName(Constants.MeltPeakCurvesReportDataSet), meltPeakCurves);
-            OEFFPCBHFNNOPDOADNBEPPCPMGOINKEOLALN.Add(PrefixDatasourceName(Constants.MeltPeakCurvesReportDataSet), meltTargetResultsReportSource);
+            reportDataSources.Add(PrefixDatasourceName(Constants.MeltPeakCurvesReportDataSet), meltTargetResultsReportSource);
         }
+#endif
 
         /// <summary>
         /// Updates mappings from targets to melt settings in Basic Quant Analysis for unique targets, retaining previously set melt settings (if present)
@@ -660,7 +661,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             // Copied with ToList before removing so the collection is not changed while being
             // enumerated. Only results whose tube belongs to this experiment controller are
             // removed.
-            foreach (TubeResults tubeResult in BasicQuantificationAnalysisBase.AnalysisTubeResults.Where(tr => tr?.Tube?.ParentExperiment != null && tr.Tube.ParentExperiment.ExperimentControllerId == ExperimentControllerId).ToList())
+            foreach (TubeResults tubeResult in BasicQuantificationAnalysisBase.AnalysisTubeResults.Where(tr => tr?.Tube != null && Experiment.Runs.Any(run => run.Tubes.Contains(tr.Tube))).ToList())
             {
                 BasicQuantificationAnalysisBase.AnalysisTubeResults.Remove(tubeResult);
             }

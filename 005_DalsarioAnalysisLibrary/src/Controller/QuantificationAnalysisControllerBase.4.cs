@@ -10,7 +10,6 @@ namespace Dalsario.AnalysisLibrary.Controller
     using Microsoft.Practices.Unity;
 
     using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-    using Ralsatra.ApplicationFramework.Foundation.Helpers;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Presentation.Converters;
 
@@ -19,7 +18,6 @@ namespace Dalsario.AnalysisLibrary.Controller
     using Dalsario.AnalysisLibrary.Events.Analysis;
     using Dalsario.AnalysisLibrary.Interfaces;
     using Dalsario.AnalysisLibrary.ObjectModel.DataSources;
-    using Dalsario.AnalysisLibrary.QuantificationAnalyses;
     using Dalsario.AnalysisLibrary.Resources;
     using Dalsario.AnalysisLibrary.Services;
     using Dalsario.AnalysisLibrary.Utils;
@@ -31,7 +29,6 @@ namespace Dalsario.AnalysisLibrary.Controller
     using Dalsario.ObjectModel.Enums;
     using Dalsario.ObjectModel.Experiment;
     using Dalsario.ObjectModel.Experiment.Run;
-    using Dalsario.ObjectModel.Extensions;
     using Dalsario.PluginInterface.Interfaces;
 
     using AcquisitionOrigin = Dalsario.ObjectModel.Enums.AcquisitionOrigin;
@@ -65,7 +62,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                 var settings = new AnalysisSettings();
                 settings.Target = target.Name;
                 // A target without a threshold is reported as 0, formatted in the current culture.
-                settings.Threshold = this.quantificationAnalysis.FluorescenceThreshold[target].GetValueOrDefault()
+                settings.Threshold = this.basicQuantificationAnalysisBase.FluorescenceThreshold[target].GetValueOrDefault()
                     .ToString(CultureInfo.CurrentCulture);
                 settings.RemoveNonAmplifiedCurves = normalisationSettings[target].RemoveNonAmplifiedCurves
                     ? InfrastructureResources.Labels.Yes : InfrastructureResources.Labels.Unchecked;
@@ -86,7 +83,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                 settings.RemoveNTCLabelSecondLine = Labels.Analysis_RemoveSecond;
                 settings.RemoveNTCLabelThirdLine = Labels.Analysis_RemoveThird;
                 settings.RemoveNTCLabelFourthLine = Labels.Analysis_RemoveFourth;
-                settings.LeftThreshold = FormatNullableDecimal(this.quantificationAnalysis.LeftThreshold[target]);
+                settings.LeftThreshold = FormatNullableDecimal(this.basicQuantificationAnalysisBase.LeftThreshold[target]);
                 settings.StartNormalizationFromCycle =
                     FormatNullableInteger(normalisationSettings[target].StartNormalizationFromCycle);
                 settings.SlopeCorrection = normalisationSettings[target].UseSlopeCorrection
@@ -125,20 +122,20 @@ namespace Dalsario.AnalysisLibrary.Controller
 
                 // Melt values are reported only when melt phases exist and the target has melt
                 // settings; every other case shows "N/A" in all three melt fields.
-                if (AreMeltPhasesPresent() && this.quantificationAnalysis.MeltSettings.ContainsKey(target))
+                if (AreMeltPhasesPresent() && this.basicQuantificationAnalysisBase.MeltSettings.ContainsKey(target))
                 {
-                    settings.DetermineMeltPeaks = this.quantificationAnalysis.MeltSettings[target].DetermineMeltPeaks
+                    settings.DetermineMeltPeaks = this.basicQuantificationAnalysisBase.MeltSettings[target].DetermineMeltPeaks
                                                       ? InfrastructureResources.Labels.Yes
                                                       : InfrastructureResources.Labels.Unchecked;
-                    settings.MeltPeakThreshold = !this.quantificationAnalysis.MeltSettings[target].MeltPeakThreshold.HasValue
+                    settings.MeltPeakThreshold = !this.basicQuantificationAnalysisBase.MeltSettings[target].MeltPeakThreshold.HasValue
                                                      ? FormatNullableDecimal(
-                                                         this.quantificationAnalysis.MeltSettings[target]
+                                                         this.basicQuantificationAnalysisBase.MeltSettings[target]
                                                              .MeltPeakThreshold)
                                                      : this
-                                                           .quantificationAnalysis.MeltSettings[target]
+                                                           .basicQuantificationAnalysisBase.MeltSettings[target]
                                                            .MeltPeakThreshold.GetValueOrDefault()
                                                            .ToString(CultureInfo.CurrentCulture);
-                    settings.MeltTemperatureThreshold = FormatTemperature(this.quantificationAnalysis.MeltSettings[target].MeltTemperatureThreshold);
+                    settings.MeltTemperatureThreshold = FormatTemperature(this.basicQuantificationAnalysisBase.MeltSettings[target].MeltTemperatureThreshold);
                 }
                 else
                 {
@@ -166,12 +163,12 @@ namespace Dalsario.AnalysisLibrary.Controller
             // Any assignment change makes earlier quantification and melt results stale, so the
             // flags and cached sample results are cleared before anything is recomputed.
             this.QuantificationAnalysisForAllSettingsPerformed = false;
-            this.quantificationAnalysis.AnalysisSampleResults = null;
+            this.basicQuantificationAnalysisBase.AnalysisSampleResults = null;
             this.MeltAnalysisForAllSettingsPerformed = false;
 
             // The melt mapping is rebuilt before validation and aggregation, because both depend
             // on which targets have melt data.
-            this.targetMeltMapping = this.meltMapping.GetMappedMeltTargets(this.experiment);
+            this.mappedTargets = this.mappedTargetService.GetMappedMeltTargets(this.experiment);
             this.ReevaluatePropertiesValidationForTargets();
 
             this.PerformInitializeAggregatedQuantificationResults();
@@ -195,7 +192,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             this.QuantificationAnalysisForAllSettingsPerformed = false;
             this.MeltAnalysisForAllSettingsPerformed = false;
 
-            this.targetMeltMapping = this.meltMapping.GetMappedMeltTargets(this.experiment);
+            this.mappedTargets = this.mappedTargetService.GetMappedMeltTargets(this.experiment);
             this.EventAggregator.GetEvent<TargetsChangedByAnalysisControllerEvent>().Publish(
                 new ControllerIdArgument(this.UniqueId));
         }
@@ -241,8 +238,8 @@ namespace Dalsario.AnalysisLibrary.Controller
             if (Contract.BeginContractsRelaxation())
             {
                 this.QuantificationAnalysisForAllSettingsPerformed = false;
-                this.quantificationAnalysis.AnalysisSampleResults = null;
-                foreach (TubeResults tubeResults in this.quantificationAnalysis.AnalysisTubeResults)
+                this.basicQuantificationAnalysisBase.AnalysisSampleResults = null;
+                foreach (TubeResults tubeResults in this.basicQuantificationAnalysisBase.AnalysisTubeResults)
                 {
                     // Tubes are matched by Position, not by reference, so each result is rebound
                     // to the tube object that now sits at the same position in the first run.
@@ -270,7 +267,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             // Tube metadata changes invalidate the quantification results only; melt results are
             // left as they are.
             this.QuantificationAnalysisForAllSettingsPerformed = false;
-            this.quantificationAnalysis.AnalysisSampleResults = null;
+            this.basicQuantificationAnalysisBase.AnalysisSampleResults = null;
         }
 
         /// <summary>
@@ -287,7 +284,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         }
 
         /// <summary>
-        /// This method updates the <see cref="propertiesValidationForTargets"/> dictionary with targets
+        /// This method updates the <see cref="propertiesValidationResults"/> dictionary with targets
         /// of current experimentRun.
         /// </summary>
         private void ReevaluatePropertiesValidationForTargets()
@@ -302,7 +299,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                 // entries while enumerating the dictionary would throw.
                 var removedKeys = new List<Target>();
                 foreach (KeyValuePair<Target, PropertiesValidationResults> targetValuePair in
-                    this.propertiesValidationForTargets)
+                    this.propertiesValidationResults)
                 {
                     if (!filteredTargets.Contains(targetValuePair.Key))
                     {
@@ -312,16 +309,16 @@ namespace Dalsario.AnalysisLibrary.Controller
 
                 foreach (Target removedKey in removedKeys)
                 {
-                    this.propertiesValidationForTargets.Remove(removedKey);
+                    this.propertiesValidationResults.Remove(removedKey);
                 }
 
                 // Only targets with no entry get fresh empty validation results, so existing
                 // validation state for retained targets is kept.
                 foreach (Target target in filteredTargets)
                 {
-                    if (!this.propertiesValidationForTargets.ContainsKey(target))
+                    if (!this.propertiesValidationResults.ContainsKey(target))
                     {
-                        this.propertiesValidationForTargets.Add(target, this.GetEmptyPropertiesValidationResults());
+                        this.propertiesValidationResults.Add(target, this.GetEmptyPropertiesValidationResults());
                     }
                 }
             }
@@ -335,7 +332,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// </param>
         private void RemoveMeltSettingsForTarget(Target target)
         {
-            if (this.quantificationAnalysis.MeltSettings.ContainsKey(target))
+            if (this.basicQuantificationAnalysisBase.MeltSettings.ContainsKey(target))
             {
                 this.BasicQuantificationAnalysis.MeltSettings.Remove(target);
                 if (this.PropertiesValidationForTargets.ContainsKey(target))
@@ -361,7 +358,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                     var currentQuantificationResults = new ObservableCollection<QuantificationResultsDetails>();
 
                     foreach (AcquisitionInformation acquisitionInformation in
-                        tube.AcquisitionInformations.Where(a => a.Acquisition.AcquisitionOrigin == AcquisitionOrigin.FluDye))
+                        tube.AcquisitionInformations.Where(a => a.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling))
                     {
                         var quantificationResultDetail = new QuantificationResultsDetails
                                                              {
@@ -395,7 +392,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                         // indexer throws if the target has no curve. Normalized results must
                         // therefore be complete before this method runs.
                         quantificationResultDetail.NormalizedCurve =
-                            this.quantificationAnalysis.NormalizedQuantificationResults.First(
+                            this.basicQuantificationAnalysisBase.NormalizedQuantificationResults.First(
                                 tr => tr.Tube == tube).TargetAndNormCurves[
                                     acquisitionInformation.Target];
 
@@ -404,7 +401,7 @@ namespace Dalsario.AnalysisLibrary.Controller
 
                     // Existing TubeResults objects are updated in place and only missing ones are
                     // created, so the collection never holds two entries for one tube.
-                    TubeResults tubeResults = this.quantificationAnalysis.AnalysisTubeResults.FirstOrDefault(
+                    TubeResults tubeResults = this.basicQuantificationAnalysisBase.AnalysisTubeResults.FirstOrDefault(
                         tr => tr.Tube == tube);
 
                     if (tubeResults == null)
@@ -414,7 +411,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                         newTubeResults.Tube = tube;
                         newTubeResults.QuantificationResults = currentQuantificationResults;
 
-                        this.quantificationAnalysis.AnalysisTubeResults.Add(newTubeResults);
+                        this.basicQuantificationAnalysisBase.AnalysisTubeResults.Add(newTubeResults);
                     }
                     else
                     {
@@ -429,9 +426,9 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// </summary>
         private void UpdateMeltSettingsForTarget()
         {
-            this.targetMeltMapping = this.meltMapping.GetMappedMeltTargets(this.experiment);
+            this.mappedTargets = this.mappedTargetService.GetMappedMeltTargets(this.experiment);
 
-            foreach (KeyValuePair<Target, string> targetMapping in this.targetMeltMapping)
+            foreach (KeyValuePair<Target, string> targetMapping in this.mappedTargets)
             {
                 // An empty or null mapping value means the target has no melt counterpart, so its
                 // melt settings are removed. Any other value adds them.

@@ -33,7 +33,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// Performs quantification analysis for all targets.
         /// </summary>
         /// <param name="triggeredPropertyName">The name of the property that triggered the analysis.</param>
-        public async Task PerformQuantificationAnalysisAsync(string triggeredPropertyName)
+        public virtual async Task PerformQuantificationAnalysisAsync(string triggeredPropertyName)
         {
             // Null selects no single target, so every target is quantified, and the triggering
             // property name is passed through.

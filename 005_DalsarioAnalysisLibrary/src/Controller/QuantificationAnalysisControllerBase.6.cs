@@ -20,11 +20,8 @@ namespace Dalsario.AnalysisLibrary.Controller
     using Dalsario.AnalysisLibrary.DataTypes;
     using Dalsario.AnalysisLibrary.Events.Analysis;
     using Dalsario.AnalysisLibrary.Interfaces;
-    using Dalsario.Controls.Properties;
     using Dalsario.Infrastructure.Interfaces;
     using Dalsario.ObjectModel.Experiment;
-    using Dalsario.ObjectModel.Experiment.Setting;
-    using Dalsario.ObjectModel.Helpers;
     using Dalsario.PluginInterface.Interfaces;
 
     /// <summary>
@@ -58,21 +55,21 @@ namespace Dalsario.AnalysisLibrary.Controller
             {
                 try
                 {
-                    if (this.quantificationCTS != null)
+                    if (this.cancellationTokenSource != null)
                     {
                         // Cancelling the previous source makes a run that is still waiting or
                         // analysing throw OperationCanceledException at its next check, so only
                         // the newest request publishes results.
-                        this.quantificationCTS.Cancel();
+                        this.cancellationTokenSource.Cancel();
                     }
 
-                    this.quantificationCTS = new CancellationTokenSource();
+                    this.cancellationTokenSource = new CancellationTokenSource();
 
-                    var token = this.quantificationCTS.Token;
+                    var token = this.cancellationTokenSource.Token;
 
                     // Only one analysis runs at a time. A cancelled run still holds the semaphore
                     // until its own check throws, so the newer run waits here first.
-                    await this.DoQuantificationAnalysisSemaphoreSlim.WaitAsync();
+                    await this.updatingLock.WaitAsync();
 
                     // A request replaced while it waited for the semaphore stops here, before any
                     // service call.
@@ -92,7 +89,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                 {
                     // The semaphore is released on every path out of the try, including
                     // cancellation, so later runs are not blocked.
-                    this.DoQuantificationAnalysisSemaphoreSlim.Release();
+                    this.updatingLock.Release();
                 }
             }
         }
@@ -116,7 +113,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "CK: Necessary to catch all exceptions.")]
         protected async virtual Task InternalPerformAnalysisAsync(Target target, string triggeredPropertyName, CancellationToken token)
         {
-            var quanService = this.UnityContainer.Resolve<IQuantificationAnalysisService>();
+            var quanService = this.container.Resolve<IQuantificationAnalysisService>();
 
             // Services that also implement the target-aware interface get the target and the
             // token. Others analyse all targets with no way to cancel the call.
@@ -124,11 +121,11 @@ namespace Dalsario.AnalysisLibrary.Controller
 
             if (targetAwareQuanService != null)
             {
-                this.BasicQuantificationAnalysisBase.NormalizedQuantificationResults = await targetAwareQuanService.AnalyzeAsync(this.BasicAnalysisSettings, this.BasicQuantificationAnalysisBase, target, token);
+                this.BasicQuantificationAnalysisBase.NormalizedQuantificationResults = await targetAwareQuanService.AnalyzeAsync(this.Experiment, this.BasicQuantificationAnalysisBase, target, token);
             }
             else
             {
-                this.BasicQuantificationAnalysisBase.NormalizedQuantificationResults = await quanService.AnalyzeAsync(this.BasicAnalysisSettings, this.BasicQuantificationAnalysisBase);
+                this.BasicQuantificationAnalysisBase.NormalizedQuantificationResults = await quanService.AnalyzeAsync(this.Experiment, this.BasicQuantificationAnalysisBase);
             } 
             
             // The service call may finish without watching the token. This check keeps a replaced
@@ -157,6 +154,8 @@ namespace Dalsario.AnalysisLibrary.Controller
             this.QuantificationAnalysisForAllSettingsPerformed = true;
         }
 
+        // Left out (README): CreateMeltAnalysisAsync and the OnNormalizedTube* overrides belong to a variant with a base class that raises normalized tube events and keeps per-tube melt result dictionaries; neither exists. PerformMeltAnalysisAsync runs the melt analysis through OnAnalysisPropertiesChanged (.7).
+#if NORMALIZED_TUBE_EVENTS_VARIANT
         /// <summary>
         /// Create Melt Analysis.
         /// </summary>
@@ -174,11 +173,11 @@ namespace Dalsario.AnalysisLibrary.Controller
         {
             if (this.RunFinishedAndEnoughFluorescence)
             {
-                var meltService = this.UnityContainer.Resolve<IMeltAnalysisService>();
+                var meltService = this.container.Resolve<IMeltAnalysisService>();
 
                 try
                 {
-                    this.BasicMeltAnalysisBase.NormalizedQuantificationResults = await meltService.AnalyzeAsync(this.BasicAnalysisSettings, this.BasicMeltAnalysisBase);
+                    this.BasicMeltAnalysisBase.NormalizedQuantificationResults = await meltService.AnalyzeAsync(this.Experiment, this.BasicMeltAnalysisBase);
 
                     this.ClearAnalysisTubeResults();
                     this.UpdateAnalysisTubeResults();
@@ -311,12 +310,13 @@ namespace Dalsario.AnalysisLibrary.Controller
                 }
             }
         }
+#endif
 
         /// <summary>
         /// Performs the quantification analysis asynchronous.
         /// </summary>
         /// <returns>Task.</returns>
-        private async Task PerformQuantificationAnalysisAsync()
+        public virtual async Task PerformQuantificationAnalysisAsync()
         {
             // An empty triggering property name means the analysis was not started by a property
             // change.

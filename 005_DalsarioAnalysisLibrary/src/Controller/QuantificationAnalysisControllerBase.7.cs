@@ -38,7 +38,7 @@ namespace Dalsario.AnalysisLibrary.Controller
 			{
 				if (!this.MeltAnalysisOnly)
 				{
-					IMeltAnalysisService meltAnalysisService = this.Container.Resolve<IMeltAnalysisService>();
+					IMeltAnalysisService meltAnalysisService = this.container.Resolve<IMeltAnalysisService>();
 
 					// MeltAnalysisOnly acts as a re-entry guard across the await: a call arriving
 					// meanwhile only sets MeltAnalysisSettingChanged instead of starting a second
@@ -50,7 +50,7 @@ namespace Dalsario.AnalysisLibrary.Controller
 					BasicQuantificationAnalysisBase baseAnalysis = this.BasicQuantificationAnalysisBase;
 					ObservableCollection<INormalizedTube> normalizedMeltResults =
 						await
-						meltAnalysisService.AnalyzeAsync(this.QuantificationAnalysisResults, this.BasicQuantificationAnalysisBase,
+						meltAnalysisService.AnalyzeAsync(this.Experiment, this.BasicQuantificationAnalysisBase,
 							this.MappedMeltTargets);
 
 					baseAnalysis.NormalizedMeltResults = normalizedMeltResults;
@@ -76,14 +76,14 @@ namespace Dalsario.AnalysisLibrary.Controller
 							Tube tube =
 								this.BasicQuantificationAnalysisBase.AnalysisTubeResults.First(
 									result =>
-									result.Tube.AcquisitionPointId.Equals(normalizedTube.Tube.AcquisitionPointId)).Tube;
+									result.Tube.Position == normalizedTube.Tube.Position).Tube;
 
 							// The peak lookup assumes MeltPeaks holds an entry for every target
 							// and tube pair present in the normalized results.
 							this.BasicQuantificationAnalysisBase.MeltPeaks[targetAndMeltCurve.Key][tube].ForEach(
-								peak => meltResultsDetail.Peaks.Add(peak));
+								peak => meltResultsDetail.MeltPeaks.Add(peak));
 							this.BasicQuantificationAnalysisBase.AnalysisTubeResults.First(
-								result => result.Tube.AcquisitionPointId.Equals(normalizedTube.Tube.AcquisitionPointId)).
+								result => result.Tube.Position == normalizedTube.Tube.Position).
 								MeltResults.Add(meltResultsDetail);
 						}
 					}

@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using Dalsario.AnalysisLibrary.Interfaces;
 using Dalsario.AnalysisLibrary.ObjectModel;
 using Dalsario.AnalysisLibrary.ObjectModel.DataSources;
+using Dalsario.AnalysisLibrary.Utils;
 using Dalsario.AnalysisLibrary.Resources;
 using Dalsario.Controls.CurveControl.CurveHelper;
 using Dalsario.ObjectModel.Experiment;

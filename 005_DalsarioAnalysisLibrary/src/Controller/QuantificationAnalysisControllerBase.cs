@@ -66,7 +66,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// <summary>
         /// The FloatingNumberFormat
         /// </summary>
-        private readonly FloatingNumberFormat floatingNumberFormat = FloatingNumberFormat.CommonFormat;
+        private readonly FloatingNumberFormat floatingNumberFormat = FloatingNumberFormat.Decimal;
 
         private readonly IMappedTargetService mappedTargetService;
         private readonly NullableNumberFormatConverter nullableDecimalNumberFormatConverter;
@@ -299,7 +299,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             // bypassed here.
             foreach (var quantificationResultsDetail in
                 this.basicQuantificationAnalysisBase.AnalysisTubeResults.SelectMany(
-                    tubeResult => tubeResult.ResultDetails.Where(detail => detail.Target == target)))
+                    tubeResult => tubeResult.QuantificationResults.Where(detail => detail.Target == target)))
             {
                 quantificationResultsDetail.CqValue = null;
             }

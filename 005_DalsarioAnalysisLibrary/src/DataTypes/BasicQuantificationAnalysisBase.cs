@@ -6,9 +6,9 @@ namespace Dalsario.AnalysisLibrary.DataTypes
     using System.Diagnostics.CodeAnalysis;
     using System.Xml.Serialization;
     using Compatibility;
-    using ObjectModel.Analysis;
-    using ObjectModel.Datatypes;
-    using ObjectModel.Experiment;
+    using Dalsario.ObjectModel.Analysis;
+    using Dalsario.ObjectModel.Datatypes;
+    using Dalsario.ObjectModel.Experiment;
     using PluginInterface.Interfaces;
 
     /// <summary>
@@ -16,7 +16,7 @@ namespace Dalsario.AnalysisLibrary.DataTypes
     /// </summary>
     [Serializable]
     [Template]
-    public abstract class BasicQuantificationAnalysisBase : Analysis
+    public abstract partial class BasicQuantificationAnalysisBase : Analysis
     {
         /// <summary>
         /// Property Name

@@ -12,7 +12,7 @@ namespace Dalsario.AnalysisLibrary.DataTypes
     /// measured in it.
     /// </summary>
     [Serializable]
-    public class NormalizedTube : ObjectModelBase, INormalizedTube
+    public partial class NormalizedTube : ObjectModelBase, INormalizedTube
     {
         #region member variables
 

@@ -5,7 +5,7 @@ namespace Dalsario.AnalysisLibrary.DataTypes
     /// <summary>
     /// Flags for invalid analysis settings, one per setting group, plus combined views for the UI.
     /// </summary>
-    public class PropertiesValidationResults : ObjectModelBase
+    public partial class PropertiesValidationResults : ObjectModelBase
     {
         #region Member Variables
 

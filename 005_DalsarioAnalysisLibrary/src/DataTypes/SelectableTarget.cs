@@ -7,7 +7,7 @@ namespace Dalsario.AnalysisLibrary.DataTypes
 	/// <summary>
 	/// View model representing the currently selected <see cref="Target"/>.
 	/// </summary>
-	public class SelectableTarget : ObjectModelBase
+	public partial class SelectableTarget : ObjectModelBase
 	{
 		private bool isSelected;
 		private Target target;

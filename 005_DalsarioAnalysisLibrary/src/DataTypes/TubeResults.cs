@@ -9,7 +9,7 @@ using Dalsario.ObjectModel.Experiment;
 namespace Dalsario.AnalysisLibrary.DataTypes
 {
     [Serializable]
-    public class TubeResults : ObjectModelBase
+    public partial class TubeResults : ObjectModelBase
     {
         private Tube tube;
         private ObservableCollection<QuantificationResultsDetails> quantificationResults;

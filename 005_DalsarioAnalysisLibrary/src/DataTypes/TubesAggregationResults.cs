@@ -460,7 +460,7 @@ namespace Dalsario.AnalysisLibrary.DataTypes
     protected virtual void OnTubePropertyChanged(object sender, PropertyChangedEventArgs e)
     {
       // Only selection changes affect the aggregate; other tube property changes are ignored.
-      if (e.PropertyName == ObjectModel.ReflectionHelper.GetPropertyName(() => new Tube().IsSelected))
+      if (e.PropertyName == Dalsario.ObjectModel.ReflectionHelper.GetPropertyName(() => new Tube().IsSelected))
       {
         UpdateAggregatedResults();
       }

@@ -36,7 +36,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
     /// </summary>
     [HasSelfValidation]
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "RC: DALSARIO-2961")]
-    public class AnalysisParametersViewModel : ViewModelBase, IAnalysisParametersViewModel
+    public partial class AnalysisParametersViewModel : ViewModelBase, IAnalysisParametersViewModel
     {
         /// <summary>
         /// The control readonly binding property.
@@ -290,7 +290,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
             // The validation-dependent properties are raised once, so the view shows the state
             // computed above.
-            RaisePropertyChangedForPropertiesWithAttribute(typeof(ControllerTargetValidationProperty));
+            RaisePropertyChangedForPropertiesWithAttribute(typeof(ControllerTargetValidationPropertyAttribute));
 
             foreach (var vm in AnalysisParametersSubViewModels)
             {
@@ -810,7 +810,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 if (NormalizationSettings.StartNormalizationFromCycle != value)
                 {
                     NormalizationSettings.StartNormalizationFromCycle = value;
-                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentProperty));
+                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentPropertyAttribute));
                     _isResourcesLoading = true;
                     PerformQuantificationAnalysis("IgnoreFirst");
                 }
@@ -859,7 +859,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 if (NormalizationSettings.MinTakeoffPoint != value)
                 {
                     NormalizationSettings.MinTakeoffPoint = value;
-                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentProperty));
+                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentPropertyAttribute));
                     _isResourcesLoading = true;
                     PerformQuantificationAnalysis("MinTakeoffPoint");
                 }
@@ -884,7 +884,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 if (NormalizationSettings.TakeoffSetValue != value)
                 {
                     NormalizationSettings.TakeoffSetValue = value;
-                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentProperty));
+                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentPropertyAttribute));
                     _isResourcesLoading = true;
                     PerformQuantificationAnalysis("TakeoffSetValue");
                 }
@@ -1201,7 +1201,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 if (NormalizationSettings.NTCThreshold != newValue)
                 {
                     NormalizationSettings.NTCThreshold = newValue;
-                    RaisePropertyChangedForPropertiesWithAttribute(typeof(NonAmplifiedCurvesDependentProperty));
+                    RaisePropertyChangedForPropertiesWithAttribute(typeof(NonAmplifiedCurvesDependentPropertyAttribute));
                     _isResourcesLoading = true;
                     PerformQuantificationAnalysis("NTCThresholdPercent");
                 }
@@ -1232,7 +1232,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 if (NormalizationSettings.ReactionEfficiencyThreshold != newValue)
                 {
                     NormalizationSettings.ReactionEfficiencyThreshold = newValue;
-                    RaisePropertyChangedForPropertiesWithAttribute(typeof(NonAmplifiedCurvesDependentProperty));
+                    RaisePropertyChangedForPropertiesWithAttribute(typeof(NonAmplifiedCurvesDependentPropertyAttribute));
                     _isResourcesLoading = true;
                     PerformQuantificationAnalysis("ReactionEfficiencyThresholdPercent");
                 }
@@ -1291,7 +1291,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                     OnPropertyChanged(_ => CanEditCropCycles);
                     // Cycle-number-dependent properties are re-raised because the valid range for
                     // the left threshold and the take-off values depends on the crop settings.
-                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentProperty));
+                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentPropertyAttribute));
                     _isResourcesLoading = true;
                     PerformQuantificationAnalysis("AreCropCycleOptionsEnabled");
                 }
@@ -1316,7 +1316,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 if (NormalizationSettings.CropFromStart != value)
                 {
                     NormalizationSettings.CropFromStart = value;
-                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentProperty));
+                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentPropertyAttribute));
                     _isResourcesLoading = true;
                     PerformQuantificationAnalysis("CropCyclesFromStart");
                 }
@@ -1341,7 +1341,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 if (NormalizationSettings.CropToEnd != value)
                 {
                     NormalizationSettings.CropToEnd = value;
-                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentProperty));
+                    RaisePropertyChangedForPropertiesWithAttribute(typeof(CycleNumberDependentPropertyAttribute));
                     _isResourcesLoading = true;
                     PerformQuantificationAnalysis("CropCyclesToEnd");
                 }
@@ -1869,7 +1869,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // Any change in a target's validation flags can affect every section flag and the
             // invalid targets text, so all of them are re-raised.
-            RaisePropertyChangedForPropertiesWithAttribute(typeof(ControllerTargetValidationProperty));
+            RaisePropertyChangedForPropertiesWithAttribute(typeof(ControllerTargetValidationPropertyAttribute));
         }
 
         /// <summary>
@@ -2030,7 +2030,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             {
                 // Every [NestedProperty] reads through the settings objects swapped in above, so
                 // all of them must be re-raised together.
-                RaisePropertyChangedForPropertiesWithAttribute(typeof(NestedProperty));
+                RaisePropertyChangedForPropertiesWithAttribute(typeof(NestedPropertyAttribute));
                 OnPropertyChanged(_ => NormalizationSettings);
                 OnPropertyChanged(_ => MeltSettings);
             }

@@ -6,20 +6,14 @@ using System.Linq;
 using System.Windows;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Foundation.Unity.CommandUtility;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.Internationalization.Resources;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.AnalysisLibrary.BaseClasses;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
 using Dalsario.AnalysisLibrary.Events.Analysis;
-using Dalsario.AnalysisLibrary.Filters;
 using Dalsario.AnalysisLibrary.Interfaces;
 using Dalsario.AnalysisLibrary.Resources;
-using Dalsario.AnalysisLibrary.Utilities.Compatibility;
 using Dalsario.Controls.CurveControl.CurveHelper;
-using Dalsario.Controls.PresentationModels;
 using Dalsario.Infrastructure.Events;
 using Dalsario.Infrastructure.Events.ExperimentModification;
 using Dalsario.ObjectModel.Experiment;
@@ -36,7 +30,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 		/// </summary>
 		protected override void OnRelease()
 		{
-			EventAggregator.GetEvent<TargetsChangedByAnalysisControllerEvent>().Unsubscribe(OnTargetAssignmentChanged);
+			eventAggregator.GetEvent<TargetsChangedByAnalysisControllerEvent>().Unsubscribe(OnTargetAssignmentChanged);
 			if (IsGeneExpressionEnabled && GeneExpressionPlotViewModel != null)
 			{
 				GeneExpressionPlotViewModel.Release();
@@ -281,14 +275,14 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 		{
 			get
 			{
-				return selectableCurveTypes;
+				return availableCurveTypes;
 			}
 
 			set
 			{
-				if (selectableCurveTypes != value)
+				if (availableCurveTypes != value)
 				{
-					selectableCurveTypes = value;
+					availableCurveTypes = value;
 					OnPropertyChanged("SelectableCurveTypes");
 				}
 			}
@@ -316,7 +310,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 					UpdateCurveTypesSelectableState();
 
 					SelectableTarget target = GetSingleSelectedTarget();
-					EventAggregator.GetEvent<GraphSelectedDataChangedEvent>().Publish(new GraphSelectedDataChangedEventArguments(target != null ? target.Target : null, SelectedCurveType.CurveType, Analysis, AnalysisController.UniqueId));
+					eventAggregator.GetEvent<GraphSelectedDataChangedEvent>().Publish(new GraphSelectedDataChangedEventArguments(target != null ? target.Target : null, SelectedCurveType.CurveType, Analysis, AnalysisController.UniqueId));
 					if (SelectedCurveType.CurveType != CurveType.RelativeQuantity)
 					{
 						IsGeneExpressionActive = false;
@@ -335,7 +329,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 								ChangeThresholdsFormat();
 								if (IsLogarithmicScaleDown)
 								{
-									YScale = ScaleRepresentation.Logarithmic;
+									YScale = ScaleRepresentation.Logarithmic10;
 								}
 								else
 								{
@@ -359,9 +353,9 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 										YAxisLabel = ConstantValues.NegativeSign + Labels.GraphSelector_Derivative;
 									}
 								}
-								else if (AvailableTargets.Any(t => t.Target.TargetType == TargetType.DualLabel))
+								else if (AvailableTargets.Any(t => t.Target.TargetType == TargetType.Test))
 								{
-									SelectableTarget aTarget = AvailableTargets.First(t => t.Target.TargetType == TargetType.DualLabel);
+									SelectableTarget aTarget = AvailableTargets.First(t => t.Target.TargetType == TargetType.Test);
 									if (Analysis.MeltSettings.ContainsKey(aTarget.Target))
 									{
 										YAxisLabel = Analysis.MeltSettings[aTarget.Target].MeltFlipSigns ? ConstantValues.NegativeSign + Labels.GraphSelector_Derivative : Labels.GraphSelector_Derivative;
@@ -611,7 +605,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 					if (isGraphSelected)
 					{
 						SelectableTarget target = GetSingleSelectedTarget();
-						EventAggregator.GetEvent<GraphSelectedDataChangedEvent>().Publish(new GraphSelectedDataChangedEventArguments(target != null ? target.Target : null, SelectedCurveType.CurveType, Analysis, AnalysisController.UniqueId));
+						eventAggregator.GetEvent<GraphSelectedDataChangedEvent>().Publish(new GraphSelectedDataChangedEventArguments(target != null ? target.Target : null, SelectedCurveType.CurveType, Analysis, AnalysisController.UniqueId));
 					}
 
 					if (IsGeneExpressionEnabled && GeneExpressionPlotViewModel != null)

@@ -9,30 +9,15 @@ using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Foundation;
 using Ralsatra.ApplicationFramework.Foundation.Events;
-using Ralsatra.ApplicationFramework.Foundation.Internationalization;
-using Ralsatra.ApplicationFramework.Foundation.Internationalization.Interfaces;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
 using Dalsario.AnalysisLibrary.Events.Analysis;
-using Dalsario.AnalysisLibrary.Events.GraphInfo;
-using Dalsario.AnalysisLibrary.Events.IRTargetsSelector;
-using Dalsario.AnalysisLibrary.Events.PcrProgram;
-using Dalsario.AnalysisLibrary.Events.SpecialApps;
-using Dalsario.AnalysisLibrary.Factories;
-using Dalsario.AnalysisLibrary.Factories.Interfaces;
 using Dalsario.AnalysisLibrary.Interfaces;
 using Dalsario.AnalysisLibrary.Resources;
-using Dalsario.AnalysisLibrary.TagNames;
 using Dalsario.Controls.CurveControl.CurveHelper;
-using Dalsario.Infrastructure.Comparer;
 using Dalsario.Infrastructure.Events.Process;
-using Dalsario.Infrastructure.SpecialApps;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.Results;
-using Dalsario.Results.Communication.ResultsInput.PerformedQuantification;
-using Dalsario.Results.MeltAnalysisResult;
-using Dalsario.Results.TargetResult;
 
 namespace Dalsario.AnalysisLibrary.Dialogs
 {
@@ -232,14 +217,14 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             get
             {
-                return yScale;
+                return scaleRepresentation;
             }
 
             set
             {
-                if (yScale != value)
+                if (scaleRepresentation != value)
                 {
-                    yScale = value;
+                    scaleRepresentation = value;
                     // Bindings on the scale toggles and the replicate mean button are also told to
                     // requery.
                     OnPropertyChanged(() => YScale);
@@ -474,14 +459,14 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             get
             {
-                return geneExpressionPlotViewModel;
+                return geneExpressionAnalysisPlotViewModel;
             }
 
             set
             {
-                if (geneExpressionPlotViewModel != value)
+                if (geneExpressionAnalysisPlotViewModel != value)
                 {
-                    geneExpressionPlotViewModel = value;
+                    geneExpressionAnalysisPlotViewModel = value;
                     OnPropertyChanged(() => GeneExpressionPlotViewModel);
                 }
             }
@@ -560,13 +545,13 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             foreach (var target in AvailableTargets.Where(t => t.IsTarget).ToList())
             {
-                // The selected curve type must have an entry in curveDataStructure, and melt
+                // The selected curve type must have an entry in curvesAvailableForAddition, and melt
                 // entries exist only when melt phases are present. A new analysis is requested
                 // only for a target whose curve set exists but is empty and whose normalization
                 // and filter data are valid. The validation lookup is reached only after the first
                 // two checks pass.
-                if (curveDataStructure[selectedCurveType.CurveType].ContainsKey(target) &&
-                   curveDataStructure[selectedCurveType.CurveType][target].Count == 0 &&
+                if (curvesAvailableForAddition[selectedCurveType.CurveType].ContainsKey(target) &&
+                   curvesAvailableForAddition[selectedCurveType.CurveType][target].Count == 0 &&
                    !AnalysisController.PropertiesValidationForTargets[target.Target].IsNormalizationOrFilterDataInvalid)
                 {
                     if (selectedCurveType.CurveType == CurveType.NormalizedData)
@@ -612,15 +597,15 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             DisplayedCurveData = new ObservableCollection<CurveData>();
 
-            curveDataStructure.Add(CurveType.RawData, new Dictionary<SelectableTarget, ObservableCollection<CurveData>>());
-            curveDataStructure.Add(CurveType.NormalizedData, new Dictionary<SelectableTarget, ObservableCollection<CurveData>>());
+            curvesAvailableForAddition.Add(CurveType.RawData, new Dictionary<SelectableTarget, ObservableCollection<CurveData>>());
+            curvesAvailableForAddition.Add(CurveType.NormalizedData, new Dictionary<SelectableTarget, ObservableCollection<CurveData>>());
 
             // Melt entries are added only when melt phases exist. Later lookups by melt curve type
             // rely on this check.
             if (AnalysisController.AreMeltPhasesPresent())
             {
-                curveDataStructure.Add(CurveType.MeltCurve, new Dictionary<SelectableTarget, ObservableCollection<CurveData>>());
-                curveDataStructure.Add(CurveType.MeltPeak, new Dictionary<SelectableTarget, ObservableCollection<CurveData>>());
+                curvesAvailableForAddition.Add(CurveType.MeltCurve, new Dictionary<SelectableTarget, ObservableCollection<CurveData>>());
+                curvesAvailableForAddition.Add(CurveType.MeltPeak, new Dictionary<SelectableTarget, ObservableCollection<CurveData>>());
             }
 
             ReevaluateTargets();
@@ -636,7 +621,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
             // NoScale counts as unset and defaults to linear; going through the setter also
             // notifies the dependent toggles.
-            if (YScale == ScaleRepresentation.NoScale)
+            if (YScale == ScaleRepresentation.None)
             {
                 YScale = ScaleRepresentation.Linear;
             }
@@ -665,7 +650,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             // A null zoom is ignored and the previous zoom kept.
             if (value != null)
             {
-                currentZoom = value;
+                displayedCurveDataBounds = value;
             }
         }
 
@@ -698,14 +683,14 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 {
                     // The target must already have an entry in the normalized-data set, or this
                     // lookup throws.
-                    var curves = curveDataStructure[CurveType.NormalizedData][targetToEvaluate];
+                    var curves = curvesAvailableForAddition[CurveType.NormalizedData][targetToEvaluate];
 
                     // Curves are removed from the display before the stored set is cleared;
                     // clearing first would leave nothing to remove. The emptied set is what later
                     // makes ReevaluateCurves request a new analysis.
                     curves.ForEach(curve => DisplayedCurveData.Remove(curve));
 
-                    curveDataStructure[CurveType.NormalizedData][targetToEvaluate].Clear();
+                    curvesAvailableForAddition[CurveType.NormalizedData][targetToEvaluate].Clear();
                 }
             }
         }

@@ -10,25 +10,17 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Input;
 using Microsoft.Practices.Composite;
-using Microsoft.Practices.Composite.Presentation.Commands;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Ralsatra.ApplicationFramework.Foundation;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.AnalysisLibrary.BusinessLogic;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
-using Dalsario.AnalysisLibrary.Dialogs.Events;
 using Dalsario.AnalysisLibrary.Events.Analysis;
-using Dalsario.AnalysisLibrary.Events.GraphSelector;
-using Dalsario.AnalysisLibrary.Events.Settings;
 using Dalsario.AnalysisLibrary.Resources;
 using Dalsario.AnalysisLibrary.Utils;
-using Dalsario.AnalysisLibrary.ViewModels;
 using Dalsario.Controls.CurveControl.CurveHelper;
 using Dalsario.Infrastructure.Events.ExperimentModification;
-using Dalsario.Infrastructure.Events.UI;
 using Dalsario.ObjectModel.DataTypes;
-using Dalsario.ObjectModel.Events;
 using Dalsario.ObjectModel.Experiment;
 using Target = Dalsario.ObjectModel.Experiment.Target;
 using Point = System.Windows.Point;
@@ -368,7 +360,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 // Acquisitions whose sample type is missing or has a blank name do not count as
                 // assigned.
                 foreach (var acquisitionInformation in tube.AcquisitionInformations.Where(
-                    f => f.SampleType != null && !String.IsNullOrWhiteSpace(f.SampleType.Name)))
+                    f => tube.Sample != null && tube.Sample.SampleType != SampleType.NotInUse))
                 {
                     assignedTargets.Add(acquisitionInformation.Target);
                 }
@@ -485,7 +477,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // Initialization waits until tube results exist. Until then, every analysis retries it
             // and adds no curves.
-            if (!this.isInitialized)
+            if (!this.hasActivatedAtLeastOnce)
             {
                 if (this.TubeResults != null && this.TubeResults.Count > 0)
                 {
@@ -501,7 +493,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
                     this.SubscribeForTubeChanges();
 
-                    this.isInitialized = true;
+                    this.hasActivatedAtLeastOnce = true;
                 }
             }
             else
@@ -525,7 +517,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 this.UpdateMostTopRightAndLeft();
             }
 
-            if (this.curveType.CurveType == CurveType.MeltPeak)
+            if (this.selectedCurveType.CurveType == CurveType.MeltPeak)
             {
                 this.XAxisLabel = Labels.GraphSelector_Temperature;
                 this.XAxisUnitLabel = Labels.GraphSelector_TemperatureUnit;
@@ -550,7 +542,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         protected virtual void UpdateAllCurves()
         {
             foreach (KeyValuePair<CurveType, Dictionary<SelectableTarget, ObservableCollection<CurveData>>> keyValuePair
-               in AllCurvesDictionary)
+               in curvesAvailableForAddition)
             {
                 UpdateCurvesOfType(keyValuePair.Key);
             }

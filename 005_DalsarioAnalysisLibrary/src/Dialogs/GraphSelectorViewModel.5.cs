@@ -11,7 +11,6 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
     using Events.Analysis;
     using Controls.CurveControl.CurveHelper;
-    using Controls.CurveControl.EventHandlerArguments;
 
     using DataTypes;
     using Dalsario.ObjectModel.Experiment;
@@ -21,11 +20,8 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
     using Ralsatra.ApplicationFramework.Foundation;
     using Ralsatra.ApplicationFramework.Foundation.Events;
-    using Ralsatra.ApplicationFramework.Foundation.Singleton;
-    using Ralsatra.ApplicationFramework.Foundation.Timing;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Ralsatra.ApplicationFramework.Presentation.Messaging;
 
     using DataTypes.Compatibility;
     using Events;
@@ -51,12 +47,12 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // Only the lists are emptied. Target keys stay, so a target with no new curves keeps
             // an empty list instead of being dropped.
-            this.dataForAvailableTargets[CurveType.RawData].ForEach(kvp => kvp.Value.Clear());
+            this.curvesAvailableForAddition[CurveType.RawData].ForEach(kvp => kvp.Value.Clear());
 
             // Uses only the first run. An experiment with no runs throws here.
             foreach (var tube in this.AnalysisController.Experiment.Runs[0].Tubes)
             {
-                foreach (var information in tube.AcquisitionInformations.Where(information => information.Acquisition.Type == AcquisitionType.Read))
+                foreach (var information in tube.AcquisitionInformations.Where(information => information.Acquisition.AcquisitionOrigin == Dalsario.ObjectModel.Enums.AcquisitionOrigin.Cycling))
                 {
                     // Raw curves use cycle numbers as the x axis: 1 up to the number of points,
                     // one step per cycle.
@@ -82,7 +78,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // Clears only the lists of the requested target, leaving the normalized curves of
             // other targets intact.
-            this.dataForAvailableTargets[CurveType.NormalizedData]
+            this.curvesAvailableForAddition[CurveType.NormalizedData]
                 .Where(kvp => target == null || kvp.Key.Target.Equals(target))
                 .ForEach(kvp => kvp.Value.Clear());
 
@@ -116,10 +112,10 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         protected virtual void UpdateMeltPeakCurves()
         {
             // clear old data
-            this.dataForAvailableTargets[CurveType.MeltPeak].ForEach(kvp => kvp.Value.Clear());
+            this.curvesAvailableForAddition[CurveType.MeltPeak].ForEach(kvp => kvp.Value.Clear());
 
             // Get the appropriate melt phases
-            var meltPhases = this.AnalysisController.Experiment.RunProfile.RunPhases.Where(phase => phase.PhaseType == PhaseType.Melting).Cast<Melt>().ToList();
+            var meltPhases = this.AnalysisController.Experiment.RunProfile.RunPhases.Where(phase => phase.PhaseTypesType == RunPhaseTypes.Melt).Cast<Melt>().ToList();
             // These mapped names, looked up by target below, become the acquisition point of each
             // melt peak curve. A melt result whose target is not in the map throws
             // KeyNotFoundException.
@@ -184,7 +180,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         protected virtual void UpdateMeltRawData()
         {
             // Get the appropriate melt phases to retrieve the speed of the steps
-            var meltPhases = this.AnalysisController.Experiment.RunProfile.RunPhases.Where(phase => phase.PhaseType == PhaseType.Melting).Cast<Melt>().ToList();
+            var meltPhases = this.AnalysisController.Experiment.RunProfile.RunPhases.Where(phase => phase.PhaseTypesType == RunPhaseTypes.Melt).Cast<Melt>().ToList();
             var assignedTargets = this.AnalysisController.MappedMeltTargets; // For later renaming
 
             // if no melt phases are existing -> we cannot guess the speed of the steps and also no gaining of names
@@ -196,11 +192,11 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             }
 
             // clear old data
-            this.dataForAvailableTargets[CurveType.MeltCurve].ForEach(kvp => kvp.Value.Clear());
+            this.curvesAvailableForAddition[CurveType.MeltCurve].ForEach(kvp => kvp.Value.Clear());
 
             foreach (var tube in this.AnalysisController.Experiment.Runs[0].Tubes)
             {
-                var informations = tube.AcquisitionInformations.Where(information => information.Acquisition.Type == AcquisitionType.MeltRead);
+                var informations = tube.AcquisitionInformations.Where(information => information.Acquisition.AcquisitionOrigin == Dalsario.ObjectModel.Enums.AcquisitionOrigin.Melt);
 
                 // Update melt curves with adapting the range and the speed to the curve data.
                 // This is required for the temperature axis to be proper scaled
@@ -211,7 +207,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                     // The acquisition point is needed to associate with the proper melt phase
                     var meltPhase =
                         meltPhases.First(
-                            m => m.AcquisitionPointId.Equals(tubeMeltAcquisitionId));
+                            m => m.Acquisitions.Any(acquisition => acquisition.AcquisitionPointID == tubeMeltAcquisitionId));
 
                     var delta = meltPhase.TemperatureDelta ?? 1; // no div by 0
                     if (meltPhase.StartTemperature.GetValueOrDefault() > meltPhase.EndTemperature.GetValueOrDefault())
@@ -270,15 +266,15 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             var curveTarget = this.GetTargetFromSelectableTargets(targetToUpdate);
 
             // New curve target, add it.
-            if (!this.dataForAvailableTargets[curveTypeToUpdate].ContainsKey(curveTarget))
+            if (!this.curvesAvailableForAddition[curveTypeToUpdate].ContainsKey(curveTarget))
             {
                 // The list is created on first use, so a curve type starts without keys and fills
                 // as targets appear.
-                this.dataForAvailableTargets[curveTypeToUpdate].Add(curveTarget, new ObservableCollection<CurveData>());
+                this.curvesAvailableForAddition[curveTypeToUpdate].Add(curveTarget, new ObservableCollection<CurveData>());
             }
 
             var curveDataItem = CurveUtils.GetCurveData(fluorescenceCurve, tube, acquisitionPointID, xAxisMinimum, xAxisMaximum, interval);
-            this.dataForAvailableTargets[curveTypeToUpdate][curveTarget].Add(curveDataItem);
+            this.curvesAvailableForAddition[curveTypeToUpdate][curveTarget].Add(curveDataItem);
         }
 
         /// <summary>
@@ -305,14 +301,14 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             var curveTarget = this.GetTargetFromSelectableTargets(targetToUpdate);
 
             // New curve target, add it.
-            if (!this.dataForAvailableTargets[curveTypeToUpdate].ContainsKey(curveTarget))
+            if (!this.curvesAvailableForAddition[curveTypeToUpdate].ContainsKey(curveTarget))
             {
-                this.dataForAvailableTargets[curveTypeToUpdate].Add(curveTarget, new ObservableCollection<CurveData>());
+                this.curvesAvailableForAddition[curveTypeToUpdate].Add(curveTarget, new ObservableCollection<CurveData>());
             }
 
             // The interval is always 1, one step per cycle.
             var curveDataItem = CurveUtils.GetCurveData(normalizationSettings, fluorescenceCurve, tube, acquisitionPointID, xAxisMinimum, xAxisMaximum, 1);
-            this.dataForAvailableTargets[curveTypeToUpdate][curveTarget].Add(curveDataItem);
+            this.curvesAvailableForAddition[curveTypeToUpdate][curveTarget].Add(curveDataItem);
         }
 
         /// <summary>
@@ -325,7 +321,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
             // Indexes directly, so it throws when no normalized data was ever stored for the
             // cropped target.
-            this.dataForAvailableTargets[CurveType.NormalizedData][target].Clear();          
+            this.curvesAvailableForAddition[CurveType.NormalizedData][target].Clear();          
             foreach (var tubeResults in this.TubeResults)
             {
                 foreach (var result in tubeResults.QuantificationResults)
@@ -344,7 +340,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                             1, 
                             result.NormalizedCurve.Data.Count, 
                             1);
-                        this.dataForAvailableTargets[CurveType.NormalizedData][this.GetTargetFromSelectableTargets(result.Target)].Add(curveDataItem);
+                        this.curvesAvailableForAddition[CurveType.NormalizedData][this.GetTargetFromSelectableTargets(result.Target)].Add(curveDataItem);
                     }
                 }
             }
@@ -352,7 +348,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             var currentlySelectedTarget = this.GetSingleSelectedTarget();
             // The display is rebuilt only when the single selected target is the cropped one and
             // normalized data is being shown. Any other view stays as it is.
-            if (currentlySelectedTarget != null && this.SelectedCurveType.CurveType == CurveType.NormalizedData && args.Target == currentlySelectedTarget.Target && this.dataForAvailableTargets[SelectedCurveType.CurveType].ContainsKey(currentlySelectedTarget))
+            if (currentlySelectedTarget != null && this.SelectedCurveType.CurveType == CurveType.NormalizedData && args.Target == currentlySelectedTarget.Target && this.curvesAvailableForAddition[SelectedCurveType.CurveType].ContainsKey(currentlySelectedTarget))
             {
                 this.DisplayedCurveData.Clear();
                 this.AddSelectedCurvesToDisplayedCurves();                
@@ -441,7 +437,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             }
 
             // When the curve type holds no data the current display is kept, not cleared.
-            if (this.dataForAvailableTargets[this.SelectedCurveType.CurveType].Count == 0)
+            if (this.curvesAvailableForAddition[this.SelectedCurveType.CurveType].Count == 0)
             {
                 // No data, no need to do anything.
                 return;
@@ -455,7 +451,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             {
                 // A selected target with no entry for this curve type throws KeyNotFoundException,
                 // because only empty dictionaries are caught above.
-                this.dataForAvailableTargets[this.SelectedCurveType.CurveType][selectedCurveTarget].ForEach(item =>
+                this.curvesAvailableForAddition[this.SelectedCurveType.CurveType][selectedCurveTarget].ForEach(item =>
                     {
                         tempDisplayCurveData.Add(item);
                     });

@@ -41,7 +41,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             // further down, because the collection is no longer being enumerated.
             var activeGroupedCurves = activeCurves.GroupBy(curveData => curveData.SampleName +
                 (curveData.SampleType == null ? "":"\n" + curveData.SampleType) + "\n" + curveData.Target + "\n" + curveData.TargetType + "\n" + curveData.AssayProfileName).Select(group => group.First());
-            foreach (var curve in activeGroupedCurves.Where(curveDataTemp => curveDataTemp.CurveStyle == CurveStyle.Curve))
+            foreach (var curve in activeGroupedCurves.Where(curveDataTemp => curveDataTemp.TubeCurveStyle == CurveStyle.ThinSolid))
             {
                 // Replicates are matched against every curve in the collection, including inactive
                 // ones. Unlike the grouping key, the match also requires the same Color.
@@ -57,9 +57,9 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 var curveList = replicateForCurve as IList<CurveData> ?? replicateForCurve.ToList();
                 // Each replicate's point series is passed to ArithmeticMean as one list entry, and
                 // the result becomes the points of the mean curve.
-                var points = CommonCalculator.ArithmeticMean(curveList.Select(data => data.Points).ToList());
+                var points = CommonCalculator.ArithmeticMean(curveList.Select(data => (IList<System.Windows.Point>)data.MeasurementPoints).ToList());
 
-                var metaList = curveList.Select(x => x.Tube).ToList();
+                var metaList = curveList.Select(x => x.TubePosition).ToList();
                 string tubesString = GetTubesStringFromList(metaList);
 
                 // The format string receives its arguments in this order: sample name, sample
@@ -158,23 +158,23 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             CurveStyle style = CurveStyle.None;
             switch (tube.CurveStyle)
             {
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.DashedLine:
-                    style = CurveStyle.DashedLine;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinDashed:
+                    style = CurveStyle.ThinDashed;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.DotLine:
-                    style = CurveStyle.DotLine;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinDotted:
+                    style = CurveStyle.ThinDotted;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.DotLineMarker:
-                    style = CurveStyle.DotLineMarker;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickDotted:
+                    style = CurveStyle.ThickDotted;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Marker:
-                    style = CurveStyle.Marker;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickDashed:
+                    style = CurveStyle.ThickDashed;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Curve:
-                    style = CurveStyle.Curve;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinSolid:
+                    style = CurveStyle.ThinSolid;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.LineMarker:
-                    style = CurveStyle.LineMarker;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickSolid:
+                    style = CurveStyle.ThickSolid;
                     break;
             }
 
@@ -226,12 +226,12 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             get
             {
-                return CIGHNENKJHADNNMEIBMAILAGHCJHCGJJJNKK;
+                return selectCurveTypeCommand;
             }
 
             private set
             {
-                CIGHNENKJHADNNMEIBMAILAGHCJHCGJJJNKK = value;
+                selectCurveTypeCommand = value;
             }
         }
 
@@ -408,7 +408,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             if (!IsGraphSelected)
             {
                 IsGraphSelected = true;
-                FJKAGEMOKAGPJJOICODKBCOBKIKAMAHODAAF.GetEvent<GraphSelectionChangedEvent>().Publish(new GraphSelectionChangedEventArgs(this));
+                eventAggregator.GetEvent<GraphSelectionChangedEvent>().Publish(new GraphSelectionChangedEventArgs(this));
             }
         }
         #endregion
@@ -422,12 +422,12 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             get
             {
-                return DMCIAJLBDFLINLGCEMHBMJNIGMAFKIPHCKEM;
+                return scaleTypeCommand;
             }
 
             private set
             {
-                DMCIAJLBDFLINLGCEMHBMJNIGMAFKIPHCKEM = value;
+                scaleTypeCommand = value;
             }
         }
 
@@ -439,7 +439,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // Only Logarithmic and Linear change the toggle button states. Any other value leaves
             // them as they are and only makes sure YScale is not left at None.
-            if (parameter == ScaleRepresentation.Logarithmic)
+            if (parameter == ScaleRepresentation.Logarithmic10)
             {
                 IsLinearScaleDown = false;
                 IsLogarithmicScaleDown = true;
@@ -514,12 +514,12 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             get
             {
-                return CFNIJMAJGHCHEIGFOFLNNJBNJGNDJEJBMOPC;
+                return backAndNextCommand;
             }
 
             private set
             {
-                CFNIJMAJGHCHEIGFOFLNNJBNJGNDJEJBMOPC = value;
+                backAndNextCommand = value;
             }
         }
         #endregion

@@ -1,13 +1,10 @@
 using System;
 using System.Linq;
 using System.Windows;
-using Ralsatra.ApplicationFramework.Foundation.DependencyInjection;
-using Ralsatra.ApplicationFramework.Foundation.Helpers;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
-using Dalsario.AnalysisLibrary.Helpers;
 using Dalsario.Controls.CurveControl.CurveHelper;
 using Dalsario.ObjectModel.Enums;
 using Dalsario.ObjectModel.Experiment;
@@ -106,7 +103,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         /// </summary>
         private void OnAddThresholdCommandExecute(CurveMouseClickEventArgs args)
         {
-            if (YScale == ScaleRepresentation.LogarithmicScale)
+            if (YScale == ScaleRepresentation.Logarithmic10)
             {
                 // On a logarithmic axis the click's Y value is the exponent, so a click at 2.5
                 // gives a threshold of 10^2.5, about 316.

@@ -32,11 +32,11 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             {
                 Action<Tube> curvesToDisplay = delegate(Tube tube)
                 {
-                    if (CurvesOnPlate[SelectedCurveType.CurveType].ContainsKey(currentlySelectedTarget))
+                    if (curvesAvailableForAddition[SelectedCurveType.CurveType].ContainsKey(currentlySelectedTarget))
                     {
                         // A tube contributes only when it is selected and its sample type is not
                         // None. Its curves are then matched to it by tube position.
-                        List<CurveData> relevantCurves = CurvesOnPlate[SelectedCurveType.CurveType][currentlySelectedTarget].Where(curveData => (tube.Sample.SampleType != SampleType.None) && (tube.IsSelected) && (curveData.TubePosition == tube.Position)).ToList();
+                        List<CurveData> relevantCurves = curvesAvailableForAddition[SelectedCurveType.CurveType][currentlySelectedTarget].Where(curveData => (tube.Sample.SampleType != SampleType.NotInUse) && (tube.IsSelected) && (curveData.TubePosition == tube.Position)).ToList();
                         foreach (CurveData curve in relevantCurves.Where(c => !tempDisplayCurveData.Contains(c)))
                         {
                             // With more than one target selected, curves are coloured by target so

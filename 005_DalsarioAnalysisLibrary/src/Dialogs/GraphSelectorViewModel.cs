@@ -21,21 +21,16 @@ namespace Dalsario.AnalysisLibrary.Dialogs
     using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Dalsario.AnalysisLibrary.Commands.Analysis;
-    using Dalsario.AnalysisLibrary.Constants;
     using Dalsario.AnalysisLibrary.DataTypes;
     using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
-    using Dalsario.AnalysisLibrary.DataTypes.QuantAnalysis;
     using Dalsario.AnalysisLibrary.Events.Analysis;
     using Dalsario.AnalysisLibrary.Interfaces;
     using Dalsario.AnalysisLibrary.Resources;
     using Dalsario.Controls.CurveControl.CurveHelper;
-    using Dalsario.Infrastructure.CollectionExtensions;
     using Dalsario.Infrastructure.Events.ExperimentModification;
     using Dalsario.Infrastructure.Events.Process;
     using Dalsario.ObjectModel;
     using Dalsario.ObjectModel.Experiment;
-    using Dalsario.PluginInterface.Data.Amplification;
 
     /// <summary>
     /// ViewModel _ GraphSelector.

@@ -226,7 +226,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 // Standard samples are left out, and the rest are ordered by their lowest tube
                 // position across all acquisition groups. The query is deferred, so it runs again
                 // on each read and reflects the collection at that time.
-                var changes = SamplesResultsUnion.Where(sru => sru.Sample.SampleType != SampleType.Standard).OrderBy(sampleResultsUnion =>
+                var changes = SamplesResultsUnion.Where(sru => sru.Sample.SampleType != SampleType.QuantificationStandard).OrderBy(sampleResultsUnion =>
                     sampleResultsUnion.AcquisitionGroupResults.Min(
                         x =>
                         {

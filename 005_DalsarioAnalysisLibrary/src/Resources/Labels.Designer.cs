@@ -11,7 +11,7 @@ using System.ComponentModel;
     // To add or remove a member, edit your .ResX file then rerun ResGen
     // with the /str option, or rebuild your VS project.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0"), global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces"), global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute(), global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class Labels {
+    public partial class Labels {
         
         private static global::System.Resources.ResourceManager _resourceManager;
 

@@ -6,7 +6,7 @@ namespace Dalsario.AnalysisLibrary.Services
     using System.Diagnostics.CodeAnalysis;
     using System.Linq;
     using DataTypes;
-    using ObjectModel.Experiment;
+    using Dalsario.ObjectModel.Experiment;
     using Dalsario.ObjectModel.Enums;
     using System.Collections.ObjectModel;
     
@@ -27,12 +27,12 @@ namespace Dalsario.AnalysisLibrary.Services
             ObservableCollection<Tube> AllTubes = experiment.Runs[0].Tubes;
             // Only the first run's tubes are read; Runs must hold at least one run, or indexing
             // throws. Tubes whose sample type is Custom are never mapped.
-            foreach (var tube in AllTubes.Where(t => t.Sample.SampleType != SampleType.Custom))
+            foreach (var tube in AllTubes.Where(t => t.Sample.SampleType != SampleType.NotInUse))
             {
                 ObservableCollection<AcquisitionInformation> AcqInfos = tube.AcquisitionInformations;
                 // Only virtual acquisitions count. A tube is added once per matching acquisition,
                 // so two virtual acquisitions on the same target list that tube twice under it.
-                foreach (var info in AcqInfos.Where(a => a.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Virtual))
+                foreach (var info in AcqInfos.Where(a => a.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling))
                 {
                     // Each target key gets its collection when first seen; targets with no tube
                     // never appear, so an empty run gives an empty dictionary.
@@ -60,7 +60,7 @@ namespace Dalsario.AnalysisLibrary.Services
             var AllTubes = experiment.Runs[0].Tubes;
             // Same filter as TubeTargetMapping, so both methods cover the same tubes. Add throws
             // if a tube occurs twice in the run.
-            foreach (var tube in AllTubes.Where(t => t.Sample.SampleType != SampleType.Custom))
+            foreach (var tube in AllTubes.Where(t => t.Sample.SampleType != SampleType.NotInUse))
             {
                 var nTube = new NormalizedTube { Tube = tube };
                 mappedTubes.Add(tube, nTube);

@@ -187,7 +187,7 @@ namespace Dalsario.AnalysisLibrary.Services
 
             // Compatible means no existing analysis uses this algorithm's plugin name; with no
             // analyses list, it counts as compatible.
-            Analysis analysis = experiment.Analyses.FirstOrDefault(a => a.PluginKey.Name.Equals(QuantificationAnalysisDescriptor.AlgorithmName));
+            Analysis analysis = experiment.Analyses.FirstOrDefault(a => a.PluginKey.Name.Equals(AbsoluteQuantificationPluginName));
 
             return analysis == null;
         }

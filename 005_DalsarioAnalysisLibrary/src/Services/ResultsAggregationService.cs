@@ -12,17 +12,12 @@ using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.Interfaces;
 using Dalsario.AnalysisLibrary.Resources;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.ObjectModel.Experiment.Analysis;
 using Dalsario.ObjectModel.Experiment.Run;
 
 namespace Dalsario.AnalysisLibrary.Services
 {
     using System.Text.RegularExpressions;
 
-    using Infrastructure.Utilities;
-    using ObjectModelExtension.Experiment.Extensions;
-    using ObjectModelExtension.Experiment.Extensions.AmplificationData;
-    using ObjectModelExtension.Experiment.Extensions.ControlPropertyData;
     using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 
     /// <summary>The results aggregation service.</summary>
@@ -242,7 +237,7 @@ namespace Dalsario.AnalysisLibrary.Services
             // Initial group
             if (analysis.AnalysisGroupResults == null)
             {
-                this.InitializeAggregatedQuantificationResults(experiment);
+                analysis.AnalysisGroupResults = this.InitializeAggregatedQuantificationResults(experiment);
             }
 
             if (analysis.AnalysisGroupResults != null)

@@ -127,23 +127,23 @@ namespace Dalsario.AnalysisLibrary.Utils
 
             switch (tube.CurveStyle)
             {
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Circle:
-                    fluorescenceCurveStyle = CurveStyle.Circle;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinSolid:
+                    fluorescenceCurveStyle = CurveStyle.ThinSolid;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Cross:
-                    fluorescenceCurveStyle = CurveStyle.Cross;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickSolid:
+                    fluorescenceCurveStyle = CurveStyle.ThickSolid;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Star:
-                    fluorescenceCurveStyle = CurveStyle.Star;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinDashed:
+                    fluorescenceCurveStyle = CurveStyle.ThinDashed;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Square:
-                    fluorescenceCurveStyle = CurveStyle.Square;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickDashed:
+                    fluorescenceCurveStyle = CurveStyle.ThickDashed;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Triangle:
-                    fluorescenceCurveStyle = CurveStyle.Triangle;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinDotted:
+                    fluorescenceCurveStyle = CurveStyle.ThinDotted;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Plus:
-                    fluorescenceCurveStyle = CurveStyle.Plus;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickDotted:
+                    fluorescenceCurveStyle = CurveStyle.ThickDotted;
                     break;
             }
 
@@ -225,23 +225,23 @@ namespace Dalsario.AnalysisLibrary.Utils
 
             switch (tube.CurveStyle)
             {
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Circle:
-                    fluorescenceCurveStyle = CurveStyle.Circle;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinSolid:
+                    fluorescenceCurveStyle = CurveStyle.ThinSolid;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Cross:
-                    fluorescenceCurveStyle = CurveStyle.Cross;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickSolid:
+                    fluorescenceCurveStyle = CurveStyle.ThickSolid;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Star:
-                    fluorescenceCurveStyle = CurveStyle.Star;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinDashed:
+                    fluorescenceCurveStyle = CurveStyle.ThinDashed;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Square:
-                    fluorescenceCurveStyle = CurveStyle.Square;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickDashed:
+                    fluorescenceCurveStyle = CurveStyle.ThickDashed;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Triangle:
-                    fluorescenceCurveStyle = CurveStyle.Triangle;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinDotted:
+                    fluorescenceCurveStyle = CurveStyle.ThinDotted;
                     break;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Plus:
-                    fluorescenceCurveStyle = CurveStyle.Plus;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickDotted:
+                    fluorescenceCurveStyle = CurveStyle.ThickDotted;
                     break;
             }
 

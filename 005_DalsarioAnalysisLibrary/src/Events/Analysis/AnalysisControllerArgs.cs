@@ -5,7 +5,7 @@ namespace Dalsario.AnalysisLibrary.Events.Analysis
     /// <summary>
     /// Payload naming which analysis controller raised a change and which property triggered it.
     /// </summary>
-    public class AnalysisControllerArgs
+    public partial class AnalysisControllerArgs
     {
         private readonly int _analysisControllerId;
         private readonly string _triggeredPropertyName;

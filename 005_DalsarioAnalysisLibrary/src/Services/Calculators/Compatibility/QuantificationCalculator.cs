@@ -1,8 +1,8 @@
 using Ralsatra.ApplicationFramework.Internationalization;
-using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
+using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.Exceptions;
 using System;
-using Dalsario.AnalysisLibrary.Resources.Errors;
+using static Dalsario.AnalysisLibrary.Resources.Errors;
 
 namespace Dalsario.AnalysisLibrary.Services.Calculators.Compatibility
 {

@@ -7,7 +7,7 @@ using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
 using Dalsario.AnalysisLibrary.Exceptions;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.AnalysisLibrary.Resources.Errors;
+using static Dalsario.AnalysisLibrary.Resources.Errors;
 
 namespace Dalsario.AnalysisLibrary.Services.Calculators.Compatibility
 {

@@ -5,9 +5,9 @@ using System.Linq;
 
 using Microsoft.Practices.ObjectBuilder2;
 
-using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
+using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.Exceptions;
-using Dalsario.AnalysisLibrary.Resources.Errors;
+using static Dalsario.AnalysisLibrary.Resources.Errors;
 
 namespace Dalsario.AnalysisLibrary.Services.Calculators.Compatibility
 {
