@@ -24,11 +24,11 @@ namespace Dalsario.Infrastructure.DataTypes
         /// <summary>The cycler reported an error that is not confirmed yet.</summary>
         Error = 8,
 
-        /// <summary>The error of the cycler was confirmed.</summary>
-        ErrorConfirmed = 16,
+        /// <summary>The connected cycler is the virtual cycler (the bit that the start-run dialog tests).</summary>
+        VirtualCyclerDetected = 16,
 
-        /// <summary>The cycler is being disconnected or was disconnected.</summary>
-        Disconnected = 32,
+        /// <summary>The error of the cycler was confirmed.</summary>
+        ErrorConfirmed = 32,
 
         /// <summary>The cycler moves its rotor.</summary>
         Moving = 64,
@@ -36,16 +36,13 @@ namespace Dalsario.Infrastructure.DataTypes
         /// <summary>The state of the cycler is not known.</summary>
         Unknown = 128,
 
-        /// <summary>No cycler was detected.</summary>
-        NoCyclerDetected = 256,
+        /// <summary>The cycler was disconnected: the same state as <see cref="Offline"/>.</summary>
+        Disconnected = Offline,
 
-        /// <summary>Only the virtual cycler was detected.</summary>
-        VirtualCyclerDetected = 512,
+        /// <summary>No cycler was detected: the same state as <see cref="Offline"/>.</summary>
+        NoCyclerDetected = Offline,
 
-        /// <summary>A cycler is available to start a run.</summary>
-        AvailableToRun = 1024,
-
-        /// <summary>The cycler is connected and idle (shown in the cycler preview).</summary>
-        Idle = 2048
+        /// <summary>A cycler is available to start a run: the same state as <see cref="Ready"/>.</summary>
+        AvailableToRun = Ready
     }
 }

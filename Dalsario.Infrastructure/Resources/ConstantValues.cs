@@ -2,6 +2,7 @@ namespace Dalsario.Infrastructure.Resources
 {
     using System.Collections.ObjectModel;
     using System.Windows.Media;
+    using Dalsario.ObjectModel.Experiment.Run;
     using Xceed.Wpf.Toolkit;
 
     /// <summary>
@@ -73,6 +74,24 @@ namespace Dalsario.Infrastructure.Resources
         {
             get { return 10; }
         }
+
+        /// <summary>The gain method of new acquisitions.</summary>
+        public const GainMethod DefaultGainMethod = GainMethod.AutoGain;
+
+        /// <summary>The fluorescence the automatic gain of a melt aims at, at most.</summary>
+        public const double MeltGainSettingsDefaultMaxFluorescence = 70;
+
+        /// <summary>The lowest fluorescence the automatic gain of a cycling acquisition aims at.</summary>
+        public const double AutoGainSettingsDefaultMinFluorescence = 5;
+
+        /// <summary>The highest fluorescence the automatic gain of a cycling acquisition aims at.</summary>
+        public const double AutoGainSettingsDefaultMaxFluorescence = 10;
+
+        /// <summary>The lowest gain level the automatic gain of a cycling acquisition may choose.</summary>
+        public const double AutoGainSettingsDefaultMinGain = -10;
+
+        /// <summary>The highest gain level the automatic gain of a cycling acquisition may choose.</summary>
+        public const double AutoGainSettingsDefaultMaxGain = 10;
 
         /// <summary>
         /// Gets the colors the color pickers offer. A new collection is made on each call, so a

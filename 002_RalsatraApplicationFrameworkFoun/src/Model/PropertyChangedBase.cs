@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
+using System.Linq.Expressions;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Foundation.Resources;
+using Ralsatra.ApplicationFramework.Foundation.Utility;
 
 namespace Ralsatra.ApplicationFramework.Foundation.Model
 {
@@ -23,7 +26,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
         public event PropertyChangedEventHandler PropertyChanged;
 
 
-        protected void OnPropertyChanged(string propertyName)
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             // Copy to a local so a listener removed between the null check and the call cannot
             // leave a null handler to invoke.
@@ -33,6 +36,38 @@ namespace Ralsatra.ApplicationFramework.Foundation.Model
             {
                 eventHandler(this, new PropertyChangedEventArgs(propertyName));
             }
+        }
+
+        /// <summary>
+        /// Raises <see cref="PropertyChanged"/> for the property an expression reads, e.g. <c>OnPropertyChanged(() => Name)</c>.
+        /// </summary>
+        /// <typeparam name="TResult">The type of the property.</typeparam>
+        /// <param name="property">An expression reading the property.</param>
+        protected void OnPropertyChanged<TResult>(Expression<Func<TResult>> property)
+        {
+            this.OnPropertyChanged(ExtractPropertyName(property));
+        }
+
+        /// <summary>
+        /// Raises <see cref="PropertyChanged"/> for the property an expression reads, e.g. <c>OnPropertyChanged(_ => Name)</c>
+        /// (the parameter of the expression is not used).
+        /// </summary>
+        /// <typeparam name="TResult">The type of the property.</typeparam>
+        /// <param name="property">An expression reading the property.</param>
+        protected void OnPropertyChanged<TResult>(Expression<Func<object, TResult>> property)
+        {
+            this.OnPropertyChanged(((MemberExpression)property.Body).Member.Name);
+        }
+
+        /// <summary>
+        /// Gets the name of the property an expression reads, e.g. "Name" for <c>() => Name</c>.
+        /// </summary>
+        /// <typeparam name="T">The type of the property.</typeparam>
+        /// <param name="property">An expression reading the property.</param>
+        /// <returns>The name of the property.</returns>
+        protected static string ExtractPropertyName<T>(Expression<Func<T>> property)
+        {
+            return PropertyHelper.GetPropertyName(property);
         }
 
         internal void InstigatePropertyChanged(string propertyName)

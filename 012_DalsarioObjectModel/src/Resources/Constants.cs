@@ -69,8 +69,8 @@ namespace Dalsario.ObjectModel.Resources
         /// <summary>Name of the RunPhases property.</summary>
         public const string RunPhases = "RunPhases";
 
-        /// <summary>Name of the Carrier property.</summary>
-        public const string Carrier = "Carrier";
+        /// <summary>The property name the change of RunProfile.Carrier is reported under (the experiment controller listens for "SelectedCarrier").</summary>
+        public const string Carrier = "SelectedCarrier";
 
         /// <summary>Name of the ReactionVolume property.</summary>
         public const string ReactionVolume = "ReactionVolume";

@@ -39,6 +39,11 @@ namespace Dalsario.Controls.CurveControl.CurveHelper
         public CurveStyle TubeCurveStyle { get; set; }
 
         /// <summary>
+        /// gets or sets if the curve is active; replicates averaged into a mean curve are switched off
+        /// </summary>
+        public bool IsActive { get; set; } = true;
+
+        /// <summary>
         /// gets or sets if to draw a bezier curve or a polyline
         /// </summary>
         public bool DrawBezierCurve { get; set; }

@@ -31,5 +31,10 @@ namespace Dalsario.PluginInterface.Interfaces
         /// </summary>
         [SuppressMessage("Microsoft.Usage", "CA2227:CollectionPropertiesShouldBeReadOnly", Justification = "Refactoring not feasible")]
         SerializableDictionary<Target, FluorescenceCurve> TargetAndMeltCurves { [DebuggerStepThrough]get; [DebuggerStepThrough]set; }
+
+        /// <summary>
+        /// The kind of analysis the normalized curves of the tube belong to.
+        /// </summary>
+        AnalysisTypes.Analysis.Type AnalysisType { get; set; }
     }
 }

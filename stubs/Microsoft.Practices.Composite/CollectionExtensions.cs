@@ -1,4 +1,5 @@
-namespace Dalsario.Infrastructure.Utility
+// Stand-in for Prism 2 (Microsoft.Practices.Composite): the collection extension, written from this program's calls.
+namespace Microsoft.Practices.Composite
 {
     using System;
     using System.Collections.Generic;
@@ -9,12 +10,13 @@ namespace Dalsario.Infrastructure.Utility
     public static class CollectionExtensions
     {
         /// <summary>
-        /// Adds items to a collection (e.g. an observable collection, which raises one change per item).
+        /// Adds items to a collection, one by one (an observable collection raises one change per item).
         /// </summary>
         /// <typeparam name="T">The type of the items.</typeparam>
         /// <param name="collection">The collection.</param>
         /// <param name="items">The items.</param>
-        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        /// <returns>The collection.</returns>
+        public static ICollection<T> AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
         {
             if (collection == null)
             {
@@ -30,6 +32,8 @@ namespace Dalsario.Infrastructure.Utility
             {
                 collection.Add(item);
             }
+
+            return collection;
         }
     }
 }
