@@ -1,6 +1,6 @@
-using Dalsario.Common.Crosstalk.ObjectModel;
-using Dalsario.Common.Crosstalk.ObjectModel.DataTypes;
-using Dalsario.Common.Crosstalk.ObjectModel.Enums;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.Enums;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Experiment;
 using System.Collections.Generic;

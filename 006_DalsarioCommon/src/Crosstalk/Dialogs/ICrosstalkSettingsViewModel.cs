@@ -1,7 +1,7 @@
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Common.Crosstalk.Controller;
-using Dalsario.Common.Crosstalk.ObjectModel;
-using Dalsario.Common.Crosstalk.ObjectModel.Enums;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.Enums;
 using System;
 using System.ComponentModel;
 using System.Windows;
@@ -16,7 +16,7 @@ namespace Dalsario.Common.Crosstalk.Dialogs
         /// <summary>
         /// Called by a tube pair container when it becomes the active pair for tube selection.
         /// </summary>
-        void SetSelectedCrosstalkPair(Crosstalk.ContainerObject.CrosstalkTubesPairContainer sender);
+        void SetSelectedCrosstalkPair(TargetDetectionPlugin.Common.Crosstalk.ContainerObject.CrosstalkTubesPairContainer sender);
         CrosstalkSettings CrosstalkSettings { get; }
 
         /// <summary>

@@ -1,8 +1,8 @@
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Common.Crosstalk.ContainerObject;
-using Dalsario.Common.Crosstalk.ObjectModel.DataTypes;
-using Dalsario.Common.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ContainerObject;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.DataTypes;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,7 +1,7 @@
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Common.Crosstalk.ContainerObject;
-using Dalsario.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ContainerObject;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;

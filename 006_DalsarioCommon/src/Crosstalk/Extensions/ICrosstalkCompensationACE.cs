@@ -1,7 +1,8 @@
 using Dalsario.Common.AnalysisControllerExtensions;
 using Dalsario.Common.Crosstalk.ObjectModel;
-using Dalsario.Common.Crosstalk.ObjectModel.DataTypes;
-using Dalsario.Common.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.DataTypes;
 using Dalsario.ObjectModel.Experiment;
 using System.Collections.Generic;
 

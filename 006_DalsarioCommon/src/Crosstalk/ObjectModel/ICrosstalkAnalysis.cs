@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Dalsario.Common.AnalysisControllerExtensions;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
 
 namespace Dalsario.Common.Crosstalk.ObjectModel
 {

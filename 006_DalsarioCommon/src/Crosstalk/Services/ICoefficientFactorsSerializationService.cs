@@ -1,4 +1,4 @@
-using Dalsario.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using System.Collections.ObjectModel;
 
 namespace Dalsario.Common.Crosstalk.Services

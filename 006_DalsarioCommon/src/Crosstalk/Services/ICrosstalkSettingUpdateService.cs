@@ -1,4 +1,4 @@
-using Dalsario.Common.Crosstalk.ObjectModel;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
 using Dalsario.ObjectModel.Experiment;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using Dalsario.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Experiment;
 using System.Collections.Generic;

@@ -1,4 +1,5 @@
 using Ralsatra.ApplicationFramework.Internationalization;
+using Resources = Dalsario.TargetDetectionPlugin.Common.Crosstalk.Resources;
 
 namespace Dalsario.Common.Crosstalk.ObjectModel.Enums
 {

@@ -1,4 +1,4 @@
-using Dalsario.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using Dalsario.ObjectModel.Cycler;
 
 namespace Dalsario.Common.Crosstalk.Services.Algorithm

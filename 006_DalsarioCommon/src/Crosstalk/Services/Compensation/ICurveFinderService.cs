@@ -1,5 +1,5 @@
-using Dalsario.Common.Crosstalk.ObjectModel;
-using Dalsario.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
+using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using Dalsario.ObjectModel.Cycler;
 
 namespace Dalsario.Common.Crosstalk.Services.Compensation {

@@ -5,13 +5,11 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
-using Ralsatra.ApplicationFramework.Foundation.Extensions;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.Foundation.Assert;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Exceptions;
-using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Resources.Errors;
+using static Dalsario.TargetDetectionPlugin.Common.Crosstalk.Resources.Errors;
 
 namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
-using Ralsatra.ApplicationFramework.Foundation.Assert;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Xml.Serialization;
-using Ralsatra.ApplicationFramework.Foundation.Assert;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Dalsario.ObjectModel.Cycler;

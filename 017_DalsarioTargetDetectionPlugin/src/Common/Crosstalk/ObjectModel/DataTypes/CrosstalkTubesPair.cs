@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Ralsatra.ApplicationFramework.Foundation.Assert;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Datatypes;
