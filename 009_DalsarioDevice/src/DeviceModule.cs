@@ -2,6 +2,8 @@ namespace Dalsario.Device
 {
     using System.Reflection;
     using global::Device.ApplicationInterface.ExpectedInterfaces;
+    using global::Device.ApplicationInterface.IO;
+    using global::Device.Infrastructure.IO;
     using Microsoft.Practices.Composite.Modularity;
     using Microsoft.Practices.Unity;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -41,6 +43,13 @@ namespace Dalsario.Device
         {
             // Register the Device adapters.
             this.container.RegisterType<IDeviceLogger, DeviceLoggerAdapter>();
+            // The serial port scanner the CyclerManager finds cyclers with (one for the program); a
+            // scanner registered before (a port list of its own) is kept.
+            if (!this.container.IsRegistered<ISerialPortScanner>())
+            {
+                this.container.RegisterType<ISerialPortScanner, SerialPortScanner>(new ContainerControlledLifetimeManager());
+            }
+
             // ContainerControlledLifetimeManager makes the container hand out one CyclerManager
             // for its lifetime, so every consumer of ICyclerManager shares the same instance and
             // its state.
@@ -49,6 +58,8 @@ namespace Dalsario.Device
             // initialization instead of on first use; removing this defers its constructor until
             // something asks for it.
             this.container.Resolve<ICyclerManager>();
+            // A run controller of its own for each experiment that is run.
+            this.container.RegisterType<IRunController, RunController>();
             this.container.RegisterType<ICyclerPreviewViewModel, CyclerPreviewViewModel>();
             this.container.RegisterType<ICyclerPreviewView, CyclerPreviewView>();
             // Associates the view type with CyclerPreviewViewModel so the view is supplied with

@@ -13,16 +13,6 @@ namespace Device.ApplicationInterface.Enums
         /// <summary>
         /// Autogain on the fluorescence of a melt acquisition.
         /// </summary>
-        Melt = 1,
-
-        /// <summary>
-        /// Autogain that keeps the best gain found over all readings.
-        /// </summary>
-        Best = 2,
-
-        /// <summary>
-        /// Autogain that is done on the first acquisition.
-        /// </summary>
-        FirstAcquisition = 3
+        Melt = 1
     }
 }

@@ -11,11 +11,6 @@ namespace Device.ApplicationInterface.Events
         GeneralError = 0,
 
         /// <summary>
-        /// An exception that the device controller did not expect.
-        /// </summary>
-        UnexpectedExceptionType,
-
-        /// <summary>
         /// The cycler reported more errors than allowed; the run must be stopped.
         /// </summary>
         MachineErrorLimitExceeded,
@@ -98,6 +93,12 @@ namespace Device.ApplicationInterface.Events
         /// <summary>
         /// The cycler could not be initialized.
         /// </summary>
-        InitializationError
+        InitializationError,
+
+        /// <summary>
+        /// An exception that the device controller did not expect (the program reports it as
+        /// <see cref="GeneralError"/>).
+        /// </summary>
+        UnexpectedExceptionType = GeneralError
     }
 }

@@ -16,11 +16,6 @@ namespace Device.ApplicationInterface.Events
         Recovered,
 
         /// <summary>
-        /// The error ends the current run.
-        /// </summary>
-        RunFatal,
-
-        /// <summary>
         /// The error is not recoverable, but the cycler stays usable.
         /// </summary>
         UnrecoverableCyclerUsable,
@@ -33,6 +28,12 @@ namespace Device.ApplicationInterface.Events
         /// <summary>
         /// The error is not recoverable because the cycler was disconnected.
         /// </summary>
-        UnrecoverableCyclerDisconnected
+        UnrecoverableCyclerDisconnected,
+
+        /// <summary>
+        /// The error ends the current run; the cycler stays usable (the program reports it as
+        /// <see cref="UnrecoverableCyclerUsable"/>).
+        /// </summary>
+        RunFatal = UnrecoverableCyclerUsable
     }
 }

@@ -1,7 +1,7 @@
 namespace Dalsario.Device.Dialogs
 {
     using System.Windows.Controls;
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
     /// <summary>
     /// Interaction logic for CyclerPreviewView.xaml.

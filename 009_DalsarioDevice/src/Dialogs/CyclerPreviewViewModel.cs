@@ -5,10 +5,8 @@ using System.Windows.Media;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Foundation.Events;
-using Ralsatra.ApplicationFramework.Presentation.Base.IDocument;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Presentation.Properties;
 using Dalsario.Device.Resources;
 using Dalsario.Infrastructure.DataTypes;
 using Dalsario.Infrastructure.Events.ExperimentHandling;
@@ -353,16 +351,16 @@ namespace Dalsario.Device.Dialogs
         {
             switch (args.RunFinishedType)
             {
-                case RunFinishedTypeAppLayer.Success:
+                case RunFinishedTypeAppLayer.Completed:
                     UnconfirmedRunFinish = true;
                     CyclerIcon = new Uri(IconPaths.Cycler_Run_Finished);
                     break;
-                case RunFinishedTypeAppLayer.UserAbort:
+                case RunFinishedTypeAppLayer.Aborted:
                     IsRunning = false;
                     UpdateCyclerIcon();
                     UpdateCyclerId();
                     break;
-                case RunFinishedTypeAppLayer.DeviceFailed:
+                case RunFinishedTypeAppLayer.Error:
                     UnconfirmedErrorOccurrence = true;
                     CyclerIcon = new Uri(IconPaths.Cycler_Error);
                     break;                
@@ -511,7 +509,7 @@ namespace Dalsario.Device.Dialogs
                 case CyclerStates.Disconnected:
                     foundUri = new Uri(IconPaths.Cycler_Disconnected);
                     break;
-                case CyclerStates.Idle:
+                case CyclerStates.Ready:
                     foundUri = new Uri(IconPaths.Cycler_Connected_Idle);
                     break;
                 case CyclerStates.Running:

@@ -21,9 +21,9 @@ using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.GalteLin.Model;
+using Ralsatra.MitavikAuth.Model;
 using Dalsario.Device.Resources;
-using Dalsario.Device.Resources.Errors;
+using static Dalsario.Device.Resources.Errors;
 using Dalsario.Infrastructure;
 using Dalsario.Infrastructure.DataTypes;
 using Dalsario.Infrastructure.Events;
@@ -493,26 +493,26 @@ namespace Dalsario.Device.Services
             switch (args.AutogainStatus)
             {
                 case global::Device.ApplicationInterface.Enums.AutogainStatus.UpToGain:
-                    eventArgs.AutogainStatus = Dalsario.ObjectModel.Enums.AutogainStatus.UpToGain;
+                    eventArgs.AutogainStatus = Dalsario.ObjectModel.Enums.AutogainStatus.TooLow;
                     break;
                 case global::Device.ApplicationInterface.Enums.AutogainStatus.DownToGain:
-                    eventArgs.AutogainStatus = Dalsario.ObjectModel.Enums.AutogainStatus.DownToGain;
+                    eventArgs.AutogainStatus = Dalsario.ObjectModel.Enums.AutogainStatus.TooHigh;
                     break;
                 case global::Device.ApplicationInterface.Enums.AutogainStatus.NoChange:
-                    eventArgs.AutogainStatus = Dalsario.ObjectModel.Enums.AutogainStatus.NoChange;
+                    eventArgs.AutogainStatus = Dalsario.ObjectModel.Enums.AutogainStatus.Finished;
                     break;
                 default:
-                    eventArgs.AutogainStatus = Dalsario.ObjectModel.Enums.AutogainStatus.Invalid;
+                    eventArgs.AutogainStatus = Dalsario.ObjectModel.Enums.AutogainStatus.None;
                     break;
             }
 
             switch (args.AutogainType)
             {
-                case global::Device.ApplicationInterface.Enums.AutogainType.Best:
-                    eventArgs.AutogainType = Dalsario.ObjectModel.Enums.AutogainType.Best;
+                case global::Device.ApplicationInterface.Enums.AutogainType.Flourescence:
+                    eventArgs.AutogainType = Dalsario.ObjectModel.Enums.AutogainType.Cycling;
                     break;
-                case global::Device.ApplicationInterface.Enums.AutogainType.FirstAcquisition:
-                    eventArgs.AutogainType = Dalsario.ObjectModel.Enums.AutogainType.FirstAcquisition;
+                case global::Device.ApplicationInterface.Enums.AutogainType.Melt:
+                    eventArgs.AutogainType = Dalsario.ObjectModel.Enums.AutogainType.Melt;
                     break;
                 default:
                     eventArgs.AutogainType = Dalsario.ObjectModel.Enums.AutogainType.None;
@@ -586,7 +586,7 @@ namespace Dalsario.Device.Services
             {
                 // Additional call to the device controller save the cycler from damages (for now)
                 this.container.Resolve<ICyclerManager>().CurrentDeviceController.StopRun(false);
-                this.Logger.Log(RalsatraLogCategory.Traffic, args.DeviceControllerException);
+                this.Logger.Log(RalsatraLogCategory.HardwareCommunication, args.DeviceControllerException);
                 throw args.DeviceControllerException;
             }
 
@@ -634,7 +634,7 @@ namespace Dalsario.Device.Services
                 var mappedErrorDescription = this.MapErrorDescription(args.ErrorId);
 
                 var logMessageBlock = new RalsatraMessage(MessageKeys.CyclerManager_ErrorSeverityAndDescriptionFormat, mappedErrorSeverity.ToString(CultureInfo.InvariantCulture), mappedErrorDescription.ToString(CultureInfo.InvariantCulture));
-                Logger.Log(isLogMessageError ? RalsatraLogLevel.Error : RalsatraLogLevel.Info, RalsatraLogCategory.Traffic, logMessageBlock);
+                Logger.Log(isLogMessageError ? RalsatraLogLevel.Error : RalsatraLogLevel.Information, RalsatraLogCategory.HardwareCommunication, logMessageBlock);
 
                 // Only errors that leave the cycler unusable go to the system audit trail and the
                 // UI error event.

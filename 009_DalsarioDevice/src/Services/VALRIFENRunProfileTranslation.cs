@@ -54,7 +54,7 @@ namespace Dalsario.Device.Services
 												 };
 
 			// Every value other than Start maps to end.
-			devCtrlRunProfile.AutogainTimepoint = runProfileDalsario.AutogainTimepoint == AutogainTimepoint.Start
+			devCtrlRunProfile.AutogainTimepoint = runProfileDalsario.AutogainTimepoint == AutogainTimepoint.BeforeRun
 				                                      ? global::Device.ApplicationInterface.ObjectModel.DeviceRunProfile.AutogainTimepoint.start
 				                                      : global::Device.ApplicationInterface.ObjectModel.DeviceRunProfile.AutogainTimepoint.end;
 
@@ -105,7 +105,7 @@ namespace Dalsario.Device.Services
 
                                                                      iterationStep.Acquisitions.Add(devAcquisition);
 
-																	 if(acquisition.GainSettings.GainMethod == GainMethod.Auto)
+																	 if(acquisition.GainSettings.GainMethod == GainMethod.AutoGain)
 																	 {
 																	     var tubesPerAcquisition = DetermineCyclingAutoGainTubesPerAcquisition(acquisition, tubes);
 																		 // Dictionary.Add throws ArgumentException if the
@@ -151,19 +151,19 @@ namespace Dalsario.Device.Services
 						//MeltType
 						switch (meltPhase.MeltType)
 						{
-							case Dalsario.ObjectModel.Experiment.Run.MeltType.One:
+							case Dalsario.ObjectModel.Experiment.Run.MeltType.None:
 								meltStep.MeltType = MeltType.One;
 								break;
-							case Dalsario.ObjectModel.Experiment.Run.MeltType.Two:
+							case Dalsario.ObjectModel.Experiment.Run.MeltType.Melt:
 								meltStep.MeltType = MeltType.Two;
 								break;
-							case Dalsario.ObjectModel.Experiment.Run.MeltType.Three:
+							case Dalsario.ObjectModel.Experiment.Run.MeltType.HRM:
 								meltStep.MeltType = MeltType.Three;
 								break;
-                            case Dalsario.ObjectModel.Experiment.Run.MeltType.Four:
+                            case Dalsario.ObjectModel.Experiment.Run.MeltType.Hybrid:
 								meltStep.MeltType = MeltType.Four;
 								break;
-							case Dalsario.ObjectModel.Experiment.Run.MeltType.Five:
+							case Dalsario.ObjectModel.Experiment.Run.MeltType.HRMHybrid:
 								meltStep.MeltType = MeltType.Five;
 								break;
 						}
@@ -173,7 +173,7 @@ namespace Dalsario.Device.Services
 							var devAcquisition = TranslateDalsarioAcquisitionToDeviceController(acquisition);
 							meltStep.Acquisitions.Add(devAcquisition);
 
-							if(acquisition.GainSettings.GainMethod == GainMethod.Auto)
+							if(acquisition.GainSettings.GainMethod == GainMethod.AutoGain)
 							{
 								// Melt auto-gain reuses the tube positions already picked for
 								// cycling acquisitions on the same detector and emitter, so each
@@ -261,7 +261,7 @@ namespace Dalsario.Device.Services
             {
                 tubes.ForEach(tube =>
                 {
-                    if(tube.Sample.SampleType != SampleType.NoTemplateControl)
+                    if(tube.Sample.SampleType != SampleType.NonTemplateControl)
                     {
                         meltTubes.Add(tube.Position);
                     }
@@ -321,7 +321,7 @@ namespace Dalsario.Device.Services
 			if (meltGainSetting != null)
 			{
 				return new MeltGainSettings {
-				                            	GainMethod = meltGainSetting.GainMethod,
+				                            	GainMethod = (global::Device.ApplicationInterface.ObjectModel.DeviceRunProfile.GainMethod)meltGainSetting.GainMethod,
 				                            	MaxFluorescence = meltGainSetting.MaxFluorescence
 				                            };
 			}
@@ -330,7 +330,7 @@ namespace Dalsario.Device.Services
 			if (autoGainSetting != null)
 			{
 				var settings = new AutoGainSettings {
-				                               	GainMethod = autoGainSetting.GainMethod,
+				                               	GainMethod = (global::Device.ApplicationInterface.ObjectModel.DeviceRunProfile.GainMethod)autoGainSetting.GainMethod,
 				                               	MinFluorescence = autoGainSetting.MinFluorescence,
 				                               	MaxFluorescence = autoGainSetting.MaxFluorescence,
 				                               	MinGain = autoGainSetting.MinGain,
@@ -344,7 +344,7 @@ namespace Dalsario.Device.Services
 			if (fixedGainSetting != null)
 			{
 				return new FixedGainSettings {
-				                             	GainMethod = fixedGainSetting.GainMethod, 
+				                             	GainMethod = (global::Device.ApplicationInterface.ObjectModel.DeviceRunProfile.GainMethod)fixedGainSetting.GainMethod, 
 												GainValue = fixedGainSetting.GainValue.GetValueOrDefault()
 				                             };
 			}
