@@ -194,7 +194,7 @@ namespace Dalsario.GeneExpressionPlugin.ContainerObject
             // Values are formatted as a plain number with 3 as the precision argument, using the
             // current UI culture. EmptySymbol is passed as the converter parameter so it is shown
             // in place of a null value.
-            return (string)this.numberFormat.Convert(new object[] { value, FloatingNumberFormat.Number, 3 }, typeof(string), this.EmptySymbol, CultureInfo.CurrentCulture);
+            return (string)this.numberFormat.Convert(new object[] { value, FloatingNumberFormat.Decimal, 3 }, typeof(string), this.EmptySymbol, CultureInfo.CurrentCulture);
         }
     }
 }

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
+using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.Unity;
@@ -36,7 +37,7 @@ using ValidationResult = Microsoft.Practices.EnterpriseLibrary.Validation.Valida
 
 namespace Dalsario.GeneExpressionPlugin.Controller
 {
-    public class GeneExpressionAnalysisController : PluginAnalysisControllerBase, IGeneExpressionAnalysisController
+    public partial class GeneExpressionAnalysisController : PluginAnalysisControllerBase, IGeneExpressionAnalysisController
     {
         #region Constants
 
@@ -107,7 +108,7 @@ namespace Dalsario.GeneExpressionPlugin.Controller
                     // Acquisitions are read from the first tube of the first run only; this
                     // assumes every tube has the same acquisitions. Only acquisitions that
                     // originate from the experiment are kept.
-                    result.AddRange(Experiment.Runs[0].Tubes[0].AcquisitionInformations.Select(acquisitionInformation => acquisitionInformation.Acquisition).Where(x => x.AcquisitionOrigin == AcquisitionOrigin.Experiment));
+                    result.AddRange(Experiment.Runs[0].Tubes[0].AcquisitionInformations.Select(acquisitionInformation => acquisitionInformation.Acquisition).Where(x => x.AcquisitionOrigin == AcquisitionOrigin.Cycling));
                 }
                 return result;
             }
@@ -238,7 +239,7 @@ namespace Dalsario.GeneExpressionPlugin.Controller
             GeneExpressionAnalysis.Replicates.Clear();
             // Classification and no-template-control samples never get replicates, so they are
             // left out of relative quantity results.
-            foreach (var sr in GeneExpressionAnalysis.AnalysisSampleResults.Where(sr => sr.Sample.SampleType != SampleType.Classification && sr.Sample.SampleType != SampleType.NoTemplateControl))
+            foreach (var sr in GeneExpressionAnalysis.AnalysisSampleResults.Where(sr => sr.Sample.SampleType != SampleType.QuantificationStandard && sr.Sample.SampleType != SampleType.NonTemplateControl))
             {
                 GeneExpressionAnalysis.Replicates.Add(new Replicate{SampleResults = sr});
             }
@@ -437,7 +438,7 @@ namespace Dalsario.GeneExpressionPlugin.Controller
         {
            // Reference genes that are no longer among the filtered sample targets are removed
            // before the base handler runs, so the base handler sees the cleaned list.
-           var filteredTargets = GetFilteredTargets().Where(t => t.TargetType == TargetType.Sample).ToList();
+           var filteredTargets = GetFilteredTargets().Where(t => t.TargetType == TargetType.Test).ToList();
            // ToList copies the list first, so removing items does not change the collection being
            // enumerated.
            var filteredOutReferenceGenes = GeneExpressionAnalysis.GeneExpressionSettings.ReferenceGenes.Where(referenceGene => !filteredTargets.Contains(referenceGene)).ToList();
@@ -482,7 +483,7 @@ namespace Dalsario.GeneExpressionPlugin.Controller
                 foreach (Tube tube in Experiment.Runs[0].Tubes)
                 {
                     // A target is added only once, however many tubes carry it.
-                    foreach (var acquisitionInformation in tube.AcquisitionInformations.Where(x => !referenceGeneTargets.Contains(x.Target) && x.Target.TargetType == TargetType.Sample && Equals(x.Acquisition.AcquisitionOrigin, AcquisitionOrigin.Experiment)))
+                    foreach (var acquisitionInformation in tube.AcquisitionInformations.Where(x => !referenceGeneTargets.Contains(x.Target) && x.Target.TargetType == TargetType.Test && Equals(x.Acquisition.AcquisitionOrigin, AcquisitionOrigin.Cycling)))
                     {
                         referenceGeneTargets.Add(acquisitionInformation.Target);
                     }
@@ -587,7 +588,7 @@ namespace Dalsario.GeneExpressionPlugin.Controller
             // are left out, so an NTC can never be offered as a calibrator.
             foreach (Tube tube in Experiment.Runs[0].Tubes)
             {
-                if (tube.Sample.SampleType != SampleType.NoTemplateControl && !samples.Contains(tube.Sample))
+                if (tube.Sample.SampleType != SampleType.NonTemplateControl && !samples.Contains(tube.Sample))
                 {
                     samples.Add(tube.Sample);
                 }

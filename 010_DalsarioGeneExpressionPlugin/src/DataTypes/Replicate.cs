@@ -251,7 +251,7 @@ namespace Dalsario.GeneExpressionPlugin.DataTypes
             get
             {
                 // This requires SampleResults and its Target to be set.
-                return this.SampleResults.Target.TargetType != TargetType.SingleNucleotidePolymorphism;
+                return this.SampleResults.Target.TargetType != TargetType.IC;
             }
         }
 

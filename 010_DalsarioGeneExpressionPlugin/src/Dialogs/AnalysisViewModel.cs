@@ -10,20 +10,15 @@ using Microsoft.Practices.Composite.Presentation.Regions;
 using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Foundation.ExtensionMethods;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Dalsario.AnalysisLibrary.Events.Analysis;
 using Dalsario.Infrastructure.Events.ExperimentModification;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Infrastructure.MVVM;
-using Dalsario.Infrastructure.MVVM.Interfaces;
-using Dalsario.GeneExpressionPlugin.AnalysisService;
 using Dalsario.GeneExpressionPlugin.Common.Events;
 using Dalsario.GeneExpressionPlugin.Controller;
 using Dalsario.GeneExpressionPlugin.DataTypes;
 using Dalsario.GeneExpressionPlugin.Resources;
-using Dalsario.Infrastructure.Commands;
-using Dalsario.Infrastructure.Settings;
 using Dalsario.ObjectModel.Analysis;
 using Dalsario.ObjectModel.Experiment;
 
@@ -279,7 +274,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
         /// <summary>
         /// Gets a value indicating whether exists any tube in use.
         /// </summary>
-        public bool AnyTubeInUse => AnalysisController.Experiment.Runs[0].Tubes.Any(x => x.Sample.SampleType != Dalsario.ObjectModel.Experiment.SampleType.NoTemplateControl);
+        public bool AnyTubeInUse => AnalysisController.Experiment.Runs[0].Tubes.Any(x => x.Sample.SampleType != Dalsario.ObjectModel.Experiment.SampleType.NonTemplateControl);
 
         /// <summary>
         /// Gets a boolean value which indicates if targets are defined.

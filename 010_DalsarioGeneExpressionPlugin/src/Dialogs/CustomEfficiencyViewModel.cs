@@ -11,11 +11,10 @@ using Ralsatra.ApplicationFramework.Foundation.Model;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.ApplicationFramework.Presentation.Command;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.GeneExpressionPlugin.ContainerObject;
-using Dalsario.GeneExpressionPlugin.Resources.Errors;
+using static Dalsario.GeneExpressionPlugin.Resources.Errors;
 using Dalsario.Infrastructure.Utility;
 using Dalsario.ObjectModel.Experiment;
 using MessageKeys = Dalsario.GeneExpressionPlugin.Resources.Messages.MessageKeys;
@@ -37,7 +36,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             : base(container, dispatcher, componentDispatcher)
         {
             CreateLocalCommands();
-            this.DisplayName = Dalsario.GeneExpressionPlugin.Properties.Resources.CustomEfficiency_WindowCaption;
+            this.DisplayName = Dalsario.GeneExpressionPlugin.Resources.Labels.CustomEfficiencyView_DlgTitle;
             Efficiencies = new ObservableCollection<TargetEfficiencyContainer>();
         }
 

@@ -55,7 +55,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             )
             : base(container, eventAggregator)
         {
-            DisplayName = Dalsario.GeneExpressionPlugin.Resources.Labels.GeneExpressionExpanderViewModel_GeneExpressionHeader;
+            DisplayName = Dalsario.GeneExpressionPlugin.Resources.Labels.Analysis_GeneExpressionExpander;
 
             _eventAggregator = eventAggregator;
             _uiService = uiService;
@@ -275,7 +275,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
         private void UpdateTargetsWithRefGenes()
         {
             // Remove targets that are not in the Experiment, also any additional selection is not specified.
-            var filteredTargets = _controller.GetFilteredTargets().Where(t => t.TargetType == TargetType.GeneExpression);
+            var filteredTargets = _controller.GetFilteredTargets().Where(t => t.TargetType == TargetType.Test);
             // Entries whose target is no longer in the filtered gene-expression targets are
             // removed. The removal goes through a copied list so the observable collection is not
             // changed while it is being enumerated.

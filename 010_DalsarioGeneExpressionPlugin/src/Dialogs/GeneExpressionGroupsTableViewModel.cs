@@ -8,8 +8,6 @@ using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Foundation.ArgumentValidation;
-using Ralsatra.ApplicationFramework.Foundation.Diagnostics;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.GeneExpressionPlugin.Common.Events;

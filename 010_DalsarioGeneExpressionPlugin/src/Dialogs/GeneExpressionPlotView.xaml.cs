@@ -8,7 +8,7 @@ using Dalsario.GeneExpressionPlugin.Resources;
 
 namespace Dalsario.GeneExpressionPlugin.Dialogs
 {
-    [RalsatraExcludeFromCodeCoverage(reason: "UI: advantage of unit tests compared to efforts is too small",
+    [RalsatraExcludeFromCodeCoverage(justification: "UI: advantage of unit tests compared to efforts is too small",
         ApprovedBy = "Jordan Reviewer", ApprovedOn = "2016-02-10")]
     public partial class GeneExpressionPlotView : IGeneExpressionPlotView
     {

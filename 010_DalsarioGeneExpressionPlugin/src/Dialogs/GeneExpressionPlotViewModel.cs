@@ -830,7 +830,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 this.RelativeQuantityPlotViewModel.YAxisLabel = Labels.Enum_ScaleRepresentation_LogarithmicE;
                 this.LogarithmicScale = Math.E;
             }
-            else if (parameter == GeneExpressionScale.Linear || parameter == GeneExpressionScale.Undefined)
+            else if (parameter == GeneExpressionScale.Linear || parameter == GeneExpressionScale.None)
             {
                 this.IsLinearScaleDown = true;
                 this.IsLogarithmicBase2ScaleDown = false;

@@ -247,7 +247,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             for (var i = 0; i < viewModel.TubeResults[0].Tube.AcquisitionInformations.Count; ++i)
             {
                 if (viewModel.TubeResults[0].Tube.AcquisitionInformations[i].Acquisition.AcquisitionOrigin ==
-                    Dalsario.ObjectModel.Enums.AcquisitionOrigin.FollowingPcr)
+                    Dalsario.ObjectModel.Enums.AcquisitionOrigin.Cycling)
                 {
                     var acqTarget = viewModel.TubeResults[0].Tube.AcquisitionInformations[i].Target;
                     var acquisitionColumn =

@@ -14,7 +14,6 @@ using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.Utils;
 using Dalsario.GeneExpressionPlugin.Common.CustomAttributes;
 using Dalsario.GeneExpressionPlugin.ContainerObject;
-using Dalsario.GeneExpressionPlugin.Dialogs.Interfaces;
 using Dalsario.GeneExpressionPlugin.Resources;
 using Dalsario.Infrastructure.Interfaces;
 
@@ -117,7 +116,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 var targetColumn = new Column
                 {
                     Title = Labels.GeneExpressionSamplesTable_Target_ColHeader,
-                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].SampleResults.TargetName", acquisitionResultIndex),
+                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].TargetName", acquisitionResultIndex),
                     Width = 60d,
                     TitleTemplate = rqCellEditorTemplate,
                     AllowSort = true,
@@ -132,7 +131,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 var cqMeanColumn = new Column
                 {
                     Title = Labels.GeneExpressionSamplesTable_CqMean_ColHeader,
-                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].SampleCrossingPointResults.Mean", acquisitionResultIndex),
+                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].SampleResults.CqMeanDisplay", acquisitionResultIndex),
                     Width = 75d,
                     TitleTemplate = titleTemplate,
                     CellHorizontalContentAlignment = HorizontalAlignment.Right,
@@ -146,7 +145,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 var cqColumn = new Column
                 {
                     Title = Labels.GeneExpressionSamplesTable_CqSD_ColHeader,
-                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].SampleCrossingPointResults.CalculatedStandardError", acquisitionResultIndex),
+                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].SampleResults.CqStandardDeviationDisplay", acquisitionResultIndex),
                     Width = 60d,
                     TitleTemplate = titleTemplate,
                     CellContentTemplate = sdTemplate,
@@ -161,7 +160,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 var rqColumn = new Column
                 {
                     Title = Labels.GeneExpressionSamplesTable_RQ_ColHeader,
-                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].RQResult.TargetRelativeQuantity", acquisitionResultIndex),
+                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].RelativeQuantity", acquisitionResultIndex),
                     Width = 60d,
                     TitleTemplate = titleTemplate,
                     CellHorizontalContentAlignment = HorizontalAlignment.Right,
@@ -175,7 +174,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 var rqMinColumn = new Column
                 {
                     Title = Labels.GeneExpressionSamplesTable_RQMin_ColHeader,
-                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].RQResult.RQMin", acquisitionResultIndex),
+                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].RelativeQuantityMin", acquisitionResultIndex),
                     Width = 60d,
                     TitleTemplate = titleTemplate,
                     CellHorizontalContentAlignment = HorizontalAlignment.Right,
@@ -189,7 +188,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 var rqMaxColumn = new Column
                 {
                     Title = Labels.GeneExpressionSamplesTable_RQMax_ColHeader,
-                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].RQResult.RQMax", acquisitionResultIndex),
+                    FieldName = StringFormatter.Format(CultureInfo.CurrentCulture, "AcquisitionSampleResults[{0}].RelativeQuantityMax", acquisitionResultIndex),
                     MinWidth = 60,
                     TitleTemplate = titleTemplate,
                     CellHorizontalContentAlignment = HorizontalAlignment.Right,

@@ -22,7 +22,6 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
     using Ralsatra.ApplicationFramework.Foundation.Model;
     using Dalsario.AnalysisLibrary.DataTypes;
     using Dalsario.AnalysisLibrary.Dialogs;
-    using Dalsario.AnalysisLibrary.Helpers;
     using Dalsario.AnalysisLibrary.Interfaces;
     using Dalsario.ObjectModel.Datatypes;
     using Dalsario.ObjectModel.Experiment;
@@ -88,7 +87,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
 
         public FloatingNumberFormat FloatingNumberFormat
         {
-            get { return FloatingNumberFormat.DecimalPlaces; }
+            get { return FloatingNumberFormat.Decimal; }
         }
 
         /// <summary>
@@ -268,7 +267,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
         {
             base.ResultsUnion_PropertyChanged(sender, e);
 
-            if (e.PropertyName == Dalsario.AnalysisLibrary.Helpers.PropertyNameHelper<TubesAggregationResults>.GetPropertyName(x => x.SelectedState))
+            if (e.PropertyName == Ralsatra.ApplicationFramework.Foundation.Utility.PropertyHelper.GetPropertyName<TubesAggregationResults>(x => x.SelectedState))
             {
                 await this.quantityCalculationService.AnalyzeRelativeQuantityAsync(this.Experiment, this.GeneExpressionAnalysis);
             }

@@ -5,12 +5,7 @@ using System.Windows;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.GeneExpressionPlugin.Common.CustomAttributes;
 using Dalsario.GeneExpressionPlugin;
-using Dalsario.GeneExpressionPlugin.Common.Ninject;
 using Dalsario.GeneExpressionPlugin.Common;
-using Dalsario.GeneExpressionPlugin.ViewModels.Dialogs;
-using Dalsario.GeneExpressionPlugin.ViewModels;
-using Dalsario.GeneExpressionPlugin.Business;
-using Dalsario.ObjectModel.Common;
 using Dalsario.AnalysisLibrary;
 
 #endregion

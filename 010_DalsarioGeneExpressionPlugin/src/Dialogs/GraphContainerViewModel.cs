@@ -2,7 +2,6 @@ using Microsoft.Practices.Composite;
 using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
-using Ralsatra.ApplicationFramework.Presentation.InjectionWrappers;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.Resources;
@@ -35,7 +34,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             : base(container)
         {
             CreateLocalCommands();
-            DisplayName = GeneExpressionStrings.REFERENCE_GENE_GRAPHS;
+            DisplayName = Dalsario.GeneExpressionPlugin.Resources.Labels.Analysis_ReferenceGene;
             this._constantsService = constantsService;
             _availableTargets = new ObservableCollection<SelectableTarget>();
             _selectedTargets = new ObservableCollection<Target>();
@@ -61,8 +60,8 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             // id and analysis, so it must exist before OnActivate, which calls
             // NotifyGroupTargetsSelections on it.
             this._referenceGenePlotViewModel = Container.Resolve<IReferenceGenePlotViewModel>(new ParameterOverrides 
-            { { "uniqueId",  _analysisController.GeneExpressionAggregatedResultsController.UniqueId}, 
-                {"analysis", _analysisController.GeneExpressionAnalysis}
+            { { "aggregatedResultsControllerId",  _analysisController.GeneExpressionAggregatedResultsController.UniqueId}, 
+                {"geneExpressionAnalysis", _analysisController.GeneExpressionAnalysis}
             });
             this.ReferenceGenePlotViewModel.Prepare(this.ScopedRegionManager);
         }

@@ -13,7 +13,6 @@ using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.GeneExpressionPlugin.Common.CustomAttributes;
 using Dalsario.Infrastructure.Utility;
 using Visifire.Charts;
-using Visifire.Commons;
 
 namespace Dalsario.GeneExpressionPlugin.Dialogs
 {

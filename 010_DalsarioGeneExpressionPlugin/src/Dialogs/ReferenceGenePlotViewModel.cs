@@ -61,7 +61,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
         {
             // Control sample types that are never plotted, in any grouping.
             _sampleTypesToBeExcluded = new List<SampleType>
-                                           {SampleType.NoRtMinus, SampleType.PositiveDna, SampleType.NegativeDna};
+                                           {SampleType.NonTemplateControl, SampleType.PositiveControl, SampleType.NegativeControl};
 
             _targetMarkerService = targetMarkerService;
             _eventAggregator = eventAggregator;

@@ -57,7 +57,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
         public RelativeQuantityPlotViewModel(IUnityContainer container, IColorsAssignerService colorsAssignerService, IConstantsService constantsService) : base(container)
         {
             CreateLocalCommands();
-            DisplayName = Labels.RelativeQuantityPlotTitle;
+            DisplayName = Labels.GeneExpressionSamplesTable_RQ_ColHeader;
             EmptySign = container.Resolve<IConstantsService>().EmptySymbol;
             DoubleFormat = container.Resolve<IConstantsService>().CqFormatPattern;
             _colorsAssignerService     = colorsAssignerService;

@@ -76,7 +76,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 new ParameterOverrides
                     {
                         { "geneExpressionAnalysis", this.GeneExpressionAnalysis },
-                        { "quantificationAnalysisController", this.QuantificationAnalysisController }
+                        { "geneExpressionAnalysisController", this.QuantificationAnalysisController }
                     });
             // Insertion order sets tab order: tubes first, then samples, then groups.
             this.resultsTablesItems.Add(tubesViewModel);
@@ -85,7 +85,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 new ParameterOverrides
                     {
                         { "geneExpressionAnalysis", this.GeneExpressionAnalysis },
-                        { "quantificationAnalysisController", this.QuantificationAnalysisController }
+                        { "geneExpressionAnalysisController", this.QuantificationAnalysisController }
                     });
             this.resultsTablesItems.Add(samplesTableViewModel);
 
@@ -93,14 +93,14 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             var groupsTableViewModel = this.Container.Resolve<IGeneExpressionGroupsTableViewModel>(
                 new ParameterOverrides
                     {
-                        { "quantificationAnalysisController", this.QuantificationAnalysisController }
+                        { "geneExpressionAnalysisController", this.QuantificationAnalysisController }
                     });
             this.resultsTablesItems.Add(groupsTableViewModel);
 
             // preparing all view models
             foreach (var viewModel in this.ResultsTablesItems)
             {
-                viewModel.Prepare();
+                viewModel.Prepare(this.ScopedRegionManager);
             }
 
             // Set after Prepare so the tube table is already prepared when it becomes selected; if
@@ -176,14 +176,14 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                     // Only the selected child is kept active: the old one is deactivated and the
                     // new one activated, and only while this container is itself activated, so tab
                     // switches never leave two tables listening for events.
-                    if (this.selectedViewModel != null && State == ViewModelState.Activated)
+                    if (this.selectedViewModel != null && State == ViewModelState.Active)
                     {
                         this.selectedViewModel.Deactivate();                        
                     }
 
                     this.selectedViewModel = value;
                     
-                    if (this.selectedViewModel != null && State == ViewModelState.Activated)
+                    if (this.selectedViewModel != null && State == ViewModelState.Active)
                     {
                         this.selectedViewModel.Activate();
                     }

@@ -2,7 +2,6 @@ namespace Dalsario.GeneExpressionPlugin.ObjectModel
 {
     using System;
     using Ralsatra.ApplicationFramework.Foundation.Model;
-    using Dalsario.ExternalInterfaces.Datacollection;
     using Dalsario.ObjectModel.Datatypes;
     using Dalsario.ObjectModel.Experiment;
 

@@ -5,7 +5,6 @@ namespace Dalsario.GeneExpressionPlugin.ObjectModel
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
     using Ralsatra.ApplicationFramework.Foundation.Model;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Dalsario.ExternalInterfaces.Datacollection;
     using Dalsario.ObjectModel.Datatypes;
     using Dalsario.ObjectModel.Experiment;
 

@@ -1,11 +1,6 @@
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
-using Dalsario.AnalysisLibrary.Enumerations;
-using Dalsario.GeneExpressionPlugin.Dialogs.UserControls;
-using Dalsario.GeneExpressionPlugin.ExternalInterfaces.Constants;
-using Dalsario.GeneExpressionPlugin.ExternalInterfaces.Settings;
-using Dalsario.GeneExpressionPlugin.ObjectModel.Settings;
 using Dalsario.GeneExpressionPlugin.Resources;
 using Dalsario.PluginInterface;
 using Dalsario.PluginInterface.Interfaces;

@@ -8,10 +8,10 @@ namespace Dalsario.GeneExpressionPlugin.Services
   using Ralsatra.ApplicationFramework.Foundation.Utility;
   using Ralsatra.ApplicationFramework.Internationalization;
 
-  using Dalsario.AnalysisLibrary.Resources.Errors;
+  using static Dalsario.AnalysisLibrary.Resources.Errors;
   using Dalsario.GeneExpressionPlugin.DataTypes;
   using Dalsario.GeneExpressionPlugin.ObjectModel;
-  using Dalsario.GeneExpressionPlugin.Resources.Errors;
+  using static Dalsario.GeneExpressionPlugin.Resources.Errors;
 
   using MessageKeys = Dalsario.AnalysisLibrary.Resources.Errors.MessageKeys;
   using GeneExpressionMessageKeys = Dalsario.GeneExpressionPlugin.Resources.Errors.MessageKeys;

@@ -57,7 +57,7 @@ namespace Dalsario.GeneExpressionPlugin.Services
 						if (!similarSamples.Any())
 							continue;
 
-						group.AggregatedGroupDetails.Add(new AggregatedGeneExpressionGroupDetails(null, ((TubesAggregationResults)sample.SampleResults).Target, ((TubesAggregationResults)sample.SampleResults).Acquisition){TubesSignature = signatureTube.Position});
+						group.AggregatedGroupDetails.Add(new AggregatedGeneExpressionGroupDetails(null, ((TubesAggregationResults)sample.SampleResults).Target, ((TubesAggregationResults)sample.SampleResults).Acquisition, null, null, null, null){TubesSignature = signatureTube.Position});
 					}
 				}
 			}

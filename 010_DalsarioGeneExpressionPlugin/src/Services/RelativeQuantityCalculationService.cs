@@ -99,7 +99,7 @@ namespace Dalsario.GeneExpressionPlugin.Services
 
                     // Only gene and reference targets are calculated. Reference genes are also
                     // tested targets here, so each one receives its own normalized value.
-                    foreach (var test in analysis.Replicates.Where(x => ((TubesAggregationResults)x.SampleResults).Target.TargetType == TargetType.Gene || ((TubesAggregationResults)x.SampleResults).Target.TargetType == TargetType.Reference))
+                    foreach (var test in analysis.Replicates.Where(x => ((TubesAggregationResults)x.SampleResults).Target.TargetType == TargetType.Test || ((TubesAggregationResults)x.SampleResults).Target.TargetType == TargetType.RG))
                     {
                         // First throws if a target has no efficiency entry. This exception escapes
                         // through the awaited task and skips the flag reset below.

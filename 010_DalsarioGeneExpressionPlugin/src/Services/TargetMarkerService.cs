@@ -21,7 +21,7 @@ namespace Dalsario.GeneExpressionPlugin.Services
             // Unspecified is dropped so it is never handed out as a marker; every other enum value
             // is used in declaration order.
             MARKER_SHAPE_TYPES = ((MarkerShapeType[]) Enum.GetValues(typeof (MarkerShapeType)))
-                .Except(new[] {MarkerShapeType.Unspecified}).ToList();
+                .Except(new[] {MarkerShapeType.Undefined}).ToList();
 
             // Order matters: GetUnusedColor scans from the top, so earlier entries are handed out
             // first.

@@ -11,7 +11,6 @@ using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.GeneExpressionPlugin.ObjectModel;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.ObjectModel.Samples;
 
 namespace Dalsario.GeneExpressionPlugin.Services
 {

@@ -6,6 +6,7 @@ using Microsoft.Reporting.WinForms;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Dalsario.AnalysisLibrary.Controller;
+using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.Events.Analysis;
 using Dalsario.AnalysisLibrary.Resources;
 using Dalsario.AnalysisLibrary.Services;
@@ -496,7 +497,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.AnalysisControllerExtensions
             {
                 List<ChangedObject> changedObjects = new List<ChangedObject>
                 {
-                    new ChangedObject(this.Analysis, DataChangedOperation.Replace, new[] { this._propertyNameOfIsAnalysisValid, null })
+                    new ChangedObject(this.Analysis, DataChangedOperation.Updated, new[] { this._propertyNameOfIsAnalysisValid, null })
                 };
                 this.EventAggregator.GetEvent<AnalysisParameterDataChangedEvent>().Publish(new DataChangedEventArgs(changedObjects, this.UniqueId));
             }

@@ -15,7 +15,7 @@ using System.Globalization;
 using System.Reflection;
 using Dalsario.GeneExpressionPlugin.Common.Exceptions;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Dalsario.GeneExpressionPlugin.Common.Resources.Messages;
+using static Dalsario.GeneExpressionPlugin.Common.Resources.Messages;
 using Dalsario.GeneExpressionPlugin.Common.Resources;
 using Dalsario.Infrastructure.Utility;
 using Dalsario.GeneExpressionPlugin.Common.CustomAttributes;

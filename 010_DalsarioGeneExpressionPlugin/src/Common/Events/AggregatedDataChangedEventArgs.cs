@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic; 
 
-using Dalsario.GeneExpressionPlugin.Common.HelperClasses; 
 #endregion
 
 /// <summary>

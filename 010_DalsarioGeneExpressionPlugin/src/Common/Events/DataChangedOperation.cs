@@ -1,4 +1,3 @@
-using Ralsatra.ApplicationFramework.Foundation.Event;
 
 namespace Dalsario.GeneExpressionPlugin.Common.Events
 {

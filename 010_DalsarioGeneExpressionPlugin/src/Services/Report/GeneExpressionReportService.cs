@@ -338,7 +338,7 @@ namespace Dalsario.GeneExpressionPlugin.Services.Report
                     // to int.MinValue and the analysis passed in. It is then reused for every
                     // reference gene in that grouping, so the selected target is replaced on each
                     // pass.
-                    var referenceGenePlotViewModel = this.unityContainer.Resolve<IReferenceGenePlotViewModel>(new ParameterOverrides { { ParameterNames.EndResult, int.MinValue }, { ParameterNames.AnalysisResult, analysis } });
+                    var referenceGenePlotViewModel = this.unityContainer.Resolve<IReferenceGenePlotViewModel>(new ParameterOverrides { { "aggregatedResultsControllerId", int.MinValue }, { "geneExpressionAnalysis", analysis } });
                     referenceGenePlotViewModel.SelectedGrouping = tubeSampleGroupType;
 
                     foreach (var referenceGene in referenceGeneTargets)
@@ -556,7 +556,7 @@ namespace Dalsario.GeneExpressionPlugin.Services.Report
             // with no record number or target name, so the report relies on their order.
             foreach (Target target in analysis.FluorescenceThreshold.Keys)
             {
-                if (target.TargetType != TargetType.InternalControl)
+                if (target.TargetType != TargetType.IC)
                 {
                     // The view model has to be narrowed to this single target and refilled before
                     // the view is resolved and asked for its series.
@@ -685,7 +685,7 @@ namespace Dalsario.GeneExpressionPlugin.Services.Report
                     // all of them, so every tube is expected to share the same acquisitions. Only
                     // acquisitions that come from the thermocycler become rows.
                     var acquisitions = filteredTubeResults.First().Tube.AcquisitionInformations;
-                    var displayedAudRelatedAcquisition = new List<AcquisitionInformation>(acquisitions.Where(x => x.Acquisition.AcquisitionOrigin == AcquisitionOrigin.FromThermocycler));
+                    var displayedAudRelatedAcquisition = new List<AcquisitionInformation>(acquisitions.Where(x => x.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling));
                     // Rows come out tube by tube, and within each tube in the order of the
                     // acquisitions.
                     foreach (ExtendedTubeResults tubeResult in filteredTubeResults)

@@ -21,7 +21,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Dialogs
         /// <param name="eventAggregator">EventAggregator</param>
         public AutoThresholdAnalysisParametersViewModel(IUnityContainer container, IEventAggregator eventAggregator) : base(container, eventAggregator)
         {
-            DisplayName = Strings.AutoThresholdAnalysisParametersViewModel_Title;
+            DisplayName = Dalsario.GeneExpressionPlugin.Resources.Labels.Analysis_Analysis;
         }
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Dialogs
         {
             CreateLocalCommands();
 
-            DisplayName = Strings.AutoThresholdParameterExpanderViewModel_Title;
+            DisplayName = Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Resources.Labels.AnalysisParameter_AutoThresholdExpander_Header;
         }
 
         #endregion

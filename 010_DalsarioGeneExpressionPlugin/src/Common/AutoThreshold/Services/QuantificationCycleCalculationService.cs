@@ -9,7 +9,7 @@ using Ralsatra.ApplicationFramework.Internationalization;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
 using Dalsario.AnalysisLibrary.Exceptions;
-using Dalsario.AnalysisLibrary.Resources.Errors;
+using static Dalsario.AnalysisLibrary.Resources.Errors;
 using Dalsario.AnalysisLibrary.Services.Calculators.Compatibility;
 using Dalsario.GeneExpressionPlugin.Common.Extensions;
 using Dalsario.ObjectModel.Experiment;

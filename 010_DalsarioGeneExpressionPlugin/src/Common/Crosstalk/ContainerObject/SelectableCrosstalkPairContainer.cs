@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel;
-using Dalsario.ObjectModel.Core;
 using Dalsario.ObjectModel.Experiment;
 
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Resources;

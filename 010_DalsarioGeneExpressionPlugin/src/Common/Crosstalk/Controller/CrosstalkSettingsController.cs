@@ -59,7 +59,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Controller
             // share its detector and emitter; e.g. two primary acquisitions on one
             // detector/emitter give a count of 2 and return true.
             var channels = tube.AcquisitionInformations.Where(
-                info => info.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Primary && info.Acquisition.Channel.HasSameDetectorAndEmitter(channel)).Select(info => info.Acquisition.Channel)
+                info => info.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling && info.Acquisition.Channel.HasSameDetectorAndEmitter(channel)).Select(info => info.Acquisition.Channel)
                 .ToList();
             var result = channels.Count > 1;
             return result;
@@ -89,7 +89,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Controller
             var referencePair = new CrosstalkTubesPair(crosstalkPair);
             if (CrosstalkSettings.CrosstalkReference != CrosstalkReference.UseColorControlTubes)
             {
-                referencePair.Tubes.AddRange(GetTubes().Where(t => t.Sample.SampleType != SampleType.Control));
+                referencePair.Tubes.AddRange(GetTubes().Where(t => t.Sample.SampleType != SampleType.NotInUse));
             }
 
             CrosstalkSettings.ReferenceTubesPairs.Add(referencePair);
@@ -341,7 +341,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Controller
                     referenceTubesPair.Tubes.Clear();
                     // Only the first run's tubes are considered, here and in GetTubes.
                     var allTubes = GetTubes();
-                    foreach (var t in allTubes.Where(t => t.Sample.SampleType != SampleType.Control))
+                    foreach (var t in allTubes.Where(t => t.Sample.SampleType != SampleType.NotInUse))
                     {
                         referenceTubesPair.Tubes.Add(t);
                     }

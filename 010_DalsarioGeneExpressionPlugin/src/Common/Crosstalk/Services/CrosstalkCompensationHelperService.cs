@@ -30,7 +30,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services
                 // entries without an acquisition.
                 var fluorophores = tube.AcquisitionInformations.Where( acquisitionInformation => acquisitionInformation.Acquisition != null &&
                                                                                                  acquisitionInformation.Acquisition.AcquisitionOrigin ==
-                                                                                                 AcquisitionOrigin.Experiment )
+                                                                                                 AcquisitionOrigin.Cycling )
                     .Select( acquisitionInformation => acquisitionInformation.Acquisition.Channel );
                 channels.AddRange( fluorophores );
             }

@@ -18,7 +18,6 @@ using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Enums;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.ObjectModel.Experiment.ImagingResults;
 using Dalsario.ObjectModel.Experiment.Run;
 using Dalsario.PluginInterface.Interfaces;
 using System.Collections.Generic;
@@ -242,7 +241,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services
             var tubes =
                 from tube in experiment.Runs[0].Tubes
                 where
-                    tube.Sample != null && tube.Sample.SampleType != Dalsario.ObjectModel.Experiment.SampleType.None
+                    tube.Sample != null && tube.Sample.SampleType != Dalsario.ObjectModel.Experiment.SampleType.NotInUse
                 select
                     new
                     {

@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Dalsario.ObjectModel.Experiment;
-using Ralsatra.ApplicationFramework.Foundation.Collections;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel;
@@ -50,7 +49,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services
                     // A tube whose sample type is None is removed from every no-template-control
                     // pair. This assumes every tube has a sample, since Sample is not checked for
                     // null here.
-                    if (currentTube.Sample.SampleType == SampleType.None)
+                    if (currentTube.Sample.SampleType == SampleType.NotInUse)
                     {
                         ntcPair.Tubes.Remove(currentTube);
                     }
@@ -58,7 +57,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services
 
                 foreach (var crosstalkTubesPair in tempRefTubesPairs)
                 {
-                    if (currentTube.Sample.SampleType == SampleType.None)
+                    if (currentTube.Sample.SampleType == SampleType.NotInUse)
                     {
                         crosstalkTubesPair.Tubes.Remove(currentTube);
                     }
@@ -66,9 +65,9 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services
                     // With the all-samples reference pattern, every tube with a real sample type
                     // is added to each reference pair. The Contains check keeps repeated updates
                     // from adding a tube twice.
-                    if (crosstalkRefPatternType == CrosstalkReference.ALLSample)
+                    if (crosstalkRefPatternType == CrosstalkReference.DynamicCrosstalkReference)
                     {
-                        if (currentTube.Sample.SampleType != SampleType.None && !crosstalkTubesPair.Tubes.Contains(currentTube))
+                        if (currentTube.Sample.SampleType != SampleType.NotInUse && !crosstalkTubesPair.Tubes.Contains(currentTube))
                         {
                             crosstalkTubesPair.Tubes.Add(currentTube);
                         }

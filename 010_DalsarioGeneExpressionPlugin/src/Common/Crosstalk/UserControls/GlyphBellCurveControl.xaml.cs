@@ -4,7 +4,6 @@ using System.Windows.Media;
 using Dalsario.GeneExpressionPlugin.Common.CustomAttributes;
 using Dalsario.GeneExpressionPlugin.Common.PropertyMapping;
 using Dalsario.Infrastructure.Events;
-using Dalsario.Infrastructure.Events.Controls;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.DataTypes;
 

@@ -6,7 +6,6 @@ using Ralsatra.ApplicationFramework.Foundation.Model;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.DataTypes;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.ObjectModel.RunProtocol;
 using System.Xml.Serialization;
 using System.ComponentModel;
 

@@ -58,7 +58,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Compensation
             var referenceCurvesChannelTubePair = new ChannelTubesPair( affectedTubesPair.Key );
             CompensatedTube affectedCompensatedTube, originalCompensatedTube;
 
-            if ( crosstalkSettings.CrosstalkReference == CrosstalkReference.UseCurveBelowNTC )
+            if ( crosstalkSettings.CrosstalkReference == CrosstalkReference.DynamicCrosstalkReference )
             {
                 foreach ( var compensatedTube in tubesToCompensate )
                 {

@@ -1,5 +1,4 @@
 using Ralsatra.ApplicationFramework.Foundation.Model;
-using Dalsario.GeneExpressionPlugin.Common.Crosstalk.MathLibrary;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel;
 using Dalsario.ObjectModel.Cycler;

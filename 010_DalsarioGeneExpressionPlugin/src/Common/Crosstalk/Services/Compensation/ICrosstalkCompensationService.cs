@@ -1,8 +1,6 @@
 using Ralsatra.ApplicationFramework.Foundation.Model;
-using Dalsario.GeneExpressionPlugin.Common.Crosstalk.MathLibrary;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
-using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.WellRecords;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Experiment;
 

@@ -3,9 +3,6 @@ using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.WellRecords;
-using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.Parsers;
-using Dalsario.GeneExpressionPlugin.Common.Crosstalk.MathLibrary;
 
 namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Compensation
 {

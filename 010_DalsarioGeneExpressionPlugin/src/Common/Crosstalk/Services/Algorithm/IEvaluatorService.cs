@@ -1,0 +1,9 @@
+namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
+{
+    /// <summary>
+    /// Decides whether a compensated tube gives a reference curve.
+    /// </summary>
+    public interface IEvaluatorService
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
+{
+    /// <summary>
+    /// Evaluator of a curve against the no-template-control level.
+    /// </summary>
+    public interface INTCEvaluator
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
+{
+    /// <summary>
+    /// Evaluator of a curve by its slope.
+    /// </summary>
+    public interface ISlopeEvaluator
+    {
+    }
+}

@@ -1,0 +1,198 @@
+using System.Reflection;
+using Microsoft.Practices.Unity;
+using Dalsario.AnalysisLibrary.Dialogs;
+using Dalsario.AnalysisLibrary.Interfaces;
+using Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Dialogs;
+using Ralsatra.ApplicationFramework.Presentation.Utility;
+using Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Extensions;
+using Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Services;
+using Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Extensions;
+using Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Services;
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Dialogs;
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Extensions;
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services;
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm;
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Compensation;
+using Dalsario.GeneExpressionPlugin.Common.Services;
+using Dalsario.GeneExpressionPlugin.Controller;
+using Dalsario.GeneExpressionPlugin.DataTypes;
+using Dalsario.GeneExpressionPlugin.Dialogs;
+using Dalsario.GeneExpressionPlugin.Resources;
+using Dalsario.GeneExpressionPlugin.Services;
+using Dalsario.GeneExpressionPlugin.Services.Report;
+using Dalsario.Infrastructure.Interfaces;
+using Dalsario.ObjectModel.Datatypes;
+using Dalsario.ObjectModel.Plugin;
+using Dalsario.PluginInterface.Core.Interfaces;
+using Dalsario.PluginInterface.Interfaces;
+using Dalsario.PluginInterface.PluginBase;
+using AutoThresholdConstants = Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Resources;
+
+namespace Dalsario.GeneExpressionPlugin
+{
+    /// <summary>
+    /// Plug-in entry point of the gene expression (relative quantification) analysis. All registrations go into a
+    /// child container, so the types registered here are only resolvable through that child and its descendants.
+    /// </summary>
+    public class GeneExpressionPluginModule : AbstractPlugin
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GeneExpressionPluginModule"/> class.
+        /// </summary>
+        /// <param name="container">The container of the host.</param>
+        public GeneExpressionPluginModule(IUnityContainer container)
+        {
+            this.ChildContainer = container.CreateChildContainer();
+        }
+
+        /// <summary>
+        /// Initializes this module.
+        /// </summary>
+        public override void Initialize()
+        {
+            // PluginKey is set here, so this has to come before the analysis is handed to the host.
+            this.ConfigurePluginSettings();
+            this.ChildContainer.Resolve<IPluginController>().AddAnalysisAndPluginKey(new GeneExpressionAnalysis(), this.PluginKey);
+
+            this.InitializeServices();
+            this.InitializeControllers();
+            this.InitializeViewModels();
+        }
+
+        /// <summary>
+        /// Builds the identity the host uses for this plug-in; the version is the executing assembly's.
+        /// </summary>
+        internal static PluginKey GetPluginKey()
+        {
+            var version = RalsatraVersion.Parse(Assembly.GetExecutingAssembly().GetName().Version.ToString());
+
+            // The displayed name is set by ConfigurePluginSettings, not here: every analysis takes this key at
+            // construction, and the Labels class checks its integrity at first use.
+            return new PluginKey
+                       {
+                           Name = "GeneExpression",
+                           Version = version,
+                           InterfaceVersion = PluginInterfaceVersion.Parse("1.0.0.375"),
+                           PublicToken = "2047c5fe9161065d"
+                       };
+        }
+
+        private void ConfigurePluginSettings()
+        {
+            this.SupportsAnalysis = true;
+            this.SupportsWizard = false;
+            this.PluginKey = GetPluginKey();
+            this.PluginKey.DisplayedName = Labels.Analysis_DisplayedName;
+            this.PluginAssembly = Assembly.GetAssembly(this.GetType());
+            this.ChildContainer.Resolve<IPluginController>().AddPlugin(this);
+        }
+
+        /// <summary>
+        /// Registers the analysis controller.
+        /// </summary>
+        internal void InitializeControllers()
+        {
+            // Each resolve creates a new controller; the two interfaces do not share one.
+            this.ChildContainer.RegisterType<IAnalysisController, GeneExpressionAnalysisController>();
+            this.ChildContainer.RegisterType<IGeneExpressionAnalysisController, GeneExpressionAnalysisController>();
+        }
+
+        /// <summary>
+        /// Registers the services (relative quantity, validation, aggregation, auto threshold, crosstalk, copy parameters);
+        /// no WPF type is named here.
+        /// </summary>
+        internal void InitializeServices()
+        {
+            if (this.UsingWebservices)
+            {
+                return;
+            }
+
+            var c = this.ChildContainer;
+
+            // Relative quantity, validation, aggregation.
+            c.RegisterType<IConstantsService, ConstantsService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IRelativeQuantityCalculationService, RelativeQuantityCalculationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IGeneExpressionValidationService, GeneExpressionValidationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IGroupsAggregationService, GroupsAggregationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ITubesSamplesAssociationService, TubesSamplesAssociationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ITargetMarkerService, TargetMarkerService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IUpdateExporterService, GeneExpressionUpdateExporterService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IUIService, UIService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IPathNameService, PathNameService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ITubesInformationService, TubesInformationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IImageGenerationService, ImageGenerationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IGeneExpressionReportService, GeneExpressionReportService>();
+
+            // Copy parameters between targets.
+            c.RegisterType<ICopyAnalysisParametersService, CopyGeneExpressionAnalysisParametersService>();
+            c.RegisterType<ICopyAnalysisParametersACE, CopyAnalysisParametersACE>();
+
+            // Automatic threshold.
+            c.RegisterType<AutoThresholdConstants.IConstantsService, AutoThresholdConstants.ConstantsService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IFluorescenceCurveService, FluorescenceCurveService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IQuantificationCycleCalculationService, QuantificationCycleCalculationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IAutoThresholdCalculationService, AutoThresholdCalculationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IAutoThresholdQuantificationACE, AutoThresholdQuantificationACE>();
+
+            // Crosstalk compensation: the quantification of this plug-in's analyses goes through the crosstalk service,
+            // which compensates the curves when the analysis asks for it. ITubeManipulatorService and
+            // ICrosstalkCompensationService have no implementation in this plug-in; compensation resolves them when applied.
+            c.RegisterType<IQuantificationAnalysisService, CrosstalkQuantificationAnalysisService>();
+            c.RegisterType<ICrosstalkCompensationHelperService, CrosstalkCompensationHelperService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ICrosstalkSettingUpdateService, CrosstalkSettingUpdateService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ICrosstalkSettingValidationService, CrosstalkSettingValidationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ISlopeCalculatorService, SlopeCalculatorService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IBaselineSubtractService, BaselineSubtractService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ICurveFinderService, CurveFinderService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ICrosstalkCompensationACE, CrosstalkCompensationACE>();
+        }
+
+        private void InitializeViewModels()
+        {
+            if (this.UsingWebservices)
+            {
+                return;
+            }
+
+            var c = this.ChildContainer;
+            c.RegisterType<IAnalysisViewModel, AnalysisViewModel>();
+            c.RegisterType<IAnalysisScreenDrawerViewModel, AnalysisScreenDrawerViewModel>();
+            c.RegisterType<IAnalysisDetailsViewModel, AnalysisDetailsViewModel>();
+            c.RegisterType<IAnalysisParametersViewModel, GeneExpressionParametersViewModel>();
+            c.RegisterType<IGeneExpressionExpanderViewModel, GeneExpressionExpanderViewModel>();
+            c.RegisterType<IAutoThresholdParameterExpanderViewModel, AutoThresholdParameterExpanderViewModel>();
+            c.RegisterType<IAutoThresholdParameterExpanderView, AutoThresholdParameterExpanderView>();
+            c.InjectAssociatedViewType<AutoThresholdParameterExpanderViewModel, AutoThresholdParameterExpanderView>();
+            c.RegisterType<ICrosstalkExpanderView, CrosstalkExpanderView>();
+
+            // Results tables: tubes, samples (replicates) and groups.
+            c.RegisterType<IResultsTablesContainerViewModel, ResultsTablesContainerViewModel>();
+            c.RegisterType<IResultsTablesTubesViewModel, ResultsTablesTubesViewModel>();
+            c.RegisterType<IGeneExpressionSamplesTableViewModel, GeneExpressionSamplesTableViewModel>();
+            c.RegisterType<IGeneExpressionSamplesTableView, GeneExpressionSamplesTableView>();
+            c.InjectAssociatedViewType<GeneExpressionSamplesTableViewModel, GeneExpressionSamplesTableView>();
+            c.RegisterType<IGeneExpressionGroupsTableViewModel, GeneExpressionGroupsTableViewModel>();
+
+            // Plots: relative quantity and reference genes.
+            c.RegisterType<IGeneExpressionPlotViewModel, GeneExpressionPlotViewModel>();
+            c.RegisterType<IGraphContainerViewModel, GraphContainerViewModel>();
+            c.RegisterType<IGraphContainerView, GraphContainerView>();
+            c.InjectAssociatedViewType<GraphContainerViewModel, GraphContainerView>();
+            c.RegisterType<IRelativeQuantityPlotViewModel, RelativeQuantityPlotViewModel>();
+            c.InjectAssociatedViewType<RelativeQuantityPlotViewModel, RelativeQuantityPlotView>();
+
+            c.RegisterType<ICustomEfficiencyViewModel, CustomEfficiencyViewModel>();
+            c.RegisterType<ICustomEfficiencyView, CustomEfficiencyView>();
+            c.InjectAssociatedViewType<CustomEfficiencyViewModel, CustomEfficiencyView>();
+
+            c.RegisterType<IReferenceGenePlotViewModel, ReferenceGenePlotViewModel>();
+            c.RegisterType<IReferenceGenePlotView, ReferenceGenePlotView>();
+            c.InjectAssociatedViewType<ReferenceGenePlotViewModel, ReferenceGenePlotView>();
+
+            c.RegisterType<IRelativeQuantityPlotView, RelativeQuantityPlotView>();
+            c.RegisterType<IGeneExpressionPlotView, GeneExpressionPlotView>();
+            c.InjectAssociatedViewType<GeneExpressionPlotViewModel, GeneExpressionPlotView>();
+        }
+    }
+}
