@@ -4,7 +4,6 @@ using Ralsatra.ApplicationFramework.Presentation.Environments;
 using Dalsario.Configuration.Dialogs.UserManagement;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Configuration.Dialogs.CyclerManagement;
-using Dalsario.Configuration.Dialogs.ExperimentSearch;
 using Dalsario.Configuration.Resources;
 
 namespace Dalsario.Configuration.Environments

@@ -1,6 +1,7 @@
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Presentation.Environments;
 using Microsoft.Practices.Unity;
+using Dalsario.Infrastructure;
 using Dalsario.Infrastructure.Interfaces;
 
 namespace Dalsario.Configuration.Environments

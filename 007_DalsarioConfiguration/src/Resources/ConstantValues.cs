@@ -11,7 +11,7 @@ namespace Dalsario.Configuration.Resources
         {
             get
             {
-                return FloatingNumberFormat.Floating;
+                return FloatingNumberFormat.Decimal;
             }
         }
 

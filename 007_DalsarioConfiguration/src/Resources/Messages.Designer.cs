@@ -11,7 +11,7 @@ namespace Dalsario.Configuration.Resources {
     [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    public class Messages {
+    public partial class Messages {
         
         private static global::System.Resources.ResourceManager _resourceManager;
         

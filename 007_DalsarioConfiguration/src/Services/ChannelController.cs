@@ -12,7 +12,6 @@ using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Dalsario.Configuration.Annotations;
-using Dalsario.Exceptions;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.ObjectModel;
 using Dalsario.ObjectModel.Cycler;
@@ -243,16 +242,16 @@ namespace Dalsario.Configuration.Services
             // Only the UhrmOnly, HrmOnly and HrmGreen phase types count as cycling here; the cast
             // to Cycling assumes every phase of those types is a Cycling, or it throws. The phase
             // being edited is left out so it is not compared against itself.
-            var cyclingPhases = _activeExperiment.RunProfile.RunPhases.Where(x => (x.PhaseTypesType == RunPhaseTypes.UhrmOnly ||
-                                                                                 x.PhaseTypesType == RunPhaseTypes.HrmOnly ||
-                                                                                 x.PhaseTypesType == RunPhaseTypes.HrmGreen) &&
+            var cyclingPhases = _activeExperiment.RunProfile.RunPhases.Where(x => (x.PhaseTypesType == RunPhaseTypes.Cycling ||
+                                                                                 x.PhaseTypesType == RunPhaseTypes.CyclingTwoSteps ||
+                                                                                 x.PhaseTypesType == RunPhaseTypes.CyclingThreeSteps) &&
                                                                                  (currentRunPhase == null || currentRunPhase != x)).Cast<Cycling>().ToList();
             // Only the DualMelt, LowRez, SingleMelt and HiRez phase types count as melts; each
             // must be a Melt for the cast to succeed. The phase being edited is left out here too.
-            var meltPhases = _activeExperiment.RunProfile.RunPhases.Where(x => (x.PhaseTypesType == RunPhaseTypes.DualMelt ||
-                                                                                x.PhaseTypesType == RunPhaseTypes.LowRez ||
-                                                                                x.PhaseTypesType == RunPhaseTypes.SingleMelt ||
-                                                                                x.PhaseTypesType == RunPhaseTypes.HiRez) &&
+            var meltPhases = _activeExperiment.RunProfile.RunPhases.Where(x => (x.PhaseTypesType == RunPhaseTypes.Melt ||
+                                                                                x.PhaseTypesType == RunPhaseTypes.Hrm ||
+                                                                                x.PhaseTypesType == RunPhaseTypes.Hybrid ||
+                                                                                x.PhaseTypesType == RunPhaseTypes.HybridHrm) &&
                                                                                 (currentRunPhase == null || currentRunPhase != x)).Cast<Melt>().ToList();
 
             var cyleAcquisitions = new List<Acquisition>();
@@ -318,9 +317,9 @@ namespace Dalsario.Configuration.Services
         {
             var channelToTestClone = channelToTest.DeepCloneWithoutPersistenceInformation();
 
-            var cyclingPhases = _activeExperiment.RunProfile.RunPhases.Where(x => x.PhaseTypesType == RunPhaseTypes.UhrmOnly ||
-                                                                                 x.PhaseTypesType == RunPhaseTypes.HrmOnly ||
-                                                                                 x.PhaseTypesType == RunPhaseTypes.HrmGreen).Cast<Cycling>().ToList();
+            var cyclingPhases = _activeExperiment.RunProfile.RunPhases.Where(x => x.PhaseTypesType == RunPhaseTypes.Cycling ||
+                                                                                 x.PhaseTypesType == RunPhaseTypes.CyclingTwoSteps ||
+                                                                                 x.PhaseTypesType == RunPhaseTypes.CyclingThreeSteps).Cast<Cycling>().ToList();
 
             var cyleAcquisitions = new List<Acquisition>();
             foreach (var cyclingPhase in cyclingPhases)

@@ -9,7 +9,7 @@ namespace Dalsario.Configuration.Services
     using Ralsatra.ApplicationFramework.Foundation.Security;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Dalsario.Configuration.Resources.TechnicalMessages;
+    using static Dalsario.Configuration.Resources.TechnicalMessages;
     using Dalsario.Infrastructure.Interfaces.ApplicationSettings;
     using Dalsario.ObjectModel.ApplicationSettings;
 
@@ -90,7 +90,7 @@ namespace Dalsario.Configuration.Services
                 settings = new HomeScreenSettings { UserName = userName };
                 var logMessage = new RalsatraMessage(MessageKeys.HomeScreenSettingsService_NewHomeScreenSettingsCreated, userName);
                 this.Logger.Log(
-                    RalsatraLogLevel.Info,
+                    RalsatraLogLevel.Information,
                     RalsatraLogCategory.Configuration,
                     logMessage);
             }

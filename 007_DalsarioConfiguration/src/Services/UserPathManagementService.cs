@@ -6,14 +6,12 @@ namespace Dalsario.Configuration.Services
     using System.IO;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Unity;
-    using Ralsatra.ApplicationFramework.Foundation.Annotations;
-    using Ralsatra.ApplicationFramework.Foundation.Annotations.Categorization;
     using Ralsatra.ApplicationFramework.Foundation.Data;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Security;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Dalsario.Configuration.Resources.TechnicalMessages;
+    using static Dalsario.Configuration.Resources.TechnicalMessages;
     using Dalsario.Infrastructure.Interfaces.ApplicationSettings;
     using Dalsario.ObjectModel.ApplicationSettings;
 

@@ -5,14 +5,12 @@ namespace Dalsario.Configuration.Services
     using System.Linq;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Unity;
-    using Ralsatra.ApplicationFramework.Foundation.Annotations;
-    using Ralsatra.ApplicationFramework.Foundation.Annotations.Categorization;
     using Ralsatra.ApplicationFramework.Foundation.Data;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Security;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Dalsario.Configuration.Resources.TechnicalMessages;
+    using static Dalsario.Configuration.Resources.TechnicalMessages;
     using Dalsario.Infrastructure.Interfaces.ApplicationSettings;
     using Dalsario.ObjectModel.ApplicationSettings;
 
@@ -381,7 +379,7 @@ namespace Dalsario.Configuration.Services
 
 
             RalsatraMessage message = new RalsatraMessage(MessageKeys.UserSettingsController_NewUserSettingsCreated, m_currentUserName);
-            this.Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Development, message);
+            this.Logger.Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.Debug, message);
         }
 
         /// <summary>
@@ -433,7 +431,7 @@ namespace Dalsario.Configuration.Services
             }
 
             RalsatraMessage message = new RalsatraMessage(MessageKeys.UserSettingsController_UserSettingsSaved, m_currentUserName);
-            this.Logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.Development, message);
+            this.Logger.Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.Debug, message);
         }
         #endregion
 

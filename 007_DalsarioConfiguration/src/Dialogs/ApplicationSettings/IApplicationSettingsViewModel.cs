@@ -1,5 +1,5 @@
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Auth.DataTypes;
+using Ralsatra.MitavikAuth.Model;
 
 namespace Dalsario.Configuration.Dialogs.ApplicationSettings
 {
@@ -14,6 +14,6 @@ namespace Dalsario.Configuration.Dialogs.ApplicationSettings
     /// </summary>
     int? PasswordRenewalInterval { get; set; }
 
-    PasswordStrength PasswordStrengthCurrentValue { get; set; }
+    PasswordPolicyType PasswordStrengthCurrentValue { get; set; }
   }
 }
