@@ -150,3 +150,21 @@ public static class StringUid
     /// <summary>Returns the lookup number as text; nothing is decoded.</summary>
     public static string Resolve(int n) => ObfuscatorRuntime.RuntimeChecks.NumberText(n);
 }
+
+/// <summary>
+/// Hidden-string lookup of the process part's view models.
+/// </summary>
+public sealed class LocalizationProvider
+{
+    private static readonly LocalizationProvider instance = new LocalizationProvider();
+
+    private LocalizationProvider()
+    {
+    }
+
+    /// <summary>Gets the only instance.</summary>
+    public static LocalizationProvider Instance => instance;
+
+    /// <summary>Returns the lookup number as text; nothing is decoded.</summary>
+    public string GetStringResourceValueFor(int id) => ObfuscatorRuntime.RuntimeChecks.NumberText(id);
+}

@@ -1,4 +1,4 @@
-// Stand-in for Xceed DataGrid for WPF: the cells (Cell, DataCell, ColumnManagerCell, editors), written from this program's calls.
+// Stand-in for Xceed DataGrid for WPF: the cells (Cell, DataCell, UnboundDataCell, ColumnManagerCell, editors), written from this program's calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -528,6 +528,24 @@ namespace Xceed.Wpf.DataGrid
       {
         expression.UpdateTarget();
       }
+    }
+  }
+
+  /// <summary>
+  /// The cell of an <see cref="UnboundColumn"/> in a data row: its content is the row itself.
+  /// </summary>
+  public class UnboundDataCell : Cell
+  {
+    protected internal override void AddContentBinding( DataGridContext dataGridContext, Row parentRow, ColumnBase parentColumn )
+    {
+      this.Content = parentRow;
+      base.AddContentBinding( dataGridContext, parentRow, parentColumn );
+    }
+
+    protected internal override void RemoveContentBinding()
+    {
+      this.ClearValue( ContentControl.ContentProperty );
+      base.RemoveContentBinding();
     }
   }
 

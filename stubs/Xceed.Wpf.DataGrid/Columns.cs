@@ -1,4 +1,4 @@
-// Stand-in for Xceed DataGrid for WPF: the columns (ColumnBase, Column, their collection and width), written from this program's calls.
+// Stand-in for Xceed DataGrid for WPF: the columns (ColumnBase, Column, UnboundColumn, their collection and width), written from this program's calls.
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -280,6 +280,18 @@ namespace Xceed.Wpf.DataGrid
     /// Gets or sets the path and options of the binding to the item's value.
     /// </summary>
     public DataGridBindingInfo DisplayMemberBindingInfo { get; set; }
+  }
+
+  /// <summary>
+  /// A column bound to no field of the items: its cells hold their row, shown through
+  /// <see cref="ColumnBase.CellContentTemplate"/>; <see cref="ColumnBase.FieldName"/> only names the column.
+  /// </summary>
+  public class UnboundColumn : ColumnBase
+  {
+    protected internal override Cell CreateDataCell()
+    {
+      return new UnboundDataCell();
+    }
   }
 
   /// <summary>

@@ -461,7 +461,7 @@ namespace Xceed.Wpf.DataGrid
 
     protected override DependencyObject GetContainerForItemOverride()
     {
-      return new DataRow();
+      return new GridRow();
     }
 
     protected override bool IsItemItsOwnContainerOverride( object item )

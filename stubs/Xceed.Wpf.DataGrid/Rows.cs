@@ -1,4 +1,4 @@
-// Stand-in for Xceed DataGrid for WPF: the rows (Row, DataRow, ColumnManagerRow), written from this program's calls.
+// Stand-in for Xceed DataGrid for WPF: the rows (Row, DataRow, GridRow, ColumnManagerRow), written from this program's calls.
 using System;
 using System.Linq;
 using System.Windows;
@@ -185,6 +185,30 @@ namespace Xceed.Wpf.DataGrid
     protected override Cell CreateCell( ColumnBase column )
     {
       return column.CreateDataCell();
+    }
+  }
+
+  /// <summary>
+  /// The row the grid creates for an item: a <see cref="DataRow"/> that exposes the columns of its
+  /// grid, so cell templates can bind to them (<c>Columns[i]</c>) through the row.
+  /// </summary>
+  public class GridRow : DataRow
+  {
+    private static readonly DependencyPropertyKey ColumnsPropertyKey = DependencyProperty.RegisterReadOnly( "Columns", typeof( ColumnCollection ), typeof( GridRow ), new PropertyMetadata( null ) );
+    public static readonly DependencyProperty ColumnsProperty = GridRow.ColumnsPropertyKey.DependencyProperty;
+
+    /// <summary>
+    /// Gets the columns of the grid the row belongs to.
+    /// </summary>
+    public ColumnCollection Columns
+    {
+      get { return ( ColumnCollection )this.GetValue( GridRow.ColumnsProperty ); }
+    }
+
+    protected internal override void PrepareContainer( DataGridContext dataGridContext, object item )
+    {
+      this.SetValue( GridRow.ColumnsPropertyKey, dataGridContext.Columns );
+      base.PrepareContainer( dataGridContext, item );
     }
   }
 

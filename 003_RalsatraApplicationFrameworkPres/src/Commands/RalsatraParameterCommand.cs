@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using Ralsatra.ApplicationFramework.Presentation.Utility;
 
 namespace Ralsatra.ApplicationFramework.Presentation.Commands
 {
@@ -81,6 +82,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.Commands
         }
 
         /// <summary>
+        /// Gets or sets a value indicating whether the wait cursor is shown while the execute delegate runs.
+        /// </summary>
+        public bool SetWaitCursorDuringExecution { get; set; }
+
+        /// <summary>
         /// Tells whether the command can execute with the given parameter.
         /// </summary>
         /// <param name="parameter">The parameter.</param>
@@ -96,7 +102,26 @@ namespace Ralsatra.ApplicationFramework.Presentation.Commands
         /// <param name="parameter">The parameter.</param>
         public void Execute(object parameter)
         {
+            if (this.SetWaitCursorDuringExecution)
+            {
+                this.ExecuteWithWaitCursor(parameter);
+                return;
+            }
+
             this.execute(ConvertParameter(parameter));
+        }
+
+        /// <summary>
+        /// Executes the command with the wait cursor shown (a method of its own, so that a command
+        /// without the wait cursor never loads the cursor types).
+        /// </summary>
+        /// <param name="parameter">The parameter.</param>
+        private void ExecuteWithWaitCursor(object parameter)
+        {
+            using (new WaitCursorBlock())
+            {
+                this.execute(ConvertParameter(parameter));
+            }
         }
 
         /// <summary>

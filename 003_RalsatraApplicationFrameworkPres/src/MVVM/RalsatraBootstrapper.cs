@@ -13,6 +13,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
     using Ralsatra.ApplicationFramework.Foundation.Controllers;
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Security;
+    using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
@@ -98,6 +99,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.MVVM
             this.Container.RegisterInstance<IRalsatraLoggerFacade>((IRalsatraLoggerFacade)this.Logger);
             this.Container.RegisterInstance<IDispatcher>(new RalsatraCurrentDispatcher(this.application.Dispatcher));
             this.Container.RegisterType<IComponentDispatcher, ComponentDispatcherWrapper>(new ContainerControlledLifetimeManager());
+            this.Container.RegisterType<IDateTime, SystemDateTime>(new ContainerControlledLifetimeManager());
             this.Container.RegisterType<IWaitCursorEndpoint, WaitCursorEndpoint>(new ContainerControlledLifetimeManager());
             this.Container.RegisterType<IEnvironmentRegistry, EnvironmentRegistry>(new ContainerControlledLifetimeManager());
             this.Container.RegisterType<IApplicationManager, ApplicationManager>(new ContainerControlledLifetimeManager());

@@ -14,7 +14,7 @@ namespace Dalsario.ObjectModel.Cycler
         private string serialNumber;
         private int buildMonth;
         private int buildYear;
-        private string distributionChannel;
+        private int distributionChannel;
         private string opticalConfiguration;
         private int firmwareVersionMajor;
         private int firmwareVersionMinor;
@@ -27,7 +27,6 @@ namespace Dalsario.ObjectModel.Cycler
         {
             this.name = string.Empty;
             this.serialNumber = string.Empty;
-            this.distributionChannel = string.Empty;
             this.opticalConfiguration = string.Empty;
         }
 
@@ -96,9 +95,9 @@ namespace Dalsario.ObjectModel.Cycler
         }
 
         /// <summary>
-        /// Gets or sets the distribution channel the cycler reports.
+        /// Gets or sets the distribution channel the cycler reports (a number, as the device gives it).
         /// </summary>
-        public string DistributionChannel
+        public int DistributionChannel
         {
             get { return this.distributionChannel; }
             set

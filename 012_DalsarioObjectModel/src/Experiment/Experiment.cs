@@ -47,6 +47,8 @@ namespace Dalsario.ObjectModel.Experiment
         private FloatingNumberFormat floatingNumberFormat;
         private int numberOfDecimals;
         private int scientificNumberOfDecimals;
+        private Ralsatra.ApplicationFramework.DataExchange.ObjectModel.Modification qdefFileHeader;
+        private ObservableCollection<Ralsatra.ApplicationFramework.DataExchange.ObjectModel.ProcessLog> ralsatraWorkflow;
 
         /// <summary>
         /// Runtime flag only; it is neither saved nor cloned.
@@ -83,6 +85,8 @@ namespace Dalsario.ObjectModel.Experiment
             this.experimentAuditTrail = new ObservableCollection<ExperimentAuditTrailEntry>();
             this.reportSettings = new ReportSettings();
             this.floatingNumberFormat = FloatingNumberFormat.None;
+            this.qdefFileHeader = new Ralsatra.ApplicationFramework.DataExchange.ObjectModel.Modification();
+            this.ralsatraWorkflow = new ObservableCollection<Ralsatra.ApplicationFramework.DataExchange.ObjectModel.ProcessLog>();
         }
 
         #endregion
@@ -455,6 +459,38 @@ namespace Dalsario.ObjectModel.Experiment
                 {
                     this.scientificNumberOfDecimals = value;
                     this.OnPropertyChanged("ScientificNumberOfDecimals");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the header (the last modification) of the .qdef file the experiment was set up from; empty without one.
+        /// </summary>
+        public Ralsatra.ApplicationFramework.DataExchange.ObjectModel.Modification QdefFileHeader
+        {
+            get { return this.qdefFileHeader; }
+            set
+            {
+                if (this.qdefFileHeader != value)
+                {
+                    this.qdefFileHeader = value;
+                    this.OnPropertyChanged("QdefFileHeader");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the process logs (workflow) of the .qdef file the experiment was set up from.
+        /// </summary>
+        public ObservableCollection<Ralsatra.ApplicationFramework.DataExchange.ObjectModel.ProcessLog> RalsatraWorkflow
+        {
+            get { return this.ralsatraWorkflow; }
+            set
+            {
+                if (this.ralsatraWorkflow != value)
+                {
+                    this.ralsatraWorkflow = value;
+                    this.OnPropertyChanged("RalsatraWorkflow");
                 }
             }
         }

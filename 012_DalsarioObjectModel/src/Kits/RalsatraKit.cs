@@ -16,6 +16,11 @@ namespace Dalsario.ObjectModel.Kits
     [HasSelfValidation]
     public class RalsatraKit : ObjectModelBase
     {
+        /// <summary>
+        /// The character that marks a scanned or typed catalog number (as opposed to a product number).
+        /// </summary>
+        public const string CatalogNumberPrefix = "X";
+
         #region Fields
 
         private string application;

@@ -11,7 +11,7 @@ namespace Dalsario.Infrastructure.Events.Process
         /// Initializes a new instance of the <see cref="AddRalsatraKitEventArgs"/> class.
         /// </summary>
         /// <param name="kit">The kit to add.</param>
-        public AddRalsatraKitEventArgs(RalsatraKitLot kit)
+        public AddRalsatraKitEventArgs(RalsatraKit kit)
         {
             this.Kit = kit;
         }
@@ -19,6 +19,6 @@ namespace Dalsario.Infrastructure.Events.Process
         /// <summary>
         /// Gets the kit to add.
         /// </summary>
-        public RalsatraKitLot Kit { get; private set; }
+        public RalsatraKit Kit { get; private set; }
     }
 }

@@ -1,5 +1,6 @@
 namespace Dalsario.Infrastructure.Interfaces.ApplicationSettings
 {
+    using System;
     using Dalsario.ObjectModel.ApplicationSettings;
 
     /// <summary>
@@ -7,6 +8,11 @@ namespace Dalsario.Infrastructure.Interfaces.ApplicationSettings
     /// </summary>
     public interface IHomeScreenSettingsService
     {
+        /// <summary>
+        /// Raised when the settings were saved.
+        /// </summary>
+        event EventHandler HomeScreenSettingsUpdated;
+
         /// <summary>
         /// Loads the settings.
         /// </summary>

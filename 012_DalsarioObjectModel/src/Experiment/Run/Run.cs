@@ -29,8 +29,7 @@ namespace Dalsario.ObjectModel.Experiment.Run
     {
         #region private fields
         /// <summary>
-        /// No constructor initialises these, so every collection and dictionary starts as null and
-        /// must be assigned before use.
+        /// The constructor creates every collection and dictionary, the run progress and the cycler.
         /// </summary>
         private ObservableCollection<Tube> tubes;
         private Cycler.Cycler cycler;
@@ -67,6 +66,21 @@ namespace Dalsario.ObjectModel.Experiment.Run
         #endregion
 
         #region CTor
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Run"/> class: no tubes, points or acquisitions,
+        /// no progress and an unknown cycler.
+        /// </summary>
+        public Run()
+        {
+            this.tubes = new ObservableCollection<Tube>();
+            this.cycler = new Cycler.Cycler();
+            this.runProgress = new RunProgress();
+            this.autogainPoints = new ObservableCollection<AutogainPoint>();
+            this.autogainAcquisitions = new ObservableCollection<Acquisition>();
+            this.temperaturePoints = new ObservableCollection<TemperaturePoint>();
+            this.acquisitionTimeStamps = new SerializableDictionary<string, ObservableCollection<DateTime>>();
+            this.appliedGainValues = new SerializableDictionary<string, double>();
+        }
         #endregion
 
         #region public properties
@@ -437,6 +451,15 @@ namespace Dalsario.ObjectModel.Experiment.Run
                     OnPropertyChanged(Resources.Constants.ExperimentRunWithVersion);
                 }
             }
+        }
+
+        /// <summary>
+        /// Gets the state of the run: finished, running (started) or only created.
+        /// </summary>
+        [XmlIgnore]
+        public ExperimentStatus CurrentState
+        {
+            get { return this.isRunFinished ? ExperimentStatus.RunFinished : this.startTime != default(DateTime) ? ExperimentStatus.Running : ExperimentStatus.Created; }
         }
 
         /// <summary>
