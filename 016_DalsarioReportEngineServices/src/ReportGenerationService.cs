@@ -17,7 +17,7 @@ using Microsoft.Reporting.WinForms;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Ralsatra.ApplicationFramework.Internationalization;
-using Ralsatra.GalteLin.Services;
+using Ralsatra.MitavikAuth.Services;
 using Dalsario.Infrastructure;
 using Dalsario.Infrastructure.Converter;
 using Dalsario.Infrastructure.Interfaces;
@@ -133,7 +133,7 @@ namespace Dalsario.ReportEngine.Services
             // twice: once in the audit trail and once in the major errors.
             foreach (var entry in experiment.ExperimentAuditTrail)
             {
-                if (entry.MessageType == MessageType.Info || entry.MessageType == MessageType.Warning ||
+                if (entry.MessageType == MessageType.Information || entry.MessageType == MessageType.Warning ||
                     entry.MessageType == MessageType.Error)
                 {
                     reportPayload.ExperimentAuditTrail.Add(
@@ -697,7 +697,7 @@ namespace Dalsario.ReportEngine.Services
                 var hold = runPhase as Hold;
                 if (hold != null)
                 {
-                    var holdType = Enum.GetName(typeof(HoldTypes), hold.PhaseTypesType);
+                    var holdType = Enum.GetName(typeof(RunPhaseTypes), hold.PhaseTypesType);
                     // A hold duration given in seconds is shown as a TimeSpan. A null duration
                     // shows as zero. For example, 90 seconds shows as 00:01:30.
                     cyclePoint.CyclePoint = StringFormatter.Format(CultureInfo.CurrentCulture, ReportTranslation.TranslationHoldCyclePoint_Format,
@@ -708,7 +708,7 @@ namespace Dalsario.ReportEngine.Services
                     var cycling = runPhase as Cycling;
                     if (cycling != null)
                     {
-                        cyclePoint.Cycle = Enum.GetName(typeof(HoldTypes), cycling.PhaseTypesType) + StringFormatter.Format(CultureInfo.CurrentCulture, ReportTranslation.TranslationCyclingRepeat_Format, cycling.RepetitionCount);
+                        cyclePoint.Cycle = Enum.GetName(typeof(RunPhaseTypes), cycling.PhaseTypesType) + StringFormatter.Format(CultureInfo.CurrentCulture, ReportTranslation.TranslationCyclingRepeat_Format, cycling.RepetitionCount);
 
                         var i = 1;
                         foreach (var cycle in cycling.CycleSteps)

@@ -20,7 +20,7 @@ using Dalsario.Infrastructure.Resources;
 using Dalsario.Infrastructure.Utility;
 using Dalsario.Process.Exceptions;
 using Dalsario.Process.Resources;
-using Dalsario.Process.Resources.Messages;
+using static Dalsario.Process.Resources.Messages;
 using Dalsario.Process.Utils;
 using Xceed.Wpf.DataGrid;
 using Xceed.Wpf.DataGrid.Export;

@@ -16,8 +16,8 @@ namespace Dalsario.Process.Controller
     using System.Threading.Tasks;
     using System.Windows;
     using System.Windows.Threading;
-    using Device.ApplicationInterface.ObjectModel;
-    using Device.ApplicationInterface.VALRIFEN;
+    using global::Device.ApplicationInterface.ObjectModel;
+    using global::Device.ApplicationInterface.VALRIFEN;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Logging;
     using Microsoft.Practices.Composite.Presentation.Events;
@@ -35,8 +35,8 @@ namespace Dalsario.Process.Controller
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Progress;
     using Ralsatra.ApplicationFramework.Presentation.Events;
-    using Ralsatra.GalteLin.Model;
-    using Ralsatra.GalteLin.Services;
+    using Ralsatra.MitavikAuth.Model;
+    using Ralsatra.MitavikAuth.Services;
     using Dalsario.Infrastructure.DataTypes;
     using Dalsario.Infrastructure.Events;
     using Dalsario.Infrastructure.Events.ExperimentHandling;
@@ -45,7 +45,6 @@ namespace Dalsario.Process.Controller
     using Dalsario.Infrastructure.Events.Run;
     using Dalsario.Infrastructure.Exceptions;
     using Dalsario.Infrastructure.Interfaces;
-    using Dalsario.Infrastructure.Services;
     using Dalsario.ObjectModel.ApplicationSettings;
     using Dalsario.ObjectModel.Cycler;
     using Dalsario.ObjectModel.Datatypes;
@@ -59,7 +58,7 @@ namespace Dalsario.Process.Controller
     using Dalsario.Process.Exceptions;
     using Dalsario.Process.Resources;
     using Dalsario.Process.Services;
-    using Dalsario.Process.Services.Base;
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
     using Acquisition = Dalsario.ObjectModel.Experiment.Acquisition;
 
     /// <see cref="IExperimentController"/>
@@ -111,6 +110,81 @@ namespace Dalsario.Process.Controller
         private bool isDisposed;
         private TaskScheduler scheduler;
         private FileSystemWatcher fileSystemWatcher;
+
+        /// <summary>
+        /// The last unique id given to a controller; each controller takes the next one.
+        /// </summary>
+        private static int lastUniqueId;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ExperimentController"/> class: without an
+        /// experiment yet (one is created, loaded or taken over next), with the autosave timer
+        /// running and change tracking ready.
+        /// </summary>
+        /// <param name="eventAggregator">The event aggregator.</param>
+        /// <param name="logger">The logger.</param>
+        /// <param name="unityContainer">The container the services and controllers are resolved from.</param>
+        /// <param name="errorDialog">Shows the errors of saving.</param>
+        /// <param name="loadExperimentsBusyDialog">Shows that an experiment is being loaded.</param>
+        /// <param name="saveExperimentService">Saves the experiment and its template.</param>
+        /// <param name="supportPackageService">Creates the support package after a run.</param>
+        /// <param name="colorsAssignerService">Colours the tubes.</param>
+        /// <param name="acquisitionsOrderingService">Keeps the acquisitions in order.</param>
+        /// <param name="experimentChangedRegistrationService">Tracks the changes of the experiment.</param>
+        /// <param name="auditTrailService">Writes the audit trail of the experiment.</param>
+        /// <param name="tubesUpdateService">Keeps the tubes in step with the run profile.</param>
+        /// <param name="systemHelper">Keeps the computer awake during a run.</param>
+        public ExperimentController(
+            IEventAggregator eventAggregator,
+            IRalsatraLoggerFacade logger,
+            IUnityContainer unityContainer,
+            IErrorDialogViewModel errorDialog,
+            IBusyDialogViewModel loadExperimentsBusyDialog,
+            ISaveExperimentService saveExperimentService,
+            ISupportPackageService supportPackageService,
+            IColorsAssignerService colorsAssignerService,
+            IAcquisitionsOrderingService acquisitionsOrderingService,
+            IExperimentPropertyChangedRegistrationService experimentChangedRegistrationService,
+            IExperimentAuditTrailService auditTrailService,
+            ITubesUpdateService tubesUpdateService,
+            ISystemHelper systemHelper)
+            : base(eventAggregator, logger)
+        {
+            this.uniqueId = Interlocked.Increment(ref lastUniqueId);
+            this.unityContainer = unityContainer;
+            this.logger = (logger as ILoggerFacade) ?? (unityContainer.IsRegistered<ILoggerFacade>() ? unityContainer.Resolve<ILoggerFacade>() : null);
+            this.errorDialog = errorDialog;
+            this.loadExperimentsBusyDialog = loadExperimentsBusyDialog;
+            this.saveExperimentService = saveExperimentService;
+            this.supportPackageService = supportPackageService;
+            this.colorsAssignerService = colorsAssignerService;
+            this.acquisitionsOrderingService = acquisitionsOrderingService;
+            this.experimentChangedRegistrationService = experimentChangedRegistrationService;
+            this.auditTrailService = auditTrailService;
+            this.tubesUpdateService = tubesUpdateService;
+            this.systemHelper = systemHelper;
+
+            this.analysisAndControllers = new Dictionary<ObjectModel.Analysis.Analysis, IAnalysisController>();
+            this.observedObjects = new ObservableCollection<object>();
+            this.objectsWithIgnoredProperties = new Dictionary<object, ObservableCollection<string>>();
+
+            // The template save waits on this event; it starts set, so nothing waits before a save.
+            this.saveExperimentResetEvent = new AutoResetEvent(true);
+            this.autoSaveExperimentEvent = new AutoResetEvent(false);
+
+            // The autosave gate starts open, so the first tick with changes can save.
+            this.autoSavingFinishedEvent = new ManualResetEvent(true);
+            this.cancelExperimentSaveTokenSource = new CancellationTokenSource();
+
+            this.experimentChangedRegistrationService.SetExperimentController(this);
+
+            this.EventAggregator.GetEvent<RunRogressCheckEvent>().Subscribe(this.OnCheckRunInProgess, true);
+            this.EventAggregator.GetEvent<SessionStateChangedEvent>().Subscribe(this.OnSessionEnded, true);
+
+            this.saveExperimentDispatcher = new DispatcherTimer { Interval = TimeSpan.FromSeconds(ConstantValues.AutoSaveIntervalInSeconds) };
+            this.saveExperimentDispatcher.Tick += this.DispatcherTimerOnTick;
+            this.saveExperimentDispatcher.Start();
+        }
 
         /// <see cref="IExperimentController"/>
         public bool IsDisposed
@@ -458,7 +532,7 @@ namespace Dalsario.Process.Controller
                         {
                             // With the cycler disconnected the run cannot go on, so the experiment
                             // is marked Aborted.
-                            this.experiment.ExperimentStatus = ExperimentStatus.Aborted;
+                            this.experiment.ExperimentStatus = ExperimentStatus.RunStopped;
 
                             var runProfileInformationService = this.unityContainer.Resolve<IRunProfileInformationService>();
                             // The end time is estimated from the last completed phase, cycle and
@@ -945,8 +1019,8 @@ namespace Dalsario.Process.Controller
                 .Publish(new ControllerIdArgument(this.UniqueId));
 
             var message = new RalsatraMessage(TechnicalMessages.MessageKeys.ExperimentController_NewExperimentCreated);
-            this.Logger.Log(RalsatraLogLevel.Info, RalsatraLogCategory.Application, message);
-            this.auditTrailService.LogMessage(message, MessageType.Event, true);
+            this.Logger.Log(RalsatraLogLevel.Information, RalsatraLogCategory.Application, message);
+            this.auditTrailService.LogMessage(message, MessageType.Information, true);
 
             newExperiment.Analyses.CollectionChanged += this.OnAnalysisCollectionChanged;
 
@@ -1032,7 +1106,7 @@ namespace Dalsario.Process.Controller
             {
                 // set status to importend, if experiment was created from remote or local location
                 var localExperiment = this.Experiment;
-                localExperiment.ExperimentStatus = ExperimentStatus.Importeded;
+                localExperiment.ExperimentStatus = ExperimentStatus.Created;
                 localExperiment.ExperimentCreationDate = DateTime.Now;
                 // Later code reads Runs[0] without checks, so a run is added when the file has
                 // none.
@@ -1054,8 +1128,8 @@ namespace Dalsario.Process.Controller
                 }
 
                 var message = new RalsatraMessage(TechnicalMessages.MessageKeys.ExperimentController_ExperimentCreatedFromFileSystem, path);
-                this.Logger.Log(RalsatraLogLevel.Info, RalsatraLogCategory.Application, message);
-                this.auditTrailService.LogMessage(message, MessageType.Event, true);
+                this.Logger.Log(RalsatraLogLevel.Information, RalsatraLogCategory.Application, message);
+                this.auditTrailService.LogMessage(message, MessageType.Information, true);
             }
 
             // Fills TemperaturePoints from the semicolon separated strings stored in the run.
@@ -1143,7 +1217,7 @@ namespace Dalsario.Process.Controller
                     e is TargetInvocationException)
                 {
                     var message = new RalsatraMessage(TechnicalMessages.MessageKeys.ExperimentController_NotPossibleToImportProperty, e.Message, prop.Name);
-                    this.Logger.Log(RalsatraLogLevel.Info, RalsatraLogCategory.Application, message);
+                    this.Logger.Log(RalsatraLogLevel.Information, RalsatraLogCategory.Application, message);
                 }
 
                 throw;
@@ -1385,7 +1459,7 @@ namespace Dalsario.Process.Controller
                         var targets = this.RemoveAcqInfoAndTargetsForAcquisition(removedAcquisition);
                         // Cycler acquisitions report their targets with Remove, other origins with
                         // Reset, matching the phase removal handler.
-                        var targetsChangedAction = removedAcquisition.AcquisitionOrigin == AcquisitionOrigin.Cycler
+                        var targetsChangedAction = removedAcquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling
                             ? TargetCollectionChangedAction.Remove
                             : TargetCollectionChangedAction.Reset;
                         var eventArg = new TargetCollectionChangedEventArgument(this.UniqueId, targets, targetsChangedAction);
@@ -1447,7 +1521,7 @@ namespace Dalsario.Process.Controller
         {
             // Only cycler acquisitions affect melt; the channel controller decides which melt
             // channels must go.
-            if (acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycler)
+            if (acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling)
             {
                 var channelController = this.unityContainer.Resolve<IChannelController>();
                 foreach (var runPhase in this.Experiment.RunProfile.RunPhases)
@@ -1577,7 +1651,7 @@ namespace Dalsario.Process.Controller
             this.ExperimentHasChanges = true;
             this.ExperimentWasImportedAndNeverSaved = true;
 
-            if (localExperiment.FloatingNumberFormat == FloatingNumberFormat.Default)
+            if (localExperiment.FloatingNumberFormat == FloatingNumberFormat.None)
             {
                 this.SetFormatSettingsForExperiment(localExperiment);
             }
@@ -1961,7 +2035,7 @@ namespace Dalsario.Process.Controller
             {
                 var localExperiment = task.Result;
                 this.Experiment = localExperiment;
-                if (this.Experiment.FloatingNumberFormat == FloatingNumberFormat.Default)
+                if (this.Experiment.FloatingNumberFormat == FloatingNumberFormat.None)
                 {
                     this.SetFormatSettingsForExperiment(this.Experiment);
                 }
@@ -1995,7 +2069,7 @@ namespace Dalsario.Process.Controller
 
                 var message = new RalsatraMessage(
                     TechnicalMessages.MessageKeys.ExperimentController_ExperimentCreatedFromFileSystem, path);
-                this.Logger.Log(RalsatraLogLevel.Info, RalsatraLogCategory.Application, message);
+                this.Logger.Log(RalsatraLogLevel.Information, RalsatraLogCategory.Application, message);
 
                 this.LoadAnalysisControllers();
 
@@ -2323,13 +2397,13 @@ namespace Dalsario.Process.Controller
                 switch (args.RunFinishedType)
                 {
                     case RunFinishedTypeAppLayer.Aborted:
-                        localExperiment.ExperimentStatus = ExperimentStatus.Aborted;
+                        localExperiment.ExperimentStatus = ExperimentStatus.RunStopped;
                         break;
                     case RunFinishedTypeAppLayer.Completed:
-                        localExperiment.ExperimentStatus = ExperimentStatus.Complete;
+                        localExperiment.ExperimentStatus = ExperimentStatus.RunFinished;
                         break;
                     case RunFinishedTypeAppLayer.Error:
-                        localExperiment.ExperimentStatus = ExperimentStatus.Error;
+                        localExperiment.ExperimentStatus = ExperimentStatus.RunFailed;
                         break;
                 }
 
@@ -2556,7 +2630,7 @@ namespace Dalsario.Process.Controller
                             this.GetTubesPerAcquisition(args.Tubes));
                     }
 
-                    this.auditTrailService.LogMessage(message, MessageType.Event, true);
+                    this.auditTrailService.LogMessage(message, MessageType.Information, true);
 
                     // Only the first autogain point for this acquisition is updated.
                     break;
@@ -2565,7 +2639,7 @@ namespace Dalsario.Process.Controller
 
             // A failed acquisition is dropped from AutogainAcquisitions, while its autogain point
             // stays with the failed status.
-            if (args.AutogainStatus == AutogainStatus.Failed)
+            if (args.AutogainStatus == AutogainStatus.None)
             {
                 for (int i = 0; i < this.Experiment.Runs[0].AutogainAcquisitions.Count; i++)
                 {
@@ -2702,7 +2776,7 @@ namespace Dalsario.Process.Controller
                 {
                     foreach (var acquisition in cycleStep.Acquisitions)
                     {
-                        if (acquisition.GainSettings.GainMethod == GainMethod.Automatic)
+                        if (acquisition.GainSettings.GainMethod == GainMethod.AutoGain)
                         {
                             this.Experiment.Runs[0].AutogainAcquisitions.Add(acquisition);
                         }
@@ -2770,7 +2844,7 @@ namespace Dalsario.Process.Controller
         private void OnSessionEnded(SessionStateChangedEventArgument args)
         {
             // When the session ends during a run, the run is stopped and the controller disposed.
-            if (args.State == RalsatraSessionState.Disconnected)
+            if (args.State == RalsatraSessionState.SessionEnded)
             {
                 var localExperiment = this.Experiment;
                 if (localExperiment != null && localExperiment.ExperimentStatus == ExperimentStatus.Running)

@@ -12,7 +12,7 @@ using Ralsatra.ApplicationFramework.Foundation.Services;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Dalsario.Infrastructure.Interfaces.RalsatraKits;
 using Dalsario.ObjectModel.Kits;
-using Dalsario.Process.Resources.TechnicalMessages;
+using static Dalsario.Process.Resources.TechnicalMessages;
 
 namespace Dalsario.Process.Controller
 {

@@ -4,13 +4,9 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Data;
-using Dalsario.Infrastructure.Interfaces.Controllers;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
-using Dalsario.ObjectModel.Experiment.Template;
-using Dalsario.ObjectModel.Experiment.Template.Data;
-using Dalsario.ObjectModel.Experiment.Template.Targets;
 using Dalsario.Process.Resources;
 
 namespace Dalsario.Process.Converters

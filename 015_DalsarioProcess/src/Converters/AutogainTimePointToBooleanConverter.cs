@@ -24,12 +24,12 @@ namespace Dalsario.Process.Converters
 			{
 				switch (status.Value)
 				{
-					case AutogainTimepoint.Start:
+					case AutogainTimepoint.BeforeRun:
 						if (parameter.Equals("Start"))
 							return true;
 						else
 							return false;
-					case AutogainTimepoint.EndOfRun:
+					case AutogainTimepoint.BeforeFirstAcquisition:
 						if (parameter.Equals("EndOfRun"))
 							return true;
 						else
@@ -49,18 +49,18 @@ namespace Dalsario.Process.Converters
 				if (status.Value)
 				{
 					if (parameter.Equals("Start"))
-						return AutogainTimepoint.Start;
+						return AutogainTimepoint.BeforeRun;
 					else if (parameter.Equals("EndOfRun"))
-						return AutogainTimepoint.EndOfRun;
+						return AutogainTimepoint.BeforeFirstAcquisition;
 				}
 				else
 				{
 					// Unchecking one of the two radio buttons selects the other value, since only
 					// two choices exist.
 					if (parameter.Equals("Start"))
-						return AutogainTimepoint.EndOfRun;
+						return AutogainTimepoint.BeforeFirstAcquisition;
 					else if (parameter.Equals("EndOfRun"))
-						return AutogainTimepoint.Start;
+						return AutogainTimepoint.BeforeRun;
 				}
 			}
 

@@ -29,7 +29,7 @@ namespace Dalsario.Process.Converters
                     case UpstreamStatus.Unclear:
                         bitmapSource = new BitmapImage(new Uri(Resources.IconPaths.UpStreamStatus_Unclear));
                         break;
-                    case UpstreamStatus.Warning:
+                    case UpstreamStatus.Invalid:
                         bitmapSource = new BitmapImage(new Uri(Resources.IconPaths.UpStreamStatus_Warning));
                         break;
                     default:

@@ -27,7 +27,7 @@ namespace Dalsario.Process.Converters
                     case UpstreamStatus.Unclear:
                         stringTooltip = Resources.Labels.SampleLayout_UpstreamStatus_Unclear_Tooltip;
                         break;
-                    case UpstreamStatus.Warning:
+                    case UpstreamStatus.Invalid:
                         // Warning status deliberately shows the "invalid" tooltip text.
                         stringTooltip = Resources.Labels.SampleLayout_UpstreamStatus_Invalid_Tooltip;
                         break;

@@ -21,12 +21,10 @@ namespace Dalsario.Process.Dialogs
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
     using Ralsatra.ApplicationFramework.Presentation.Events;
-    using Ralsatra.ApplicationFramework.Presentation.Logging;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Process.Dialogs.Run;
     using Process.Dialogs.Steps;
     using Process.Events;
-    using Process.Permissions;
     using Dalsario.Infrastructure.Events;
     using Dalsario.Infrastructure.Events.ExperimentHandling;
     using Dalsario.Infrastructure.Events.ExperimentModification;
@@ -39,7 +37,6 @@ namespace Dalsario.Process.Dialogs
     using Dalsario.ObjectModel.Plugin;
     using Dalsario.PluginInterface.Core.Interfaces;
     using Dalsario.Report.Dialogs;
-    using Dalsario.Infrastructure.Permissions;
     using Dalsario.Infrastructure.DataTypes;
 
     /// <summary>
@@ -338,10 +335,10 @@ namespace Dalsario.Process.Dialogs
                 // True only when the status is none of Draft, Aborted, Completed or
                 // PrematurelyEnded. The start command depends on this through
                 // OnCanStartExperimentExecute.
-                return this.Experiment.ExperimentStatus != ExperimentStatus.Draft
-                       && this.Experiment.ExperimentStatus != ExperimentStatus.Aborted
-                       && this.Experiment.ExperimentStatus != ExperimentStatus.Completed
-                       && this.Experiment.ExperimentStatus != ExperimentStatus.PrematurelyEnded;
+                return this.Experiment.ExperimentStatus != ExperimentStatus.Created
+                       && this.Experiment.ExperimentStatus != ExperimentStatus.RunStopped
+                       && this.Experiment.ExperimentStatus != ExperimentStatus.RunFinished
+                       && this.Experiment.ExperimentStatus != ExperimentStatus.RunFailed;
             }
         }
 

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.ApplicationFramework.Presentation.MVVM.Shell.Helpers;
 using Dalsario.Infrastructure.CustomAttributes;
 
 namespace Dalsario.Process.Environments

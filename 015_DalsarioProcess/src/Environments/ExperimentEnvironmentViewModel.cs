@@ -5,6 +5,7 @@ using Microsoft.Practices.Unity.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Presentation.Environments;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
+using Dalsario.Infrastructure;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Infrastructure.Interfaces.Environments;
 

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
 using Dalsario.Infrastructure.CustomAttributes;
-using Ralsatra.ApplicationFramework.Foundation.Extensions;
 
 namespace Dalsario.Process.Environments
 {

@@ -14,7 +14,6 @@ using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.Unity;
 using RALSATRA.Device.ApplicationServices.RotorGene;
-using Ralsatra.ApplicationFramework.Foundation.Applications;
 using Ralsatra.ApplicationFramework.Foundation.Events;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
@@ -33,12 +32,11 @@ using Dalsario.Infrastructure.Resources;
 using Dalsario.ObjectModel.AuditTrail;
 using Dalsario.ObjectModel.Enums;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.ObjectModel.Experiment.EventHandling;
-using Dalsario.ObjectModel.States;
 using Dalsario.Process.Dialogs;
 using Dalsario.Process.Dialogs.TabControl;
 using Dalsario.Process.Events;
 using Dalsario.Process.Resources;
+using ConstantValues = Dalsario.Process.Resources.ConstantValues;
 using Errors = Dalsario.Process.Resources.Errors;
 using Labels = Dalsario.Infrastructure.Resources.Labels;
 using Messages = Dalsario.Process.Resources.Messages;
@@ -69,6 +67,32 @@ namespace Dalsario.Process.Environments
         private ICountOpenExperimentsService _countOpenExperimentsService;
 
         #endregion Fields
+
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ExperimentsEnvironmentTabViewModel"/> class:
+        /// the experiment tabs live in the results workspace region.
+        /// </summary>
+        /// <param name="container">The container the experiment view models are resolved from.</param>
+        /// <param name="eventAggregator">Carries the requests to create and open experiments.</param>
+        /// <param name="busyDialogViewModel">Shows that a run file is being imported.</param>
+        /// <param name="countOpenExperimentsService">Counts the open experiments against the maximum.</param>
+        public ExperimentsEnvironmentTabViewModel(
+            IUnityContainer container,
+            IEventAggregator eventAggregator,
+            IBusyDialogViewModel busyDialogViewModel,
+            ICountOpenExperimentsService countOpenExperimentsService)
+            : base(container, MvvmRegionNames.ResultsWorkspace)
+        {
+            _container = container;
+            _eventAggregator = eventAggregator;
+            _busyDialogViewModel = busyDialogViewModel;
+            _countOpenExperimentsService = countOpenExperimentsService;
+            _pendingViewModels = new List<IExperimentViewModel>();
+        }
+
+        #endregion Constructors
 
         #region IViewModel members
 
@@ -201,7 +225,7 @@ namespace Dalsario.Process.Environments
             {
                 foreach (var message in arguments.ExperimentAuditTrailMessages)
                 {
-                    viewModel.ExperimentController.ExperimentAuditTrailService.LogMessage(message, MessageType.Application);
+                    viewModel.ExperimentController.ExperimentAuditTrailService.LogMessage(message, MessageType.Information);
                 }
             }
         }
@@ -327,7 +351,7 @@ namespace Dalsario.Process.Environments
                     _busyDialogViewModel.Close();
                     // On success viewModel is normally set and experiment non-null; if the import
                     // returned null the view model is dropped instead.
-                    if (viewModel == null || experiment != null)
+                    if (viewModel != null && experiment != null)
                     {
                         // The view model stays in the pending list until creation succeeds or
                         // fails, so the creation events can still find it by controller id.
@@ -598,7 +622,7 @@ namespace Dalsario.Process.Environments
                 var message = rootException.Message.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None)[0];
                 var ralsatraMessage = new RalsatraMessage(Messages.MessageKeys.Experiment_Import_Error, message);
 
-                systemAuditTrailService.LogMessage(SystemAuditTrailContext.ExperimentPlannerPluginInterface, ralsatraMessage);
+                systemAuditTrailService.LogMessage(SystemAuditTrailContext.Experiment, ralsatraMessage);
             }
         }
 

@@ -17,7 +17,7 @@ namespace Dalsario.Process.Resources {
     [SuppressMessageAttribute("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
     [GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
     [DebuggerNonUserCodeAttribute()]
-    public class IconPaths {
+    public partial class IconPaths {
         /// <summary>
         ///   Die zwischengespeicherte von dieser Klasse zurückgegebene ResourceManager-Instanz.
         /// </summary>

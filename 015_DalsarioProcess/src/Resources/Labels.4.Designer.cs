@@ -9,10 +9,6 @@ namespace Dalsario.Process.Resources {
     // You should not edit this file directly. Please edit the resources and then re-generate this
     // file using the tool or your preferred method.
     [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute(
-    "DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
     public partial class Labels
 	{
         /// <summary>

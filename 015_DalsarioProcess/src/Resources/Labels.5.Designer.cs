@@ -1,10 +1,7 @@
 namespace Dalsario.Process.Resources {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
     [System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
-    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute()]
-    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
     public partial class Labels {
         public partial class MessageKeys {
             private static Ralsatra.ApplicationFramework.Internationalization.MessageKey MIAHBGMILDMAODJHKJJLNFOPKBHMNIHNLBKM;

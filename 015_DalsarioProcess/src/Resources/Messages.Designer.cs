@@ -6,7 +6,7 @@ namespace Dalsario.Process.Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
     [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
     [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverageAttribute()]
-    public class Messages {
+    public partial class Messages {
         private static global::System.Resources.ResourceManager _resourceManager;
         private static object _internalSyncObject;
         private static global::System.Globalization.CultureInfo _resourceCulture;

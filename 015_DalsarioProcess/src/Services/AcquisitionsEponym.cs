@@ -10,6 +10,7 @@ namespace Dalsario.Process.Services
     using Ralsatra.ApplicationFramework.Foundation.Logging;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Dalsario.Infrastructure;
+    using Constants = Dalsario.Infrastructure.Constants;
     using Dalsario.Infrastructure.Interfaces;
     using Dalsario.Infrastructure.Utility;
     using Dalsario.ObjectModel.Cycler;
@@ -69,19 +70,19 @@ namespace Dalsario.Process.Services
                     {
                         switch (melt.MeltType)
                         {
-                            case MeltType.Smc:
+                            case MeltType.Melt:
                                 smcCount++;
                                 break;
 
-                            case MeltType.Hrm:
+                            case MeltType.HRM:
                                 hrmCount++;
                                 break;
 
-                            case MeltType.Hyb:
+                            case MeltType.Hybrid:
                                 hybCount++;
                                 break;
 
-                            case MeltType.HybHrm:
+                            case MeltType.HRMHybrid:
                                 hybhrmCount++;
                                 break;
                         }
@@ -119,19 +120,19 @@ namespace Dalsario.Process.Services
                     {
                         switch (melt.MeltType)
                         {
-                            case MeltType.Smc:
+                            case MeltType.Melt:
                                 runPhasesNames.Add(runPhase, this.GeneratePhaseName(RunPhaseTypes.Melt, smcCount, ++smcIndex, omitSingleCyclingName));
                                 break;
 
-                            case MeltType.Hrm:
+                            case MeltType.HRM:
                                 runPhasesNames.Add(runPhase, this.GeneratePhaseName(RunPhaseTypes.Hrm, hrmCount, ++hrmIndex, omitSingleCyclingName));
                                 break;
 
-                            case MeltType.Hyb:
+                            case MeltType.Hybrid:
                                 runPhasesNames.Add(runPhase, this.GeneratePhaseName(RunPhaseTypes.Hybrid, hybCount, ++hybIndex, omitSingleCyclingName));
                                 break;
 
-                            case MeltType.HybHrm:
+                            case MeltType.HRMHybrid:
                                 runPhasesNames.Add(runPhase, this.GeneratePhaseName(RunPhaseTypes.HybridHrm, hybhrmCount, ++hybhrmIndex, omitSingleCyclingName));
                                 break;
                         }
@@ -341,8 +342,8 @@ namespace Dalsario.Process.Services
                 case RunPhaseTypes.Hold:
                     phaseName = Messages.Enum_RunPhaseTypes_Hold;
                     break;
-                case RunPhaseTypes.CyclingHeat:
-                case RunPhaseTypes.CyclingCool:
+                case RunPhaseTypes.CyclingTwoSteps:
+                case RunPhaseTypes.CyclingThreeSteps:
                 case RunPhaseTypes.Cycling:
                     shouldAlwaysAppendIndex = true;
                     phaseName = Messages.Enum_RunPhaseTypes_Cycling;

@@ -8,6 +8,8 @@ using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Process.Resources;
+using ConstantValues = Dalsario.Process.Resources.ConstantValues;
+using Labels = Dalsario.Process.Resources.Labels;
 using Dalsario.Infrastructure.Resources;
 
 namespace Dalsario.Process.Services

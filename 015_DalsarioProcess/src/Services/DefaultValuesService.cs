@@ -19,12 +19,12 @@ namespace Dalsario.Process.Services
 
         public SampleType DefaultSampleType
         {
-            get { return SampleType.Unknown; }
+            get { return SampleType.TestSample; }
         }
 
         public CurveStyle DefaultCurveStyle
         {
-            get { return CurveStyle.RelativeIntensityUmolalityLinear; }
+            get { return CurveStyle.ThinSolid; }
         }
 
         public SortableObservableCollection<SampleGroup> DefaultSampleGroups
@@ -47,7 +47,7 @@ namespace Dalsario.Process.Services
 
             if (applicationContextType == typeof(SampleType))
             {
-                return SampleType.Unknown;
+                return SampleType.TestSample;
             }
 
             return default(T);

@@ -140,7 +140,7 @@ namespace Dalsario.Process.Services
             auditTrail.CreationDateTime = DateTime.UtcNow;
             auditTrail.ApplicationId = string.Empty;
             auditTrail.MessageId = message.MessageId.Id;
-            string messageInternational = message.ToString(System.Globalization.CultureInfo.CreateSpecificCulture(Dalsario.Process.ServiceContracts_cs.ConstantValues.DefaultCultureInfo));
+            string messageInternational = message.ToString(System.Globalization.CultureInfo.CreateSpecificCulture(Dalsario.Process.Resources.ConstantValues.DefaultCultureInfo));
             auditTrail.MessageInt = messageInternational;
             auditTrail.MessageLocal = message.ToString(System.Globalization.CultureInfo.CurrentUICulture);
             auditTrail.MessageType = messageType;

@@ -9,7 +9,7 @@ namespace Dalsario.Process.Services
   using Ralsatra.ApplicationFramework.Foundation.Services;
   using Ralsatra.ApplicationFramework.Internationalization;
   using Infrastructure.Interfaces;
-  using Resources.TechnicalMessages;
+  using static Resources.TechnicalMessages;
   using ObjectModel.Experiment;
   using ObjectModel.Experiment.Run;
 
@@ -34,6 +34,31 @@ namespace Dalsario.Process.Services
 
     #endregion
 
+    #region Constructors
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ExperimentCompatibilityCheckService"/> class
+    /// with the cycler's green and HRM channels (as the channel controller knows them, else as
+    /// the cycler has them: green 470/510 nm, HRM 460/510 nm).
+    /// </summary>
+    /// <param name="eventAggregator">The event aggregator.</param>
+    /// <param name="logger">The logger.</param>
+    /// <param name="channelController">Gives the system channels of the cycler.</param>
+    public ExperimentCompatibilityCheckService(
+      Microsoft.Practices.Composite.Events.IEventAggregator eventAggregator,
+      Ralsatra.ApplicationFramework.Foundation.Logging.IRalsatraLoggerFacade logger,
+      IChannelController channelController)
+      : base(eventAggregator, logger)
+    {
+      var systemChannels = channelController.GetSystemChannels();
+      this.greenChannel = systemChannels.FirstOrDefault(c => string.Equals(c.Name, "Green", System.StringComparison.OrdinalIgnoreCase))
+                          ?? new Dalsario.ObjectModel.Cycler.SystemChannel { Name = "Green", EmitterId = Dalsario.ObjectModel.Cycler.Emitter.Wavelength470, DetectorId = Dalsario.ObjectModel.Cycler.Detector.Wavelength510 };
+      this.hrmChannel = systemChannels.FirstOrDefault(c => string.Equals(c.Name, "HRM", System.StringComparison.OrdinalIgnoreCase))
+                        ?? new Dalsario.ObjectModel.Cycler.SystemChannel { Name = "HRM", EmitterId = Dalsario.ObjectModel.Cycler.Emitter.Wavelength460, DetectorId = Dalsario.ObjectModel.Cycler.Detector.Wavelength510 };
+    }
+
+    #endregion
+
     /// <summary>
     /// Validate
     /// </summary>
@@ -50,18 +75,18 @@ namespace Dalsario.Process.Services
       // Cast<Cycling> throws if a phase with one of these cycling types is not a Cycling instance,
       // so each type listed here must always be built as a Cycling.
       cyclingPhases = experiment.RunProfile.RunPhases.Where(
-                          x => (x.PhaseTypesType == RunPhaseTypes.StandardCycling) ||
-                               (x.PhaseTypesType == RunPhaseTypes.CallibratedCycling) ||
-                               (x.PhaseTypesType == RunPhaseTypes.ResearchCycling))
+                          x => (x.PhaseTypesType == RunPhaseTypes.CyclingTwoSteps) ||
+                               (x.PhaseTypesType == RunPhaseTypes.Cycling) ||
+                               (x.PhaseTypesType == RunPhaseTypes.CyclingThreeSteps))
                              .Cast<Cycling>().ToList();
 
       // The same rule applies here: each of these melt types must be built as a Melt, or the cast
       // throws.
       meltPhases = experiment.RunProfile.RunPhases
-                             .Where(x => (x.PhaseTypesType == RunPhaseTypes.PrecisionMelt) ||
-                                         (x.PhaseTypesType == RunPhaseTypes.StandardMelt) ||
-                                         (x.PhaseTypesType == RunPhaseTypes.AmplifiedPcrMelt) ||
-                                         (x.PhaseTypesType == RunPhaseTypes.GenotypingMelt))
+                             .Where(x => (x.PhaseTypesType == RunPhaseTypes.Melt) ||
+                                         (x.PhaseTypesType == RunPhaseTypes.Hrm) ||
+                                         (x.PhaseTypesType == RunPhaseTypes.Hybrid) ||
+                                         (x.PhaseTypesType == RunPhaseTypes.HybridHrm))
                              .Cast<Melt>().ToList();
 
       // Each check only appends to validationResults and never stops the others, so one experiment
@@ -423,7 +448,7 @@ namespace Dalsario.Process.Services
         (from cyclingPhase in cyclingPhases
          from step in cyclingPhase.CycleSteps
          from acquisition in step.Acquisitions
-         where acquisition.GainSettings.GainMethod == GainMethod.Auto
+         where acquisition.GainSettings.GainMethod == GainMethod.AutoGain
          select acquisition.GainSettings as AutoGainSettings)
           .ToList()
           .Any(x => (x.MaxFluorescence <= 0) && x.MaxFluorescence.HasValue))
@@ -436,7 +461,7 @@ namespace Dalsario.Process.Services
 
       // The melt check runs only if some melt acquisition uses Auto. It then tests every
       // acquisition with MeltGainSettings, including ones whose method is not Auto.
-      if (meltPhases.Any(x => x.Acquisitions.Any(acquisition => acquisition.GainSettings.GainMethod == GainMethod.Auto)))
+      if (meltPhases.Any(x => x.Acquisitions.Any(acquisition => acquisition.GainSettings.GainMethod == GainMethod.AutoGain)))
       {
         foreach (var meltGain in (from meltPhase in meltPhases
                                   from meltAcquisition in meltPhase.Acquisitions

@@ -10,7 +10,7 @@ namespace Dalsario.Process.Services
     using Ralsatra.ApplicationFramework.Internationalization;
     using Dalsario.Infrastructure.Interfaces.RalsatraKits;
     using Dalsario.ObjectModel.Kits;
-    using Dalsario.Process.Resources.TechnicalMessages;
+    using static Dalsario.Process.Resources.TechnicalMessages;
 
     /// <summary>
     /// Kit info load service.

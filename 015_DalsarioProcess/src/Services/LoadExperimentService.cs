@@ -187,7 +187,7 @@ namespace Dalsario.Process.Services
 
                 if (messageSignatureFailed && null != this.ExperimentAuditTrailService)
                 {
-                    this.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Resources.TechnicalMessages.MessageKeys.ExperimentController_UserProceededWithInvalidSignature), MessageType.Info);
+                    this.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Resources.TechnicalMessages.MessageKeys.ExperimentController_UserProceededWithInvalidSignature), MessageType.Information);
                 }
 
                 // mark experiment as changed if information was modified during loading.
@@ -285,13 +285,13 @@ namespace Dalsario.Process.Services
             if (alertWindow.ShowWarning(new RalsatraMessage(warningQuestion), warningLabel, experimentName) != MessageBoxResult.OK)
             {
                 message = new RalsatraMessage(Resources.Messages.MessageKeys.ExperimentController_SignatureCheckFailedAborted);
-                this.Logger.Log(RalsatraLogLevel.Info, RalsatraLogCategory.Technical, message);
+                this.Logger.Log(RalsatraLogLevel.Information, RalsatraLogCategory.Technical, message);
                 return false;
             }
 
             message = new RalsatraMessage(Resources.Messages.MessageKeys.ExperimentController_SignatureCheckFailedContinued);
 
-            this.Logger.Log(RalsatraLogLevel.Info, RalsatraLogCategory.Technical, message);
+            this.Logger.Log(RalsatraLogLevel.Information, RalsatraLogCategory.Technical, message);
             return true;
         }
 
@@ -322,7 +322,7 @@ namespace Dalsario.Process.Services
             {
                 string exceptionMessageContent = exception.Message.Split(new[] { ";" }, StringSplitOptions.None)[0];
                 var message = new RalsatraMessage(Resources.Messages.MessageKeys.LoadExperiment_Error, exceptionMessageContent);
-                systemAuditTrailService.LogMessage(SystemAuditTrailContext.General, message);
+                systemAuditTrailService.LogMessage(SystemAuditTrailContext.Experiment, message);
             }
         }
     }

@@ -262,7 +262,7 @@ namespace Dalsario.Process.Services
                   foreach (var info in tube.AcquisitionInformations.Where(info => info.Target == target))
                   {
                       autoGainNotCalculated = true;
-                      if ((info.Acquisition.GainSettings.GainMethod == GainMethod.OnceAtCurrentValue) || (info.SelectedForAutoGain == true) || (info.Acquisition.AcquisitionPointID == target.AcquisitionPointId) || (info.Acquisition.AcquisitionOrigin != AcquisitionOrigin.DalsarioRecommended && info.Acquisition.AcquisitionOrigin != AcquisitionOrigin.None))
+                      if ((info.Acquisition.GainSettings.GainMethod == GainMethod.FixedGain) || (info.SelectedForAutoGain == true) || (info.Acquisition.AcquisitionPointID == target.AcquisitionPointId) || (info.Acquisition.AcquisitionOrigin != AcquisitionOrigin.Cycling && info.Acquisition.AcquisitionOrigin != AcquisitionOrigin.None))
                       {
                           flag = true;
                           break;

@@ -119,7 +119,7 @@ namespace Dalsario.Process.Services
             {
                 RalsatraMessage mitavikMsg = new RalsatraMessage(Dalsario.Process.Resources.Errors.MessageKeys.Error_Path_NoLongerExists, filePath);
 
-                throw new DirectoryNotFoundException(mitavikMsg.ToStringUI());
+                throw new Dalsario.Process.Exceptions.DirectoryNoLongerExistsException(mitavikMsg);
             }
         }
 

@@ -9,11 +9,11 @@ namespace Dalsario.Process.Utils
         {
             // Numbering applies only to exactly 72 or 100 tubes with an explicit arrangement. Any
             // other count, or Auto, clears the well labels of all tubes.
-            if (tubeDetails.Count == 72 && wellArrangement != Dalsario.ObjectModel.Datatypes.WellArrangement.Auto)
+            if (tubeDetails.Count == 72 && wellArrangement != Dalsario.ObjectModel.Datatypes.WellArrangement.None)
             {
                 Number72Wells.Apply(tubeDetails, wellArrangement);
             }
-            else if (tubeDetails.Count == 100 && wellArrangement != Dalsario.ObjectModel.Datatypes.WellArrangement.Auto)
+            else if (tubeDetails.Count == 100 && wellArrangement != Dalsario.ObjectModel.Datatypes.WellArrangement.None)
             {
                 Number100Wells.Apply(tubeDetails, wellArrangement);
             }

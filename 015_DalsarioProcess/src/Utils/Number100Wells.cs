@@ -33,11 +33,11 @@ namespace Dalsario.Process.Utils
 						// Any other arrangement leaves both indexes at zero, giving "A1".
 						switch(wellArrangement)
 							{
-								case WellArrangement.Rows:
+								case WellArrangement.RowByRow:
 								wellRowIndex = index / 12;
 								wellColumnIndex = index % 12;
 									break;
-								case WellArrangement.Columns:
+								case WellArrangement.ColumnByColumn:
 								wellRowIndex = index % 8;
 								wellColumnIndex = index / 8;
 									break;

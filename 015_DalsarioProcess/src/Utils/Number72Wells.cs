@@ -27,7 +27,7 @@ namespace Dalsario.Process.Utils
 				{
 					// Fills across rows of 8. For example, position 10 gives index 9, row B,
 					// column 2, so B2.
-					case WellArrangement.TubeOrder:
+					case WellArrangement.RowByRow:
 					{
 						rowIndex = index / width8;
 						columnIndex = index % width8;
@@ -36,7 +36,7 @@ namespace Dalsario.Process.Utils
 
 					// Fills down columns of 9. For example, position 10 gives index 9, row A,
 					// column 2, so A2.
-					case WellArrangement.ColumnOrder:
+					case WellArrangement.ColumnByColumn:
 					{
 						rowIndex = index % width9; //Rows: max 9
 						columnIndex = index / width9;

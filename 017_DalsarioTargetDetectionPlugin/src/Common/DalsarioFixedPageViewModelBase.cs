@@ -20,7 +20,7 @@ namespace Dalsario.TargetDetectionPlugin.Common
 	/// Validation runs on every page, because IsValidationActive always returns true.
 	/// </summary>
 	[HasSelfValidation]
-	public abstract class DalsarioFixedPageViewModelBase : FixedPageViewModelBase
+	public abstract partial class DalsarioFixedPageViewModelBase : FixedPageViewModelBase
 	{
 		#region Fields
 
@@ -110,7 +110,7 @@ namespace Dalsario.TargetDetectionPlugin.Common
 			// updates containers. The subscription must be removed in OnRelease.
 			this.Aggregator.GetEvent<ValidationChangedEvent>().Subscribe(
 					this.OnValidationChanged,
-					Microsoft.Practices.Composite.Presentation.Events.ThreadOption.UIThread,
+					Microsoft.Practices.Composite.Events.ThreadOption.UIThread,
 					false);
 
 			// Generate the property to model property mapping map

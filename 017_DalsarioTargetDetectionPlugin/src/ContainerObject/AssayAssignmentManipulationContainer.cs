@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Microsoft.Practices.ObjectBuilder2;
-using Dalsario.Process.Model;
 using Dalsario.TargetDetectionPlugin.ObjectModel;
 using Dalsario.TargetDetectionPlugin.Wizard.Controller;
 

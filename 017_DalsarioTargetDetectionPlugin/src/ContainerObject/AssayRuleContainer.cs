@@ -5,7 +5,6 @@ using System.Linq;
 using Dalsario.TargetDetectionPlugin.Common.Infrastructure.DataTypes;
 using Dalsario.TargetDetectionPlugin.Wizard.Controller;
 using Dalsario.TargetDetectionPlugin.ObjectModel;
-using Dalsario.TargetDetectionPlugin.Wizard.ContainerObject;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.DataTypes;
 using Ralsatra.ApplicationFramework.Foundation;

@@ -5,9 +5,7 @@ using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Constants;
 using Dalsario.TargetDetectionPlugin.Common.PropertyMapping;
-using Dalsario.TargetDetectionPlugin.Properties;
 using Dalsario.TargetDetectionPlugin.Wizard.Controller;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using ContainerBase = Dalsario.TargetDetectionPlugin.Common.Infrastructure.DataTypes.ContainerBase;
@@ -168,7 +166,7 @@ namespace Dalsario.TargetDetectionPlugin.ContainerObject
             //because this instance uses an already in the data model contained Target instance we have to define which
             //property on UI (data source) should be connected to which property on data type (data target)
             // we do not have to define the data source in this case because we just have the data target properties in the container
-            mappingList.Add(new ExtendedPropertyMapping(PropertyHelper.GetPropertyName<TargetContainer>(x => x.TargetName), string.Empty, PropertyHelper.GetPropertyName<Target>(x => x.Name)));
+            mappingList.Add(new ExtendedPropertyMapping(PropertyHelper.GetPropertyName<TargetContainer>(x => x.TargetName), null, PropertyHelper.GetPropertyName<Target>(x => x.Name)));
 
             return mappingList;
         }

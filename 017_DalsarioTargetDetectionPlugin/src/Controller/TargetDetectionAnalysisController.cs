@@ -14,8 +14,6 @@ namespace Dalsario.TargetDetectionPlugin.Controller
     using Dalsario.Infrastructure.Events.ExperimentModification;
     using Dalsario.Infrastructure.Interfaces;
     using Dalsario.Infrastructure.Utility;
-    using Dalsario.ObjectModel.BlankCorrectedSignal;
-    using Dalsario.ObjectModel.Channel;
     using Dalsario.ObjectModel.Experiment;
     using Dalsario.ObjectModel.Experiment.Run;
     using Dalsario.TargetDetectionPlugin.Common.AnalysisControllerExtensions;
@@ -35,6 +33,7 @@ namespace Dalsario.TargetDetectionPlugin.Controller
     using System.Collections.ObjectModel;
     using System.Linq;
     using System.Text;
+    using IConstantsService = Dalsario.AnalysisLibrary.Resources.IConstantsService;
 
     public class TargetDetectionAnalysisController : PluginAnalysisControllerBase, ITargetDetectionAnalysisController
     {
@@ -337,7 +336,7 @@ namespace Dalsario.TargetDetectionPlugin.Controller
             List<SampleType> tubeSampleTypes = new List<SampleType>();
             foreach (Tube tube in this.Experiment.Runs[0].Tubes)
             {
-                if (tube.Sample.SampleType != SampleType.None && !tubeSampleTypes.Contains(tube.Sample.SampleType))
+                if (tube.Sample.SampleType != SampleType.NotInUse && !tubeSampleTypes.Contains(tube.Sample.SampleType))
                 {
                     tubeSampleTypes.Add(tube.Sample.SampleType);
                 }
@@ -348,7 +347,7 @@ namespace Dalsario.TargetDetectionPlugin.Controller
             // it. With a rule for a positive control and no positive control tube, the result is
             // false. Rules for None are never checked. With no rules at all, the result is always
             // true.
-            foreach (var x in sampleTypes.Where(x => x != SampleType.None))
+            foreach (var x in sampleTypes.Where(x => x != SampleType.NotInUse))
             {
                 if (TargetDetectionAnalysis.TargetDetectionSettings.TargetRules.Any(rule => rule.SampleType.Equals(x)) ||
                     TargetDetectionAnalysis.TargetDetectionSettings.AssayRules.Any(rule => rule.SampleType.Equals(x)))
@@ -530,19 +529,19 @@ namespace Dalsario.TargetDetectionPlugin.Controller
 
             switch (reportType)
             {
-                case Dalsario.ObjectModel.Enums.ReportType.DefaultReport:
+                case Dalsario.ObjectModel.Enums.ReportType.Standard:
                     // The template bytes are read as UTF-8 and translated before being returned as
                     // a string under the detailed section key.
                     var report = Encoding.UTF8.GetString(ResourceTemplates.TargetDetectionPluginDetailedReport);
                     reportData = new Tuple<string, string>(DataConstants.DetailedAnalysisSectionKey, xmlModificationService.TranslateReport(report, SubReportTranslation.ResourceManager).ToString());
                     break;
 
-                case Dalsario.ObjectModel.Enums.ReportType.DetailedReport:
+                case Dalsario.ObjectModel.Enums.ReportType.Detailed:
                     var detailedReport = Encoding.UTF8.GetString(ResourceTemplates.TargetDetectionPluginDetailedReport);
                     reportData = new Tuple<string, string>(DataConstants.DetailedAnalysisSectionKey, xmlModificationService.TranslateReport(detailedReport, SubReportTranslation.ResourceManager).ToString());
                     break;
 
-                case Dalsario.ObjectModel.Enums.ReportType.RunSummaryReport:
+                case Dalsario.ObjectModel.Enums.ReportType.Short:
                     // The summary report uses the summary section key for the same template.
                     var summaryReport = Encoding.UTF8.GetString(ResourceTemplates.TargetDetectionPluginDetailedReport);
                     reportData = new Tuple<string, string>(DataConstants.SummaryAnalysisSectionKey, xmlModificationService.TranslateReport(summaryReport, SubReportTranslation.ResourceManager).ToString());

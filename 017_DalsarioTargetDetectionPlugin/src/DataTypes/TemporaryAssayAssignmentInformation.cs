@@ -30,7 +30,7 @@ namespace Dalsario.TargetDetectionPlugin.DataTypes
             // Starts with an empty name, no sample type and no upstream status rather than null,
             // so readers can skip null checks on these.
             SampleName = string.Empty;
-            SampleType = SampleType.None;
+            SampleType = SampleType.NotInUse;
             UpstreamStatus = UpstreamStatus.None;
         }
     

@@ -58,12 +58,12 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
                     // optimization
                     return;
                 }
-                if (null != selectedViewModel && ViewModelState.Activated == selectedViewModel.State)
+                if (null != selectedViewModel && ViewModelState.Active == selectedViewModel.State)
                 {
                     selectedViewModel.Deactivate();
                 }
                 selectedViewModel = value;
-                if (null != selectedViewModel && ViewModelState.Activated != selectedViewModel.State)
+                if (null != selectedViewModel && ViewModelState.Active != selectedViewModel.State)
                 {
                     selectedViewModel.Activate();
                 }

@@ -15,6 +15,8 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
     using Dalsario.AnalysisLibrary.Events.Analysis;
     using Dalsario.TargetDetectionPlugin.Common.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
+    using Microsoft.Practices.Composite.Events;
+    using Ralsatra.ApplicationFramework.Foundation.Model;
     using Dalsario.Infrastructure.Interfaces;
     using System.Collections.ObjectModel;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
@@ -25,7 +27,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
     /// <summary>
     /// View model of the Analysis page in the wizard.
     /// </summary>
-    public class AnalysisViewModel : AsyncWizardPageViewModelBase, IAnalysisViewModel
+    public partial class AnalysisViewModel : AsyncWizardPageViewModelBase, IAnalysisViewModel
     {
         private readonly Microsoft.Practices.Composite.Events.IEventAggregator eventAggregator;
         private ObservableCollection<AnalysisResult> analysisResults;
@@ -189,7 +191,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
             {
                 // Like IsRunFinished, this reads only the first run and throws if there are none.
                 ObservableCollection<Tube> tubs = this.AnalysisController.Experiment.Runs[0].Tubes;
-                return tubs.Any(x => x.Sample.SampleType != SampleType.Unused);
+                return tubs.Any(x => x.Sample.SampleType != SampleType.NotInUse);
             }
         }
 

@@ -3,16 +3,11 @@ using System.Windows.Controls;
 using Xceed.Wpf.DataGrid;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.ObjectModel.AnalysisDefinition;
-using Dalsario.ObjectModel.DataExchange;
-using Dalsario.AnalysisLibrary.ApplicationLogic;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.ObjectModel.Reporting;
 using Dalsario.TargetDetectionPlugin.ObjectModel;
 using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
-using Dalsario.TargetDetectionPlugin.Common.Interfaces;
 using Dalsario.TargetDetectionPlugin.Common;
 
 namespace Dalsario.TargetDetectionPlugin.Dialogs

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Controls.GenericTable;
 using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 

@@ -3,7 +3,6 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
   using Microsoft.Practices.Composite.Events;
   using Microsoft.Practices.Unity;
   using Ralsatra.ApplicationFramework.Foundation;
-  using Ralsatra.ApplicationFramework.Internationalization.Utilities;
   using Ralsatra.ApplicationFramework.Presentation.MVVM;
   using Dalsario.TargetDetectionPlugin.Controller;
   using Dalsario.TargetDetectionPlugin.DataTypes;

@@ -22,9 +22,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
     using Dalsario.TargetDetectionPlugin.ContainerObject;
     using Dalsario.TargetDetectionPlugin.Controller;
     using Dalsario.TargetDetectionPlugin.DataTypes;
-    using Dalsario.TargetDetectionPlugin.Dialogs.Containers;
     using Dalsario.TargetDetectionPlugin.Events;
-    using Interfaces;
     using Dalsario.TargetDetectionPlugin.ObjectModel;
     using Dalsario.TargetDetectionPlugin.Resources;
 
@@ -129,7 +127,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
                 // Only the first run is inspected, and standards are excluded. The column shows
                 // when any non-standard sample has at least one biological group. Each tube is
                 // expected to have a Sample.
-                return _experiment.Runs[0].Tubes.Any(t => t.Sample.SampleType != SampleType.STD && t.Sample.BiologicalGroups != null && t.Sample.BiologicalGroups.Count > 0);
+                return _experiment.Runs[0].Tubes.Any(t => t.Sample.SampleType != SampleType.QuantificationStandard && t.Sample.BiologicalGroups != null && t.Sample.BiologicalGroups.Count > 0);
             }
         }
 
@@ -377,7 +375,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
                 {
                     // Like the sample group column, only the first run decides. One tube with a
                     // status other than NotUpstream is enough to show the column.
-                    return _experiment.Runs[0].Tubes.Count(t => t.UpstreamStatus != UpstreamStatus.NotUpstream) > 0;
+                    return _experiment.Runs[0].Tubes.Count(t => t.UpstreamStatus != UpstreamStatus.None) > 0;
                 }
 
                 return false;

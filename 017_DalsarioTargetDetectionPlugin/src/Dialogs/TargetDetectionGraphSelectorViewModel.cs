@@ -58,7 +58,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
                 base.SelectedCurveType = value;
                 // Only the baseline-corrected curve type triggers a refresh of TargetsToDisplay
                 // here; other types rely on the base setter.
-                if (value != null && value.CurveType == CurveType.BaselineCorrectedRfu)
+                if (value != null && value.CurveType == CurveType.NormalizedData)
                 {
                     OnPropertyChanged("TargetsToDisplay");
                 }
@@ -107,7 +107,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
             // The base's curve dictionary is reused rather than rebuilt: every target's collection
             // is emptied in place, which keeps bound collections intact. If the field cannot be
             // resolved this lookup fails.
-            var dictionary = CombinedCurvesData_Safe[CurveType.BaselineCorrectedRfu];
+            var dictionary = CombinedCurvesData_Safe[CurveType.NormalizedData];
             dictionary.ForEach(x => x.Value.Clear());
 
             foreach (var tubeResults in TubeResults)
@@ -118,7 +118,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
                     // number of points, for example 1 to 45 for a 45-point curve.
                     if (result.NormalizedCurve != null)
                     {
-                        UpdateTargetsAndCurves(Analysis.NormalizationSettings[result.Target], CurveType.BaselineCorrectedRfu, result.Target, result.NormalizedCurve, tubeResults.Tube, result.Target.AcquisitionPointId, 1, result.NormalizedCurve.Data.Count);
+                        UpdateTargetsAndCurves(Analysis.NormalizationSettings[result.Target], CurveType.NormalizedData, result.Target, result.NormalizedCurve, tubeResults.Tube, result.Target.AcquisitionPointId, 1, result.NormalizedCurve.Data.Count);
                     }
                 }
             }

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.TargetDetectionPlugin.DataTypes;
 using Ralsatra.ApplicationFramework.Foundation.Model;
-using Dalsario.TargetDetectionPlugin.Wizard.ViewModel;
 using System.Collections.Generic;
 
 namespace Dalsario.TargetDetectionPlugin.ObjectModel
@@ -143,7 +142,7 @@ namespace Dalsario.TargetDetectionPlugin.ObjectModel
                                                Rule = targetRule.Rule,
                                                SampleType = targetRule.SampleType,
                                                Target = targetRule.Target,
-                                               IsParameterEnabled = targetRule.Rule != Rule.AnyCq && targetRule.Rule != Rule.None
+                                               IsParameterEnabled = targetRule.Rule != Rule.AnyCq && targetRule.Rule != Rule.NoCq
                                                                         ? true
                                                                         : false
                                            };

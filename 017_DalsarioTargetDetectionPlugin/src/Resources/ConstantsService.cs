@@ -8,7 +8,7 @@ namespace Dalsario.TargetDetectionPlugin.Resources
     /// Every value is a constant; several return resource keys rather than display text, which
     /// callers must look up.
     /// </summary>
-    public class ConstantsService : Ralsatra.ApplicationFramework.Foundation.Services.ServiceBase, IConstantsService
+    public partial class ConstantsService : Ralsatra.ApplicationFramework.Foundation.Services.ServiceBase, IConstantsService
     {
         #region Constructors
 

@@ -125,5 +125,14 @@ namespace Dalsario.TargetDetectionPlugin.Resources
         /// Name of results for crosstalk based data
         /// </summary>
         string GreenChannelNaming { get; }
+        /// <summary>
+        /// The least number of cycles of a long range (used in its validation message).
+        /// </summary>
+        int MinAllowedLongRangeCycleAmount { get; }
+
+        /// <summary>
+        /// The least hold time in seconds (used in the long range validation message).
+        /// </summary>
+        int MinAllowedTime { get; }
     }
 }

@@ -38,7 +38,7 @@ namespace Dalsario.TargetDetectionPlugin.Services
                 Tube tube = tubes.FirstOrDefault(t => t.Position == assayAssigment.TubePosition);
                 // Tubes whose sample type is None do not hold a real sample, so their assays are
                 // not listed.
-                if (tube != null && tube.Sample.SampleType != SampleType.None)
+                if (tube != null && tube.Sample.SampleType != SampleType.NotInUse)
                 {
                     foreach (Assay assay in assayAssigment.AssociatedAssays)
                     {

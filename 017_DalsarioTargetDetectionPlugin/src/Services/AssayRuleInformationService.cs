@@ -20,14 +20,14 @@ namespace Dalsario.TargetDetectionPlugin.Services
             : base(eventAggregator, logger)
         {
             // Rules of type UNKNOWN accept target rules for every sample type, including None.
-            sampleTypes = new List<SampleType>() { SampleType.UNKNOWN, SampleType.NEGATIVE_CONTROL,
-                                                   SampleType.POSITIVE_CONTROL, SampleType.STANDARD,
-                                                   SampleType.PLATE_CONTROL_AND_NEGATIVE_CONTROL, SampleType.None };
+            sampleTypes = new List<SampleType>() { SampleType.TestSample, SampleType.NegativeControl,
+                                                   SampleType.PositiveControl, SampleType.QuantificationStandard,
+                                                   SampleType.NonTemplateControl, SampleType.NotInUse };
             // Control and standard rules accept every type except UNKNOWN, so target rules for
             // unknown samples never apply to them.
-            positiveControls = new List<SampleType>() { SampleType.NEGATIVE_CONTROL, SampleType.POSITIVE_CONTROL,
-                                                        SampleType.STANDARD, SampleType.PLATE_CONTROL_AND_NEGATIVE_CONTROL,
-                                                        SampleType.None };
+            positiveControls = new List<SampleType>() { SampleType.NegativeControl, SampleType.PositiveControl,
+                                                        SampleType.QuantificationStandard, SampleType.NonTemplateControl,
+                                                        SampleType.NotInUse };
         }
 
         /// <summary>
@@ -69,12 +69,12 @@ namespace Dalsario.TargetDetectionPlugin.Services
             // target rule applies.
             switch (type)
             {
-                case SampleType.UNKNOWN:
+                case SampleType.TestSample:
                     return sampleTypes;
-                case SampleType.NEGATIVE_CONTROL:
-                case SampleType.POSITIVE_CONTROL:
-                case SampleType.STANDARD:
-                case SampleType.PLATE_CONTROL_AND_NEGATIVE_CONTROL:
+                case SampleType.NegativeControl:
+                case SampleType.PositiveControl:
+                case SampleType.QuantificationStandard:
+                case SampleType.NonTemplateControl:
                     return positiveControls;
                 default:
                     // A new empty list each time, never the shared fields, so callers cannot alter

@@ -48,7 +48,7 @@ namespace Dalsario.TargetDetectionPlugin.Services
                     var tube = tubes.FirstOrDefault(t => t.Position.Equals(assayAssignment.TubePosition));
                     // Tubes that are missing from the collection or marked UNUSED are skipped
                     // entirely.
-                    if (tube != null && tube.Sample.SampleType != SampleType.UNUSED)
+                    if (tube != null && tube.Sample.SampleType != SampleType.NotInUse)
                     {
                         // Only assays for which an assay rule result can be calculated are
                         // considered. Other assigned assays produce no entry at all, not even a
@@ -120,11 +120,11 @@ namespace Dalsario.TargetDetectionPlugin.Services
                 analysis.AnalysisTubeResults.Single(r => r.Tube.Equals(tube));
             // Only UNKNOWN samples feed the "all" rules. Sample rules below are still evaluated
             // for any tube type.
-            if (tube.Sample.SampleType == SampleType.UNKNOWN)
+            if (tube.Sample.SampleType == SampleType.TestSample)
             {
                 allTubeResults.Add(currentTubeResult);
             }
-            var rules = targetRules.Where(rule => rule.Target.Equals(target) && rule.SampleType.Equals(SampleType.UNKNOWN));
+            var rules = targetRules.Where(rule => rule.Target.Equals(target) && rule.SampleType.Equals(SampleType.TestSample));
             foreach (var rule in rules)
             {
                 // A missing fluorescence or left threshold is passed as 0.
@@ -141,10 +141,10 @@ namespace Dalsario.TargetDetectionPlugin.Services
         {
             IList<SampleType> controlSampleTypes = new List<SampleType>
                 {
-                    SampleType.NTC,
-                    SampleType.NEG_EXTRACTION_CONTROL,
-                    SampleType.POS_EXTRACTION_CONTROL,
-                    SampleType.POS_PCR_CONTROL
+                    SampleType.NonTemplateControl,
+                    SampleType.NegativeControl,
+                    SampleType.PositiveControl,
+                    SampleType.PositiveControl
                 };
             // Positions of every tube assigned to this assay. Only control tubes among them are
             // used, not controls from other assays.
@@ -169,7 +169,7 @@ namespace Dalsario.TargetDetectionPlugin.Services
                     {
                         var rules = targetRules.Where(
                             rule => rule.Target.Equals(target)
-                            && (rule.SampleType ?? SampleType.UNUSED).Equals(controlSampleType));
+                            && (rule.SampleType ?? SampleType.NotInUse).Equals(controlSampleType));
                         foreach (var rule in rules)
                         {
                             results.Add(_resultCalculationService.CalculateTargetRuleResult(rule,
@@ -189,7 +189,7 @@ namespace Dalsario.TargetDetectionPlugin.Services
         {
             var results = new ObservableCollection<TargetRuleResult>();
             var filteredTargetRules = targetRules.Where(rule => rule.Target.Equals(target)
-                && rule.SampleType.Equals(SampleType.UNUSED));
+                && rule.SampleType.Equals(SampleType.NotInUse));
             foreach (var targetRule in filteredTargetRules)
             {
                 results.Add(_resultCalculationService.CalculateTargetRuleResult(targetRule, allTubeResults,
@@ -208,7 +208,7 @@ namespace Dalsario.TargetDetectionPlugin.Services
             foreach (var target in targets)
             {
                 var rules = targetRules.Where(rule => rule.Target.Equals(target)
-                    && (rule.SampleType.Equals(tube.Sample.SampleType) || rule.SampleType.Equals(SampleType.UNUSED)));
+                    && (rule.SampleType.Equals(tube.Sample.SampleType) || rule.SampleType.Equals(SampleType.NotInUse)));
                 foreach (var rule in rules)
                 {
                     results.Add(_resultCalculationService.CalculateTargetRuleResult(rule,

@@ -49,6 +49,10 @@ namespace Dalsario.TargetDetectionPlugin.Services
         /// Returns whether the target rules page holds valid data as a whole.
         /// </summary>
         bool ValidateIfTargetRulesPageValid(ObservableCollection<TargetRuleContainer> targetRuleContainers);
+        /// <summary>
+        /// Tells whether the assay rules page may be left: at least one assay rule, each rule and each of its operations without validation errors.
+        /// </summary>
+        bool ValidateIfAssayRulesPageValid(ObservableCollection<AssayRuleContainer> assayRuleContainers);
         HashSet<ValidationBase> ValidateAssays(ObservableCollection<Assay> assays);
         /// <summary>
         /// The last operation is validated with isLast set, because it ends the chain of

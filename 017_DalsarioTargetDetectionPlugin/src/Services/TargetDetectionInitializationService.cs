@@ -13,10 +13,8 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Dalsario.Infrastructure;
 using Dalsario.Infrastructure.Exceptions;
 using Dalsario.Infrastructure.Interfaces;
-using Dalsario.ObjectModel.Assay;
-using Dalsario.ObjectModel.Assay.Analytes;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.Process.Resources.Errors;
+using static Dalsario.Process.Resources.Errors;
 
 namespace Dalsario.TargetDetectionPlugin.Services
 {

@@ -7,7 +7,6 @@ using IODirectory = System.IO.Directory;
 
 using Dalsario.Infrastructure.Interfaces.RalsatraKits;
 using Dalsario.ObjectModel.Kits;
-using Dalsario.ObjectModel.Reagents;
 using Dalsario.TargetDetectionPlugin.Common.Extensions;
 
 namespace Dalsario.TargetDetectionPlugin.Services

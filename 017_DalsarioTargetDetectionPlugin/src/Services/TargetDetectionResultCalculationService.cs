@@ -11,7 +11,7 @@ using Ralsatra.ApplicationFramework.Foundation.Services;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
 using Dalsario.AnalysisLibrary.Exceptions;
-using Dalsario.AnalysisLibrary.Resources.Errors;
+using static Dalsario.AnalysisLibrary.Resources.Errors;
 using Dalsario.AnalysisLibrary.Services.Calculators.Compatibility;
 using Dalsario.AnalysisLibrary.Utils;
 using Dalsario.ObjectModel.Experiment;

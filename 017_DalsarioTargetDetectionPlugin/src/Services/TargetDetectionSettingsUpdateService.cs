@@ -62,7 +62,7 @@ namespace Dalsario.TargetDetectionPlugin.Services
 
             // The changed target rule itself is always reported, even when no operation was
             // cleared.
-            changedObjects.Add(new ChangedObject(changedTargetRule, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<TargetRule>(t => t.Type)));
+            changedObjects.Add(new ChangedObject(changedTargetRule, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<TargetRule>(t => t.SampleType)));
 
             return changedObjects;
         }

@@ -24,7 +24,7 @@ namespace Dalsario.TargetDetectionPlugin.Services
     using Dalsario.TargetDetectionPlugin.Wizard.Services;
     using Ralsatra.ApplicationFramework.Internationalization;
 
-    public class TargetDetectionSettingsValidationService : ServiceBase, ITargetDetectionSettingsValidationService
+    public partial class TargetDetectionSettingsValidationService : ServiceBase, ITargetDetectionSettingsValidationService
     {
         private readonly ITargetRulesValidationService _targetRulesValidationService;
         private readonly IAssayValidationService _assayValidationService;   

@@ -1,5 +1,4 @@
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.ExternalInterfaces.Services.Codes;
 using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using System.Windows;
 

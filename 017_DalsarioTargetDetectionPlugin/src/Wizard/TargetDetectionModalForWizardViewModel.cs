@@ -1,7 +1,7 @@
 namespace Dalsario.TargetDetectionPlugin.Wizard
 {
     using Infrastructure.Interfaces;
-    using ObjectModel.Framework;
+    using Dalsario.Infrastructure;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Dalsario.TargetDetectionPlugin.Controller;

@@ -6,7 +6,6 @@ namespace Dalsario.Process.Dialogs.CommonControls
     using System.ComponentModel;
 
     using Ralsatra.ApplicationFramework.Foundation.Events;
-    using Ralsatra.ApplicationFramework.Foundation.Utils;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
@@ -16,7 +15,7 @@ namespace Dalsario.Process.Dialogs.CommonControls
     using Microsoft.Practices.Unity;
     using Microsoft.Practices.Composite.Events;
     using Dalsario.Infrastructure.Events.Process;
-    using NHibernate.Linq;
+    using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 
 #pragma warning restore 1591
 
@@ -145,7 +144,7 @@ namespace Dalsario.Process.Dialogs.CommonControls
             // The filter is evaluated again on every enumeration, so it always reflects the
             // current collection and sample types; it throws if TubeListRows is null or a tube has
             // no Sample.
-            get { return this.TubeListRows.Where(t => t.Sample.SampleType != SampleType.NTC); }
+            get { return this.TubeListRows.Where(t => t.Sample.SampleType != SampleType.NonTemplateControl); }
         }
 
         /// <inheritdoc />

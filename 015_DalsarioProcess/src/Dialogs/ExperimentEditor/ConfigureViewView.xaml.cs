@@ -4,18 +4,13 @@ namespace Dalsario.Process.Dialogs.ExperimentEditor
     using System.Windows;
     using System.Windows.Controls;
 
-    using Ralsatra.ApplicationFramework.Foundation.Utility.Formatter;
-    using Ralsatra.ApplicationFramework.Presentation.KeyBoards;
-    using Ralsatra.ApplicationFramework.Presentation.Utilities;
 
     using Dalsario.Infrastructure.CustomAttributes;
-    using Dalsario.Infrastructure.Plugins.Entities;
     using Dalsario.Infrastructure.Resources;
 
     using Dalsario.ObjectModel.Experiment.Run;
-    using Dalsario.ObjectModel.ExternalIO;
     using Dalsario.Process.Resources;
-    using Dalsario.Process.Resources.Messages;
+    using static Dalsario.Process.Resources.Messages;
 
     /// <summary>
     /// Interaction logic for ConfigureViewView.xaml

@@ -12,29 +12,23 @@ namespace Dalsario.Process.Dialogs.ExperimentEditor
 
     using Ralsatra.ApplicationFramework.Foundation.Events;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
-    using Ralsatra.ApplicationFramework.Foundation.Utility.Formatter;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Ralsatra.ApplicationFramework.Presentation.Utilities;
 
-    using Dalsario.Infrastructure.Config;
-    using Dalsario.Infrastructure.Config.ExternalInterfaces;
     using Dalsario.Infrastructure.Events.Process;
-    using Dalsario.Infrastructure.Formatter;
-    using Dalsario.Infrastructure.Plugins;
-    using Dalsario.Infrastructure.Plugins.Entities;
-    using Dalsario.Infrastructure.Plugins.Reporter;
     using Dalsario.Infrastructure.Resources;
 
     using Dalsario.ObjectModel.Datatypes;
     using Dalsario.ObjectModel.Experiment;
     using Dalsario.ObjectModel.Experiment.Run;
     using Dalsario.Process.Resources;
-    using Dalsario.Process.Resources.Messages;
+    using ConstantValues = Dalsario.Process.Resources.ConstantValues;
+    using Labels = Dalsario.Process.Resources.Labels;
+    using static Dalsario.Process.Resources.Messages;
 
-    using Remotion.Linq.Collections;
+    using System.Collections.ObjectModel;
 
     /// <summary>
     /// ViewModel for configuring the view settings of an experiment
@@ -230,11 +224,11 @@ namespace Dalsario.Process.Dialogs.ExperimentEditor
         {
             get
             {
-                if (!(this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Starting) ||
+                if (!(this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Running) ||
                          this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Running) ||
-                         this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Paused)
+                         this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Running)
                      ||
-                         this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Aborted)))
+                         this.Experiment.ExperimentStatus.Equals(ExperimentStatus.RunStopped)))
                 {
                     if (this.Experiment.Runs[0].Tubes.Count == 0)
                     {
@@ -304,13 +298,13 @@ namespace Dalsario.Process.Dialogs.ExperimentEditor
             // update ui
             if (this.IsWellArrangementActive == false)
             {
-                this.WellArrangementSelection = WellArrangement.Linear;
+                this.WellArrangementSelection = WellArrangement.None;
             }
             else
             {
-                if (this.WellArrangementSelection == WellArrangement.Linear)
+                if (this.WellArrangementSelection == WellArrangement.None)
                 {
-                    this.WellArrangementSelection = WellArrangement.EvenFirst;
+                    this.WellArrangementSelection = WellArrangement.RowByRow;
                 }
             }
 

@@ -13,6 +13,8 @@ using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
 using Dalsario.Process.Resources;
+using ConstantValues = Dalsario.Process.Resources.ConstantValues;
+using Labels = Dalsario.Process.Resources.Labels;
 using System.Windows;
 
 namespace Dalsario.Process.Dialogs.Gain
@@ -77,7 +79,7 @@ namespace Dalsario.Process.Dialogs.Gain
         {
             get
             {
-                _autoGainOnAllTubes = (MeltGainSettings.GainMethod == GainMethod.Auto);
+                _autoGainOnAllTubes = (MeltGainSettings.GainMethod == GainMethod.AutoGain);
                 return _autoGainOnAllTubes;
             }
             set
@@ -85,7 +87,7 @@ namespace Dalsario.Process.Dialogs.Gain
                 if (_autoGainOnAllTubes != value)
                 {
                     _autoGainOnAllTubes = value;
-                    MeltGainSettings.GainMethod = _autoGainOnAllTubes ? GainMethod.Auto : GainMethod.None;
+                    MeltGainSettings.GainMethod = _autoGainOnAllTubes ? GainMethod.AutoGain : GainMethod.None;
                     OnPropertyChanged("AutoGainOnAllTubes");
                 }
             }
@@ -166,7 +168,7 @@ namespace Dalsario.Process.Dialogs.Gain
             }
             if (ForceAutogainOnAllTubes && _meltGainSettings != null)
             {
-                    _meltGainSettings.GainMethod = GainMethod.Auto;
+                    _meltGainSettings.GainMethod = GainMethod.AutoGain;
             }
 
             OnPropertyChanged("MeltGainSettings");

@@ -77,7 +77,7 @@ public class RalsatraKitSelectionViewModel : ViewModelBase, IRalsatraKitSelectio
 
         CreateLocalCommands();
 
-        DisplayName = Resources.RalsatraKitSelectionTitle;
+        DisplayName = Resources.Labels.RalsatraKitSelectionTitle;
     }
 
 

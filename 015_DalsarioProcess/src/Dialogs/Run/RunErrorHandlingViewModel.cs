@@ -10,7 +10,6 @@ using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Dalsario.Infrastructure.CustomAttributes;
-using Dalsario.ObjectModel.DialogResult;
 using IDispatcher = Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers.IDispatcher;
 using IComponentDispatcher = Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers.IComponentDispatcher;
 

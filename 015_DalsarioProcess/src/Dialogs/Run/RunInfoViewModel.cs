@@ -192,7 +192,7 @@ namespace Dalsario.Process.Dialogs.Run
             }
         }
 
-        [PropertyValidator(PropertyValidatorType.LengthValidator, typeof(Dalsario.ObjectModel.Experiment.Experiment), "Comment")]
+        [PropertyValidator(PropertyValidatorType.StringLength, typeof(Dalsario.ObjectModel.Experiment.Experiment), "Comment")]
         public string Comment
         {
             get

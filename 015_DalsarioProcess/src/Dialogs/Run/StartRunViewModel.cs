@@ -19,7 +19,7 @@ using Dalsario.ObjectModel.Experiment.Run;
 using Dalsario.ObjectModel.Datatypes;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Dalsario.Process.Resources.Errors;
+using static Dalsario.Process.Resources.Errors;
 using Dalsario.Process.Resources;
 
 namespace Dalsario.Process.Dialogs.Run
@@ -122,7 +122,7 @@ namespace Dalsario.Process.Dialogs.Run
             return true;
         }
 
-        [PropertyValidator(PropertyValidatorType.NotEmpty, typeof(Dalsario.ObjectModel.Experiment.Run.Run), "OperatorName")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(Dalsario.ObjectModel.Experiment.Run.Run), "OperatorName")]
         public string OperatorName
         {
             get { return _operatorName; }

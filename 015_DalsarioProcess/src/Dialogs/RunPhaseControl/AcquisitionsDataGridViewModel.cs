@@ -16,32 +16,27 @@ namespace Dalsario.Process.Dialogs.RunPhaseControl
     using Microsoft.Practices.Composite.Logging;
     using Microsoft.Practices.Unity;
 
-    using NHibernate.Linq;
+    using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 
     using Ralsatra.ApplicationFramework.Foundation.Events;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Ralsatra.ApplicationFramework.Trace;
 
     using Dalsario.Infrastructure;
     using Dalsario.Infrastructure.Events;
-    using Dalsario.Infrastructure.Events.Analysis;
     using Dalsario.Infrastructure.Events.Process;
-    using Dalsario.Infrastructure.Events.StatusArea;
     using Dalsario.Infrastructure.Interfaces;
     using Dalsario.Infrastructure.Interfaces.RunProfile;
-    using Dalsario.Infrastructure.Services;
     using Dalsario.ObjectModel;
     using Dalsario.ObjectModel.Cycler;
     using Dalsario.ObjectModel.Enums;
     using Dalsario.ObjectModel.Experiment;
     using Dalsario.ObjectModel.Experiment.Run;
-    using Dalsario.ObjectModel.Reporting;
     using Dalsario.Process.Dialogs.Gain;
-    using Dalsario.Process.UserControls.Runs;
 
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
     using MessageKeys = Dalsario.Process.Resources.Messages.MessageKeys;
 
     public class AcquisitionsDataGridViewModel : ViewModelBase, IAcquisitionsDataGridViewModel
@@ -537,7 +532,7 @@ namespace Dalsario.Process.Dialogs.RunPhaseControl
             {
                 // The experiment controller is passed to the dialog under the constructor
                 // parameter name "logger".
-                var dialog = this.Container.Resolve<IGainSettingsViewModel>(new ParameterOverride("logger", this.experimentController));
+                var dialog = this.Container.Resolve<IGainSettingsViewModel>(new ParameterOverride("experimentController", this.experimentController));
 
                 dialog.Initialize(acquisition, this.SelectedRunPhase);
                 dialog.IsEditable = this.IsAcquisitionActive;

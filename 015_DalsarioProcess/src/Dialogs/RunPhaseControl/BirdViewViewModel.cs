@@ -519,7 +519,7 @@ namespace Dalsario.Process.Dialogs.RunPhaseControl
         {
             var stepCount = 1;
 
-            var deltaTemperature = (meltPhase.MeltType == MeltType.StepDownAboveTemp || meltPhase.MeltType == MeltType.StepDownBelowTemp) ? -meltPhase.TemperatureDelta : meltPhase.TemperatureDelta;
+            var deltaTemperature = (meltPhase.MeltType == MeltType.Hybrid || meltPhase.MeltType == MeltType.HRMHybrid) ? -meltPhase.TemperatureDelta : meltPhase.TemperatureDelta;
 
             if (Math.Abs(deltaTemperature ?? 0) < ConstantValues.TemperatureDeltaPrecision)
                 return 0;
@@ -532,16 +532,16 @@ namespace Dalsario.Process.Dialogs.RunPhaseControl
             {
                 switch (meltPhase.MeltType)
                 {
-                    case MeltType.StepUp:
-                    case MeltType.StepUpCooldownOff:
+                    case MeltType.Melt:
+                    case MeltType.HRM:
 
                         if (temperature > (endTemperature * (1 + tempDecreaseThreshold)))
                             return stepCount;
 
                         break;
 
-                    case MeltType.StepDownAboveTemp:
-                    case MeltType.StepDownBelowTemp:
+                    case MeltType.Hybrid:
+                    case MeltType.HRMHybrid:
 
                         if (temperature < (endTemperature * (1 - tempDecreaseThreshold)))
                             return stepCount;

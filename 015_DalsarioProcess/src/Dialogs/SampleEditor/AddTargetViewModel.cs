@@ -188,7 +188,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             {
                 this.CreatedTargets.Add(new Target
                 {
-                    TargetType = TargetType.UnknownTarget,
+                    TargetType = TargetType.Test,
                     Color = args.Channel.Color.DeepClone(),
                     AcquisitionPointId = args.AcquisitionPointID
                 });

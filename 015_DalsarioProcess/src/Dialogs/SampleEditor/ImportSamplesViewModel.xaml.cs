@@ -9,7 +9,9 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using Dalsario.ExternalInterfaces.Interfaces;
     using Dalsario.Infrastructure.Interfaces;
     using Dalsario.PluginInterface.Core.Interfaces;
-    using Dalsario.Process.Main;
+    using Microsoft.Practices.Unity;
+    using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
+    using Dalsario.ObjectModel.Experiment;
 
     /// <summary>
     /// to view modal dialog import samples
@@ -20,6 +22,34 @@ namespace Dalsario.Process.Dialogs.SampleEditor
         private ObservableCollection<IModalDialogForImportSamplesViewModel> _dialogsForImportSamples;
 
         private IPluginController _pluginController;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ImportSamplesViewModel"/> class, offering
+        /// the import of the sample values of a file of the cycler's own software.
+        /// </summary>
+        /// <param name="container">The container.</param>
+        /// <param name="dispatcher">The dispatcher of the dialog.</param>
+        /// <param name="componentDispatcher">The component dispatcher of the dialog.</param>
+        /// <param name="pluginController">The controller of the plug-ins.</param>
+        /// <param name="experiment">The experiment the samples are imported into.</param>
+        /// <param name="experimentController">The controller of the experiment.</param>
+        public ImportSamplesViewModel(
+            IUnityContainer container,
+            IDispatcher dispatcher,
+            IComponentDispatcher componentDispatcher,
+            IPluginController pluginController,
+            Experiment experiment,
+            IExperimentController experimentController)
+            : base(container, dispatcher, componentDispatcher)
+        {
+            this._pluginController = pluginController;
+            this._dialogsForImportSamples = new ObservableCollection<IModalDialogForImportSamplesViewModel>
+            {
+                container.Resolve<IImportSmpFileViewModel>(
+                    new ParameterOverrides { { "experiment", experiment }, { "experimentController", experimentController } })
+            };
+            this.CreateLocalCommands();
+        }
 
         /// <summary>
         /// Gets the dialogs for import samples.

@@ -6,7 +6,6 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Dalsario.ExternalInterfaces.Interfaces;
     using Dalsario.Infrastructure.CustomAttributes;
-    using Dalsario.Infrastructure.Helpers;
     using Dalsario.Process.DataTypes;
     using Xceed.Wpf.DataGrid;
 

@@ -13,7 +13,6 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.Unity;
 
-    using Ralsatra.ApplicationFramework.Foundation.Exception;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Dalsario.ExternalInterfaces.Interfaces;
@@ -23,7 +22,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using Dalsario.ObjectModel.Enums;
     using Dalsario.ObjectModel.Experiment;
     using Dalsario.Process.DataTypes;
-    using Dalsario.Process.Resources.Messages;
+    using static Dalsario.Process.Resources.Messages;
 
     public class ImportSmpFileDetailsViewModel : ModalDialogViewModelBase, IImportSmpFileDetailsViewModel
     {
@@ -285,7 +284,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                 // type and only deselects the pages.
                 if (isSelected)
                 {
-                    pageMapping.TargetType = TargetType.Full;
+                    pageMapping.TargetType = TargetType.Test;
                 }
 
                 pageMapping.UpdatePagesProperty();
@@ -302,13 +301,13 @@ namespace Dalsario.Process.Dialogs.SampleEditor
 
             // Only points whose origin is Acquisition get a row. If none qualify, PageMappings is
             // empty, and OK stays disabled.
-            foreach (var acquisitionInformation in acquisitionInformations.Where(ai => ai.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Acquisition))
+            foreach (var acquisitionInformation in acquisitionInformations.Where(ai => ai.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling))
             {
                 pageMappings.Add(new PageMapping
                                 {
                                     AcquisitionName = acquisitionInformation.Acquisition.Name,
                                     AcquisitionPointId = acquisitionInformation.Acquisition.AcquisitionPointID,
-                                    TargetType = TargetType.Full,
+                                    TargetType = TargetType.Test,
                                     Pages = this.GetPages()
                                 });
             }

@@ -3,7 +3,6 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Controls;
 
-    using Ralsatra.ApplicationFramework.Foundation.Exception;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Dalsario.Infrastructure.CustomAttributes;
 

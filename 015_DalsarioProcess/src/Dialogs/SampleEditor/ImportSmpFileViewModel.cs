@@ -20,7 +20,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using Dalsario.ObjectModel.Enums;
     using Dalsario.ObjectModel.Experiment;
     using Dalsario.Process.Resources;
-    using Dalsario.Process.Resources.Messages;
+    using static Dalsario.Process.Resources.Messages;
     using System.Windows;
 
     [ExcludeFromCodeCoverage]
@@ -133,7 +133,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                 // Only Calcium-fluorescence acquisitions from the first tube of the first run
                 // count as existing data. The first tube is taken to represent all tubes, and a
                 // run with no tubes throws here.
-                IList<AcquisitionInformation> existingAcquisitionInformations = this._experiment.Runs[0].Tubes[0].AcquisitionInformations.Where(ai => ai.Acquisition.AcquisitionOrigin == AcquisitionOrigin.CalciumFluorescence).ToList();
+                List<AcquisitionInformation> existingAcquisitionInformations = this._experiment.Runs[0].Tubes[0].AcquisitionInformations.Where(ai => ai.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling).ToList();
 
                 // If matching data already exists, the user chooses the mapping or skips the
                 // import. If the details dialog is cancelled, control falls through to the Cancel
@@ -192,7 +192,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
         {
             _smpFileImportService.ImportSmpFileInformationIntoExperiment(smpFile, _experiment, _experimentController, importDefinitions, skipTargetsModification);
 
-            _experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.SmpFile_ImportedFile, path), MessageType.InformationEvent, true);
+            _experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.SmpFile_ImportedFile, path), MessageType.Information, true);
 
             _eventAggregator.GetEvent<SampleDataImported>().Publish(Ralsatra.ApplicationFramework.Foundation.Events.EmptyEventArgument.Empty);
         }
@@ -208,7 +208,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             {
                 new SmpFileImportDefinition()
                 {
-                    TargetType = TargetType.Reference,
+                    TargetType = TargetType.RG,
                     SelectedPages = smpFile.Samples.Page.Select(p => p.Name).ToList()
                 }
             };

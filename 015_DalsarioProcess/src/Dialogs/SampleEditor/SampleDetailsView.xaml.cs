@@ -150,7 +150,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             // the first acquisition in the list denotes amplified data.
             for (int i = 0; i < _sampleDetailsViewModel.NumberOfAcquisitions; ++i)
             {
-                if (_sampleDetailsViewModel.TubeDetails[0].Tube.AcquisitionInformations[i].Acquisition.AcquisitionOrigin != AcquisitionOrigin.Amplified)
+                if (_sampleDetailsViewModel.TubeDetails[0].Tube.AcquisitionInformations[i].Acquisition.AcquisitionOrigin != AcquisitionOrigin.Cycling)
                 {
                     continue;
                 }
@@ -553,7 +553,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             if (_sampleDetailsViewModel.IsCellSelected && 
                 _sampleDetailsViewModel.CellsInOneColumnSelected &&
                 _sampleDetailsViewModel.IsAutoGainSettingsReadOnly == false &&
-                this._sampleDetailsViewModel.SelectedTubeDetails.All(tubeDetail => tubeDetail.Tube.Sample.SampleType == SampleType.Dye) == false)
+                this._sampleDetailsViewModel.SelectedTubeDetails.All(tubeDetail => tubeDetail.Tube.Sample.SampleType == SampleType.NotInUse) == false)
             {
                 return;
             }

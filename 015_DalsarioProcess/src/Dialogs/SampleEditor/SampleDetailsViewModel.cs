@@ -15,10 +15,9 @@ using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Microsoft.Practices.Unity;
-using NHibernate.Linq;
+using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Events;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
-using Ralsatra.ApplicationFramework.Foundation.Interception.ErrorHandling;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
@@ -35,7 +34,8 @@ using Dalsario.ObjectModel.Enums;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
 using Dalsario.Process.Behaviors;
-using Dalsario.Process.Resources.Messages;
+using static Dalsario.Process.Resources.Messages;
+using IconPaths = Dalsario.Process.Resources.IconPaths;
 using Dalsario.Process.Utils;
 using Xceed.Wpf.Toolkit;
 
@@ -129,6 +129,35 @@ namespace Dalsario.Process.Dialogs.SampleEditor
 
         #region Constructors
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SampleDetailsViewModel"/> class: the sample
+        /// table of the experiment the controller holds.
+        /// </summary>
+        /// <param name="container">The container.</param>
+        /// <param name="eventAggregator">Carries the changes of the experiment.</param>
+        /// <param name="experimentController">The controller of the experiment.</param>
+        /// <param name="autoNamingService">Names the selected tubes automatically.</param>
+        /// <param name="defaultValuesService">Gives the defaults of new samples.</param>
+        public SampleDetailsViewModel(
+            IUnityContainer container,
+            IEventAggregator eventAggregator,
+            IExperimentController experimentController,
+            IAutoNamingService autoNamingService,
+            IDefaultValuesService defaultValuesService)
+            : base(container)
+        {
+            this.eventAggregator = eventAggregator;
+            this.experimentController = experimentController;
+            this.autoNamingService = autoNamingService;
+            this.defaultValuesService = defaultValuesService;
+            this.curveStyles = new ObservableCollection<ImageSource>();
+            this.sampleTypes = new ObservableCollection<SampleType>(Enum.GetValues(typeof(SampleType)).Cast<SampleType>());
+            this.concentrationUnits = new ObservableCollection<ConcentrationUnit>(Enum.GetValues(typeof(ConcentrationUnit)).Cast<ConcentrationUnit>());
+            this.selectedTubeDetails = new ObservableCollection<TubeDetails>();
+            this.CreateLocalCommands();
+            this.ChangeSelectedAcquisitionCommand = new RalsatraParameterCommand<Acquisition>(this, acquisition => this.SelectedAcquisition = acquisition);
+        }
+
         #endregion
 
         #endregion
@@ -186,7 +215,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                 tubeDetail.Tube.PropertyChanged -= OnTubeChanged;
                 tubeDetail.Tube.Sample.PropertyChanged -= OnSamplePropertyChanged_AlwaysActive;
 
-                if (ExperimentController.Experiment.ExperimentStatus == ExperimentStatus.Edited)
+                if (ExperimentController.Experiment.ExperimentStatus == ExperimentStatus.Created)
                     tubeDetail.Tube.Sample.PropertyChanged -= OnSampleChanged;
 
                 foreach (AcquisitionInformation acqInfo in tubeDetail.Tube.AcquisitionInformations)
@@ -339,11 +368,11 @@ namespace Dalsario.Process.Dialogs.SampleEditor
 
         public Experiment Experiment { get { return this.experimentController.Experiment; } }
 
-        public Run Run { get { return this.experimentController.Experiment.Runs[0]; } }
+        public Dalsario.ObjectModel.Experiment.Run.Run Run { get { return this.experimentController.Experiment.Runs[0]; } }
 
         public bool WellArrangementEnabled
         {
-            get { return this.Run.WellArrangement != WellArrangement.OneColumn; }
+            get { return this.Run.WellArrangement != WellArrangement.None; }
         }
 
         public ObservableCollection<TubeDetails> TubeDetails
@@ -391,7 +420,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
 
                         // Sample changes only go to other views and change autogain selection
                         // while the experiment is being edited.
-                        if (ExperimentController.Experiment.ExperimentStatus == ExperimentStatus.Edited)
+                        if (ExperimentController.Experiment.ExperimentStatus == ExperimentStatus.Created)
                             tubeDetail.Tube.Sample.PropertyChanged += OnSampleChanged;
 
                         foreach (var acqInfo in tubeDetail.Tube.AcquisitionInformations)
@@ -412,10 +441,10 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             if (propertyChangedEventArgs.PropertyName.Equals(SampleMemberNames.SampleType))
             {
                 this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(
-                 MessageKeys.Sample_TubeDetailsChanged_SampleType, sample.Name, sample.SampleType), MessageType.ActionMessage, QPCRDesignUiResource.AuditTrailSample_Entries + sample.Name
+                 MessageKeys.Sample_TubeDetailsChanged_SampleType, sample.Name, sample.SampleType), MessageType.Information, QPCRDesignUiResource.AuditTrailSample_Entries + sample.Name
                  );
 
-                if ((Experiment.ExperimentStatus != ExperimentStatus.Edited))
+                if ((Experiment.ExperimentStatus != ExperimentStatus.Created))
                 {
                     Validate();
                 }
@@ -434,7 +463,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             if (args.PropertyName.Equals(TubeDetailsMemberNames.Name))
             {
                 this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(
-                   MessageKeys.Sample_TubeDetailsChanged_Name, tubeDetails.Tube.Position, tubeDetails.Name), MessageType.ActionMessage, QPCRDesignUiResource.AuditTrailSample_Entries + tubeDetails.Tube.Position + QPCRDesignUiResource.AuditTrailSampleType_NameChanged);
+                   MessageKeys.Sample_TubeDetailsChanged_Name, tubeDetails.Tube.Position, tubeDetails.Name), MessageType.Information, QPCRDesignUiResource.AuditTrailSample_Entries + tubeDetails.Tube.Position + QPCRDesignUiResource.AuditTrailSampleType_NameChanged);
             }
         }
 
@@ -560,9 +589,9 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             get
             {
                 return this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Running) ||
-                       this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Started) ||
-                       this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Finished) ||
-                       this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Recovered);
+                       this.Experiment.ExperimentStatus.Equals(ExperimentStatus.Running) ||
+                       this.Experiment.ExperimentStatus.Equals(ExperimentStatus.RunFinished) ||
+                       this.Experiment.ExperimentStatus.Equals(ExperimentStatus.RunStopped);
             }
         }
 
@@ -662,11 +691,11 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             //If there is some entries without autogain selection
             if (!run.Tubes.First().AcquisitionInformations.All(acqInfo => acqInfo.Acquisition.GainSettings is FixedGainSettings))
             {
-                if (this.ExperimentController.Experiment.ExperimentStatus == ExperimentStatus.Edited)
+                if (this.ExperimentController.Experiment.ExperimentStatus == ExperimentStatus.Created)
                 {
                     // When every tube has sample type None, no tube can supply autogain data, so
                     // every tube's sample type cell is flagged.
-                    if (run.Tubes.All(t => t.Sample.SampleType == SampleType.None))
+                    if (run.Tubes.All(t => t.Sample.SampleType == SampleType.NotInUse))
                     {
                         this.HasValidationErrors = true;
                         SetValidationResultsForSampleTypeColumn();
@@ -676,7 +705,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                 // This check runs only while editing with individual autogain, and only when the
                 // sample type check above found no error. Otherwise hasSelectedTube stays null and
                 // no autogain message is set per cell.
-                if (this.ExperimentController.Experiment.ExperimentStatus == ExperimentStatus.Edited &&
+                if (this.ExperimentController.Experiment.ExperimentStatus == ExperimentStatus.Created &&
                     this.ExperimentController.Experiment.Runs[0].IndividualAutoGain &&
                     this.HasValidationErrors == false)
                 {
@@ -688,7 +717,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                     // fixed or melt gain. Example: with three acquisitions and flags true, false,
                     // true, only the second one causes an error.
                     hasSelectedTube = new bool[selectedTube.AcquisitionInformations.Count];
-                    foreach (Tube tube in run.Tubes.Where(t => t.Sample.SampleType != SampleType.None))
+                    foreach (Tube tube in run.Tubes.Where(t => t.Sample.SampleType != SampleType.NotInUse))
                     {
                         // The flags are only ever set to true or forced false, never reset to
                         // true. So a shorter tube that comes later can clear an index that earlier
@@ -737,7 +766,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                     ValidationResults validationResults = null;
 
                     //Acquisition info is a non editable cell and it may be required to alert that not all acquisitions have autogain selected
-                    if (tube.Sample.SampleType != SampleType.None && hasSelectedTubeLength > i && !hasSelectedTube[i])
+                    if (tube.Sample.SampleType != SampleType.NotInUse && hasSelectedTubeLength > i && !hasSelectedTube[i])
                     {
                         validationResults = new ValidationResults();
                         validationResults.AddResult(new ValidationResult(new RalsatraMessage(Resources.Errors.MessageKeys.SampleDetailsViewModel_SelectAtLeastOneTubeForAutogain), null, string.Empty, null, null));
@@ -752,7 +781,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                         validationResults.AddResult(new ValidationResult(new RalsatraMessage(Resources.Errors.MessageKeys.SampleDetailsViewModel_SelectAValidConcentration), null, TubeDetailsMemberNames.Name, null, null));
                     }
                     //Concentration must be set for Quantitation standards
-                    else if (tube.Sample.SampleType == SampleType.QuantitationStandard)
+                    else if (tube.Sample.SampleType == SampleType.QuantificationStandard)
                     {
                         // A quantitation standard needs at least one acquisition whose
                         // concentration is positive. Values below double.Epsilon count as zero.
@@ -820,7 +849,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             if (e.PropertyName.Equals(SampleMemberNames.SampleType))
             {
                 this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(
-                   MessageKeys.Sample_TubeDetailsChanged_Type, tube.Sample.Name, tube.Sample.SampleType), MessageType.ActionMessage, QPCRDesignUiResource.AuditTrailSample_Entries + tube.Sample.Name + QPCRDesignUiResource.AuditTrailSampleType_SampleTypeChanged);
+                   MessageKeys.Sample_TubeDetailsChanged_Type, tube.Sample.Name, tube.Sample.SampleType), MessageType.Information, QPCRDesignUiResource.AuditTrailSample_Entries + tube.Sample.Name + QPCRDesignUiResource.AuditTrailSampleType_SampleTypeChanged);
             }
         }
 
@@ -843,7 +872,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
 
                     // In individual autogain mode, choosing a real type leaves the user's picks
                     // unchanged and only validates again.
-                    if (this.Experiment.Runs[0].IndividualAutoGain && sample.SampleType != SampleType.None)
+                    if (this.Experiment.Runs[0].IndividualAutoGain && sample.SampleType != SampleType.NotInUse)
                     {
                         Validate();
                         return;
@@ -862,7 +891,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                             }
                             else
                             {
-                                acqInfo.SelectedForAutoGain = sample.SampleType != SampleType.None;
+                                acqInfo.SelectedForAutoGain = sample.SampleType != SampleType.NotInUse;
                             }
                         }
                     }
@@ -896,7 +925,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                     {
                         foreach (var acqInfo in tubeDetail.Tube.AcquisitionInformations)
                         {
-                            acqInfo.SelectedForAutoGain = tubeDetail.Tube.Sample.SampleType != SampleType.None;
+                            acqInfo.SelectedForAutoGain = tubeDetail.Tube.Sample.SampleType != SampleType.NotInUse;
                         }
                     }
                 }
@@ -919,7 +948,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                 var experiment = sender as Experiment;
                 // A recovered experiment stops passing sample edits on to other views or changing
                 // autogain.
-                if (experiment != null && experiment.ExperimentStatus == ExperimentStatus.Recovered)
+                if (experiment != null && experiment.ExperimentStatus == ExperimentStatus.RunStopped)
                     foreach (var tubeDetail in this.TubeDetails)
                         tubeDetail.Tube.Sample.PropertyChanged -= this.OnSampleChanged;
             }
@@ -992,7 +1021,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             {
                 foreach (var acqInfo in tube.AcquisitionInformations)
                 {
-                    acqInfo.SelectedForAutoGain = tube.Sample.SampleType != SampleType.None;
+                    acqInfo.SelectedForAutoGain = tube.Sample.SampleType != SampleType.NotInUse;
                 }
             }
         }
@@ -1154,7 +1183,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                     detail.Tube.Sample.BiologicalGroups.Add(sampleGroup);
                     detail.Tube.Sample.UpdateBiologicalGroups();
                     this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(
-                                MessageKeys.Sample_TubeDetailsChanged_SampleGroupAdded, detail.Tube.Sample.Name, sampleGroup), MessageType.ActionMessage, QPCRDesignUiResource.AuditTrailSample_Entries + detail.Tube.Sample.Name + sampleGroup + QPCRDesignUiResource.AuditTrailSampleType_SampleGroupAdded);
+                                MessageKeys.Sample_TubeDetailsChanged_SampleGroupAdded, detail.Tube.Sample.Name, sampleGroup), MessageType.Information, QPCRDesignUiResource.AuditTrailSample_Entries + detail.Tube.Sample.Name + sampleGroup + QPCRDesignUiResource.AuditTrailSampleType_SampleGroupAdded);
                 }
             }
             else
@@ -1164,7 +1193,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                     detail.Tube.Sample.BiologicalGroups.Remove(sampleGroup);
                     detail.Tube.Sample.UpdateBiologicalGroups();
                     RalsatraMessage groupMessage = new RalsatraMessage(MessageKeys.Sample_TubeDetailsChanged_SampleGroupRemoved, detail.Tube.Sample.Name, sampleGroup);
-                    this.ExperimentController.ExperimentAuditTrailService.LogMessage(groupMessage, MessageType.ActionMessage, QPCRDesignUiResource.AuditTrailSample_Entries + detail.Tube.Sample.Name + sampleGroup + QPCRDesignUiResource.AuditTrailSampleType_SampleGroupAdded);
+                    this.ExperimentController.ExperimentAuditTrailService.LogMessage(groupMessage, MessageType.Information, QPCRDesignUiResource.AuditTrailSample_Entries + detail.Tube.Sample.Name + sampleGroup + QPCRDesignUiResource.AuditTrailSampleType_SampleGroupAdded);
                 }
             }
         }
@@ -1185,13 +1214,13 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             string prefix = QPCRDesignUiResource.AuditTrailSample_Entries + selectedTubeDetail.Tube.Position + ": (" + acquisitionInformation.Acquisition.Name +
                             QPCRDesignUiResource.AuditTrailSampleType_ToSample + selectedTubeDetail.Tube.Sample.Name + QPCRDesignUiResource.AuditTrailSampleType_TargetChanged;
 
-            this.ExperimentController.ExperimentAuditTrailService.LogMessage(newValue, MessageType.ActionMessage, prefix);
+            this.ExperimentController.ExperimentAuditTrailService.LogMessage(newValue, MessageType.Information, prefix);
         }
 
         private void LogConcentrationUnitChangeToAuditTrail(Target target)
         {
             this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(
-               MessageKeys.Sample_TubeDetailsChanged_Concentration, target.Name, target.ConcentrationUnit), MessageType.ActionMessage, QPCRDesignUiResource.AuditTrailTarget_Entries + target.Name + QPCRDesignUiResource.AuditTrailSampleType_ConcentrationChanged);
+               MessageKeys.Sample_TubeDetailsChanged_Concentration, target.Name, target.ConcentrationUnit), MessageType.Information, QPCRDesignUiResource.AuditTrailTarget_Entries + target.Name + QPCRDesignUiResource.AuditTrailSampleType_ConcentrationChanged);
         }
 
         private void DeselectAcquisitionsForAutogain(EmptyCommandArgument arg)
@@ -1206,7 +1235,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
 
         private void SetAutogainSelectionForAcquisitions(bool selection)
         {
-            IEnumerable<TubeDetails> tubeDetailsWithSampleTypeNoneSelected = this.selectedTubeDetails.Where(tubeDetail => tubeDetail.Tube.Sample.SampleType != SampleType.None);
+            IEnumerable<TubeDetails> tubeDetailsWithSampleTypeNoneSelected = this.selectedTubeDetails.Where(tubeDetail => tubeDetail.Tube.Sample.SampleType != SampleType.NotInUse);
 
             foreach (TubeDetails tubeDetail in tubeDetailsWithSampleTypeNoneSelected)
             {
@@ -1419,7 +1448,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                                                          acquisitionInformation.Target.TargetType);
 
                     // log change to the systems audit trail
-                    this.ExperimentController.ExperimentAuditTrailService.LogMessage(concUnitMessage, MessageType.ActionMessage, message);
+                    this.ExperimentController.ExperimentAuditTrailService.LogMessage(concUnitMessage, MessageType.Information, message);
                 }
             }
         }

@@ -20,8 +20,8 @@ namespace Dalsario.Process.Dialogs.SampleEditor
    using Dalsario.Infrastructure.Interfaces;
    using Dalsario.ObjectModel.Enums;
    using Dalsario.ObjectModel.Experiment;
-   using Dalsario.Process.Resources.Errors;
-   using Dalsario.Process.Resources.Messages;
+   using Dalsario.Process.Resources;
+   using static Dalsario.Process.Resources.Messages;
 
    public class SampleGroupsTableViewModel : ViewModelBase, ISampleGroupsTableViewModel
    {

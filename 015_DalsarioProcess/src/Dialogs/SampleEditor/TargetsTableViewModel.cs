@@ -136,11 +136,11 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                 // user cancels the dialog.
                 if (value)
                 {
-                    this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_UserDefindedTargets_Used), MessageType.INFO, HierarchyLevel.AcquisitionProtocol.ToString());
+                    this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_UserDefindedTargets_Used), MessageType.Information, HierarchyLevel.AcquisitionProtocol.ToString());
                 }
                 else
                 {
-                    this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_UserDefindedTargets_NotUsed), MessageType.INFO, HierarchyLevel.AcquisitionProtocol.ToString());
+                    this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_UserDefindedTargets_NotUsed), MessageType.Information, HierarchyLevel.AcquisitionProtocol.ToString());
                 }
 
                 // Switching on is applied at once without asking. A request to switch off, and
@@ -432,11 +432,11 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                 // empty-name flags are already up to date when listeners react.
                 this.Validate();
                 var message = new RalsatraMessage(MessageKeys.Experiment_TargetNameChanged, target.Name);
-                this.ExperimentController.ExperimentAuditTrailService.LogMessage(message, MessageType.INFO, HierarchyLevel.AcquisitionProtocol.ToString() + target.Id);
+                this.ExperimentController.ExperimentAuditTrailService.LogMessage(message, MessageType.Information, HierarchyLevel.AcquisitionProtocol.ToString() + target.Id);
             }
             else if (eventArgs.PropertyName.Equals("TargetType"))
             {
-                this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_TargetTypeChanged, target.Name, target.TargetType), MessageType.INFO, HierarchyLevel.AcquisitionProtocol.ToString() + target.Id);
+                this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_TargetTypeChanged, target.Name, target.TargetType), MessageType.Information, HierarchyLevel.AcquisitionProtocol.ToString() + target.Id);
             }
 
             // Targets flagged with DisableTargetChange still have their renames or retypes
@@ -461,7 +461,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
         {
             if (e.Action == NotifyCollectionChangedAction.Add)
             {
-                this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_AddedTarget), MessageType.INFO);
+                this.ExperimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_AddedTarget), MessageType.Information);
             }
             else if (e.Action == NotifyCollectionChangedAction.Remove)
             {
@@ -505,7 +505,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                             // KeyNotFoundException if no target remains for that acquisition; the
                             // remove command's can-execute check, which requires another target on
                             // the same point, is what normally guarantees a match.
-                            foreach (AcquisitionInformation acqInfo in from acqInfo in tube.AcquisitionInformations where acqInfo.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Sample where acqInfo.Target.Equals(target) select acqInfo)
+                            foreach (AcquisitionInformation acqInfo in from acqInfo in tube.AcquisitionInformations where acqInfo.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling where acqInfo.Target.Equals(target) select acqInfo)
                             {
                                 acqInfo.Target = pairs[acqInfo.Acquisition];
                             }
@@ -564,7 +564,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             // The dialog receives the current Acquisitions collection through a constructor
             // parameter override named "Acquisitions", so that name must match the parameter name
             // of the resolved view model.
-            var addTargetViewModel = this.Container.Resolve<IAddTargetViewModel>(new ParameterOverrides { { "Acquisitions", this.Acquisitions } });
+            var addTargetViewModel = this.Container.Resolve<IAddTargetViewModel>(new ParameterOverrides { { "acquisitions", this.Acquisitions } });
             if (addTargetViewModel.ShowDialog() == MessageBoxResult.OK)
             {
                 // AddRange raises the Add CollectionChanged event for each item, so one audit
@@ -617,7 +617,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                 // and the can-execute state derived from it, are re-read.
                 this.OnPropertyChanged("Targets");
 
-                TargetCollectionChangedEventArgument args = new TargetCollectionChangedEventArgument(this.ExperimentController.UniqueId, target, TargetCollectionChangedAction.Remove);
+                TargetCollectionChangedEventArgument args = new TargetCollectionChangedEventArgument(this.ExperimentController.UniqueId, new[] { target }, TargetCollectionChangedAction.Remove);
                 this.eventAggregator.GetEvent<TargetCollectionChangedEvent>().Publish(args);
             }
         }
@@ -783,7 +783,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
         /// <summary>
         /// Run on which the targets are defined.
         /// </summary>
-        private Run run;
+        private Dalsario.ObjectModel.Experiment.Run.Run run;
         #endregion
     }
 }

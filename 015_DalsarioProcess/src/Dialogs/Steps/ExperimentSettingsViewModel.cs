@@ -17,7 +17,7 @@ using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Dalsario.Infrastructure;
 using Dalsario.ObjectModel.Enums;
-using Dalsario.Process.Resources.Messages;
+using static Dalsario.Process.Resources.Messages;
 using System.Collections.Specialized;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Kits;
@@ -216,7 +216,7 @@ namespace Dalsario.Process.Dialogs.Steps
         /// Gets or sets the experiment operator.
         /// </summary>
         /// <value>The experiment operator.</value>
-        [PropertyValidator(PropertyValidatorType.Implicit, typeof(Experiment), "ExperimentOperator")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(Experiment), "ExperimentOperator")]
         public string ExperimentOperator
         {
             get { return _experimentController.Experiment.ExperimentOperator; }
@@ -237,7 +237,7 @@ namespace Dalsario.Process.Dialogs.Steps
                     // The message holds the new value read back through the getter after it has
                     // been stored on the experiment.
                     var auditTrailMessage = new RalsatraMessage(MessageKeys.Experiment_OperatorChanged, ExperimentOperator);
-                    _experimentController.ExperimentAuditTrailService.LogMessage(auditTrailMessage, MessageType.ProtocolRelevantInformation, "Experiment settings");
+                    _experimentController.ExperimentAuditTrailService.LogMessage(auditTrailMessage, MessageType.Information, "Experiment settings");
                 }
             }
         }
@@ -246,7 +246,7 @@ namespace Dalsario.Process.Dialogs.Steps
         /// Gets or sets the comment.
         /// </summary>
         /// <value>The comment.</value>
-        [PropertyValidator(PropertyValidatorType.Implicit, typeof(Experiment), "Comment")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(Experiment), "Comment")]
         public string Comment
         {
             get
@@ -263,7 +263,7 @@ namespace Dalsario.Process.Dialogs.Steps
 
                     UpdatePageValidationState();
 
-                    _experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_CommentChanged, Comment), MessageType.ProtocolRelevantInformation, "Experiment settings");
+                    _experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_CommentChanged, Comment), MessageType.Information, "Experiment settings");
                 }
             }
         }
@@ -319,13 +319,13 @@ namespace Dalsario.Process.Dialogs.Steps
             {
                 _experimentController.ExperimentAuditTrailService.LogMessage(
                     new RalsatraMessage(MessageKeys.Experiment_RalsatraKit_LotNumberChanged, kit.KitName, kitlot.LotNumber),
-                    MessageType.ProtocolRelevantInformation, "Protocol settings experiment" + kitlot.KitID);
+                    MessageType.Information, "Protocol settings experiment" + kitlot.KitID);
             }
             else if (e.PropertyName.Equals("ExpiryDate"))
             {
                 _experimentController.ExperimentAuditTrailService.LogMessage(
                     new RalsatraMessage(MessageKeys.Experiment_RalsatraKit_ExpiryDateChanged, kit.KitName, kitlot.ExpiryDate),
-                    MessageType.ProtocolRelevantInformation, "Protocol settings experiment" + kitlot.KitID);
+                    MessageType.Information, "Protocol settings experiment" + kitlot.KitID);
             }
 
             // Runs after every kit property change, logged or not, so the page validity follows
@@ -349,7 +349,7 @@ namespace Dalsario.Process.Dialogs.Steps
 
                     _experimentController.ExperimentAuditTrailService.LogMessage(
                         new RalsatraMessage(MessageKeys.Experiment_KitAdded, (kitLot as RalsatraKit).KitName),
-                        MessageType.ProtocolRelevantInformation);
+                        MessageType.Information);
                 }
             }
             else if (e.Action == NotifyCollectionChangedAction.Remove)
@@ -362,7 +362,7 @@ namespace Dalsario.Process.Dialogs.Steps
 
                     _experimentController.ExperimentAuditTrailService.LogMessage(
                         new RalsatraMessage(MessageKeys.Experiment_KitRemoved, (kitLot as RalsatraKit).KitName),
-                        MessageType.ProtocolRelevantInformation);
+                        MessageType.Information);
                 }
             }
 
@@ -404,7 +404,7 @@ namespace Dalsario.Process.Dialogs.Steps
             // status locks the page and the kit list.
             if (eventArgs.PropertyName == "ExperimentStatus")
             {
-                var setEditable = _experimentController.Experiment.ExperimentStatus == ExperimentStatus.Planned;
+                var setEditable = _experimentController.Experiment.ExperimentStatus == ExperimentStatus.Created;
                 if (setEditable != _isEditable)
                 {
                     IsEditable = setEditable;

@@ -12,7 +12,6 @@ namespace Dalsario.Process.Dialogs.Steps
     using Infrastructure.Events.Process;
     using Infrastructure.Interfaces;
     using Infrastructure.Interfaces.RunProfile;
-    using Infrastructure.Services;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
@@ -32,6 +31,8 @@ namespace Dalsario.Process.Dialogs.Steps
     using Dalsario.Controls.RunPhaseControl.Phases;
     using Dalsario.Process.Dialogs.RunPhaseControl;
     using Dalsario.Process.Resources;
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
+    using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
     using MessageKeys = Dalsario.Process.Resources.Messages.MessageKeys;
 
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Reviewed")]
@@ -773,14 +774,14 @@ namespace Dalsario.Process.Dialogs.Steps
                         hold.PropertyChanged += this.RunPhase_PropertyChanged;
                         // Each added phase kind gets its own audit message, and Hold, Cycling and
                         // Melt are checked independently.
-                        this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HoldAdded), MessageType.Info);
+                        this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HoldAdded), MessageType.Information);
                     }
 
                     var cycling = newRunPhase as Cycling;
                     if (cycling != null)
                     {
                         cycling.PropertyChanged += this.RunPhase_PropertyChanged;
-                        this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_CyclingAdded), MessageType.Info);
+                        this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_CyclingAdded), MessageType.Information);
                         foreach (var cycleStep in cycling.CycleSteps)
                         {
                             // Cycle steps are watched as well, so a step temperature change
@@ -796,17 +797,17 @@ namespace Dalsario.Process.Dialogs.Steps
                         // without an audit entry but is still watched.
                         switch (melt.MeltType)
                         {
-                            case MeltType.Plain:
-                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_MeltAdded), MessageType.Info);
+                            case MeltType.Melt:
+                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_MeltAdded), MessageType.Information);
                                 break;
                             case MeltType.Hybrid:
-                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HybridAdded), MessageType.Info);
+                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HybridAdded), MessageType.Information);
                                 break;
-                            case MeltType.HRMPlainTm:
-                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HRMHybridAdded), MessageType.Info);
+                            case MeltType.HRMHybrid:
+                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HRMHybridAdded), MessageType.Information);
                                 break;
                             case MeltType.HRM:
-                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HRMAdded), MessageType.Info);
+                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HRMAdded), MessageType.Information);
                                 break;
                         }
 
@@ -829,7 +830,7 @@ namespace Dalsario.Process.Dialogs.Steps
                     var hold = removedRunPhase as Hold;
                     if (hold != null)
                     {
-                        this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HoldRemoved), MessageType.Info);
+                        this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HoldRemoved), MessageType.Information);
                     }
 
                     var cycling = removedRunPhase as Cycling;
@@ -840,7 +841,7 @@ namespace Dalsario.Process.Dialogs.Steps
                             cycleStep.PropertyChanged -= this.RunPhase_PropertyChanged;
                         }
 
-                        this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_CyclingRemoved), MessageType.Info);
+                        this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_CyclingRemoved), MessageType.Information);
                     }
 
                     var melt = removedRunPhase as Melt;
@@ -848,17 +849,17 @@ namespace Dalsario.Process.Dialogs.Steps
                     {
                         switch (melt.MeltType)
                         {
-                            case MeltType.Plain:
-                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_MeltRemoved), MessageType.Info);
+                            case MeltType.Melt:
+                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_MeltRemoved), MessageType.Information);
                                 break;
                             case MeltType.Hybrid:
-                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_Hybridremoved), MessageType.Info);
+                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_Hybridremoved), MessageType.Information);
                                 break;
-                            case MeltType.HRMPlainTm:
-                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HRMHybridremoved), MessageType.Info);
+                            case MeltType.HRMHybrid:
+                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HRMHybridremoved), MessageType.Information);
                                 break;
                             case MeltType.HRM:
-                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HRMremoved), MessageType.Info);
+                                this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(MessageKeys.Experiment_HRMremoved), MessageType.Information);
                                 break;
                         }
                     }
@@ -894,21 +895,21 @@ namespace Dalsario.Process.Dialogs.Steps
                 {
                     this.experimentController.ExperimentAuditTrailService.LogMessage(
                         new RalsatraMessage(MessageKeys.Experiment_MeltStartTemperatureChanged, melt.PhaseName, melt.StartTemperature), 
-                        MessageType.Info, 
+                        MessageType.Information, 
                         melt.PhaseName);
                 }
                 else if (eventArgs.PropertyName.Equals("EndTemperature"))
                 {
                     this.experimentController.ExperimentAuditTrailService.LogMessage(
                         new RalsatraMessage(MessageKeys.Experiment_MeltEndTemperatureChanged, melt.PhaseName, melt.EndTemperature), 
-                        MessageType.Info, 
+                        MessageType.Information, 
                         melt.PhaseName);
                 }
                 else if (eventArgs.PropertyName.Equals("TemperatureDelta"))
                 {
                     this.experimentController.ExperimentAuditTrailService.LogMessage(
                         new RalsatraMessage(MessageKeys.Experiment_MeltTemperatureDeltaChanged, melt.PhaseName, melt.TemperatureDelta), 
-                        MessageType.Info, 
+                        MessageType.Information, 
                         melt.PhaseName);
                 }
             }
@@ -918,7 +919,7 @@ namespace Dalsario.Process.Dialogs.Steps
                 {
                     this.experimentController.ExperimentAuditTrailService.LogMessage(
                         new RalsatraMessage(MessageKeys.Experiment_NumberOfCyclesForCyclingChanged, cycling.PhaseName, cycling.RepetitionCount), 
-                        MessageType.Info, 
+                        MessageType.Information, 
                         cycling.PhaseName);
                 }
             }
@@ -928,7 +929,7 @@ namespace Dalsario.Process.Dialogs.Steps
                 {
                     this.experimentController.ExperimentAuditTrailService.LogMessage(
                         new RalsatraMessage(MessageKeys.Experiment_Cycling_CycleStepTemperatureChanged, cycleStep.Name, cycleStep.Temperature), 
-                        MessageType.Info, 
+                        MessageType.Information, 
                         cycleStep.Name);
                 }
             }
@@ -938,7 +939,7 @@ namespace Dalsario.Process.Dialogs.Steps
                 {
                     this.experimentController.ExperimentAuditTrailService.LogMessage(
                         new RalsatraMessage(MessageKeys.Experiment_HoldTemperatureChanged, hold.PhaseName, hold.Temperature), 
-                        MessageType.Info, 
+                        MessageType.Information, 
                         hold.PhaseName);
                 }
             }
@@ -1022,7 +1023,7 @@ namespace Dalsario.Process.Dialogs.Steps
                 foreach (CustomChannel customChannel in vm.AddedCustomChannels)
                 {
                     var auditTrailMsg = new RalsatraMessage(MessageKeys.Experiment_CustomChannelAdded, customChannel.Name, customChannel.EmitterId, customChannel.DetectorId);
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(auditTrailMsg, MessageType.Info);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(auditTrailMsg, MessageType.Information);
                     this.LogAuditTrailMessage(auditTrailMsg);
                 }
 
@@ -1033,7 +1034,7 @@ namespace Dalsario.Process.Dialogs.Steps
                     this.RemoveAcquisitionsWithRemovedChannels(customChannel);
 
                     var auditTrailMsg = new RalsatraMessage(MessageKeys.Experiment_CustomChannelRemoved, customChannel.Name, customChannel.EmitterId, customChannel.DetectorId);
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(auditTrailMsg, MessageType.Info);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(auditTrailMsg, MessageType.Information);
                     this.LogAuditTrailMessage(auditTrailMsg);
                 }
 
@@ -1264,7 +1265,7 @@ namespace Dalsario.Process.Dialogs.Steps
             // The profile can be edited only while the experiment is in EditProtocol status; every
             // other status makes it read-only.
             this.IsEditable = this.experimentController.Experiment.ExperimentStatus 
-                              == ExperimentStatus.EditProtocol;
+                              == ExperimentStatus.Created;
         }
 
         public void OnAcquisitionChanged(object sender, PropertyChangedEventArgs eventArgs)
@@ -1301,7 +1302,7 @@ namespace Dalsario.Process.Dialogs.Steps
             if (oldAcquisitionName != newAcquisitionName)
             {
                 var auditTrailMsg = new RalsatraMessage(MessageKeys.Experiment_AcquisitionChannelChanged, oldAcquisitionName, newAcquisitionName);
-                this.experimentController.ExperimentAuditTrailService.LogMessage(auditTrailMsg, MessageType.Info);
+                this.experimentController.ExperimentAuditTrailService.LogMessage(auditTrailMsg, MessageType.Information);
                 // Other views are told about the rename through the same event used after channel
                 // edits.
                 this.eventAggregator.GetEvent<CustomChannelsChangedEvent>().Publish(EmptyEventArgument.Empty);

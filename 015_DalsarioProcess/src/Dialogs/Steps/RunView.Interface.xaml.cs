@@ -8,7 +8,7 @@ namespace Dalsario.Process.Dialogs.Steps
     /// Responsibility: Handle UI display of 'Run'
     /// </summary>
     [RalsatraExcludeFromCodeCoverage(
-        reason: "UI: advantage of unit tests compared to efforts is too small",
+        justification: "UI: advantage of unit tests compared to efforts is too small",
         ApprovedBy = "Alex Sample",
         ApprovedOn = "2016-02-10")]
     public partial class RunView : MitavikViewBase, IRunView

@@ -397,7 +397,7 @@ namespace Dalsario.Process.Dialogs.Steps
                 // the flag to true.
                 _errorsRecoverable = _errorsRecoverable && eventArgs.IsErrorRecoverable;
                 ErrorsOccurDuringRun = true;
-                _experimentController.ExperimentAuditTrailService.LogMessage(eventArgs.ErrorDescription, MessageType.Red);
+                _experimentController.ExperimentAuditTrailService.LogMessage(eventArgs.ErrorDescription, MessageType.Error);
 
                 // Errors are always collected and logged, but the dialog only appears while this
                 // page is active. Otherwise OnActivate shows it later from the collected reports.

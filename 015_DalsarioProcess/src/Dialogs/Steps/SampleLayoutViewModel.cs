@@ -168,7 +168,7 @@ namespace Dalsario.Process.Dialogs.Steps
             }
 
             // Get the experiment
-            Run run = this.experimentController.Experiment.Runs[0];
+            Dalsario.ObjectModel.Experiment.Run.Run run = this.experimentController.Experiment.Runs[0];
 
             // init target table view model
             this.TargetTableViewModel = base.Container.Resolve<ITargetsTableViewModel>();

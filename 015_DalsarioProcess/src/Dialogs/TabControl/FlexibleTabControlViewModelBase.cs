@@ -6,6 +6,7 @@ using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 using Dalsario.Infrastructure.Interfaces;
+using Dalsario.Infrastructure;
 using Dalsario.Infrastructure.Events;
 using System.Diagnostics;
 
@@ -122,7 +123,7 @@ namespace Dalsario.Process.Dialogs.TabControl
             // closed tab before TabCount is read below.
             base.RemoveChildViewModel(_FlexibleRegionName, childViewModel);
             // Workaround for QRX-28034
-            if(childViewModel.State != ViewModelState.Deactivated)
+            if(childViewModel.State != ViewModelState.Prepared)
             {
                 childViewModel.Deactivate();
             }

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Reporting.WinForms;
-using Dalsario.Infrastructure.EventAggregator;
 using Dalsario.Infrastructure.Interfaces;
-using Dalsario.Process.Interfaces;
 using Dalsario.TargetDetectionPlugin.Common.Events;
 
 namespace Dalsario.TargetDetectionPlugin.Common.AnalysisControllerExtensions

@@ -22,6 +22,9 @@ using Dalsario.ObjectModel.Analysis;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.TargetDetectionPlugin.Common.Events;
 using Dalsario.TargetDetectionPlugin.Resources;
+using IConstantsService = Dalsario.AnalysisLibrary.Resources.IConstantsService;
+using Labels = Dalsario.TargetDetectionPlugin.Resources.Labels;
+using Errors = Dalsario.AnalysisLibrary.Resources.Errors;
 
 namespace Dalsario.TargetDetectionPlugin.Common.AnalysisControllerExtensions
 {

@@ -12,10 +12,11 @@ using Xceed.Wpf.DataGrid;
 using System.Windows.Interactivity;
 using System.Globalization;
 using Dalsario.Infrastructure.Utility;
+using Dalsario.Process.Behaviors;
 using Xceed.Wpf.DataGrid.Export;
 using System.Reflection;
 using Dalsario.TargetDetectionPlugin.Resources;
-using Dalsario.TargetDetectionPlugin.Resources.Messages;
+using static Dalsario.TargetDetectionPlugin.Resources.Messages;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace Dalsario.TargetDetectionPlugin.Common.Behaviors

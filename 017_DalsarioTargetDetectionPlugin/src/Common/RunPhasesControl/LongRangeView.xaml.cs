@@ -2,6 +2,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl
 {
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
+    using Dalsario.Controls.RunPhaseControl;
 
     [RalsatraExcludeFromCodeCoverage("UI: advantage of unit tests compared to efforts is too small", ApprovedBy = "Alex Turner", ApprovedOn = "2016-02-10")]
     public partial class LongRangeView : MitavikViewBase, ILongRangeView

@@ -14,6 +14,8 @@ using Dalsario.ObjectModel.Experiment.Run;
 using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
 using Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases;
 using Dalsario.TargetDetectionPlugin.Resources;
+using IConstantsService = Dalsario.TargetDetectionPlugin.Resources.IConstantsService;
+using Labels = Dalsario.TargetDetectionPlugin.Resources.Labels;
 
 namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl
 {
@@ -95,7 +97,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl
         /// <summary>
         /// Gets and sets the long range duration
         /// </summary>
-        [PropertyValidator(PropertyValidatorType.Object, typeof(CycleStep), "LongRangeDurationDelta")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(CycleStep), "LongRangeDurationDelta")]
         public double? LongRangeDurationDelta
         {
             get { return _longRangeDurationDelta; }
@@ -170,7 +172,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl
         /// <summary>
         /// Start hold time
         /// </summary>
-        [PropertyValidator(PropertyValidatorType.Object, typeof(CycleStep), "Duration")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(CycleStep), "Duration")]
         public double StartHoldTime
         {
             get { return _cyclingStepViewModel.CycleStep.Duration.GetValueOrDefault(); }

@@ -2,6 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.Theme.Controls;
+using Dalsario.Controls.RunPhaseControl;
 
 namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl
 {

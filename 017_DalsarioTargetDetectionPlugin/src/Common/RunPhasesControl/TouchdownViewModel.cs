@@ -98,7 +98,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl
             }
         }
 
-        [PropertyValidator(PropertyValidatorType.MinValue, 0,
+        [PropertyValidator(PropertyValidatorType.Greater, 0,
             MessageTemplateResourceName = "TouchDownViewModel_CycleAmount",
             MessageTemplateResourceType = typeof(ViewResources.Messages))]
         public int TouchdownCycleAmount

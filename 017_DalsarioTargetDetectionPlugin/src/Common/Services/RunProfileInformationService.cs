@@ -27,7 +27,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Services
     {
       ObservableCollection<IRunPhase> runPhases = experiment.RunProfile.RunPhases;
       return
-        runPhases.Where(p => p.PhaseTypesType == RunPhaseTypes.Cycling || p.PhaseTypesType == RunPhaseTypes.StandardCycling || p.PhaseTypesType == RunPhaseTypes.Stage1HoldCycling)
+        runPhases.Where(p => p.PhaseTypesType == RunPhaseTypes.Cycling || p.PhaseTypesType == RunPhaseTypes.CyclingTwoSteps || p.PhaseTypesType == RunPhaseTypes.CyclingThreeSteps)
           .Cast<Cycling>()
           .First(c => c.CycleSteps.Any(s => s.Acquisitions.Any(a=>a.AcquisitionPointID==target.AcquisitionPointId)))
           .RepetitionCount.GetValueOrDefault(1);

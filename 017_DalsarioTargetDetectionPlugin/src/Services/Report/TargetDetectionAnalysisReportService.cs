@@ -74,7 +74,7 @@ namespace Dalsario.TargetDetectionPlugin.Services.Report
             {
                 // Blank samples and tubes that are not selected are left out of the tube results
                 // table.
-                var analysisTubeResults = targetDetectionAnalysis.AnalysisTubeResults.Where(analysisResult => analysisResult.Tube.Sample.SampleType != SampleType.Blank && analysisResult.Tube.IsSelected).ToList();
+                var analysisTubeResults = targetDetectionAnalysis.AnalysisTubeResults.Where(analysisResult => analysisResult.Tube.Sample.SampleType != SampleType.NotInUse && analysisResult.Tube.IsSelected).ToList();
 
                 if (analysisTubeResults.Any())
                 {
@@ -82,7 +82,7 @@ namespace Dalsario.TargetDetectionPlugin.Services.Report
                     // used for every tube. This relies on all tubes sharing the same acquisitions.
                     // Acquisitions missing from a tube's quantification results are skipped by the
                     // null check below.
-                    var acquisitions = analysisTubeResults.First().Tube.AcquisitionInformations.Where(x => x.Acquisition.AcquisitionOrigin == AcquisitionOrigin.SampleData).ToList();
+                    var acquisitions = analysisTubeResults.First().Tube.AcquisitionInformations.Where(x => x.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling).ToList();
                     foreach (var analysisTubeResult in analysisTubeResults)
                     {
                         var upstreamStatus = converter.GetByteTable(analysisTubeResult.Tube.UpstreamStatus);
@@ -405,7 +405,7 @@ namespace Dalsario.TargetDetectionPlugin.Services.Report
                 {
                     var operationType = _constantsService.EmptySymbol;
                     // NotSet is shown as the empty symbol instead of its converted enum text.
-                    if (assayRuleOperation.ConjunctionType != AssayRuleConjunctionType.NotSet)
+                    if (assayRuleOperation.ConjunctionType != ConjunctionType.NONE)
                     {
                         operationType =
                             (string)

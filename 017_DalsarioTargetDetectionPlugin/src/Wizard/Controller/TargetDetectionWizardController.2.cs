@@ -28,7 +28,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             target.Name = name;
 
-            var validationResults = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateTargets(GetAllTargets());
+            var validationResults = TargetDetectionSettingsValidationService.ValidateTargets(GetAllTargets());
             EventAggregator.GetEvent<ValidationChangedEvent>().Publish(new ValidationChangedEventArgs(UniqueId, validationResults));
 
             var changedEvent = EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>();
@@ -89,8 +89,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 foreach (Acquisition notUsedAnymoreAcq in notLongerExistingAcquisitions)
                 {
                     IList<Acquisition> removedMeltAcqs =
-                        ADJPIJGHBKLBINDONNNBINOFDHFICHIIGCKI.CheckIfAcquisitionsInMeltHaveToChange(
-                            HNKCBKPLFMGMJKHIHFMHMDNPIGJHKIKAIFFB, notUsedAnymoreAcq, Experiment.RunProfile.RunPhases);
+                        TargetDetectionAcquisitionAndTargetOperationService.CheckIfAcquisitionsInMeltHaveToChange(
+                            ChannelController, notUsedAnymoreAcq, Experiment.RunProfile.RunPhases);
 
                     foreach (
                         Acquisition removedMeltAcq in removedMeltAcqs)
@@ -98,7 +98,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                         // Drops the melt setting of every target mapped to a melt acquisition that
                         // no longer has to exist. This uses the map from before the change, so the
                         // lookup must stay ahead of any refresh of the map.
-                        EKDNHNPFOCNEHABBPHCDMIOFKLELJPDGDFGP.Where(t => t.Value == removedMeltAcq.Name).ForEach(target =>
+                        TargetsSourceId.Where(t => t.Value == removedMeltAcq.Name).ForEach(target =>
                         {
                             Analysis.MeltSettings.Remove(target.Key);
                             PublishPropertyUpdate(target.Key, "MeltAnalysisSetting");
@@ -108,7 +108,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
                 // Acquisition names are regenerated only after the melt lookups above, because
                 // those lookups match by the old names.
-                LBHBPHAKCGIBKAAEFFPABFEOFFNBAKGANJPN.RenameAcquisitionsInRunProfile(Experiment.RunProfile.RunPhases);
+                AcquisitionsEponym.RenameAcquisitionsInRunProfile(Experiment.RunProfile.RunPhases);
                 // Targets are updated last, so that removals and additions see the final
                 // acquisition lists of the cycle step.
                 UpdateTargetsAfterAcquisitionChanged(notLongerExistingAcquisitions, newAcquisitions);
@@ -122,10 +122,10 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                     meltRunPhase.Acquisitions.AddRange(newAcquisitions);
                     // The melt target map is rebuilt after the acquisitions are added, so targets
                     // tied to the new melt acquisitions can be found by name.
-                    EKDNHNPFOCNEHABBPHCDMIOFKLELJPDGDFGP = LEMMGPPBJPGAJCFLAJAAJHELJLBDGNLBOGCL.GetMappedMeltTargets(Experiment);
+                    TargetsSourceId = MappedTargetService.GetMappedMeltTargets(Experiment);
                     foreach (Acquisition newMeltAcquisition in newAcquisitions)
                     {
-                        EKDNHNPFOCNEHABBPHCDMIOFKLELJPDGDFGP.Where(t => t.Value == newMeltAcquisition.Name).ForEach(target =>
+                        TargetsSourceId.Where(t => t.Value == newMeltAcquisition.Name).ForEach(target =>
                         {
                             // Dictionary Add throws if the target already has a melt setting. Each
                             // target is expected to gain a setting only once per new melt
@@ -136,7 +136,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                     }
                 }
 
-                LBHBPHAKCGIBKAAEFFPABFEOFFNBAKGANJPN.RenameAcquisitionsInRunProfile(Experiment.RunProfile.RunPhases);
+                AcquisitionsEponym.RenameAcquisitionsInRunProfile(Experiment.RunProfile.RunPhases);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // Assay validation is published separately, between the removals and the additions, so
             // it reflects the state after removal only.
             var assayValidations =
-                DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssays(INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.Assays);
+                TargetDetectionSettingsValidationService.ValidateAssays(OriginalTargetDetectionSettings.Assays);
             EventAggregator.GetEvent<ValidationChangedEvent>()
                 .Publish(new ValidationChangedEventArgs(UniqueId, assayValidations));
 
@@ -164,19 +164,19 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                     AcquisitionPointId = newAcquisition.AcquisitionPointID,
                     Color = newAcquisition.Channel.Color,
                     Name = newAcquisition.Name,
-                    TargetType = TargetType.Assay
+                    TargetType = TargetType.Test
                 };
-                AddAnalysisParameters(target, OEMJDFDOAAGPGIHKPLJLKGIIADGDHLDGIKEG.GetRepetitionCount(target, Experiment));
+                AddAnalysisParameters(target, RunProfileInformationService.GetRepetitionCount(target, Experiment));
                 Experiment.Targets.Add(target);
                 changedObjects.Add(new ChangedObject(target, DataChangedOperation.Added));
                 // Validation runs again after each added target, and the set merges any repeated
                 // results.
                 validationResults.UnionWith(
-                    DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateTargets(GetAllTargets()));
+                    TargetDetectionSettingsValidationService.ValidateTargets(GetAllTargets()));
             }
             // The melt map is rebuilt after all targets are added, so it reflects both the
             // removals and the additions.
-            EKDNHNPFOCNEHABBPHCDMIOFKLELJPDGDFGP = LEMMGPPBJPGAJCFLAJAAJHELJLBDGNLBOGCL.GetMappedMeltTargets(Experiment);
+            TargetsSourceId = MappedTargetService.GetMappedMeltTargets(Experiment);
 
             // The empty set is skipped here, unlike in the single-target methods, which always
             // publish.
@@ -221,7 +221,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // is only merged into the caller's set, and the caller publishes it later.
             validations.UnionWith(InternalRemoveTargetsFromExperiment(targetsForRemoval, changedObjects));
 
-            validationResults.UnionWith(DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateTargets(GetAllTargets()));
+            validationResults.UnionWith(TargetDetectionSettingsValidationService.ValidateTargets(GetAllTargets()));
 
             if (validations.Count > 0)
             {
@@ -234,9 +234,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // The target is added before the melt map is rebuilt and before the repetition count
             // is taken, because both read Experiment.Targets.
             Experiment.Targets.Add(targetToAdd);
-            EKDNHNPFOCNEHABBPHCDMIOFKLELJPDGDFGP = LEMMGPPBJPGAJCFLAJAAJHELJLBDGNLBOGCL.GetMappedMeltTargets(Experiment);
-            AddAnalysisParameters(targetToAdd, OEMJDFDOAAGPGIHKPLJLKGIIADGDHLDGIKEG.GetRepetitionCount(targetToAdd, Experiment));
-            var validationResults = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateTargets(GetAllTargets());
+            TargetsSourceId = MappedTargetService.GetMappedMeltTargets(Experiment);
+            AddAnalysisParameters(targetToAdd, RunProfileInformationService.GetRepetitionCount(targetToAdd, Experiment));
+            var validationResults = TargetDetectionSettingsValidationService.ValidateTargets(GetAllTargets());
             EventAggregator.GetEvent<ValidationChangedEvent>().Publish(new ValidationChangedEventArgs(UniqueId, validationResults));
             var changedEvent = EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>();
             var changedObjects = new List<ChangedObject>
@@ -249,19 +249,19 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         public bool IsTargetRemovable(Target targetForCheck)
         {
             return Experiment != null &&
-                   ADJPIJGHBKLBINDONNNBINOFDHFICHIIGCKI.CheckIfTargetIsRemovable(targetForCheck, Experiment.Targets);
+                   TargetDetectionAcquisitionAndTargetOperationService.CheckIfTargetIsRemovable(targetForCheck, Experiment.Targets);
         }
 
         public bool IsTargetUseByOtherSettings(Target targetForCheck)
         {
-            return HOCDGDFBGPOIGDCDNINOOCJANNEMCAJMPLGE.IsTargetUseByOtherSettings(targetForCheck,
-                INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL);
+            return TargetDetectionSettingsUpdateService.IsTargetUseByOtherSettings(targetForCheck,
+                OriginalTargetDetectionSettings);
         }
 
         public string GetAcquisitionNameForTarget(Target targetForCheck)
         {
             return Experiment != null
-                ? ADJPIJGHBKLBINDONNNBINOFDHFICHIIGCKI.GetAcquisitionNameForTarget(targetForCheck,
+                ? TargetDetectionAcquisitionAndTargetOperationService.GetAcquisitionNameForTarget(targetForCheck,
                     Experiment.RunProfile.RunPhases)
                 : string.Empty;
         }
@@ -287,30 +287,30 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 Experiment.Targets.Remove(target);
                 RemoveAnalysisParameters(target);
                 changedObjects.Add(new ChangedObject(target, DataChangedOperation.Deleted));
-                changedObjects.AddRange(HOCDGDFBGPOIGDCDNINOOCJANNEMCAJMPLGE.RemoveTargetFromSettings(target,
-                    INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL));
+                changedObjects.AddRange(TargetDetectionSettingsUpdateService.RemoveTargetFromSettings(target,
+                    OriginalTargetDetectionSettings));
             }
-            EKDNHNPFOCNEHABBPHCDMIOFKLELJPDGDFGP = LEMMGPPBJPGAJCFLAJAAJHELJLBDGNLBOGCL.GetMappedMeltTargets(Experiment);
-            var validationResults = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateTargets(GetAllTargets());
-            foreach (var rule in INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.TargetRules)
+            TargetsSourceId = MappedTargetService.GetMappedMeltTargets(Experiment);
+            var validationResults = TargetDetectionSettingsValidationService.ValidateTargets(GetAllTargets());
+            foreach (var rule in OriginalTargetDetectionSettings.TargetRules)
             {
-                validationResults.UnionWith(DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateTargetRules(rule));
+                validationResults.UnionWith(TargetDetectionSettingsValidationService.ValidateTargetRules(rule));
             }
-            validationResults.UnionWith(DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayRules(INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.AssayRules));
-            validationResults.UnionWith(DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssays(INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.Assays));
+            validationResults.UnionWith(TargetDetectionSettingsValidationService.ValidateAssayRules(OriginalTargetDetectionSettings.AssayRules));
+            validationResults.UnionWith(TargetDetectionSettingsValidationService.ValidateAssays(OriginalTargetDetectionSettings.Assays));
             return validationResults;
         }
 
         public bool AreAcquisitionsPresentInExperiment()
         {
-            return Experiment != null && ADJPIJGHBKLBINDONNNBINOFDHFICHIIGCKI.CheckIfThereAreAcquisitionsInExperiment(Experiment.RunProfile.RunPhases);
+            return Experiment != null && TargetDetectionAcquisitionAndTargetOperationService.CheckIfThereAreAcquisitionsInExperiment(Experiment.RunProfile.RunPhases);
         }
 
         public IEnumerable<Acquisition> RetrieveAcquisitionsFromExperiment()
         {
             // Returns null rather than an empty sequence when no experiment is loaded, so callers
             // must check for null.
-            return Experiment != null ? ADJPIJGHBKLBINDONNNBINOFDHFICHIIGCKI.GetCyclingAcquisitionsInExperiment(Experiment.RunProfile.RunPhases) : null;
+            return Experiment != null ? TargetDetectionAcquisitionAndTargetOperationService.GetCyclingAcquisitionsInExperiment(Experiment.RunProfile.RunPhases) : null;
         }
 
         public void MapAcquisitionsAndTargetsToExistingTubes()
@@ -320,23 +320,23 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 return;
             }
 
-            ADJPIJGHBKLBINDONNNBINOFDHFICHIIGCKI.MapAcquisitionsAndTargetsToExistingTubes(Experiment);
+            TargetDetectionAcquisitionAndTargetOperationService.MapAcquisitionsAndTargetsToExistingTubes(Experiment);
         }
 
         public bool AssayGroupsDataLocked
         {
-            get { return PEKHMBJMFJNOMEKHJOGKDGFPDPPGKEOGNINB; }
-            set { PEKHMBJMFJNOMEKHJOGKDGFPDPPGKEOGNINB = value; }
+            get { return _assayGroupsDataLocked; }
+            set { _assayGroupsDataLocked = value; }
         }
 
     	public void AddAssay()
     	{
     		var assay = new Assay();
-			var assays = INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.Assays;
+			var assays = OriginalTargetDetectionSettings.Assays;
 			assays.Add(assay);
 			// The validation result is discarded, so no ValidationChangedEvent is raised for the
 			// new assay.
-			DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssays(assays);
+			TargetDetectionSettingsValidationService.ValidateAssays(assays);
 
 			var changes = new List<ChangedObject>
 			{

@@ -16,6 +16,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Foundation.Utility;
     using Dalsario.ObjectModel.Experiment;
+    using Dalsario.TargetDetectionPlugin.DataTypes;
     using Services;
 
     using Wizard.Events;
@@ -35,44 +36,44 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             IEnumerable<TargetRule> affectedTargetRules;
             IEnumerable<AssayRule> affectedAssayRules;
-            IList<ChangedObject> changedObjects = this.targetDetectionSettingsUpdateService
-                .RemoveAssayFromSettings(assay, this.targetDetectionSettings);
+            IList<ChangedObject> changedObjects = this.TargetDetectionSettingsUpdateService
+                .RemoveAssayFromSettings(assay, this.OriginalTargetDetectionSettings);
             // These queries are lazy. They are materialised below, before the rules are changed,
             // so the removals inside the loop do not change what is being enumerated.
-            affectedTargetRules = this.targetDetectionSettings.TargetRules.Where(
+            affectedTargetRules = this.OriginalTargetDetectionSettings.TargetRules.Where(
                     targetRule =>
-                    targetRule.RelatedAssays.Any(relatedAssay => relatedAssay == assay));
-            affectedAssayRules = this.targetDetectionSettings.AssayRules.Where(assayRule =>
+                    targetRule.Target == null);
+            affectedAssayRules = this.OriginalTargetDetectionSettings.AssayRules.Where(assayRule =>
                     assayRule.AssayRuleOperations.Any(
-                        operation => operation.AssayTarget.Assay == assay));
+                        operation => operation.TargetRule == null));
 
             // Assay validation runs after the assay has been removed from the settings, so its
             // result reflects the remaining assays.
-            HashSet<ValidationBase> assayValidationResult = this.targetDetectionSettingsValidationService.ValidateAssays(
-                                 this.targetDetectionSettings.Assays);
+            HashSet<ValidationBase> assayValidationResult = this.TargetDetectionSettingsValidationService.ValidateAssays(
+                                 this.OriginalTargetDetectionSettings.Assays);
             HashSet<ValidationBase> validationResult = new HashSet<ValidationBase>();
             (affectedTargetRules as IList<TargetRule> ?? affectedTargetRules.ToList()).ForEach((targetRule) =>
             {
-                targetRule.RelatedAssays.Remove(assay);
-                validationResult.UnionWith(this.targetDetectionSettingsValidationService.ValidateTargetRules(targetRule));
+                targetRule.Target = null;
+                validationResult.UnionWith(this.TargetDetectionSettingsValidationService.ValidateTargetRules(targetRule));
             });
 
             (affectedAssayRules as IList<AssayRule> ?? affectedAssayRules.ToList()).ForEach(assayRule => assayRule.AssayRuleOperations.ForEach(operation =>
             {
-                if (operation.AssayTarget.Assay == assay)
+                if (operation.TargetRule == null)
                 {
                     // An assay rule operation that pointed at the removed assay is reset to an
                     // empty AssayTarget rather than deleted, so the operation stays in the rule
                     // with no target.
-                    operation.AssayTarget = new AssayTarget(null, null);
+                    operation.TargetRule = null;
                 }
             }));
             // Target rule results are raised here, separately from the assay results that are
             // published below.
             this.RaiseValidationChangeEvent(validationResult);
             assayValidationResult.UnionWith(
-                this.targetDetectionSettingsValidationService.ValidateAssayAssignments(
-                    this.temporaryAssayAssignmentInformation, !this.UseExistingExperiment));
+                this.TargetDetectionSettingsValidationService.ValidateAssayAssignments(
+                    this._temporaryAssayAssignmentInformationList, !this.UseExistingExperiment));
 
             this.EventAggregator.GetEvent<ValidationChangedEvent>().Publish(
                 new ValidationChangedEventArgs(this.UniqueId, assayValidationResult));
@@ -96,8 +97,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             }
 
             assay.Name = name;
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateAssays(
-                this.targetDetectionSettings.Assays);
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateAssays(
+                this.OriginalTargetDetectionSettings.Assays);
 
             this.EventAggregator.GetEvent<ValidationChangedEvent>().Publish(
                 new ValidationChangedEventArgs(this.UniqueId, validationResult));
@@ -108,7 +109,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             changedObjects.Add(
                 new ChangedObject(
                     assay,
-                    DataChangedOperation.Update,
+                    DataChangedOperation.Updated,
                     PropertyHelper.GetPropertyName<Assay>(obj => obj.Name)));
             this.EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(
                 new WizardAnalysisDataChangedEventArgs(changedObjects, this.UniqueId));
@@ -130,8 +131,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // by the assay.
             assay.Targets = targets;
             HashSet<ValidationBase> validationResult =
-                this.targetDetectionSettingsValidationService.ValidateAssayAssignments(
-                    this.temporaryAssayAssignmentInformation, !this.UseExistingExperiment);
+                this.TargetDetectionSettingsValidationService.ValidateAssayAssignments(
+                    this._temporaryAssayAssignmentInformationList, !this.UseExistingExperiment);
 
             this.EventAggregator.GetEvent<ValidationChangedEvent>().Publish(
                 new ValidationChangedEventArgs(this.UniqueId, validationResult));
@@ -142,7 +143,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             changedObjects.Add(
                 new ChangedObject(
                     assay,
-                    DataChangedOperation.Update,
+                    DataChangedOperation.Updated,
                     PropertyHelper.GetPropertyName<AssayContainer>(obj => obj.TargetsString)));
             this.EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(
                 new WizardAnalysisDataChangedEventArgs(changedObjects, this.UniqueId));
@@ -195,22 +196,22 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             assay.Targets.Remove(target);
             // Rule cleanup runs only when no assay uses the target any more. If another assay
             // still holds it, the target rules keep their target.
-            if (this.targetDetectionSettings.Assays.SelectMany(a => a.Targets).All(t => t != target))
+            if (this.OriginalTargetDetectionSettings.Assays.SelectMany(a => a.Targets).All(t => t != target))
             {
                 HashSet<ValidationBase> validationResult = new HashSet<ValidationBase>();
                 List<ChangedObject> changedObjects = new List<ChangedObject>();
                 // Every target rule that has a target set is cleared here, not only the rules
                 // whose target is the one being removed.
-                foreach (var targetRule in this.targetDetectionSettings.TargetRules.Where(targetRule => targetRule.HasTargetSet))
+                foreach (var targetRule in this.OriginalTargetDetectionSettings.TargetRules.Where(targetRule => targetRule.Target != null))
                 {
                     changedObjects.AddRange(
                         this.InternalSetTargetRuleTarget(targetRule, null));
                     // This replaces the result from the previous iteration instead of merging into
                     // it, so after the loop validationResult holds only the last rule's results
                     // together with the assay rule validation.
-                    validationResult = this.targetDetectionSettingsValidationService.ValidateTargetRules(targetRule);
+                    validationResult = this.TargetDetectionSettingsValidationService.ValidateTargetRules(targetRule);
                     validationResult.UnionWith(
-                        this.targetDetectionSettingsValidationService.ValidateAssayRules(
+                        this.TargetDetectionSettingsValidationService.ValidateAssayRules(
                             this.GetTargetDetectionSettings().AssayRules));
                 }
 
@@ -227,7 +228,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
            
             // This runs whether or not the target is still used by another assay. Any assay rule
             // operation whose target rule points at the removed target loses that target rule.
-            foreach (var assayRule in this.targetDetectionSettings.AssayRules.Where(assayRule => assayRule.HasAssayRuleSet))
+            foreach (var assayRule in this.OriginalTargetDetectionSettings.AssayRules.Where(assayRule => assayRule.AssayRuleOperations.Any()))
             {
                 foreach (var assayOp in assayRule.AssayRuleOperations)
                 {
@@ -238,7 +239,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 }
 
                 // The returned validation result is not kept or published here.
-                this.targetDetectionSettingsValidationService.ValidateAssayRule(assayRule, true);
+                this.TargetDetectionSettingsValidationService.ValidateAssayRule(assayRule, true);
             }
         }
 
@@ -262,8 +263,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // The validation result is discarded, so no ValidationChangedEvent comes from this
             // call. The change event below is still published even when the add or remove above
             // returned early with no change.
-            this.targetDetectionSettingsValidationService.ValidateAssays(
-                                this.targetDetectionSettings.Assays);
+            this.TargetDetectionSettingsValidationService.ValidateAssays(
+                                this.OriginalTargetDetectionSettings.Assays);
 
             List<ChangedObject> changedObjects = new List<ChangedObject>();
 
@@ -271,7 +272,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             changedObjects.Add(
                 new ChangedObject(
                     assay,
-                    DataChangedOperation.Update,
+                    DataChangedOperation.Updated,
                     PropertyHelper.GetPropertyName<Assay>(obj => obj.Targets)));
             this.EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(
                 new WizardAnalysisDataChangedEventArgs(changedObjects, this.UniqueId));
@@ -286,7 +287,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             // Returns null when no tube has this position.
             return
-                this.temporaryAssayAssignmentInformation.FirstOrDefault(
+                this._temporaryAssayAssignmentInformationList.FirstOrDefault(
                     obj => obj.TubePosition == tubePosition);
         }
 
@@ -298,7 +299,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             // Returns the live list, not a copy, so callers can change the controller's state
             // through it.
-            return this.temporaryAssayAssignmentInformation;
+            return this._temporaryAssayAssignmentInformationList;
         }
 
         /// <summary>
@@ -335,7 +336,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             changedObjects.Add(
                 new ChangedObject(
                     changedObject,
-                    DataChangedOperation.Update,
+                    DataChangedOperation.Updated,
                     PropertyHelper.GetPropertyName<TemporaryAssayAssignmentInformation>(
                         obj => obj.SampleName),
                         PropertyHelper.GetPropertyName<TemporaryAssayAssignmentInformation>(

@@ -67,7 +67,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
                     changedObjectses.Add(new ChangedObject(
                                     temporaryAssayAssignmentInfo,
-                                    DataChangedOperation.Saved,
+                                    DataChangedOperation.Updated,
                                     PropertyHelper.GetPropertyName<TemporaryAssayAssignmentInformation>(
                                         info => info.SampleName),
                                     PropertyHelper.GetPropertyName<TemporaryAssayAssignmentInformation>(
@@ -78,7 +78,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
                 // Validation runs once over the whole assignment set after every sample is copied,
                 // not per sample. The flag is the inverse of UseExistingExperiment.
-                RaiseValidationChangedEvent(this.DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayAssignments(OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE, !this.UseExistingExperiment));
+                RaiseValidationChangedEvent(this.TargetDetectionSettingsValidationService.ValidateAssayAssignments(_temporaryAssayAssignmentInformationList, !this.UseExistingExperiment));
                 RaiseWizardAnalysisDataChangedEvent(changedObjectses);
             }
         }
@@ -97,26 +97,26 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
             // The run profile is registered again from the stored pair with false before the tubes
             // are read back, so the restore works against that profile.
-            this.RegisterNewRunProfile(this.JONEOHNPCHFILAKGABCAPMLNPOOAMIDJFBAL.Item1, this.JONEOHNPCHFILAKGABCAPMLNPOOAMIDJFBAL.Item2, false);
+            this.RegisterNewRunProfile(this.OriginalRunProfileCarrierReactionVolumeTuple.Item1, this.OriginalRunProfileCarrierReactionVolumeTuple.Item2, false);
 
             // Only the first run's tubes are used as the source of the originals. An experiment
             // with no runs makes First throw.
             var tubes = this.Experiment.Runs.First().Tubes;
-            List<ChangedObject> changedObjectses = new List<ChangedObject>(OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE.Count);
+            List<ChangedObject> changedObjectses = new List<ChangedObject>(_temporaryAssayAssignmentInformationList.Count);
 
-            foreach (var tempInfo in OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE)
+            foreach (var tempInfo in _temporaryAssayAssignmentInformationList)
             {
-                var orgTube = tubes.FirstOrDefault(tube => tube.Position == tempInfo.Position);
+                var orgTube = tubes.FirstOrDefault(tube => tube.Position == tempInfo.TubePosition);
 
                 // A position with no matching tube, or a tube with no sample, gets defaults: an
                 // empty name, NonNuclease status and the Unknown type.
                 tempInfo.SampleName = orgTube != null && orgTube.Sample != null ? orgTube.Sample.Name : string.Empty;
-                tempInfo.UpstreamStatus = orgTube != null ? orgTube.UpstreamStatus : UpstreamStatus.NonNuclease;
-                tempInfo.SampleType = orgTube != null && orgTube.Sample != null ? orgTube.Sample.SampleType : SampleType.Unknown;
+                tempInfo.UpstreamStatus = orgTube != null ? orgTube.UpstreamStatus : UpstreamStatus.None;
+                tempInfo.SampleType = orgTube != null && orgTube.Sample != null ? orgTube.Sample.SampleType : SampleType.TestSample;
 
                 changedObjectses.Add(new ChangedObject(
                             tempInfo,
-                            DataChangedOperation.Saved,
+                            DataChangedOperation.Updated,
                             PropertyHelper.GetPropertyName<TemporaryAssayAssignmentInformation>(
                             info => info.SampleName),
                             PropertyHelper.GetPropertyName<TemporaryAssayAssignmentInformation>(
@@ -125,7 +125,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                             info => info.SampleType)));
             }
 
-            RaiseValidationChangedEvent(this.DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayAssignments(OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE, !this.UseExistingExperiment));
+            RaiseValidationChangedEvent(this.TargetDetectionSettingsValidationService.ValidateAssayAssignments(_temporaryAssayAssignmentInformationList, !this.UseExistingExperiment));
             RaiseWizardAnalysisDataChangedEvent(changedObjectses);
         }
 
@@ -149,7 +149,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             if (string.IsNullOrEmpty(tempAssayInfo.SampleName))
             {
                 tempAssayInfo.SampleType = type;
-                HashSet<ValidationBase> validationErrors = this.DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayAssignments(this.OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE, !this.UseExistingExperiment);
+                HashSet<ValidationBase> validationErrors = this.TargetDetectionSettingsValidationService.ValidateAssayAssignments(this._temporaryAssayAssignmentInformationList, !this.UseExistingExperiment);
 
                 this.EventAggregator.GetEvent<ValidationChangedEvent>().Publish(new ValidationChangedEventArgs(this.UniqueId, validationErrors));
 
@@ -159,7 +159,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 {
                     new ChangedObject(
                         tempAssayInfo,
-                        DataChangedOperation.Saved,
+                        DataChangedOperation.Updated,
                         PropertyHelper.GetPropertyName<AssayAssignmentContainer>(
                         container => container.SampleType))
                 };
@@ -173,7 +173,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
             // Every entry with the same sample name gets the new type, so replicates of one sample
             // stay consistent. For example, three tubes named S1 all change together.
-            foreach (var temporaryAssayAssignment in OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE)
+            foreach (var temporaryAssayAssignment in _temporaryAssayAssignmentInformationList)
             {
                 if (temporaryAssayAssignment.SampleName != tempAssayInfo.SampleName)
                 {
@@ -184,13 +184,13 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
                 with.Add(new ChangedObject(
                              temporaryAssayAssignment,
-                             DataChangedOperation.Saved,
+                             DataChangedOperation.Updated,
                              PropertyHelper.GetPropertyName<AssayAssignmentContainer>(
                              container => container.SampleType)));
             }
 
             {
-                HashSet<ValidationBase> validationErrors = this.DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayAssignments(this.OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE, !this.UseExistingExperiment);
+                HashSet<ValidationBase> validationErrors = this.TargetDetectionSettingsValidationService.ValidateAssayAssignments(this._temporaryAssayAssignmentInformationList, !this.UseExistingExperiment);
 
                 this.EventAggregator.GetEvent<ValidationChangedEvent>().Publish(new ValidationChangedEventArgs(this.UniqueId, validationErrors));
 
@@ -214,7 +214,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // the same assignment.
             var temporaryAssayAssignmentInfo = this.GetTemporaryAssayAssignmentDetails(tubePosition);
             List<ChangedObject> changedObjectses = new List<ChangedObject>();
-            foreach (var enumerator in OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE)
+            foreach (var enumerator in _temporaryAssayAssignmentInformationList)
             {
                 if (enumerator.SampleName != temporaryAssayAssignmentInfo.SampleName)
                 {
@@ -226,13 +226,13 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 enumerator.Assignment = assayAssignment;
                 changedObjectses.Add(new ChangedObject(
                                 enumerator,
-                                DataChangedOperation.Saved,
+                                DataChangedOperation.Updated,
                                 PropertyHelper.GetPropertyName<AssayAssignmentContainer>(
                                 container => container.AssociatedAssays)));
             }
 
             {
-                HashSet<ValidationBase> validationErrors = this.DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayAssignments(this.OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE, !this.UseExistingExperiment);
+                HashSet<ValidationBase> validationErrors = this.TargetDetectionSettingsValidationService.ValidateAssayAssignments(this._temporaryAssayAssignmentInformationList, !this.UseExistingExperiment);
 
                 this.EventAggregator.GetEvent<ValidationChangedEvent>().Publish(new ValidationChangedEventArgs(this.UniqueId, validationErrors));
                 this.EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(
@@ -249,7 +249,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             TemporaryAssayAssignmentInformation temporaryAssayAssignmentInfo,
             Assay assayToAdd)
         {
-            var assayAssignments = this.INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.AssayAssignments;
+            var assayAssignments = this.OriginalTargetDetectionSettings.AssayAssignments;
 
             if (temporaryAssayAssignmentInfo.Assignment == null)
             {
@@ -272,7 +272,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 assayAssignments.Add(assayAssignment);
             }
 
-            HashSet<ValidationBase> validationErrors = this.DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayAssignments(this.OCCLHGJGKOBOGBOIFGCFNJLAGCAKPMPFMDJE, !this.UseExistingExperiment);
+            HashSet<ValidationBase> validationErrors = this.TargetDetectionSettingsValidationService.ValidateAssayAssignments(this._temporaryAssayAssignmentInformationList, !this.UseExistingExperiment);
 
             this.EventAggregator.GetEvent<ValidationChangedEvent>().Publish(new ValidationChangedEventArgs(this.UniqueId, validationErrors));
 
@@ -282,7 +282,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             {
                 new ChangedObject(
                         assayAssignment,
-                        DataChangedOperation.Saved,
+                        DataChangedOperation.Updated,
                         PropertyHelper.GetPropertyName<AssayAssignmentContainer>(
                             container => container.AssociatedAssays))
             };

@@ -19,7 +19,6 @@ using Dalsario.Infrastructure.Interfaces;
 using Dalsario.ObjectModel;
 using Dalsario.TargetDetectionPlugin.Wizard.DataTypes;
 using Dalsario.TargetDetectionPlugin.Resources;
-using TubesConstants = Dalsario.TargetDetectionPlugin.Wizard.Constants.TubesConstants;
 
 namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 {
@@ -33,9 +32,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             if (temporaryAssayAssignmentInfo.Assignment != null &&
                 temporaryAssayAssignmentInfo.AssociatedAssays.Contains(assayToRemove))
             {
-                var assignmentCollection = _analysisSettings.AssayAssignments;
+                var assignmentCollection = OriginalTargetDetectionSettings.AssayAssignments;
 
-                var changedObjects = _settingsUpdateService.RemoveAssayAssignment(assayToRemove, temporaryAssayAssignmentInfo.Assignment);
+                var changedObjects = TargetDetectionSettingsUpdateService.RemoveAssayAssignment(assayToRemove, temporaryAssayAssignmentInfo.Assignment);
 
                 // The assay is removed first, so an assignment left with no associated assays is
                 // dropped from the settings and unlinked from this tube. The settings never keep
@@ -47,7 +46,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 }
 
                 // The validation passes true only when a new experiment is being built.
-                var validationResult = _validationService.ValidateAssayAssignments(_temporaryAssayAssignmentsInfo, UseExistingExperiment == false);
+                var validationResult = TargetDetectionSettingsValidationService.ValidateAssayAssignments(_temporaryAssayAssignmentInformationList, UseExistingExperiment == false);
 
                 EventAggregator.GetEvent<ValidationChangedEvent>().Publish(
                    new ValidationChangedEventArgs(UniqueId, validationResult));
@@ -85,11 +84,11 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             {
                 if (initial)
                 {
-                    _carrierFeedbackPending = true;
+                    _isNotificationForSampleChangeExpected = true;
                     // During the initial call only the carrier part of the pending value is
                     // replaced, and the stored volume in Item2 is kept. This throws if
                     // _afterFeedbackTargetValue is still null.
-                    _afterFeedbackTargetValue = new Tuple<string, double?>(carrier, _afterFeedbackTargetValue.Item2);
+                    OriginalRunProfileCarrierReactionVolumeTuple = new Tuple<string, double?>(carrier, OriginalRunProfileCarrierReactionVolumeTuple.Item2);
                 }
 
                 Experiment.RunProfile.Carrier = carrier;
@@ -101,11 +100,11 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
             // Tubes must be rebuilt for the new carrier before colours and assay assignments are
             // reapplied, because both of those read the rebuilt tube list of the first run.
-            _tubesUpdateService.UpdateTubesAccordingToCarrier(Experiment);
+            TubesUpdateService.UpdateTubesAccordingToCarrier(Experiment);
 
-            _tubeColorAssignerService.AssignTubeColors(Experiment.Runs[0].Tubes);
+            ColorsAssignerService.AssignTubeColors(Experiment.Runs[0].Tubes);
 
-            _assayAssignmentInitializationService.ReinitializeAssayAssignment(this);
+            AssayAssignmentInitializationService.ReinitializeAssayAssignment(this);
 
             EventAggregator.GetEvent<WizardQdefRotorChangedEvent>().Publish(
                 new WizardQdefRotorChangedEventArgs(carrier, UniqueId));
@@ -119,7 +118,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
             // The service returns a mutable list of the assay rules it changed, and the target
             // rule's own Target change is appended to it. Views get one event that covers both.
-            var changedObjects = _settingsUpdateService.UpdateAssayRulesForChangedTargetRule(targetRule, GetTargetDetectionSettings());
+            var changedObjects = TargetDetectionSettingsUpdateService.UpdateAssayRulesForChangedTargetRule(targetRule, GetTargetDetectionSettings());
 
             changedObjects.Add(new ChangedObject(targetRule, DataChangedOperation.Updated, (PropertyHelper.GetPropertyName<TargetRule>(x => x.Target))));
 
@@ -135,8 +134,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 // Assay rules are revalidated together with the target rule because changing the
                 // target can update them. Both sets are merged so that one ValidationChangedEvent
                 // carries every result.
-                HashSet<ValidationBase> validationResult = _validationService.ValidateTargetRules(targetRule);
-                validationResult.UnionWith(_validationService.ValidateAssayRules(GetTargetDetectionSettings().AssayRules));
+                HashSet<ValidationBase> validationResult = TargetDetectionSettingsValidationService.ValidateTargetRules(targetRule);
+                validationResult.UnionWith(TargetDetectionSettingsValidationService.ValidateAssayRules(GetTargetDetectionSettings().AssayRules));
 
                 RaiseValidationChangeEvent(validationResult);
 
@@ -153,11 +152,11 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
                 // A sample type change can alter assay rules in the same way a Target change does,
                 // so the same update and merged validation apply.
-                var changedObjects = _settingsUpdateService.UpdateAssayRulesForChangedTargetRule(targetRule, GetTargetDetectionSettings());
+                var changedObjects = TargetDetectionSettingsUpdateService.UpdateAssayRulesForChangedTargetRule(targetRule, GetTargetDetectionSettings());
                 changedObjects.Add(new ChangedObject(targetRule, DataChangedOperation.Updated, (PropertyHelper.GetPropertyName<TargetRule>(x => x.SampleType))));
 
-                var validationResult = _validationService.ValidateTargetRules(targetRule);
-                validationResult.UnionWith(_validationService.ValidateAssayRules(GetTargetDetectionSettings().AssayRules));
+                var validationResult = TargetDetectionSettingsValidationService.ValidateTargetRules(targetRule);
+                validationResult.UnionWith(TargetDetectionSettingsValidationService.ValidateAssayRules(GetTargetDetectionSettings().AssayRules));
 
                 RaiseValidationChangeEvent(validationResult);
 
@@ -173,7 +172,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 targetRule.Rule = rule;
 
                 var ruleConverter =
-                    _ruleConverter.Convert(rule, typeof (string), null,
+                    _attributedEnumValueToStringConverter.Convert(rule, typeof (string), null,
                         System.Globalization.CultureInfo.CurrentCulture);
 
                 //Name is something like "xxx Flu/RSV FAM/JOE/HEX" split first two strings
@@ -200,7 +199,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 // AnyCq and Missing take no parameter, so the parameter is disabled for them. This
                 // flag is set after the change list is built, but IsParameterEnabled is still
                 // listed there, so views read the new value when the event is handled.
-                if (targetRule.Rule == Rule.AnyCq || targetRule.Rule == Rule.Missing)
+                if (targetRule.Rule == Rule.AnyCq || targetRule.Rule == Rule.NoCq)
                 {
                     targetRule.IsParameterEnabled = false;
                 }
@@ -211,7 +210,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
                 // Only the target rule is revalidated here, because a rule change does not pass
                 // through the settings update service.
-                var validationResult = _validationService.ValidateTargetRules(targetRule);
+                var validationResult = TargetDetectionSettingsValidationService.ValidateTargetRules(targetRule);
 
                 RaiseValidationChangeEvent(validationResult);
 
@@ -234,7 +233,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                                 (PropertyHelper.GetPropertyName<TargetRule>(x => x.Parameter)))
                         };
 
-                var validationResult = _validationService.ValidateTargetRules(targetRule);
+                var validationResult = TargetDetectionSettingsValidationService.ValidateTargetRules(targetRule);
 
                 RaiseValidationChangeEvent(validationResult);
 
@@ -279,9 +278,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 // The type is set before the settings service runs, because the service works from
                 // the rule's new type. forceMixedValidation makes validation run in mixed mode
                 // whatever the type is.
-                _settingsUpdateService.UpdateAssayRuleForChangedType(assayRule, GetTargetDetectionSettings());
+                TargetDetectionSettingsUpdateService.UpdateAssayRuleForChangedType(assayRule, GetTargetDetectionSettings());
 
-                var validationResult = _validationService.ValidateAssayRule(assayRule, forceMixedValidation: true);
+                var validationResult = TargetDetectionSettingsValidationService.ValidateAssayRule(assayRule, validateOperations: true);
                 RaiseValidationChangeEvent(validationResult);
 
                 List<ChangedObject> changedObjects = new List<ChangedObject>

@@ -10,7 +10,6 @@ using Ralsatra.ApplicationFramework.Foundation.Services;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Dalsario.Infrastructure.Converter;
 using Dalsario.Infrastructure.Resources;
-using Dalsario.Process.Helper;
 using Dalsario.TargetDetectionPlugin.Common;
 using Dalsario.TargetDetectionPlugin.Common.Events;
 using Dalsario.TargetDetectionPlugin.DataTypes;
@@ -26,8 +25,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
         public bool TargetAndAssaysDataLocked
         {
-            get { return PHOCMKECHMAOAILCCJHNLPFFPLDGCDBEOJKM; }
-            set { PHOCMKECHMAOAILCCJHNLPFFPLDGCDBEOJKM = value; }
+            get { return _targetAndAssaysDataLocked; }
+            set { _targetAndAssaysDataLocked = value; }
         }
 
         #endregion
@@ -54,7 +53,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             assayRule.Assay = assay;
             // Validation runs after the assay is assigned so that it sees the new value; the flag
             // passed here is false, whereas newly added rules use true.
-            var validationErrors = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayRule(assayRule, false);
+            var validationErrors = TargetDetectionSettingsValidationService.ValidateAssayRule(assayRule, false);
             RaiseValidationChangeEvent(validationErrors);
 
             var changedObjects = new List<ChangedObject>
@@ -73,7 +72,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
             // Set
             assayRuleOperation.TargetRule = targetRule;
-            var validationErrors = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayRuleOperation(assayRuleOperation, isLast);
+            var validationErrors = TargetDetectionSettingsValidationService.ValidateAssayRuleOperation(assayRuleOperation, isLast);
             RaiseValidationChangeEvent(validationErrors);
 
             // Publish
@@ -94,7 +93,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
             // Set
             assayRuleOperation.ConjunctionType = conjunctionType;
-            var validationErrors = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayRuleOperation(assayRuleOperation, isLast);
+            var validationErrors = TargetDetectionSettingsValidationService.ValidateAssayRuleOperation(assayRuleOperation, isLast);
             RaiseValidationChangeEvent(validationErrors);
 
             // Publish
@@ -143,7 +142,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // Set Target Rule
             var targetRuleName = (numbAvailableRules + 1).ToString(CultureInfo.CurrentCulture);
             var targetRule = new TargetRule { Name = Amplification.AmplificationResources.RuleString + targetRuleName };
-            INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.TargetRules.Add(targetRule);
+            OriginalTargetDetectionSettings.TargetRules.Add(targetRule);
 
             // Publish
             var changedObjects = new List<ChangedObject>
@@ -155,7 +154,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(new WizardAnalysisDataChangedEventArgs(changedObjects, UniqueId));
 
             // Validate
-            var validationErrors = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateTargetRules(targetRule);
+            var validationErrors = TargetDetectionSettingsValidationService.ValidateTargetRules(targetRule);
             RaiseValidationChangeEvent(validationErrors);
         }
 
@@ -166,7 +165,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         /// </summary>
         public void RemoveTargetRule(TargetRule targetRule)
         {
-            INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.TargetRules.Remove(targetRule);
+            OriginalTargetDetectionSettings.TargetRules.Remove(targetRule);
 
             var changedObjects = new List<ChangedObject>
                                         {
@@ -175,7 +174,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                                             new ChangedObject(targetRule,
                                                               DataChangedOperation.Updated,
                                                               PropertyHelper.GetPropertyName<
-                                                                  IAssayRuleOperation>(res => res.TargetRule))
+                                                                  AssayRuleOperation>(res => res.TargetRule))
                                         };
             EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(new WizardAnalysisDataChangedEventArgs(changedObjects, UniqueId));
         }
@@ -191,7 +190,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             var newAssayRule = GetNewAssayRule();
             newAssayRule.AssayRuleOperations.Add(new AssayRuleOperation());
-            INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.AssayRules.Add(newAssayRule);
+            OriginalTargetDetectionSettings.AssayRules.Add(newAssayRule);
             // The addition is announced with the Assay property name, and validation is then run
             // with the flag set to true.
             UpdateAssayRule(newAssayRule);
@@ -199,7 +198,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
         public void RemoveAssayRule(AssayRule assayRule)
         {
-            INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.AssayRules.Remove(assayRule);
+            OriginalTargetDetectionSettings.AssayRules.Remove(assayRule);
 
             var changedObjects = new List<ChangedObject>
                                         {
@@ -214,9 +213,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         /// </summary>
         public void DuplicateAssayRule(AssayRule assayRule)
         {
-            var index = INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.AssayRules.IndexOf(assayRule);
+            var index = OriginalTargetDetectionSettings.AssayRules.IndexOf(assayRule);
             var duplicate = new AssayRule(assayRule);
-            INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.AssayRules.Insert(index + 1, duplicate);
+            OriginalTargetDetectionSettings.AssayRules.Insert(index + 1, duplicate);
             UpdateAssayRule(duplicate);
         }
 
@@ -230,7 +229,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                                         };
             EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(new WizardAnalysisDataChangedEventArgs(changedObjects, UniqueId));
 
-            var validationErrors = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayRule(newAssayRule, true);
+            var validationErrors = TargetDetectionSettingsValidationService.ValidateAssayRule(newAssayRule, true);
             RaiseValidationChangeEvent(validationErrors);
         }
 
@@ -251,9 +250,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                                         };
 
             // Validate
-            var validationErrors = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayRuleOperation(lastRule, false);
+            var validationErrors = TargetDetectionSettingsValidationService.ValidateAssayRuleOperation(lastRule, false);
             RaiseValidationChangeEvent(validationErrors);
-            var newValidationErrors = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayRuleOperation(newOperation, false);
+            var newValidationErrors = TargetDetectionSettingsValidationService.ValidateAssayRuleOperation(newOperation, false);
             // This publish is placed between raising the two validation results. The new
             // operation's validation is computed before the publish and raised after it.
             EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(new WizardAnalysisDataChangedEventArgs(changedObjects, UniqueId));
@@ -283,7 +282,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             var last = assayRule.AssayRuleOperations.Last();
 
             // Validate
-            var validationErrors = DKJOEHFAIEIPLHCAHLFOPKDPINJHLJHENHPN.ValidateAssayRuleOperation(last, true);
+            var validationErrors = TargetDetectionSettingsValidationService.ValidateAssayRuleOperation(last, true);
             RaiseValidationChangeEvent(validationErrors);
             
             var changedObjects = new List<ChangedObject>
@@ -300,7 +299,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         /// </summary>
         public void MoveAssayRule(AssayRule assayRule, bool moveUp)
         {
-            var assayRules = INAIBGJDDPOPJBDBLLIBAPIKKAGOLBIHCOBL.AssayRules;
+            var assayRules = OriginalTargetDetectionSettings.AssayRules;
             var oldIndex = assayRules.IndexOf(assayRule);
             var newIndex = moveUp ? oldIndex - 1 : oldIndex + 1;
             assayRules.Move(oldIndex, newIndex);
@@ -310,8 +309,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             var changedObjects = new List<ChangedObject>
                                         {
                                             new ChangedObject(assayRule, DataChangedOperation.Updated,
-                                                              PropertyHelper.GetPropertyName<AssayRule>(
-                                                                  res => res.Sequence))
+                                                              "Sequence")
                                         };
             EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(new WizardAnalysisDataChangedEventArgs(changedObjects, UniqueId));
         }
@@ -324,7 +322,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         private AssayRule GetNewAssayRule()
         {
             var assayRule = new AssayRule();
-            var availableColors = JMBOKFONJOFKEGFGDBDMNNAOMOJHMOLDEHDC.AvailableColorsForColorPicker;
+            var availableColors = ConstantsService.AvailableColorsForColorPicker;
             var colorToRgbColor = new ColorToRgbColorConverter();
             // A new Random per call is seeded from the clock, so rules created in quick succession
             // may get the same colour.
@@ -344,7 +342,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             // The candidates come from the current settings' target rules, not from the locally
             // edited collection.
-            var applicableTargetRules = LLFBJEDOLJJPIBGLFNLNLLGOJFGONAHGJIFK.GetApplicableTargetRules(assayRule, GetTargetDetectionSettings().TargetRules);
+            var applicableTargetRules = AssayRuleInformationService.GetApplicableTargetRules(assayRule, GetTargetDetectionSettings().TargetRules);
             return applicableTargetRules;
         }
     }

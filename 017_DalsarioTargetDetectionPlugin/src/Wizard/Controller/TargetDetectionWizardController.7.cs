@@ -80,7 +80,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // associatedMeltName is filled by InitializeAnalysisParameters and is indexed without
             // a key check, so that must run first. A null or empty mapped melt name means melt
             // peak analysis is off for this target.
-            return !string.IsNullOrEmpty(this.associatedMeltName[target]);
+            return !string.IsNullOrEmpty(this.TargetsSourceId[target]);
         }
 
         public double? GetTmThreshold(Target target)
@@ -259,7 +259,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             {
                 // A null target yields Average, while GetDefaultNormalizationSettings sets
                 // MovingAverage, so the null fallback differs from a newly added target's value.
-                return Dalsario.AnalysisLibrary.DataTypes.Compatibility.Filter.Average;
+                return Dalsario.AnalysisLibrary.DataTypes.Compatibility.Filter.None;
             }
 
             return Analysis.NormalizationSettings[target].Filter;
@@ -300,7 +300,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.MeltSettings[target].MeltTemperatureThreshold = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateMeltSettings(Analysis.MeltSettings[target]);
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateMeltSettings(Analysis.MeltSettings[target]);
             this.PublishPropertyUpdate(Analysis.MeltSettings[target], "MeltTemperatureThreshold");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -309,7 +309,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.MeltSettings[target].MeltPeakThreshold = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateMeltSettings(Analysis.MeltSettings[target]);
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateMeltSettings(Analysis.MeltSettings[target]);
             this.PublishPropertyUpdate(Analysis.MeltSettings[target], "MeltPeakThreshold");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -318,7 +318,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.MeltSettings[target].DetermineMeltPeaks = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateMeltSettings(Analysis.MeltSettings[target]);
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateMeltSettings(Analysis.MeltSettings[target]);
             this.PublishPropertyUpdate(Analysis.MeltSettings[target], "DetermineMeltPeaks");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -337,7 +337,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
             // The repetition count comes from the run profile for this target and bounds the
             // cycle-related settings being validated.
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "TakeOffSetValue");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -346,7 +346,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].MinTakeoffPoint = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "MinTakeOffPoint");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -355,7 +355,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].IsTakeOffPointAdjustmentEnabled = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "IsTakeOffPointAdjustmentEnabled");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -364,7 +364,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].UseIgnoreFirst = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "UseIgnoreFirst");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
 
@@ -386,7 +386,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].StartNormalizationFromCycle = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "StartNormalizationFromCycle");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -403,7 +403,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].UseDynamicTube = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "UseDynamicTube");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -412,7 +412,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].CropToEnd = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "CropToEnd");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -421,10 +421,10 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].CropFromStart = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
 
             // update analysis validation state because CropFromStart is not binded anywhere directly
-            this.targetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, this.runProfileInformationService.GetRepetitionCount(target, this.Experiment)).ForEach((errorResult) =>
+            this.TargetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment)).ForEach((errorResult) =>
                 {
                     validationResult.Add(errorResult);
                 });
@@ -437,7 +437,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].NTCThreshold = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "NTCThreshold");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -446,7 +446,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].ReactionEfficiencyThreshold = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "ReactionEfficiencyThreshold");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -455,10 +455,10 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].AreCropCycleOptionsEnabled = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
 
             // update analysis validation state because cycles range is not binded anywhere directly
-            this.targetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, this.runProfileInformationService.GetRepetitionCount(target, this.Experiment)).ForEach((errorResult) =>
+            this.TargetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment)).ForEach((errorResult) =>
             {
                 validationResult.Add(errorResult);
             });
@@ -470,7 +470,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.NormalizationSettings[target].RemoveNonAmplifiedCurves = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(Analysis.NormalizationSettings[target], this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(Analysis.NormalizationSettings[target], "RemoveNonAmplifiedCurves");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -487,7 +487,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // normalization or melt settings.
             Analysis.FluorescenceThreshold[target] = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             // Thresholds are stored in per-target dictionaries on the analysis, not in a settings
             // object, so the target itself is published as the changed object.
             this.PublishPropertyUpdate(target, "FluorescenceThreshold");
@@ -498,7 +498,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             Analysis.LeftThreshold[target] = value;
 
-            var validationResult = this.targetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, this.runProfileInformationService.GetRepetitionCount(target, this.Experiment));
+            var validationResult = this.TargetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment));
             this.PublishPropertyUpdate(target, "LeftThreshold");
             this.RaiseAnalysisParametersValidationChangedEvent(validationResult);
         }
@@ -536,7 +536,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             normSettings.CropFromStart = 1;
             normSettings.CropToEnd = cropTo;
             normSettings.UseDynamicTube = true;
-            normSettings.Filter = Dalsario.AnalysisLibrary.DataTypes.Compatibility.Filter.MovingAverage;
+            normSettings.Filter = Dalsario.AnalysisLibrary.DataTypes.Compatibility.Filter.Light;
             // Zero NTC and efficiency thresholds, and normalization starting at cycle 0, are the
             // starting values for a new target.
             normSettings.NTCThreshold = 0;
@@ -553,13 +553,13 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             // The melt mapping must be loaded before any target is queried through
             // IsMeltPeakAnalysisEnabled.
-            this.associatedMeltName = this.mappedTargetService.GetMappedMeltTargets(this.Experiment);
+            this.TargetsSourceId = this.MappedTargetService.GetMappedMeltTargets(this.Experiment);
             var targets = this.GetAllTargets();
             foreach (var target in targets)
             {
                 // Each target gets its own repetition count, so default crop values can differ
                 // between targets.
-                var repCount = this.runProfileInformationService.GetRepetitionCount(target, this.Experiment);
+                var repCount = this.RunProfileInformationService.GetRepetitionCount(target, this.Experiment);
                 this.AddAnalysisParameters(target, repCount);
             }
         }

@@ -4,18 +4,12 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
     using Ralsatra.ApplicationFramework.Foundation.Model;
     using Ralsatra.ApplicationFramework.Foundation.Services;
-    using Ralsatra.ApplicationFramework.Foundation.Utilities;
-    using Ralsatra.ApplicationFramework.Foundation.Utilities.Logging;
 
     using Dalsario.AnalysisLibrary.DataTypes;
     using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
     using Dalsario.ObjectModel.Analysis;
     using Dalsario.ObjectModel.Experiment;
-    using Dalsario.ObjectModel.Experiment.Subobjects;
-    using Dalsario.PluginInterface.Analysis.TargetDetection;
-    using Dalsario.PluginInterface.DataStore.Analysis;
     using Dalsario.TargetDetectionPlugin.DataTypes;
-    using Dalsario.TargetDetectionPlugin.Model;
     using Dalsario.TargetDetectionPlugin.ObjectModel;
     using Dalsario.TargetDetectionPlugin.Services;
 
@@ -64,7 +58,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
             // Melt settings exist only for targets with a predefined melt acquisition; other
             // targets get none.
-            if (!Analysis.MeltSettings.ContainsKey(target) && predefinedMeltAcquisitions.ContainsKey(target))
+            if (!Analysis.MeltSettings.ContainsKey(target) && TargetsSourceId.ContainsKey(target))
             {
                 Analysis.MeltSettings.Add(target, GetDefaultMeltSettings());
             }
@@ -72,17 +66,17 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // Validation runs even when nothing was added, so results always reflect the current
             // settings of the target.
             var validations =
-                this.targetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, cropTo);
+                this.TargetDetectionSettingsValidationService.ValidateAnalysis(Analysis, target, cropTo);
             validations.UnionWith(
-                this.targetDetectionSettingsValidationService.ValidateNormalizationSettings(
+                this.TargetDetectionSettingsValidationService.ValidateNormalizationSettings(
                     Analysis.NormalizationSettings[target],
                     cropTo));
             // The same melt check as above guards the lookup, because MeltSettings has no entry
             // for targets without a melt acquisition.
-            if (this.predefinedMeltAcquisitions.ContainsKey(target))
+            if (this.TargetsSourceId.ContainsKey(target))
             {
                 validations.UnionWith(
-                    this.targetDetectionSettingsValidationService.ValidateMeltSettings(
+                    this.TargetDetectionSettingsValidationService.ValidateMeltSettings(
                         Analysis.MeltSettings[target]));
             }
 

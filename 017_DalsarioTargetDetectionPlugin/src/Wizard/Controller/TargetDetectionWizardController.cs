@@ -9,25 +9,17 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 
 	using Ralsatra.ApplicationFramework.Foundation.Services;
 	using Ralsatra.ApplicationFramework.Internationalization;
-	using Ralsatra.ApplicationFramework.DataExchange.EquipmentDriver.Events;
-	using Ralsatra.ApplicationFramework.DataExchange.EquipmentDriver.Events.Args;
 	using Ralsatra.ApplicationFramework.DataExchange.ObjectModel;
-	using Ralsatra.ApplicationFramework.DataExchange.Resources.Constants;
 	using Ralsatra.ApplicationFramework.Foundation.Model;
-	using Ralsatra.ApplicationFramework.Foundation.Utilities;
 	using Ralsatra.ApplicationFramework.Presentation.Converters;
 
 	using Dalsario.AnalysisLibrary.Services;
-	using Dalsario.Infrastructure.Detector.Services.Events;
 	using Dalsario.Infrastructure.Enums;
 	using Dalsario.Infrastructure.Extensions;
 	using Dalsario.Infrastructure.Interfaces;
 	using Dalsario.Infrastructure.Resources;
 	using Dalsario.ObjectModel.Analysis;
 	using Dalsario.ObjectModel.Experiment;
-	using Dalsario.ObjectModel.Extensions;
-	using Dalsario.ObjectModel.Types;
-	using Dalsario.ObjectModel.Utilities;
 	using Dalsario.TargetDetectionPlugin.Common.ContainerObjects;
 	using Dalsario.TargetDetectionPlugin.Common.Events;
 	using Dalsario.TargetDetectionPlugin.Common.Extensions;
@@ -37,10 +29,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 	using Dalsario.TargetDetectionPlugin.ObjectModel;
 	using Dalsario.TargetDetectionPlugin.ObjectModel.QdefFile;
 	using Dalsario.TargetDetectionPlugin.Services;
-	using Dalsario.TargetDetectionPlugin.Wizard.Enums;
 	using Dalsario.TargetDetectionPlugin.Wizard.Events;
 	using Dalsario.TargetDetectionPlugin.Wizard.Services;
-	using Dalsario.TargetDetectionPlugin.Wizard.ViewModels;
 
 	using Xceed.Wpf.Toolkit;
     
@@ -79,6 +69,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 		private Tuple<string, double?> OriginalRunProfileCarrierReactionVolumeTuple;
 		private bool _isNotificationForSampleChangeExpected;
         private List<TemporaryAssayAssignmentInformation> _temporaryAssayAssignmentInformationList;
+        private bool _assayGroupsDataLocked;
+        private bool _targetAndAssaysDataLocked;
 
         
 		#endregion
@@ -244,7 +236,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 			AssayAssignment assignment;
             foreach (var tempInfo in this._temporaryAssayAssignmentInformationList) {
 				assignment = tempInfo.Assignment;
-                var oldTube = oldTubes.First(tb => tb.Name.Equals(tempInfo.TubeName));
+                var oldTube = oldTubes.First(tb => tb.Position == tempInfo.TubePosition);
                 oldTube.UpstreamStatus = tempInfo.UpstreamStatus;
 
                 //update the sample
@@ -288,12 +280,14 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 
                 // Without individual auto gain every tube is reset to gain 5, modulo 2 and no
                 // multichannel coupling; an assignment below then overrides the gain.
+#if ACQUISITION_SETTINGS_IN_ASSAY_ASSIGNMENT // never defined: AcquisitionInformation has no gain, modulo or coupling in this object model (see UpdateTargetsAssignment).
                 if (!Experiment.Runs[0].IndividualAutoGain)
                     oldTube.AcquisitionInformations.ForEach(acquisitionInformation => {
                         acquisitionInformation.Gain = 5;
                         acquisitionInformation.Modulo = 2;
                         acquisitionInformation.MultichannelCoupling = false;
                     });
+#endif
 
 				if (assignment != null) {
 					// The update call sits on the left of || so it runs for every tube; with the
@@ -311,6 +305,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 			
 			// Copies gain, acquisition type and mode from the assignment; modulo is always 2 and
 			// coupling always off.
+#if ACQUISITION_SETTINGS_IN_ASSAY_ASSIGNMENT // never defined: AssayAssignment carries no acquisition and AcquisitionInformation no gain, modulo, coupling, type or mode in this object model, so there is nothing to copy.
 			oldTube.AcquisitionInformations.ForEach(acquisitionInformation => {
 				acquisitionInformation.Gain = assignment.Acquisition.Gain;
 				acquisitionInformation.Modulo = 2;
@@ -318,6 +313,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 				acquisitionInformation.AcquisitionType = assignment.Acquisition.AcquisitionType;
 				acquisitionInformation.AcquisitionMode = assignment.Acquisition.AcquisitionMode;
             });
+#endif
 			
 			// Always returns false, so this call never marks the experiment as changed by itself.
 			return tubeInformationHaveChanged;

@@ -8,7 +8,6 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controls
     using System.Windows.Media;
     using System.Windows.Shapes;
 
-    using Ralsatra.ApplicationFramework.Foundation.DataTypes;
     using Dalsario.ObjectModel.DataTypes;
 
     /// <summary>

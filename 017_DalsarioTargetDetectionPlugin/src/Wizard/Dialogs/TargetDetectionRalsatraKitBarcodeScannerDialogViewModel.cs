@@ -3,7 +3,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Dialogs
     using System.Collections.Generic;
 
     using Common.CustomAttributes;
-    using ObjectModel.Kits;
+    using Dalsario.ObjectModel.Kits;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;

@@ -23,13 +23,14 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Dialogs
     using Microsoft.Practices.Composite.Events;
     using Dalsario.TargetDetectionPlugin.Events.Arguments;
     using Dalsario.TargetDetectionPlugin.Resources;
+    using Dalsario.TargetDetectionPlugin.Services;
 
     /// <summary>
     /// This is the view model for picking a kit, narrowed by application, start material and
     /// reagent type and then by search text. The chosen kit or a scanned kit lot is passed on
     /// through events.
     /// </summary>
-    public class TargetDetectionRalsatraKitSelectionViewModel : ViewModelBase, ITargetDetectionRalsatraKitSelectionViewModel
+    public partial class TargetDetectionRalsatraKitSelectionViewModel : ViewModelBase, ITargetDetectionRalsatraKitSelectionViewModel
     {
         private readonly ObservableCollection<string> kitApplications;
         private readonly ObservableCollection<string> startMaterial;
@@ -106,7 +107,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Dialogs
             {
                 //raise an event that has the data of the selected RalsatraKit
                 eventAggregator.GetEvent<AddRalsatraKitEvent>()
-                    .Publish(new AddRalsatraKitEventArgs(args));
+                    .Publish(new AddRalsatraKitEventArgs(new RalsatraKitLot(args)));
             }
         }
 

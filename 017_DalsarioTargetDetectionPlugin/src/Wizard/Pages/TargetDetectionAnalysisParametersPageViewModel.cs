@@ -30,7 +30,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages {
     /// property reads and writes through the wizard controller for the current SelectedTarget, so
     /// the page itself holds no parameter values.
     /// </summary>
-    public class TargetDetectionAnalysisParametersPageViewModel : DalsarioFixedPageViewModelBase,
+    public partial class TargetDetectionAnalysisParametersPageViewModel : DalsarioFixedPageViewModelBase,
                                                                   ITargetDetectionAnalysisParametersPageViewModel {
         private readonly IEventAggregator _eventAggregator;
         private readonly ITargetDetectionWizardController _targetDetectionWizardController;
@@ -378,7 +378,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages {
 
         private void OnWizardAnalysisDataChanged(DataChangedEventArgs obj) {
             foreach (ChangedObject changedObject in obj.DataChangedObjects) {
-                if (changedObject.Entity is TargetDetectionAnalysis && changedObject.Operation == DataChangedOperation.Inserted) {
+                if (changedObject.Entity is TargetDetectionAnalysis && changedObject.Operation == DataChangedOperation.Added) {
                     if (Targets.Count > 0) {
                         SelectedTarget = Targets.First();
                         OnPropertyChanged("Targets");
@@ -422,7 +422,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages {
                         OnPropertyChanged(propertyName);
                     }
                 }
-                else if (changedObject.Entity is Target && changedObject.Operation == DataChangedOperation.Inserted) {
+                else if (changedObject.Entity is Target && changedObject.Operation == DataChangedOperation.Added) {
                     OnPropertyChanged("Targets");
                     OnPropertyChanged("WarningMessageVisibility");
                     OnPropertyChanged("WarningMessage");

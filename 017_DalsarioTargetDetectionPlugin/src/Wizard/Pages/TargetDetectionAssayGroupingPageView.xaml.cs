@@ -6,7 +6,6 @@ using System.Windows.Threading;
 using Xceed.Wpf.DataGrid.Views;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
-using Dalsario.TargetDetectionPlugin.Common.PresentationHelpers;
 using Dalsario.TargetDetectionPlugin.ContainerObject;
 using Xceed.Wpf.DataGrid;
 using Application=System.Windows.Application;

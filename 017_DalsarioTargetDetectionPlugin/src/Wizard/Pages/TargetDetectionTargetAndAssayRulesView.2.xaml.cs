@@ -14,18 +14,17 @@ using Dalsario.TargetDetectionPlugin.Common.Events;
 using Dalsario.TargetDetectionPlugin.Common.Infrastructure.DataTypes;
 using Dalsario.TargetDetectionPlugin.ContainerObject;
 using Dalsario.TargetDetectionPlugin.DataTypes;
-using Dalsario.TargetDetectionPlugin.Helpers;
 using Dalsario.TargetDetectionPlugin.ObjectModel;
 using Dalsario.TargetDetectionPlugin.Common.Converters;
 using Dalsario.TargetDetectionPlugin.Controls;
 using Dalsario.TargetDetectionPlugin.Events;
 using Dalsario.TargetDetectionPlugin.Wizard.Events;
 using Dalsario.TargetDetectionPlugin.Services;
-using Dalsario.TargetDetectionPlugin.Common.Validation;
 using Dalsario.TargetDetectionPlugin.Wizard.Controller;
 using Dalsario.Infrastructure.Resources;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.TargetDetectionPlugin.Resources;
+using Labels = Dalsario.TargetDetectionPlugin.Resources.Labels;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using System.Collections.ObjectModel;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
@@ -441,7 +440,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
             AssayRuleSampleTypes = new ObservableCollection<SampleType>();
             foreach (SampleType sampleType in (SampleType[])Enum.GetValues(typeof(SampleType)))
             {
-                if (sampleType != SampleType.NONE)
+                if (sampleType != SampleType.NotInUse)
                 {
                     AssayRuleSampleTypes.Add(sampleType);
                 }

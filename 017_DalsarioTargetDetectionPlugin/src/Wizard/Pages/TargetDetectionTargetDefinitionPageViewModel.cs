@@ -40,6 +40,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
 
     using Dalsario.TargetDetectionPlugin.Wizard.DataTypes;
     using Dalsario.TargetDetectionPlugin.Wizard.Events;
+    using IConstantsService = Dalsario.Controls.Resources.IConstantsService;
+    using Labels = Dalsario.TargetDetectionPlugin.Resources.Labels;
 
     /// <summary>
     /// The ViewModel for the TargetDetection target definition page.
@@ -408,12 +410,12 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
         {
             IRunPhaseViewModel runPhaseVM = null;
             const RunPhaseTypes runPhaseTypeHoldTemp = RunPhaseTypes.Hold;
-            const RunPhaseTypes runPhaseTypeCyclingPhase = RunPhaseTypes.CyclingPhase;
+            const RunPhaseTypes runPhaseTypeCyclingPhase = RunPhaseTypes.CyclingTwoSteps;
             const RunPhaseTypes runPhaseTypeCycling = RunPhaseTypes.Cycling;
-            const RunPhaseTypes runPhaseTypePcrWithDissolution = RunPhaseTypes.PcrWithDissolution;
-            const RunPhaseTypes runPhaseTypeHrmPremelt = RunPhaseTypes.HrmPremelt;
-            const RunPhaseTypes runPhaseTypeHybridPremelt = RunPhaseTypes.HybridPremelt;
-            const RunPhaseTypes runPhaseTypeHrHybridPremelt = RunPhaseTypes.HrhybPremelt;
+            const RunPhaseTypes runPhaseTypePcrWithDissolution = RunPhaseTypes.CyclingThreeSteps;
+            const RunPhaseTypes runPhaseTypeHrmPremelt = RunPhaseTypes.Hrm;
+            const RunPhaseTypes runPhaseTypeHybridPremelt = RunPhaseTypes.Hybrid;
+            const RunPhaseTypes runPhaseTypeHrHybridPremelt = RunPhaseTypes.HybridHrm;
             const RunPhaseTypes runPhaseTypeMelt = RunPhaseTypes.Melt;
 
             switch (runPhaseType)
@@ -556,7 +558,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     cycling2.CycleSteps.Add(cyclingStep3);
 
                     runPhaseVM = this.Container.Resolve<IRunPhaseViewModel>();
-                    runPhaseVM.RunPhaseType = RunPhaseTypes.PcrWithDissolution;
+                    runPhaseVM.RunPhaseType = RunPhaseTypes.CyclingThreeSteps;
                     runPhaseVM.RunPhase = cycling2;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_Cycling;
 
@@ -605,7 +607,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                                                    } : objModel as Melt;
 
                     runPhaseVM = this.Container.Resolve<IRunPhaseViewModel>();
-                    runPhaseVM.RunPhaseType = RunPhaseTypes.HrmPremelt;
+                    runPhaseVM.RunPhaseType = RunPhaseTypes.Hrm;
                     runPhaseVM.RunPhase = melt;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_Hrm;
                     
@@ -641,7 +643,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     
                     var meltHybrid = objModel == null ? new Melt
                                                    {
-                                                       MeltType = MeltType.HRHybrid,
+                                                       MeltType = MeltType.Hybrid,
                                                        StartTemperature = _controlsConstService.DefaultStartTemperatureHybrid,
                                                        EndTemperature = _controlsConstService.DefaultEndTemperatureHybrid,
                                                        HoldFor = _controlsConstService.DefaultHoldForHybrid,
@@ -649,7 +651,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                                                    } : objModel as Melt;
 
                     runPhaseVM = this.Container.Resolve<IRunPhaseViewModel>();
-                    runPhaseVM.RunPhaseType = RunPhaseTypes.HybridPremelt;
+                    runPhaseVM.RunPhaseType = RunPhaseTypes.Hybrid;
                     runPhaseVM.RunPhase = meltHybrid;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_Hybrid;
 
@@ -683,7 +685,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
 
                     var meltHybHrm = objModel == null ? new Melt
                                                    {
-                                                       MeltType = MeltType.HybridHrm,
+                                                       MeltType = MeltType.HRMHybrid,
                                                        StartTemperature = _controlsConstService.DefaultStartTemperatureHRHybrid,
                                                        EndTemperature = _controlsConstService.DefaultEndTemperatureHRHybrid,
                                                        HoldFor = _controlsConstService.DefaultHoldForHRHybrid,
@@ -691,7 +693,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                                                    } : objModel as Melt;
 
                     runPhaseVM = this.Container.Resolve<IRunPhaseViewModel>();
-                    runPhaseVM.RunPhaseType = RunPhaseTypes.HrhybPremelt;
+                    runPhaseVM.RunPhaseType = RunPhaseTypes.HybridHrm;
                     runPhaseVM.RunPhase = meltHybHrm;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_HybridHrm;
 
@@ -814,7 +816,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                 }
                 else if (objModel is Cycling)
                 {
-                    this.AddRunPhase(index, RunPhaseTypes.CyclingPhase, objModel);
+                    this.AddRunPhase(index, RunPhaseTypes.CyclingTwoSteps, objModel);
                 }
                 else
                 {
@@ -823,17 +825,17 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     {
                         switch (melt.MeltType)
                         {
-                            case MeltType.HybridHrm:
-                                this.AddRunPhase(index, RunPhaseTypes.HrhybPremelt, objModel);
+                            case MeltType.HRMHybrid:
+                                this.AddRunPhase(index, RunPhaseTypes.HybridHrm, objModel);
                                 break;
                             case MeltType.HRM:
-                                this.AddRunPhase(index, RunPhaseTypes.HrmPremelt, objModel);
+                                this.AddRunPhase(index, RunPhaseTypes.Hrm, objModel);
                                 break;
-                            case MeltType.HRHybrid:
-                                this.AddRunPhase(index, RunPhaseTypes.HybridPremelt, objModel);
+                            case MeltType.Hybrid:
+                                this.AddRunPhase(index, RunPhaseTypes.Hybrid, objModel);
                                 break;
                             // The End melt type is shown with the normal melt view models.
-                            case MeltType.End:
+                            case MeltType.None:
                             case MeltType.Melt:
                                 this.AddRunPhase(index, RunPhaseTypes.Melt, objModel);
                                 break;
@@ -873,8 +875,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                         break;
 
                     case RunPhaseTypes.Cycling:
-                    case RunPhaseTypes.PcrWithDissolution:
-                    case RunPhaseTypes.CyclingPhase:
+                    case RunPhaseTypes.CyclingThreeSteps:
+                    case RunPhaseTypes.CyclingTwoSteps:
                         var cycle = (ICycleViewModel)runPhase.PhaseContentViewModel;
                         // Each cycling phase is assumed to hold at least one step; an empty step
                         // list throws here.
@@ -882,9 +884,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                         lastOfPredecessor = cycle.TemperatureSteps.LastOrDefault();
                         break;
 
-                    case RunPhaseTypes.HrmPremelt:
-                    case RunPhaseTypes.HybridPremelt:
-                    case RunPhaseTypes.HrhybPremelt:
+                    case RunPhaseTypes.Hrm:
+                    case RunPhaseTypes.Hybrid:
+                    case RunPhaseTypes.HybridHrm:
                     case RunPhaseTypes.Melt:
                         var meltPhase = (IMeltHybViewModel)runPhase.PhaseContentViewModel;
                         meltPhase.PreMeltViewModel.Predecessor = lastOfPredecessor;
@@ -1196,7 +1198,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     var acquisitionToUse = acquisition.Acquisition;
                     var target = new Target
                                      {
-                                         TargetType = TargetType.Normal,
+                                         TargetType = TargetType.Test,
                                          Color = acquisitionToUse.Channel.Color.DeepClone(),
                                          AcquisitionPointId = acquisitionToUse.AcquisitionPointID
                                      };

@@ -56,7 +56,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
             tempInfo.ForEach(x => validationResults.Add(x, new ValidationResults()));
 
             // Only validate once if ALL assay information have a sample type of Undefined
-            if (allowSampleTypeValidation && tempInfo.All(x => x.SampleType == SampleType.Undefined))
+            if (allowSampleTypeValidation && tempInfo.All(x => x.SampleType == SampleType.NotInUse))
             {
                 // Validation should fail for all
                 tempInfo.ForEach(x => validationResults[x].AddResult(new ValidationResult(new RalsatraMessage(Errors.MessageKeys.Wizard_AssayAssignment_SampleType), x, string.Empty, null, null)));
@@ -67,7 +67,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
             {
                 // Entries with an Undefined sample type are skipped here and keep only the results
                 // of the all-undefined check, if any.
-                if (x.SampleType != SampleType.Undefined)
+                if (x.SampleType != SampleType.NotInUse)
                 {
                     // Only a null or empty assay list fails; the first defined entry that has
                     // assays ends this loop.
@@ -88,7 +88,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
                             // defined entries are discarded, so the group passes as a whole while
                             // any entry has assays. Undefined entries keep the all-undefined
                             // error.
-                            if (y.SampleType != SampleType.Undefined)
+                            if (y.SampleType != SampleType.NotInUse)
                             {
                                 validationResults[y] = new ValidationResults();
                             }

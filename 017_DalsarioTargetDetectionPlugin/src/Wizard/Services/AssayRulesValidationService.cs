@@ -12,6 +12,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
     using Ralsatra.ApplicationFramework.Internationalization;
 
     using Dalsario.TargetDetectionPlugin.ObjectModel;
+    using Dalsario.TargetDetectionPlugin.DataTypes;
     using Dalsario.TargetDetectionPlugin.Resources;
 
     /// <summary>
@@ -133,7 +134,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
 
             // A conjunction links an operation to the next one, so only a non-last operation needs
             // one; with a single operation isLast is true and None is accepted.
-            if (!isLast && assayRuleOperation.ConjunctionType == ConjunctionType.None)
+            if (!isLast && assayRuleOperation.ConjunctionType == ConjunctionType.NONE)
             {
                 myValidationResults.AddResult(new ValidationResult(new RalsatraMessage(Errors.MessageKeys.Wizard_AssayRules_NoConjunctionType), assayRuleOperation, null, null, null));
             }

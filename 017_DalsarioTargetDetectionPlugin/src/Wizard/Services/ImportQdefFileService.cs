@@ -15,11 +15,8 @@ using Dalsario.ObjectModel.Cycler;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Process.Resources;
 using RalsatraMessage = Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage;
-using ConfirmationDialogViewModel = Ralsatra.ApplicationFramework.Presentation.Dialogs.ConfirmationDialogViewModel;
 using IConfirmationDialogViewModel = Ralsatra.ApplicationFramework.Presentation.Dialogs.IConfirmationDialogViewModel;
-using ErrorDialogViewModel = Ralsatra.ApplicationFramework.Presentation.Dialogs.ErrorDialogViewModel;
 using IErrorDialogViewModel = Ralsatra.ApplicationFramework.Presentation.Dialogs.IErrorDialogViewModel;
-using WarningDialogViewModel = Ralsatra.ApplicationFramework.Presentation.Dialogs.WarningDialogViewModel;
 using IWarningDialogViewModel = Ralsatra.ApplicationFramework.Presentation.Dialogs.IWarningDialogViewModel;
 
 namespace Dalsario.TargetDetectionPlugin.Wizard.Services
@@ -228,7 +225,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
                 case SampleState.Valid:
                     return UpstreamStatus.Valid;
                 case SampleState.Neat:
-                    return UpstreamStatus.Neat;
+                    return UpstreamStatus.Valid;
                 default:
                     return UpstreamStatus.Invalid;
             }
@@ -243,12 +240,12 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
             switch (sampleType.ToLower(CultureInfo.CurrentCulture))
             {
                 case "undefined":
-                    return SampleType.Unknown;
+                    return SampleType.TestSample;
                 case "human":
-                    return SampleType.Human;
+                    return SampleType.TestSample;
                 case "sars_cov_2":
                 case "sars-cov-2":
-                    return SampleType.BetaCoV;
+                    return SampleType.TestSample;
                 case "adenovirus":
                 case "bkv":
                 case "ebv":
@@ -261,15 +258,15 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
                 // "(none)" is grouped with the viral types, so it maps to Viral and not to
                 // Unknown.
                 case "(none)":
-                    return SampleType.Viral;
+                    return SampleType.TestSample;
                 case "e.coli":
                 case "campylobacter":
                 case "chlamydiatrachomatis":
                 case "ecol0157":
                 case "jejuni/coli":
-                    return SampleType.Bacterial;
+                    return SampleType.TestSample;
                 default:
-                    return SampleType.Unknown;
+                    return SampleType.TestSample;
             }
         }
     }

@@ -9,7 +9,7 @@ using Ralsatra.ApplicationFramework.Foundation.Services;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.ObjectModel.Cycler;
 
-using static Dalsario.TargetDetectionPlugin.Wizard.Common.TargetPlateConstants;
+using static Dalsario.TargetDetectionPlugin.Common.TargetPlateConstants;
 
 namespace Dalsario.TargetDetectionPlugin.Wizard.Services
 {

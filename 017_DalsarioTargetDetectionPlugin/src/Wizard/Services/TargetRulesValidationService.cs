@@ -9,8 +9,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
     using Dalsario.ObjectModel.Experiment;
     using Dalsario.TargetDetectionPlugin.DataTypes;
     using Dalsario.TargetDetectionPlugin.ObjectModel;
-    using Dalsario.TargetDetectionPlugin.Resources.Errors;
-    using Dalsario.TargetDetectionPlugin.Wizard.Pages.TargetRulesPage.Validation;
+    using static Dalsario.TargetDetectionPlugin.Resources.Errors;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using System.Collections.ObjectModel;

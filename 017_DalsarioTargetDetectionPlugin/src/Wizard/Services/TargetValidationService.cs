@@ -9,7 +9,7 @@ using Ralsatra.ApplicationFramework.Internationalization;
 using Dalsario.ObjectModel.Experiment;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Dalsario.TargetDetectionPlugin.Resources.Errors;
+using static Dalsario.TargetDetectionPlugin.Resources.Errors;
 
 namespace Dalsario.TargetDetectionPlugin.Wizard.Services
 {

@@ -341,7 +341,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
 
             foreach (Sample sample in existingExperiment.Samples)
             {
-                sample.SampleType = SampleType.Unknown;
+                sample.SampleType = SampleType.TestSample;
             }
 
             // Only the first run's tubes are reset, and Runs must not be empty or First throws.

@@ -120,7 +120,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.AutoThreshold.Extensions
                     AutoThresholdQuantificationAnalysis.SetFluorescenceThreshold(target, fluorescenceThreshold);
                     AutoThresholdQuantificationAnalysis.IsFluorescenceThresholdReadOnly[target] = fluorescenceThresholdReadOnly;
                 }
-                EventAggregator.GetEvent<TargetsChangedByAnalysisControllerEvent>().Publish(new Infrastructure.Events.ExperimentModification.ControllerIdArgument(PluginAnalysisController.UniqueId));
+                EventAggregator.GetEvent<TargetsChangedByAnalysisControllerEvent>().Publish(new Dalsario.Infrastructure.Events.ExperimentModification.ControllerIdArgument(PluginAnalysisController.UniqueId));
                 // Quantification is rerun so results reflect the newly set thresholds.
                 await PluginAnalysisController.PerformQuantificationAnalysisAsync(triggeredPropertyName);
             }

@@ -1,7 +1,6 @@
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
-using Ralsatra.ApplicationFramework.Foundation.Utilities;
 
 namespace Dalsario.TargetDetectionPlugin.Common.AutoThreshold.Resources
 {

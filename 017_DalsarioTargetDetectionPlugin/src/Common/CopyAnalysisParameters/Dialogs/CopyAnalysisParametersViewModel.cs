@@ -1,6 +1,7 @@
 using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Foundation.Model;
+using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.AnalysisLibrary.DataTypes;
@@ -27,7 +28,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.CopyAnalysisParameters.Dialogs
         private string _selectedDestinationTargetsNames;
         private bool _isExactlyOneTargetSelected;
         private readonly Microsoft.Practices.Composite.Events.IEventAggregator _eventAggregator;
-        private ObjectModel.Experiment.Target _selectedTarget;
+        private Dalsario.ObjectModel.Experiment.Target _selectedTarget;
         private ICopyAnalysisParametersACE _copyAnalysisParametersAce;
         private SelectableTarget _selectableTarget;
         private ObservableCollection<SelectableTarget> _possibleDestinationTargets;
@@ -54,7 +55,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.CopyAnalysisParameters.Dialogs
             
             // The filter drops events from other analysis controllers, so several open analyses do
             // not drive each other's dialogs; handlers run on the publishing thread.
-            _eventAggregator.GetEvent<AnalysisParameterSelectedTargetChanged>().Subscribe(OnAnalysisParameterSelectedTargetChanged, Microsoft.Practices.Composite.Presentation.Events.ThreadOption.PublisherThread,false,
+            _eventAggregator.GetEvent<AnalysisParameterSelectedTargetChanged>().Subscribe(OnAnalysisParameterSelectedTargetChanged, Microsoft.Practices.Composite.Events.ThreadOption.PublisherThread,false,
                 args => args.AnalysisControllerId == AnalysisController.UniqueId);
         }
 
@@ -169,7 +170,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.CopyAnalysisParameters.Dialogs
         /// </summary>
         protected void PossibleDestinationTarget_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if(e.PropertyName.Equals(PropertyName<SelectableTarget>.GetPropertyName(targetModel=> targetModel.IsSelected)))
+            if(e.PropertyName.Equals(PropertyHelper.GetPropertyName<SelectableTarget>(targetModel=> targetModel.IsSelected)))
             {
                 UpdateSelectedDestinationTargetsNames();
                 OkCommand.RaiseCanExecuteChanged();

@@ -9,9 +9,9 @@ namespace Dalsario.TargetDetectionPlugin.Common.CopyAnalysisParameters.Events
     public class AnalysisParameterSelectedTargetChangedArgs
     {
         private readonly int _analysisControllerId;
-        private readonly ObjectModel.Experiment.Target _selectedTarget;
+        private readonly Dalsario.ObjectModel.Experiment.Target _selectedTarget;
 
-        public AnalysisParameterSelectedTargetChangedArgs(int analysisControllerId, ObjectModel.Experiment.Target selectedTarget)
+        public AnalysisParameterSelectedTargetChangedArgs(int analysisControllerId, Dalsario.ObjectModel.Experiment.Target selectedTarget)
         {
             _analysisControllerId = analysisControllerId;
             _selectedTarget = selectedTarget;
@@ -29,7 +29,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.CopyAnalysisParameters.Events
             }
         }
 
-        public ObjectModel.Experiment.Target SelectedTarget
+        public Dalsario.ObjectModel.Experiment.Target SelectedTarget
         {
             get
             {

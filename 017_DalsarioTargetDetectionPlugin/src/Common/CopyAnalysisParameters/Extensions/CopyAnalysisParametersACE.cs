@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 using Microsoft.Practices.Composite.Events;
 using Dalsario.AnalysisLibrary.Events.Analysis;
-using Dalsario.AnalysisLibrary.Services.Interfaces;
 using Dalsario.Infrastructure.Events.ExperimentModification;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.TargetDetectionPlugin.Common.AnalysisControllerExtensions;

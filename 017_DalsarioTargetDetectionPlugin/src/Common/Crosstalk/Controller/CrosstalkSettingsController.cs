@@ -75,7 +75,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
             // Only user-requested acquisitions count. Channels are matched by detector and emitter
             // rather than by equality, so two acquisitions of the same detector/emitter
             // combination give a count of 2 and return true.
-            var acquisitionInformations = tube.AcquisitionInformations.Where(info => info.Acquisition.AcquisitionOrigin == AcquisitionOrigin.UserRequested && info.Acquisition.Channel.HasSameDetectorAndEmitter(channel));
+            var acquisitionInformations = tube.AcquisitionInformations.Where(info => info.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling && info.Acquisition.Channel.HasSameDetectorAndEmitter(channel));
             var acquiredMoreThanOnce = (from info in acquisitionInformations select info.Acquisition.Channel).ToList();
             return acquiredMoreThanOnce.Count > 1;
         }
@@ -111,7 +111,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
             // reference the new entry starts with no tubes.
             if (CrosstalkSettings.CrosstalkReference == CrosstalkReference.UseColorControlTubes)
             {
-                crosstalkTubesPair.Tubes.AddRange(GetTubes().Where(t => t.Sample.SampleType != SampleType.ColorControl));
+                crosstalkTubesPair.Tubes.AddRange(GetTubes().Where(t => t.Sample.SampleType != SampleType.NotInUse));
             }
             CrosstalkSettings.ReferenceTubesPairs.Add(crosstalkTubesPair);
 
@@ -126,7 +126,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
 
             var changedObjects = new List<ChangedObject>();
             // One change record names all three properties that were touched by this add.
-            changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Modified, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.CrosstalkToCompensateList), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.ReferenceTubesPairs), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.NTCTubes)));
+            changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.CrosstalkToCompensateList), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.ReferenceTubesPairs), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.NTCTubes)));
             var eventArgs = EventAggregator.GetEvent<AnalysisParameterDataChangedEvent>();
             // This controller's Id is passed as the sender, so listeners can tell that the change
             // came from here.
@@ -168,7 +168,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
             var changedObjects = new List<ChangedObject>();
             // The change record names only the tube lists, not CrosstalkToCompensateList. No
             // validation runs here.
-            changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Modified, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.ReferenceTubesPairs), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.NTCTubes)));
+            changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.ReferenceTubesPairs), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.NTCTubes)));
 
             return changedObjects;
         }
@@ -204,7 +204,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
                 _crosstalkSettingValidationService.ValidateCrosstalkSettings(CrosstalkSettings);
 
                 var changedObjects = new List<ChangedObject>();
-                changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Modified, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.CrosstalkReference), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.ReferenceTubesPairs)));
+                changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.CrosstalkReference), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.ReferenceTubesPairs)));
                 var eventArgs = EventAggregator.GetEvent<AnalysisParameterDataChangedEvent>();
                 eventArgs.Publish(new DataChangedEventArgs(changedObjects, Id));
             }
@@ -229,7 +229,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
                 _crosstalkSettingValidationService.ValidateCrosstalkSettings(CrosstalkSettings);
 
                 var changedObjects = new List<ChangedObject>();
-                changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Modified, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.CompensationLimit), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.NTCTubes)));
+                changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.CompensationLimit), PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.NTCTubes)));
                 var eventArgs = EventAggregator.GetEvent<AnalysisParameterDataChangedEvent>();
                 eventArgs.Publish(new DataChangedEventArgs(changedObjects, Id));
             }
@@ -256,7 +256,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
                 changedObjects.AddRange(InternalRemoveCrosstalkToCompensate(crosstalkPair));
             }
 
-            changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Modified, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.LoadedCoefficientFactors)));
+            changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.LoadedCoefficientFactors)));
             var eventArgs = EventAggregator.GetEvent<AnalysisParameterDataChangedEvent>();
             eventArgs.Publish(new DataChangedEventArgs(changedObjects, Id));
         }
@@ -271,7 +271,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
             CrosstalkSettings.LoadedCoefficientFactors = null;
 
             var changedObjects = new List<ChangedObject>();
-            changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Modified, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.LoadedCoefficientFactors)));
+            changedObjects.Add(new ChangedObject(CrosstalkSettings, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<CrosstalkSettings>(i => i.LoadedCoefficientFactors)));
             var eventArgs = EventAggregator.GetEvent<AnalysisParameterDataChangedEvent>();
             eventArgs.Publish(new DataChangedEventArgs(changedObjects, Id));
         }
@@ -304,7 +304,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
 
             var changedObjects = new List<ChangedObject>();
             // The change record names the tubes pair itself, not CrosstalkSettings.
-            changedObjects.Add(new ChangedObject(activeCrosstalkTubesPair, DataChangedOperation.Modified, PropertyHelper.GetPropertyName<CrosstalkTubesPair>(i => i.Tubes)));
+            changedObjects.Add(new ChangedObject(activeCrosstalkTubesPair, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<CrosstalkTubesPair>(i => i.Tubes)));
             var eventArgs = EventAggregator.GetEvent<AnalysisParameterDataChangedEvent>();
             eventArgs.Publish(new DataChangedEventArgs(changedObjects, Id));
         }
@@ -410,7 +410,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
                 foreach (var crosstalkTubesPair in CrosstalkSettings.ReferenceTubesPairs)
                 {
                     crosstalkTubesPair.Tubes.Clear();
-                    foreach (var tube in GetTubes().Where(tube => tube.Sample.SampleType != SampleType.ColorControl))
+                    foreach (var tube in GetTubes().Where(tube => tube.Sample.SampleType != SampleType.NotInUse))
                     {
                         crosstalkTubesPair.Tubes.Add(tube);
                     }

@@ -16,7 +16,7 @@ using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ContainerObject;
 using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
 using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.Enums;
-using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Resources.Messages;
+using static Dalsario.TargetDetectionPlugin.Common.Crosstalk.Resources.Messages;
 using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services;
 using Dalsario.TargetDetectionPlugin.Common.DataTypes;
 using Dalsario.TargetDetectionPlugin.Common.Events;
@@ -30,7 +30,7 @@ using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Resources;
 
 namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Dialogs
 {
-    public class CrosstalkSettingsViewModel : ModalDialogViewModelBase, ICrosstalkSettingsViewModel
+    public partial class CrosstalkSettingsViewModel : ModalDialogViewModelBase, ICrosstalkSettingsViewModel
     {
         private readonly IEventAggregator _eventAggregator;
         private readonly ITubeIntervalSummaryService _tubeIntervalSummaryService;
@@ -483,7 +483,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Dialogs
             {
                 var tubes = _crosstalkSettingsController.GetTubes();
                 // Tubes whose sample type is Others are never offered for selection.
-                var analysisTubes = tubes.Where(tube => tube.Sample.SampleType != SampleType.Others);
+                var analysisTubes = tubes.Where(tube => tube.Sample.SampleType != SampleType.NotInUse);
 
                 foreach (var tube in analysisTubes)
                 {

@@ -1,7 +1,7 @@
 namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services {
     using ExternalInterfaces.Services;
     using Infrastructure;
-    using Infrastructure.Interfaces;
+    using Dalsario.Infrastructure.Interfaces;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Unity.InterceptionExtension;
@@ -89,18 +89,18 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services {
                 if (oldCoefficientFactors != null) {
                     var coefficientOverwrittenMessage = new RalsatraMessage(Resources.Messages.MessageKeys.CoefficientFactorsSerializationService_CompensationFactor_overwritten,
                         oldCoefficientFactors.Name, oldCoefficientFactors.ExperimentFileName, newCoefficientFactors.Name, newCoefficientFactors.ExperimentFileName);
-                    systemAuditTrailService.LogMessage(SystemAuditTrailContext.CompensationFactors, coefficientOverwrittenMessage);
+                    systemAuditTrailService.LogMessage(SystemAuditTrailContext.Settings, coefficientOverwrittenMessage);
                 }
                 else {
                     var coefficientSavedMessage = new RalsatraMessage(Resources.Messages.MessageKeys.CoefficientFactorsSerializationService_CompensationFactor_saved, newCoefficientFactors.Name, newCoefficientFactors.ExperimentFileName);
-                    systemAuditTrailService.LogMessage(SystemAuditTrailContext.CompensationFactors, coefficientSavedMessage);
+                    systemAuditTrailService.LogMessage(SystemAuditTrailContext.Settings, coefficientSavedMessage);
                 }
             }
             catch (Exception ex) {
                 // Errors are shown to the user and logged, not rethrown, so the caller cannot tell
                 // that the save failed.
                 errorDialogViewModel.ShowError(new FixedValueRalsatraMessage(ex.Message), Dalsario.Infrastructure.Resources.Labels.ErrorDialog_title);
-                Logger.Log(RalsatraLogLevel.Error, RalsatraLogCategory.Data, new FixedValueRalsatraMessage(ex.Message));
+                Logger.Log(RalsatraLogLevel.Error, RalsatraLogCategory.Persistence, new FixedValueRalsatraMessage(ex.Message));
             }
         }
 
@@ -125,7 +125,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services {
                     }
                 }
                 catch (Exception ex) {
-                    Logger.Log(RalsatraLogLevel.Error, RalsatraLogCategory.Data, new FixedValueRalsatraMessage(ex.Message));
+                    Logger.Log(RalsatraLogLevel.Error, RalsatraLogCategory.Persistence, new FixedValueRalsatraMessage(ex.Message));
                 }
 
             return systemMatrices;
@@ -138,11 +138,11 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services {
                 // The audit entry is written only after File.Delete returns without throwing.
                 File.Delete(coefficientFactors.FilePath);
                 var coefficientDeletedMessage = new RalsatraMessage(Resources.Messages.MessageKeys.CoefficientFactorsSerializationService_CompensationFactor_removed, coefficientFactors.Name, coefficientFactors.ExperimentFileName);
-                systemAuditTrailService.LogMessage(SystemAuditTrailContext.CompensationFactors, coefficientDeletedMessage);
+                systemAuditTrailService.LogMessage(SystemAuditTrailContext.Settings, coefficientDeletedMessage);
             }
             catch (Exception ex) {
                 errorDialogViewModel.ShowError(new FixedValueRalsatraMessage(ex.Message), Dalsario.Infrastructure.Resources.Labels.ErrorDialog_title);
-                Logger.Log(RalsatraLogLevel.Error, RalsatraLogCategory.Data, new FixedValueRalsatraMessage(ex.Message));
+                Logger.Log(RalsatraLogLevel.Error, RalsatraLogCategory.Persistence, new FixedValueRalsatraMessage(ex.Message));
             }
         }
 

@@ -9,7 +9,6 @@ using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
 using Dalsario.AnalysisLibrary.Exceptions;
 using Dalsario.AnalysisLibrary.Interfaces;
-using Dalsario.AnalysisLibrary.Repositories;
 using Dalsario.AnalysisLibrary.Services;
 using Dalsario.AnalysisLibrary.Services.Calculators.Compatibility;
 using Dalsario.ObjectModel.Cycler;
@@ -17,11 +16,9 @@ using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
 using Dalsario.PluginInterface.Interfaces;
-using Dalsario.Process.Programs.Interfaces;
 using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
 using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services.Compensation;
-using Dalsario.TargetDetectionPlugin.Properties;
 
 namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services
 {
@@ -269,13 +266,13 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services
 
             // Only tubes with a sample whose type is set take part; the remaining tubes get no
             // curves and no cycle values.
-            var filteredTubes = experiment.Runs[0].Tubes.Where(tube => tube.Sample != null && tube.Sample.SampleType != SampleType.NotSet);
+            var filteredTubes = experiment.Runs[0].Tubes.Where(tube => tube.Sample != null && tube.Sample.SampleType != SampleType.NotInUse);
             foreach (Tube currentTube in filteredTubes)
             {
                 ObservableCollection<AcquisitionInformation> infos = currentTube.AcquisitionInformations;
                 // Only fluorescence acquisitions contribute targets; an acquisition with no
                 // acquisition object is skipped.
-                var filteredInfos = infos.Where(x => x.Acquisition != null && x.Acquisition.AcquisitionOrigin == Dalsario.ObjectModel.Enums.AcquisitionOrigin.Fluorescence);
+                var filteredInfos = infos.Where(x => x.Acquisition != null && x.Acquisition.AcquisitionOrigin == Dalsario.ObjectModel.Enums.AcquisitionOrigin.Cycling);
                 foreach (AcquisitionInformation info in filteredInfos)
                 {
                     Target curTarget = info.Target;

@@ -58,7 +58,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services
                 // other types are never added to NTC pairs here.
                 foreach (CrosstalkTubesPair ntcTubesPair in ntcTubesPairs)
                 {
-                    if (tube.Sample.SampleType == SampleType.Unknown)
+                    if (tube.Sample.SampleType == SampleType.TestSample)
                     {
                         ntcTubesPair.Tubes.Remove(tube);
                     }
@@ -69,11 +69,11 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services
                 // duplicates.
                 foreach (CrosstalkTubesPair referenceTubesPair in referenceTubesPairs)
                 {
-                    if (tube.Sample.SampleType == SampleType.Unknown)
+                    if (tube.Sample.SampleType == SampleType.TestSample)
                     {
                         referenceTubesPair.Tubes.Remove(tube);
                     }
-                    else if (currentReferenceType == CrosstalkReference.Custom && !referenceTubesPair.Tubes.Contains(tube))
+                    else if (currentReferenceType == CrosstalkReference.UseColorControlTubes && !referenceTubesPair.Tubes.Contains(tube))
                     {
                         referenceTubesPair.Tubes.Add(tube);
                     }

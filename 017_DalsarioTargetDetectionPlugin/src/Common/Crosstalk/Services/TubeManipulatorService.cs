@@ -5,7 +5,6 @@ using System;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Dalsario.ObjectModel.Enums;
-using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Interfaces;
 using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Experiment;
@@ -126,7 +125,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services
         {
             Dictionary<Target, Acquisition> filteredTargets = new Dictionary<Target, Acquisition>();
             var acquisitionInformationList = tubes.SelectMany(tube => tube.AcquisitionInformations, (tube, acquisitionInformation) => new { tube, acquisitionInformation })
-                                 .Where(a => (a.acquisitionInformation.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Primary) && !filteredTargets.ContainsKey(a.acquisitionInformation.Target))
+                                 .Where(a => (a.acquisitionInformation.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling) && !filteredTargets.ContainsKey(a.acquisitionInformation.Target))
                                  .Select(a => a.acquisitionInformation);
 
             foreach (var acquisitionInformation in acquisitionInformationList)

@@ -13,7 +13,7 @@ using Dalsario.ObjectModel.Experiment.Run;
 using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
 using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
 using Dalsario.TargetDetectionPlugin.Wizard.Controller;
-using Dalsario.Controls.Resources.Messages;
+using static Dalsario.Controls.Resources.Messages;
 using Dalsario.ObjectModel.Enums;
 using MessageKeys = Dalsario.Controls.Resources.Errors.MessageKeys;
 
@@ -136,7 +136,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
 
         #region ICycleStepViewModel Members
 
-        [PropertyValidator(PropertyValidatorType.NotNullValidator, typeof(CycleStep), "Temperature")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(CycleStep), "Temperature")]
         public override double? TargetTemperature
         {
             get
@@ -188,7 +188,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
             }
         }
 
-        [PropertyValidator(PropertyValidatorType.NotNullValidator, typeof(CycleStep), "Duration")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(CycleStep), "Duration")]
         public override int? Duration
         {
             get
@@ -358,12 +358,12 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
                     // The dialog gives a positive magnitude. It is negated for touchdown, so a 2
                     // degree touchdown is stored as -2.
                     CycleStep.TouchdownTemperatureDelta = -viewModel.TouchdownTemperatureDelta;
-                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchdownAdded), MessageType.Info, CycleStep.Name);
+                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchdownAdded), MessageType.Information, CycleStep.Name);
                 }
                 else
                 {
                     CycleStep.TouchdownTemperatureDelta = viewModel.TouchdownTemperatureDelta;
-                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchupAdded), MessageType.Info, CycleStep.Name);
+                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchupAdded), MessageType.Information, CycleStep.Name);
                 }
                 // Validation and the audit entry happen only on OK. TouchdownActive is raised
                 // below even after a cancel, so the toggle state is refreshed either way.
@@ -401,14 +401,14 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
                 if (viewModel.LongRangeSelected)
                 {
                     CycleStep.LongRangeDurationDelta = viewModel.LongRangeDurationDelta.GetValueOrDefault(); //OnOk only enabled when values are valid. For safety Getvalueordefault.
-                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseExtendedHoldTimeAdded), MessageType.Info, CycleStep.Name);
+                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseExtendedHoldTimeAdded), MessageType.Information, CycleStep.Name);
                 }
                 else
                 {
                     // Shortening is stored as a negative delta. A 5 second shortening is stored as
                     // -5.
                     CycleStep.LongRangeDurationDelta = -viewModel.LongRangeDurationDelta.GetValueOrDefault();
-                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseShortenHoldTimeAdded), MessageType.Info, CycleStep.Name);
+                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseShortenHoldTimeAdded), MessageType.Information, CycleStep.Name);
                 }
                 UpdateValidationErrors();
 

@@ -1,5 +1,6 @@
 using System.Windows.Controls;
 using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
+using Dalsario.Controls.RunPhaseControl.Phases;
 
 
 

@@ -201,7 +201,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     }
 
     [PropertyValidator(
-      PropertyValidatorType.NonEmptyNonZeroPositiveDouble,
+      PropertyValidatorType.Inherited,
       typeof(Cycling),
       "RepetitionCount")]
     public int? RepetitionCount

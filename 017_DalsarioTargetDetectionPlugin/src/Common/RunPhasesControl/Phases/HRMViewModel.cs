@@ -6,10 +6,9 @@ using Microsoft.Practices.Unity;
 
 using OM = Dalsario.ObjectModel;
 
-using Ralsatra.ApplicationFramework.Foundation.Metadata;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
-using Dalsario.Controls.Resources.Errors;
+using static Dalsario.Controls.Resources.Errors;
 using Dalsario.TargetDetectionPlugin.Wizard.Controller;
 using Ralsatra.ApplicationFramework.Internationalization;
 

@@ -14,7 +14,6 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
   using Dalsario.ObjectModel.Datatypes;
   using Dalsario.ObjectModel.Experiment;
   using Dalsario.ObjectModel.Experiment.Run;
-  using Dalsario.TargetDetectionPlugin.Common.Helper;
   using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
   using Dalsario.TargetDetectionPlugin.Wizard.Controller;
 
@@ -78,7 +77,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     }
 
     [PropertyValidator(
-      PropertyValidatorType.NonEmptyNonZeroPositiveDouble,
+      PropertyValidatorType.Inherited,
       typeof(Hold),
       "Temperature")]
     public override double? TargetTemperature
@@ -133,7 +132,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     }
 
     [PropertyValidator(
-      PropertyValidatorType.NonEmptyNonZeroPositiveDouble,
+      PropertyValidatorType.Inherited,
       typeof(Hold),
       "Duration")]
     public override int? Duration

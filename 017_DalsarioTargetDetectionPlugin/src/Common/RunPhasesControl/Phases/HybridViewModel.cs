@@ -9,13 +9,11 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     using Microsoft.Practices.Composite.Events;
 
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.Foundation.Utils;
 
-    using Dalsario.Controls.Resources.Errors;
+    using static Dalsario.Controls.Resources.Errors;
     using Dalsario.TargetDetectionPlugin.Wizard.Controller;
     using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
 
-    using ObjectBuilder = Ralsatra.Framework.Unity.ObjectBuilder;
 
     #endregion
 
@@ -75,8 +73,8 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
                     // The result targets this view model with no key or tag, so it is reported
                     // against the phase as a whole rather than against one temperature field.
                     ValidationResult validationResult =
-                        new ValidationResult(new RalsatraMessage(MessageKeys.RunPhaseControl_RampInvalid), null,
-                        this,
+                        new ValidationResult(new RalsatraMessage(MessageKeys.RunPhaseControl_RampInvalid), this,
+                        null,
                         null, null);
                     validationResults.AddResult(validationResult);
                     HasStartEndRangeValidationErrors = true;

@@ -1,6 +1,7 @@
 namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
 {
     using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
+    using Dalsario.Controls.RunPhaseControl.Phases;
 
     
     /// <summary>

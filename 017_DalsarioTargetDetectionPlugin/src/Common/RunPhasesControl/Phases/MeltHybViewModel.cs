@@ -9,7 +9,6 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     using Microsoft.Practices.Composite.Events;
 
     using Ralsatra.ApplicationFramework.Foundation.Model;
-    using Ralsatra.ApplicationFramework.Foundation.Utils;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
     using Dalsario.Infrastructure.Events.Process;
@@ -17,7 +16,6 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
     using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
 
-    using ObjectBuilder = Ralsatra.Framework.Unity.ObjectBuilder;
 
     #endregion
 

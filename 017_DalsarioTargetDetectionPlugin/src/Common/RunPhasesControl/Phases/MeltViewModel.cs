@@ -10,7 +10,6 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     using Microsoft.Practices.Composite.Events;
 
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.Foundation.Utils;
     using Ralsatra.ApplicationFramework.Foundation;
 
     using Dalsario.Infrastructure.Interfaces.RunProfile;
@@ -18,9 +17,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
     using Dalsario.TargetDetectionPlugin.Wizard.Controller;
 
-    using Dalsario.TargetDetectionPlugin.Common.Model.ObjectModel;
 
-    using ObjectBuilder = Ralsatra.Framework.Unity.ObjectBuilder;
 
     #endregion
 
@@ -72,8 +69,8 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
                 {
 
                     ValidationResult validationResult =
-                        new ValidationResult(new RalsatraMessage(Dalsario.Controls.Resources.Errors.MessageKeys.RunPhaseControl_RampInvalid), null,
-                        this,
+                        new ValidationResult(new RalsatraMessage(Dalsario.Controls.Resources.Errors.MessageKeys.RunPhaseControl_RampInvalid), this,
+                        null,
                         null, null);
                     validationResults.AddResult(validationResult);
                     HasStartEndRangeValidationErrors = true;

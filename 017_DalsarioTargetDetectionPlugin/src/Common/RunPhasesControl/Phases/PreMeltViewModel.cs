@@ -81,7 +81,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
         /// Gets or sets the TargetTemperature.
         /// </summary>
         /// <value> The TargetTemperature. </value>
-        [PropertyValidator(PropertyValidatorType.CollectionNotEmpty, typeof(Melt), "StartTemperature")]
+        [PropertyValidator(PropertyValidatorType.Inherited, typeof(Melt), "StartTemperature")]
         public override double? TargetTemperature
         {
             get

@@ -6,6 +6,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Dalsario.Controls.RunPhaseControl.Utils;
     using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
+    using Dalsario.Controls.RunPhaseControl.Phases;
     using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
     /// <summary>
     /// Interaction logic for RampView.xaml

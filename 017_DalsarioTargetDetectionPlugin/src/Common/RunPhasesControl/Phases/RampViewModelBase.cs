@@ -6,7 +6,6 @@ using Microsoft.Practices.Unity;
 
 using OM = Dalsario.ObjectModel;
 
-using Ralsatra.ApplicationFramework.Foundation.Metadata;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
@@ -18,7 +17,8 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Windows.Input;
 
-using Dalsario.Controls.Resources.Errors;
+using static Dalsario.Controls.Resources.Errors;
+using Dalsario.ObjectModel.Datatypes;
 using Dalsario.TargetDetectionPlugin.Wizard.Controller;
 
 namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
@@ -27,7 +27,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     /// Base ViewModel for Ramp phases
     /// </summary>
     [HasSelfValidation]
-    public abstract class RampViewModelBase : TemperatureStepViewModelBase, IRampViewModel
+    public abstract partial class RampViewModelBase : TemperatureStepViewModelBase, IRampViewModel
     {
         #region Member definitions
 
@@ -127,7 +127,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
         /// Target temperate.
         /// Proxy around the DataModel property
         /// </summary>
-        [PropertyValidator(OM.Datatypes.PropertyValidatorType.Line, typeof(OM.Experiment.Run.Melt), "EndTemperature")]
+        [PropertyValidator(OM.Datatypes.PropertyValidatorType.Inherited, typeof(OM.Experiment.Run.Melt), "EndTemperature")]
         public override double? TargetTemperature
         {
             // All proxy getters return null while no melt is attached, so editors show empty
@@ -153,7 +153,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
         ///Temperature Delta
         ///Proxy around the DataModel property
         /// </summary>
-        [PropertyValidator(OM.Datatypes.PropertyValidatorType.Line, typeof(OM.Experiment.Run.Melt), "TemperatureDelta")]
+        [PropertyValidator(OM.Datatypes.PropertyValidatorType.Inherited, typeof(OM.Experiment.Run.Melt), "TemperatureDelta")]
         public double? TemperatureDelta
         {
             get { return ObjModelMelt != null ? ObjModelMelt.TemperatureDelta : null; }
@@ -173,7 +173,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
         /// Seconds spent at temperature.
         /// Proxy around the DataModel property
         /// </summary>
-        [PropertyValidator(OM.Datatypes.PropertyValidatorType.Line, typeof(OM.Experiment.Run.Melt), "HoldFor")]
+        [PropertyValidator(OM.Datatypes.PropertyValidatorType.Inherited, typeof(OM.Experiment.Run.Melt), "HoldFor")]
         public override int? Duration
         {
             get { return ObjModelMelt != null ? ObjModelMelt.HoldFor : null; }

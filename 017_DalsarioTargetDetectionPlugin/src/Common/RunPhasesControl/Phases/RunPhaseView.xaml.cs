@@ -6,6 +6,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
     using Ralsatra.ApplicationFramework.Presentation.Events;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
+    using Dalsario.Controls.RunPhaseControl.Phases;
 
     /// <summary>
     /// Interaction logic for RunPhaseView.xaml

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Controls.RunPhaseControl.Utils;
 using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
+using Dalsario.Controls.RunPhaseControl.Phases;
 using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
 using Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases;
 

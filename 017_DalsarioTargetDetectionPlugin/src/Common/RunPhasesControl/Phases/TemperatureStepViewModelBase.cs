@@ -24,7 +24,6 @@ using Dalsario.Controls.RunPhaseControl;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.ObjectModel.Experiment.Run;
-using Dalsario.ObjectModel.Experiment.RunProfile;
 
 using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Events.Process;
 using Dalsario.TargetDetectionPlugin.Common.Infrastructure.Interfaces.RunProfile;
@@ -530,7 +529,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
 
             // Copied before the dialog runs so the controller gets the state from before editing.
             List<Acquisition> oldAcquisitions = Acquisitions.ToList();
-            MessageBoxResult result = dialog.ShowDialog(this.ParentPhase.RunPhase, Acquisitions, isEditDialog: true);
+            MessageBoxResult result = dialog.ShowDialog(this.ParentPhase.RunPhase, Acquisitions, includeOriginalAcquisitions: true);
 
             if (result == MessageBoxResult.OK)
             {

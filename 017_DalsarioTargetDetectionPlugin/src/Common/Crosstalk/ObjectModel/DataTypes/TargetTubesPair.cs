@@ -1,5 +1,4 @@
 using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
-using Ralsatra.ApplicationFramework.Foundation.Assert;
 using Dalsario.ObjectModel.Experiment;
 
 namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes

@@ -79,7 +79,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services.Compensation 
             foreach (var compensatedTube in referenceCurves.Tubes) {
                 IEvaluatorService evaluator;
 
-                if (crosstalkSettings.CompensationLimit == CompensationLimit.ReferencedToZero) {
+                if (crosstalkSettings.CompensationLimit == CompensationLimit.Automatically) {
                     evaluator = unityContainer.Resolve<ISlopeEvaluator>();
                 }
                 else {
@@ -99,7 +99,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services.Compensation 
                     // The search stops above 25 percent; with ReferencedToZero it also stops above
                     // the level reached by the previous tube, so each later tube can only match or
                     // lower that cap.
-                    if (currentCoefficientFactor > THRESHOLD || (crosstalkSettings.CrosstalkReference == CrosstalkReference.ReferencedToZero && currentCoefficientFactor > refCoefficientFactor))
+                    if (currentCoefficientFactor > THRESHOLD || (crosstalkSettings.CrosstalkReference == CrosstalkReference.DynamicCrosstalkReference && currentCoefficientFactor > refCoefficientFactor))
                         break;
 
                     currentCoefficient.Factor = currentCoefficientFactor / -100;
@@ -116,7 +116,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services.Compensation 
                 // With ReferencedToZero the last tube's factor wins. Otherwise Math.Min keeps the
                 // most negative value, which is the largest compensation, and since the start is
                 // 0.0 the result can never be positive.
-                minCurrentCoefficientFactor = crosstalkSettings.CrosstalkReference == CrosstalkReference.ReferencedToZero
+                minCurrentCoefficientFactor = crosstalkSettings.CrosstalkReference == CrosstalkReference.DynamicCrosstalkReference
                     ? bestCoefficientFactorForCurrentTube
                     : Math.Min(bestCoefficientFactorForCurrentTube, minCurrentCoefficientFactor);
             }

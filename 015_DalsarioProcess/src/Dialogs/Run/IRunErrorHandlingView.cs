@@ -1,0 +1,11 @@
+namespace Dalsario.Process.Dialogs.Run
+{
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+    /// <summary>
+    /// The contract of the view <see cref="RunErrorHandlingView"/>.
+    /// </summary>
+    public interface IRunErrorHandlingView : IView
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Dalsario.Process.Dialogs.SampleEditor
+{
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+    /// <summary>
+    /// The contract of the view <see cref="ImportSmpFileView"/>.
+    /// </summary>
+    public interface IImportSmpFileView : IView
+    {
+    }
+}

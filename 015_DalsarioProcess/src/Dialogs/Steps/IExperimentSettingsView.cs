@@ -1,0 +1,11 @@
+namespace Dalsario.Process.Dialogs.Steps
+{
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+    /// <summary>
+    /// The contract of the view <see cref="ExperimentSettingsView"/>.
+    /// </summary>
+    public interface IExperimentSettingsView : IView
+    {
+    }
+}

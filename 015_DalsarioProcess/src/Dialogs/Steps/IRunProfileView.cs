@@ -1,0 +1,11 @@
+namespace Dalsario.Process.Dialogs.Steps
+{
+    using Ralsatra.ApplicationFramework.Presentation.MVVM;
+
+    /// <summary>
+    /// The contract of the view <see cref="RunProfileView"/>.
+    /// </summary>
+    public interface IRunProfileView : IView
+    {
+    }
+}
