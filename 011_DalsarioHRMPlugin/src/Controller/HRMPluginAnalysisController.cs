@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Unity;
 using Microsoft.Reporting.WinForms;
-using Ralsatra.ApplicationFramework.Foundation.DataValidation;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Dalsario.AnalysisLibrary.DataTypes;
@@ -34,6 +33,9 @@ using Dalsario.ObjectModel.Enums;
 using System.Xml.Linq;
 using Dalsario.ObjectModel.Experiment;
 using Dalsario.Infrastructure.Events.ExperimentModification;
+using IConstantsService = Dalsario.AnalysisLibrary.Resources.IConstantsService;
+using Errors = Dalsario.AnalysisLibrary.Resources.Errors;
+using Labels = Dalsario.HRMPlugin.Resources.Labels;
 
 namespace Dalsario.HRMPlugin.Controller
 {
@@ -182,7 +184,7 @@ namespace Dalsario.HRMPlugin.Controller
 			var filteredTargetList = this.GetFilteredTargets();
 			switch (arg.Action)
 			{
-				case TargetCollectionChangedAction.Added:
+				case TargetCollectionChangedAction.Add:
 					{
 						// Regions and confidence limits are only created once the run has finished
 						// with enough fluorescence. Before that, only genotypes are added.
@@ -194,7 +196,7 @@ namespace Dalsario.HRMPlugin.Controller
 					}
 					break;
 
-				case TargetCollectionChangedAction.Removed:
+				case TargetCollectionChangedAction.Remove:
 					{
 						// Stale genotype groups are removed first, then any target still in the
 						// list without a group gets the three default genotypes.
@@ -207,7 +209,7 @@ namespace Dalsario.HRMPlugin.Controller
 					}
 					break;
 
-                case TargetCollectionChangedAction.Replaced:
+                case TargetCollectionChangedAction.Replace:
                     {
                         // A replaced target changes only the mapping. Groups and fluorescences are
                         // left as they are.
@@ -272,7 +274,7 @@ namespace Dalsario.HRMPlugin.Controller
 			{
 				var changedObject = new List<ChangedObject>
 				                    {
-				                        new ChangedObject(this.Analysis, DataChangedOperation.PropertyChange, this.IsAnalysisValidPropertyName, null)
+				                        new ChangedObject(this.Analysis, DataChangedOperation.Updated, this.IsAnalysisValidPropertyName, null)
 				                    };
 
 				this.EventAggregator.GetEvent<AnalysisParameterDataChangedEvent>().Publish(new DataChangedEventArgs(changedObject, this.UniqueId));
@@ -358,7 +360,7 @@ namespace Dalsario.HRMPlugin.Controller
 				constantsService,
 				logger,
 				mappedTargetService,
-				AcquisitionOrigin.Hrm,
+				AcquisitionOrigin.HRM,
 				assignedTargetsService,
                 normalizationSettingsValidationService)
 		{
@@ -402,14 +404,14 @@ namespace Dalsario.HRMPlugin.Controller
 					}
 					break;
 
-				case ReportType.Quantity:
+				case ReportType.Standard:
 					{
 						var quantityReport = Encoding.UTF8.GetString(ResourceTemplates.DetailedReport);
 						analysisReportConfig = new Tuple<string, string>(ReportNames.HrmQuantityReportId, service.TranslateReport(quantityReport, SubReportTranslation.ResourceManager).ToString());
 					}
 					break;
 
-				case ReportType.Quality:
+				case ReportType.Short:
 					{
 						var qualityReport = Encoding.UTF8.GetString(ResourceTemplates.DetailedReport);
 						analysisReportConfig = new Tuple<string, string>(ReportNames.HrmQualityReportId, service.TranslateReport(qualityReport, SubReportTranslation.ResourceManager).ToString());
@@ -694,7 +696,7 @@ namespace Dalsario.HRMPlugin.Controller
             var curves = new Dictionary<Target, ObservableCollection<CurveData>>();
             // Only the first run is used. Tubes count only when they are selected, valid and not
             // closed-tube samples.
-            var tubes = this.Experiment.Runs[0].Tubes.Where(t => t.IsSelected && t.IsValid() && !(t.Sample.SampleType == SampleType.ClosedTube));
+            var tubes = this.Experiment.Runs[0].Tubes.Where(t => t.IsSelected && t.IsValid() && !(t.Sample.SampleType == SampleType.NotInUse));
 
             this.FillCurvesPerTargetCollection(tubes, curves);
 
@@ -789,7 +791,7 @@ namespace Dalsario.HRMPlugin.Controller
 			}
 
 			var functionChangedObjects = new List<ChangedObject>();
-			var retChangedObject = new ChangedObject(genotype, DataChangedOperation.PropertyChange, PropertyHelper.GetPropertyName<Genotype>(t => t.Tubes));
+			var retChangedObject = new ChangedObject(genotype, DataChangedOperation.Updated, PropertyHelper.GetPropertyName<Genotype>(t => t.Tubes));
 			functionChangedObjects.Add(retChangedObject);
 
 			this.EventAggregator.GetEvent<GenotypeTubesChangedEvent>().Publish(new GenotypeTubesChangedEventArgs(functionChangedObjects, this.UniqueId));
@@ -881,7 +883,7 @@ namespace Dalsario.HRMPlugin.Controller
 
 			var functionChangedObjects = new List<ChangedObject>
 			                             {
-			                                 new ChangedObject(normalizationRegion, DataChangedOperation.PropertyChange, propInfo.Name)
+			                                 new ChangedObject(normalizationRegion, DataChangedOperation.Updated, propInfo.Name)
 			                             };
 			this.UpdateIsAnalysisValid();
 			this.EventAggregator.GetEvent<AnalysisParameterDataChangedEvent>().Publish(new DataChangedEventArgs(functionChangedObjects, this.UniqueId));

@@ -2,7 +2,7 @@ namespace Dalsario.HRMPlugin.DataTypes
 {
     using System.Collections.ObjectModel;
     using System.Linq;
-    using Controls.CurveControl.CurveHelper;
+    using Dalsario.Controls.CurveControl.CurveHelper;
     using ObjectModel;
     
     public class GenotypeCurveData

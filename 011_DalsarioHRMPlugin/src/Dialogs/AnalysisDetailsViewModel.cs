@@ -4,8 +4,6 @@ using System.ComponentModel;
 using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
-using Ralsatra.ApplicationFramework.Foundation.Diagnostics;
-using AnalysisController = Dalsario.Controller.AnalysisController;
 using Dalsario.HRMPlugin.DataTypes;
 using Dalsario.HRMPlugin.Controller;
 using Dalsario.AnalysisLibrary.Services;
@@ -121,7 +119,7 @@ namespace Dalsario.HRMPlugin.Dialogs
             // Prepare may be requested more than once. Without this guard a second call would
             // resolve a new set of child view models and drop the prepared ones without releasing
             // them.
-            if (IsPrepared)
+            if (this.State == ViewModelState.Prepared || this.State == ViewModelState.Active)
             {
                 return;
             }

@@ -5,7 +5,7 @@ namespace Dalsario.HRMPlugin.Dialogs
 
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
-    using Dalsario.Common.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
     /// <summary>
     /// UI: advantage of unit tests compared to efforts is too small

@@ -51,7 +51,7 @@ namespace Dalsario.HRMPlugin.Dialogs
         /// </summary>
         protected override void OnPrepare()
         {
-            if (isDisposed)
+            if (this.State == ViewModelState.Disposed)
             {
                 return;
             }
@@ -81,7 +81,7 @@ namespace Dalsario.HRMPlugin.Dialogs
 
         protected override void OnActivate()
         {
-            if (isDisposed)
+            if (this.State == ViewModelState.Disposed)
             {
                 return;
             }
@@ -167,7 +167,7 @@ namespace Dalsario.HRMPlugin.Dialogs
             {
                 // Reassigning the same item is a no-op, so no deactivate/activate pair or change
                 // notification is raised.
-                if (isDisposed || selectedViewModel == value)
+                if (this.State == ViewModelState.Disposed || selectedViewModel == value)
                 {
                     return;
                 }
@@ -175,13 +175,13 @@ namespace Dalsario.HRMPlugin.Dialogs
                 // Deactivation of the old item happens before the new one is activated, so at most
                 // one selected item is active at a time.
                 if (selectedViewModel != null &&
-                    selectedViewModel.State == ViewModelState.Activated)
+                    selectedViewModel.State == ViewModelState.Active)
                 {
                     selectedViewModel.Deactivate();
                 }
                 selectedViewModel = value;
                 if (selectedViewModel != null &&
-                    selectedViewModel.State != ViewModelState.Activated)
+                    selectedViewModel.State != ViewModelState.Active)
                 {
                     selectedViewModel.Activate();
                 }

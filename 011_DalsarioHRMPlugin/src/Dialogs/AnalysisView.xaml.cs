@@ -1,8 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
-using Ralsatra.ApplicationFramework.Presentation.Converters.EnumToVisibilityConverter;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Common.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.Common.Services;
 using Dalsario.HRMPlugin.DataTypes;
 

@@ -5,23 +5,20 @@ using System.Windows.Threading;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.Unity;
-using Ralsatra.ApplicationFramework.Foundation.Extensions;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs.Wizard;
 using Dalsario.AnalysisLibrary.Events.Analysis;
 using Dalsario.Common;
 using Dalsario.Common.Events;
 using Dalsario.Common.Extensions;
-using Dalsario.Controls.Dialogs;
-using Dalsario.Controls.Helpers;
 using Dalsario.HRMPlugin.Controller;
+using Dalsario.HRMPlugin.Events;
 using Dalsario.HRMPlugin.ObjectModel.Enums;
 using Dalsario.HRMPlugin.Resources;
 using Dalsario.Infrastructure.Events.ExperimentModification;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.ObjectModel.Enums;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.ObjectModel.Helper;
 
 namespace Dalsario.HRMPlugin.Dialogs
 {
@@ -292,7 +289,7 @@ namespace Dalsario.HRMPlugin.Dialogs
         /// <value><c>true</c> if any of the tubes are defined to be used; otherwise, <c>false</c>.</value>
         public bool AnyTubeInUse
         {
-            get { return this.AnalysisController.Experiment.Runs[0].Tubes.Any(x => x.Sample.SampleType != SampleType.Unused); }
+            get { return this.AnalysisController.Experiment.Runs[0].Tubes.Any(x => x.Sample.SampleType != SampleType.NotInUse); }
         }
 
         public bool TargetsDefined

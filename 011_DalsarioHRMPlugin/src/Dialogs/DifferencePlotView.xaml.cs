@@ -8,8 +8,8 @@ namespace Dalsario.HRMPlugin.Dialogs
   using System.Windows.Controls.Primitives;
   using Controls;
   using Ralsatra.ApplicationFramework.Presentation.MVVM;
-  using Dalsario.Common.CustomAttributes;
-  using Dalsario.Common.Extensions;
+  using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
+  using Dalsario.TargetDetectionPlugin.Common.Extensions;
 
   /// <summary>
   /// Interaction logic for DifferencePlotView.xaml

@@ -18,7 +18,6 @@ using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.Events.Analysis;
 using Dalsario.AnalysisLibrary.Resources;
-using Dalsario.AnalysisLibrary.Resources.Commands;
 using Dalsario.AnalysisLibrary.Utils;
 using Dalsario.Common.DataTypes;
 using Dalsario.Common.Events;
@@ -74,7 +73,7 @@ namespace Dalsario.HRMPlugin.Dialogs
             : base(container, analysisController)
         {
             CreateLocalCommands();
-            DisplayName = Labels.GraphSelector_DiffPlot;
+            DisplayName = Dalsario.HRMPlugin.Resources.Labels.CurveTypes_HRMDiffData;
             this.eventAggregator = eventAggregator;
             this.constantsService = constantsService;
             this.genotypeGroupsService = genotypeGroupsService;
@@ -738,7 +737,7 @@ namespace Dalsario.HRMPlugin.Dialogs
                         {
                             // A curve is shown only when its tube is selected and has a sample
                             // type other than None. Curves are matched to tubes by position.
-                            var curveDataList = genotypeCurveData.CurveData.Where(curveData => tube.Sample.SampleType != SampleType.None && tube.IsSelected && curveData.TubePosition == tube.Position).ToList();
+                            var curveDataList = genotypeCurveData.CurveData.Where(curveData => tube.Sample.SampleType != SampleType.NotInUse && tube.IsSelected && curveData.TubePosition == tube.Position).ToList();
                             // The check against tempDisplayCurveData keeps one entry per curve
                             // when more than one tube shares a position. The lambda body runs
                             // through AsParallel, and tempDisplayCurveData is added to from that
@@ -806,7 +805,7 @@ namespace Dalsario.HRMPlugin.Dialogs
             if (SelectedGenotype != null)
             {
                 int currentIndex = SelectableGenotypes.IndexOf(SelectedGenotype);
-                int movement = backOrNextAction == BackAndNext.Previous ? -1 : 1;
+                int movement = backOrNextAction == BackAndNext.Back ? -1 : 1;
                 // Wraps in both directions: adding Count before the modulo keeps the index
                 // non-negative. For example, with 4 genotypes, Previous from index 0 gives (0 - 1
                 // + 4) % 4 = 3.
@@ -816,7 +815,7 @@ namespace Dalsario.HRMPlugin.Dialogs
             {
                 // With nothing selected, Next starts at the first genotype and Previous at the
                 // last. This relies on CanExecute to guarantee the list is not empty.
-                index = backOrNextAction == BackAndNext.Previous ? SelectableGenotypes.Count - 1 : 0;
+                index = backOrNextAction == BackAndNext.Back ? SelectableGenotypes.Count - 1 : 0;
             }
 
             SelectedGenotype = SelectableGenotypes.ElementAt(index);

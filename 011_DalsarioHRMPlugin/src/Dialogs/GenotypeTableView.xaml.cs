@@ -4,9 +4,8 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Common.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.HRMPlugin.ObjectModel;
-using Dalsario.HRMPlugin.ViewModels;
 
 namespace Dalsario.HRMPlugin.Dialogs
 {

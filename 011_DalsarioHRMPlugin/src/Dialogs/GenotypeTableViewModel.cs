@@ -10,7 +10,6 @@ using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 using Ralsatra.ApplicationFramework.Foundation.Utility;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.AnalysisLibrary.ObjectModel.Analyses;
 using Dalsario.Common.Events;
 using Dalsario.HRMPlugin.Controller;
 using Dalsario.HRMPlugin.ContainerObject;
@@ -21,10 +20,11 @@ using Dalsario.HRMPlugin.Services;
 using Dalsario.Infrastructure.Events.ExperimentModification;
 using Dalsario.ObjectModel.Experiment;
 using Xceed.Wpf.Toolkit;
+using ConstantValues = Dalsario.Infrastructure.Resources.ConstantValues;
 
 namespace Dalsario.HRMPlugin.Dialogs
 {
-    public class GenotypeTableViewModel : ViewModelBase, IGenotypeTableViewModel
+    public partial class GenotypeTableViewModel : ViewModelBase, IGenotypeTableViewModel
     {
         #region constants
         private const int MaxGenotypeConst = 10;
@@ -143,7 +143,7 @@ namespace Dalsario.HRMPlugin.Dialogs
                 // raise GenotypeChangedEvent or refresh analysis validity.
                 if (args.PropertyName.Equals(PropertyHelper.GetPropertyName<Genotype>(g => g.Name)))
                 {
-                    RaiseGenotypeChangedEvent(sender as Genotype, DataChangedOperation.Changed);
+                    RaiseGenotypeChangedEvent(sender as Genotype, DataChangedOperation.Updated);
                     _HRMPluginAnalysisController.UpdateIsAnalysisValid();
                     OnPropertyChanged(PropertyHelper.GetPropertyName<GenotypeTableViewModel>(t => AllGenotypes));
                 }
@@ -166,7 +166,7 @@ namespace Dalsario.HRMPlugin.Dialogs
                 ObservableCollection<Tube> runTubes = _HRMPluginAnalysisController.Experiment.Runs[0].Tubes;
                 // Ladder samples are left out, and only tubes that acquired the selected target
                 // are offered.
-                IEnumerable<Tube> tubesWithSelectedTarget = runTubes.Where(t => t.Sample.SampleType != SampleType.LadderOptical && (t.AcquisitionInformations.Any(a => a.Target.Equals(_selectedTarget))));
+                IEnumerable<Tube> tubesWithSelectedTarget = runTubes.Where(t => t.Sample.SampleType != SampleType.NotInUse && (t.AcquisitionInformations.Any(a => a.Target.Equals(_selectedTarget))));
                 foreach (Tube currentTube in tubesWithSelectedTarget)
                 {
                     TubeComboContainer tubeComboContainer = new TubeComboContainer(_HRMPluginAnalysisController, genotype, currentTube, !allTubes.Contains(currentTube));
@@ -368,7 +368,7 @@ namespace Dalsario.HRMPlugin.Dialogs
 
             // The removal is announced only after the group and the bound properties are updated.
             // This way, listeners reading the group see the genotype already gone.
-            RaiseGenotypeChangedEvent(genotype, DataChangedOperation.Removed);
+            RaiseGenotypeChangedEvent(genotype, DataChangedOperation.Deleted);
             // Removing a genotype can drop the count below the maximum, which can enable Add
             // again.
             AddNewGenotypeCommand.RaiseCanExecuteChanged();

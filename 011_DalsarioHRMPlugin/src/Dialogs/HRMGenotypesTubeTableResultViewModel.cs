@@ -221,7 +221,7 @@ namespace Dalsario.HRMPlugin.Dialogs
         {
             foreach (var info in obj.DataChangedObjects)
             {
-                if (info.Operation == DataChangedOperation.Removed)
+                if (info.Operation == DataChangedOperation.Deleted)
                 {
                     var genotype = obj.DataChangedObjects[0].Entity as Dalsario.HRMPlugin.ObjectModel.Genotype;
                     if (genotype == null) continue;
@@ -264,7 +264,7 @@ namespace Dalsario.HRMPlugin.Dialogs
             SubscribeForTubeChanges();
             _eventAggregator.GetEvent<AnalysisFinishedEvent>().Subscribe(OnAnalysisFinised);
             _eventAggregator.GetEvent<Events.GenotypeChangedEvent>().Subscribe(OnGenotypeChanges,
-                Microsoft.Practices.Composite.Presentation.Events.ThreadOption.UIThread, false, args => args.ControllerId == _analysisController.UniqueId);
+                ThreadOption.UIThread, false, args => args.ControllerId == _analysisController.UniqueId);
         }
 
         protected override void OnDeactivate()

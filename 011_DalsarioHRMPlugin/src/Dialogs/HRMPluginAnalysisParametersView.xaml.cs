@@ -1,4 +1,4 @@
-using Dalsario.Common.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.Theme;
 using System.CodeDom.Compiler;

@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Dalsario.AnalysisLibrary.Resources;
-using Dalsario.Common.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.HRMPlugin.Controls;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Infrastructure.Utility;

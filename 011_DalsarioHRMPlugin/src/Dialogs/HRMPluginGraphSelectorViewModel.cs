@@ -32,10 +32,14 @@ using Dalsario.Infrastructure.Events.ExperimentModification;
 using Dalsario.Infrastructure.Events.Process;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.ObjectModel.Experiment;
+using GraphSelectionChangedEventArgs = Dalsario.HRMPlugin.Events.GraphSelectionChangedEventArgs;
+using GraphSelectionChangedEvent = Dalsario.HRMPlugin.Events.GraphSelectionChangedEvent;
+using GraphSelectedDataChangedEvent = Dalsario.HRMPlugin.Events.GraphSelectedDataChangedEvent;
+using GraphSelectedDataChangedEventArguments = Dalsario.HRMPlugin.Events.GraphSelectedDataChangedEventArguments;
 
 namespace Dalsario.HRMPlugin.Dialogs
 {
-    public class HRMPluginGraphSelectorViewModel : ControlledViewModel<IHRMPluginAnalysisController>, IHRMPluginGraphSelectorViewModel
+    public partial class HRMPluginGraphSelectorViewModel : ControlledViewModel<IHRMPluginAnalysisController>, IHRMPluginGraphSelectorViewModel
     {
         private readonly Dictionary<string, Dictionary<Target, ObservableCollection<CurveData>>> curveDataPerCurveTypePerTarget;
 
@@ -782,7 +786,7 @@ namespace Dalsario.HRMPlugin.Dialogs
 
             this.UpdateAllCurves();
 
-            if (this.YScale == ScaleRepresentation.Default)
+            if (this.YScale == ScaleRepresentation.None)
             {
                 this.YScale = ScaleRepresentation.Linear;
             }
@@ -997,7 +1001,7 @@ namespace Dalsario.HRMPlugin.Dialogs
                                     (from curveData in
                                          this.curveDataPerCurveTypePerTarget[this.SelectedCurveType.CurveType.Key][
                                              this.SelectedTarget]
-                                     where tube.Sample.SampleType != SampleType.None && tube.IsSelected
+                                     where tube.Sample.SampleType != SampleType.NotInUse && tube.IsSelected
                                            && curveData.TubePosition == tube.Position
                                      select curveData).ToList();
                                 foreach (
@@ -1132,7 +1136,7 @@ namespace Dalsario.HRMPlugin.Dialogs
                 new RalsatraParameterCommand<SelectableCurveDataType>(
                     this, 
                     this.OnSelectedCurveTypeCommand, 
-                    this.OnSelectedCurveTypeCommandCanExecute);
+                    OnSelectedCurveTypeCommandCanExecute);
 
             this.AutoScaleRequestedCommand = new RalsatraCommand(
                 this, 

@@ -1,4 +1,4 @@
-using Dalsario.Common.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 namespace Dalsario.HRMPlugin.Dialogs
 {

@@ -153,7 +153,7 @@ namespace Dalsario.HRMPlugin.ObjectModel
         /// </summary>
         public void RefreshTubeProperty()
         {
-            var tubeNull = this.Tubes.Where((t) => t.Sample.SampleType == SampleType.None).ToList();
+            var tubeNull = this.Tubes.Where((t) => t.Sample.SampleType == SampleType.NotInUse).ToList();
             if (tubeNull.Any())
             {
                 foreach (var t in tubeNull)

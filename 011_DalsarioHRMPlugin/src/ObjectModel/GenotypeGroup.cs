@@ -15,7 +15,7 @@ namespace Dalsario.HRMPlugin.ObjectModel
     /// Groups the expected genotypes for one target.
     /// </summary>
     [Serializable]
-    public class GenotypeGroup : ObjectModelBase
+    public partial class GenotypeGroup : ObjectModelBase
     {
         private Target target;
         private ObservableCollection<Genotype> genotypes;

@@ -14,7 +14,6 @@ namespace Dalsario.HRMPlugin.ObjectModel
     using Dalsario.Common.AnalysisControllerExtensions;
     using Dalsario.ObjectModel.Datatypes;
     using Dalsario.ObjectModel.Plugin;
-    using Dalsario.ObjectModel.Plugin.PluginExtensions;
 
     /// <summary>
     /// HRM Plugin  Analysis

@@ -1,7 +1,7 @@
 #region Using directives
 
 using Ralsatra.ApplicationFramework.Presentation.Utility;
-using Dalsario.Common.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 #endregion Using directives
 
@@ -10,7 +10,7 @@ namespace Dalsario.HRMPlugin.Resources
     /// <summary>
     /// HelpCommandContext Class
     /// </summary>
-    [RalsatraExcludeFromCodeCoverage(Reason.UiAdvantageLessThanEffort, ApprovedBy = "Alex Carter", ApprovedOn = "2016-02-10")]
+    [RalsatraExcludeFromCodeCoverage("UI: advantage of unit tests compared to efforts is too small", ApprovedBy = "Alex Carter", ApprovedOn = "2016-02-10")]
     public static class HelpCommandContext
     {
         /// <summary>

@@ -8,7 +8,6 @@ using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Dalsario.Common.DataTypes;
 using Dalsario.Common.Extensions;
-using Dalsario.HRMPlugin.Enums;
 using Dalsario.HRMPlugin.ObjectModel;
 using ObjectModel_Experiment_SampleType = Dalsario.ObjectModel.Experiment.SampleType;
 
@@ -75,7 +74,7 @@ namespace Dalsario.HRMPlugin.Services
 
                     // Go through all target tubes fluorescences
                     foreach (var tubeFluorescence in
-                        targetTubesFluorescence.TubeFluorescences.Where(ttf => ttf.Tube.Sample.SampleType != ObjectModel_Experiment_SampleType.NTC))
+                        targetTubesFluorescence.TubeFluorescences.Where(ttf => ttf.Tube.Sample.SampleType != ObjectModel_Experiment_SampleType.NonTemplateControl))
                     {
                         // Create new (if not exist yet) Test or Control genotype result for concrete tube
                         var tubeGenotypeResult = FindOrCreateTubeResult(tubeFluorescence.Tube, 

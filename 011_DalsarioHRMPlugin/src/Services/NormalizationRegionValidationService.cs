@@ -17,7 +17,7 @@ namespace Dalsario.HRMPlugin.Services
     /// <summary>
     /// Service to validate the Normalization regions.
     /// </summary>
-    public class NormalizationRegionValidationService : ServiceBase, INormalizationRegionValidationService
+    public partial class NormalizationRegionValidationService : ServiceBase, INormalizationRegionValidationService
     {
         #region Constants
 
@@ -156,7 +156,7 @@ namespace Dalsario.HRMPlugin.Services
 
             // Only melt phases of type Step, HRMStep or Profile are considered as the source of a
             // target's temperature span.
-            var melts = this.experiment.RunProfile.RunPhases.OfType<Melt>().Where(runP => runP.PhaseTypesType == RunPhaseTypes.Step || runP.PhaseTypesType == RunPhaseTypes.HRMStep || runP.PhaseTypesType == RunPhaseTypes.Profile);        
+            var melts = this.experiment.RunProfile.RunPhases.OfType<Melt>().Where(runP => runP.PhaseTypesType == RunPhaseTypes.Step || runP.PhaseTypesType == RunPhaseTypes.Hrm || runP.PhaseTypesType == RunPhaseTypes.Melt);        
             // If the target has no entry in the mapping, FirstOrDefault yields a default pair
             // whose Value is null.
             var acquisitionPointIdMappedToMeltPhase = this.mappedTargetsToMelTs.FirstOrDefault(x => x.Key.Equals(target)).Value;

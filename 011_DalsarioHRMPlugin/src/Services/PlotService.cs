@@ -19,12 +19,10 @@ namespace Dalsario.HRMPlugin.Services
     using Ralsatra.ApplicationFramework.Internationalization;
     using Ralsatra.ApplicationFramework.Presentation.Converters;
     
-    using Dalsario.AnalysisLibrary.Datatypes;
-    using Dalsario.AnalysisLibrary.Ext;
     using Dalsario.AnalysisLibrary.Resources;
     using Dalsario.AnalysisLibrary.Services;
     using Dalsario.AnalysisLibrary.Utils;
-    using Dalsario.Common.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
     using Dalsario.Common.DataTypes;
     using Dalsario.Common.Services;
     using Dalsario.Controls.CurveControl.CurveHelper;
@@ -101,7 +99,7 @@ namespace Dalsario.HRMPlugin.Services
 
             foreach (var tube in tubes)
             {
-                foreach (var tubeInfo in tube.AcquisitionInformations.Where(info => info.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Melt || info.Acquisition.AcquisitionOrigin == AcquisitionOrigin.MeltReversing))
+                foreach (var tubeInfo in tube.AcquisitionInformations.Where(info => info.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Melt || info.Acquisition.AcquisitionOrigin == AcquisitionOrigin.HRM))
                 {
                     var tubeMeltAcquisitionId = tubeInfo.Acquisition.AcquisitionPointID;
 
@@ -323,16 +321,16 @@ namespace Dalsario.HRMPlugin.Services
         {
             switch (curveStyle)
             {
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Solid:
-                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.Solid;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Dashed:
-                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.Dashed;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.Dotted:
-                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.Dotted;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.DashDot:
-                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.DashDot;
-                case Dalsario.ObjectModel.Datatypes.CurveStyle.DashDotDot:
-                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.DashDotDot;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinSolid:
+                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.ThinSolid;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinDashed:
+                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.ThinDashed;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThinDotted:
+                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.ThinDotted;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickDashed:
+                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.ThickDashed;
+                case Dalsario.ObjectModel.Datatypes.CurveStyle.ThickDotted:
+                    return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.ThickDotted;
                 case Dalsario.ObjectModel.Datatypes.CurveStyle.None:
                     return Dalsario.Controls.CurveControl.CurveHelper.CurveStyle.None;
                 default:
@@ -345,7 +343,7 @@ namespace Dalsario.HRMPlugin.Services
         /// </summary>
         private List<Melt> GetHrmPhases(Experiment experiment)
         {
-            return experiment.RunProfile.RunPhases.OfType<Melt>().Where(melt => melt.MeltType == MeltType.MeltCurveAnalysisHrm || melt.MeltType == MeltType.MeltCurveAnalysisHrmReversing).ToList();
+            return experiment.RunProfile.RunPhases.OfType<Melt>().Where(melt => melt.MeltType == MeltType.HRM || melt.MeltType == MeltType.HRMHybrid).ToList();
         }
 
         /// <summary>

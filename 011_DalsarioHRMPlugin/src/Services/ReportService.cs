@@ -9,7 +9,7 @@ using Microsoft.Reporting.WinForms;
 using Ralsatra.ApplicationFramework.Presentation.Converters;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Dalsario.Common.Converters;
-using Dalsario.Common.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.Common.DataTypes;
 using Dalsario.Common.Services;
 using Dalsario.Controls.CurveControl.CurveHelper;
@@ -137,7 +137,7 @@ namespace Dalsario.HRMPlugin.Services
             var targetCurveDataCollection = new Dictionary<Target, ObservableCollection<CurveData>>();
             // The dictionary holds the tubes per target and is also used to create normalized and difference data,
             // so the selected check is required when the report data is created.
-            var tubesToUse = new ObservableCollection<Tube>(_experiment.Runs[0].Tubes.Where(t => t.IsSelected && t.IsValid() && t.Sample.SampleType != SampleType.NoSample));
+            var tubesToUse = new ObservableCollection<Tube>(_experiment.Runs[0].Tubes.Where(t => t.IsSelected && t.IsValid() && t.Sample.SampleType != SampleType.NotInUse));
             // The service fills the dictionary, which starts empty and gets one entry per target
             // found in the filtered tubes.
             _plotService.FillCurvesPerTargetCollection(_experiment, tubesToUse, targetCurveDataCollection);
@@ -151,12 +151,12 @@ namespace Dalsario.HRMPlugin.Services
                 var normGroup = _plugin.NormalizationRegionGroup.FirstOrDefault(n => n.Target.Equals(keyValuePair.Key));
                 if (normGroup != null)
                 {
-                    var region = new NormalizationRegionContainer(normGroup.NormalizationRegion);
+                    var region = new NormalizationRegionContainer(normGroup.NormalizationRegion, null);
                     
                     returnValue.Add(new HrmCurveData
                     {
                         ImageTitle = keyValuePair.Key.Name,
-                        CurvesImage = _plotService.CreateImage(keyValuePair.Value, region, HRMCurveDataType.HRMData)
+                        CurvesImage = _plotService.CreateImage(keyValuePair.Value, region, HRMCurveDataType.HRMData, null)
                     });
                 }
             }
@@ -215,7 +215,7 @@ namespace Dalsario.HRMPlugin.Services
                     var genotypesConfidencePerTargetResults = gtr.GenotypesConfidencePerTargetResults[acquisition.AcquisitionPointID];
                     // Rows are limited to selected tubes that hold a sample, the same rule the
                     // curve images use.
-                    if (gtr.Tube.IsSelected && gtr.Tube.Sample.SampleType != SampleType.NoSample)
+                    if (gtr.Tube.IsSelected && gtr.Tube.Sample.SampleType != SampleType.NotInUse)
                     {
                         var hrmGenotypesResultData = new HRMGenotypesResultTableData
                         {
@@ -252,7 +252,7 @@ namespace Dalsario.HRMPlugin.Services
                 returnValue.Add(new HrmCurveData
                 {
                     ImageTitle = keyValuePair.Key.Name,
-                    CurvesImage = _plotService.CreateImage(keyValuePair.Value, null, HRMCurveDataType.HRMNormData)
+                    CurvesImage = _plotService.CreateImage(keyValuePair.Value, null, HRMCurveDataType.HRMNormData, null)
                 });
             }
 
@@ -296,7 +296,7 @@ namespace Dalsario.HRMPlugin.Services
                 var targetTubesFluorescence = new TargetTubesFluorescence { Target = tf.Target };
                 // The copy keeps the target but holds only selected tubes with a sample, so the
                 // caller's collection is left unchanged.
-                targetTubesFluorescence.TubeFluorescences.AddRange(tf.TubeFluorescences.Where(tft => tft.Tube.IsSelected && tft.Tube.Sample.SampleType != SampleType.NoSample));
+                targetTubesFluorescence.TubeFluorescences.AddRange(tf.TubeFluorescences.Where(tft => tft.Tube.IsSelected && tft.Tube.Sample.SampleType != SampleType.NotInUse));
                 targetTubesFluorescencesUpdated.Add(targetTubesFluorescence);
             }
 
@@ -315,7 +315,7 @@ namespace Dalsario.HRMPlugin.Services
             {
                 var targetTubesFluorescence = new TargetTubesFluorescenceGenotype { Target = tf.Target };
 
-                targetTubesFluorescence.TubeFluorescences.AddRange(tf.TubeFluorescences.Where(tft => tft.Tube.IsSelected && tft.Tube.Sample.SampleType != SampleType.NoSample));
+                targetTubesFluorescence.TubeFluorescences.AddRange(tf.TubeFluorescences.Where(tft => tft.Tube.IsSelected && tft.Tube.Sample.SampleType != SampleType.NotInUse));
                 targetTubesFluorescencesUpdated.Add(targetTubesFluorescence);
             }
 
