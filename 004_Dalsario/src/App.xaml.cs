@@ -306,9 +306,9 @@ namespace Dalsario
         private static bool IsAlreadyStarted()
         {
             var name = Assembly.GetExecutingAssembly().GetName().Name;
-            var currentProcess = Process.GetCurrentProcess();
+            var currentProcess = System.Diagnostics.Process.GetCurrentProcess();
             var count =
-                Process.GetProcessesByName(name)
+                System.Diagnostics.Process.GetProcessesByName(name)
                     .Where(proc => proc.Id != currentProcess.Id)
                     .ToList().Count;
             return count > 0;

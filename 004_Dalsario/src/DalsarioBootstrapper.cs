@@ -17,11 +17,9 @@ using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.Composite.Regions;
 using Microsoft.Practices.Unity;
-using Microsoft.Practices.Unity.Configuration;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Ralsatra.ApplicationFramework.Foundation;
 using Ralsatra.ApplicationFramework.Foundation.Controllers;
-using Ralsatra.ApplicationFramework.Foundation.Constants;
 using Ralsatra.ApplicationFramework.Foundation.Events;
 using Ralsatra.ApplicationFramework.Foundation.Exceptions;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -31,21 +29,14 @@ using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.GalteLin;
-using Ralsatra.GalteLin.Services;
+using Ralsatra.MitavikAuth.Services;
 using Dalsario.Commands;
 using Dalsario.Controls;
-using Dalsario.Device.VALRIFEN.EnumeratedTypes;
-using Dalsario.Device.VALRIFEN.RotorGeneQInterface.MoveRoundRotor;
-using Dalsario.Device.VALRIFEN.SystemControlling;
 using Dalsario.Dialogs;
 using Dalsario.Infrastructure.Events.Environments;
-using Dalsario.Infrastructure.EventSubscribers;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Infrastructure.Resources;
-using Dalsario.Infrastructure.Services;
 using Dalsario.PluginManagement;
-using Dalsario.Process.Advanced;
 using Dalsario.Process.Events;
 using Dalsario.Utility;
 using Control=System.Windows.Controls.Control;
@@ -68,8 +59,8 @@ namespace Dalsario
             : base(app)
         {
             // Environment setup runs in the constructor, before any bootstrapper stage.
-            var envConfigProvider = new EnvironmentConfigurationProvider();
-            envConfigProvider.CheckAndSetupCurrentEnvironment();
+            // The provider's workspaces need the container (registered in ConfigureContainer); here only its static check of the machine runs.
+            EnvironmentConfigurationProvider.CheckAndSetupCurrentEnvironment();
 
             string appVersion = FileVersionInfo.GetVersionInfo(Assembly.GetEntryAssembly().Location).FileVersion;
             RalsatraLogger.Log(RalsatraLogLevel.UserInfo, RalsatraLogCategory.Critical,
@@ -320,22 +311,34 @@ namespace Dalsario
             // The fixed module catalog is added to the aggregate before the plugin catalog.
             catalog.AddCatalog(moduleCatalog);
 
-            moduleCatalog.AddModule(typeof(GeneralModuleInitializer));
-            moduleCatalog.AddModule(typeof(VALRIFENModuleInitializer));
-            moduleCatalog.AddModule(typeof(ThermalCyclerModuleInitializer));
-            moduleCatalog.AddModule(typeof(AnalysisModuleInitializer));
-            moduleCatalog.AddModule(typeof(ProtocolModuleInitializer));
-            moduleCatalog.AddModule(typeof(ModelModuleInitializer));
+            moduleCatalog.AddModule(typeof(MainModule)); // was GeneralModuleInitializer
+            moduleCatalog.AddModule(typeof(global::Device.VALRIFEN.VALRIFENModule)); // was VALRIFENModuleInitializer
+            moduleCatalog.AddModule(typeof(Dalsario.Device.DeviceModule)); // was ThermalCyclerModuleInitializer
+            moduleCatalog.AddModule(typeof(Dalsario.AnalysisLibrary.AnalysisLibraryModule)); // was AnalysisModuleInitializer
+            moduleCatalog.AddModule(typeof(Dalsario.Controls.ControlsModule)); // was ProtocolModuleInitializer
+            moduleCatalog.AddModule(typeof(Dalsario.PersistenceAccess.PersistenceAccessModule)); // was ModelModuleInitializer
+#if NO_SUCH_MODULE // Never defined: the sign-in services are registered by RalsatraBootstrapper.ConfigureContainer (003); no module.
             moduleCatalog.AddModule(typeof(AuthenticationModuleInitializer));
-            moduleCatalog.AddModule(typeof(ManagementModuleInitializer));
+#endif
+            moduleCatalog.AddModule(typeof(Dalsario.PluginInterface.PluginInterfaceModule)); // was ManagementModuleInitializer
+#if NO_SUCH_MODULE // Never defined: 012 (object model) has no module: its types need no registration.
             moduleCatalog.AddModule(typeof(ObjectModelModuleInitializer));
-            moduleCatalog.AddModule(typeof(SystemSettingsModuleInitializer));
-            moduleCatalog.AddModule(typeof(ProcessSettingsModuleInitializer));
+#endif
+            moduleCatalog.AddModule(typeof(Dalsario.Configuration.ConfigurationModule)); // was SystemSettingsModuleInitializer
+            moduleCatalog.AddModule(typeof(Dalsario.Process.ProcessModule)); // was ProcessSettingsModuleInitializer
+#if NO_SUCH_MODULE // Never defined: the run dialogs are registered by ProcessModule (015), which the ProcessSettings line loads; no own module.
             moduleCatalog.AddModule(typeof(RunModuleInitializer));
-            moduleCatalog.AddModule(typeof(ReportModuleInitializer));
+#endif
+            moduleCatalog.AddModule(typeof(Dalsario.ReportEngine.Services.ReportModule)); // was ReportModuleInitializer
+#if NO_SUCH_MODULE // Never defined: the status bar is registered by MainModule (the General line); no own module.
             moduleCatalog.AddModule(typeof(StatusbarModuleInitializer));
+#endif
+#if NO_SUCH_MODULE // Never defined: no event log module exists in the tree.
             moduleCatalog.AddModule(typeof(EventLogModuleInitializer));
+#endif
+#if NO_SUCH_MODULE // Never defined: SystemAuditTrailService (007) is registered by MainModule as IAuditTrailLogger; no own module.
             moduleCatalog.AddModule(typeof(AuditTrailModuleInitializer));
+#endif
 
             //Plugin Module Catalog
             var pluginModuleCatalog = new PluginModuleCatalog(Logger);
@@ -391,7 +394,7 @@ namespace Dalsario
                     enterpriseLibraryLoggerAdapter.RegisterLogSink(newLogSink,
                         new List<RalsatraLogSinkConfiguration>
                             {
-                                new RalsatraLogSinkConfiguration(RalsatraLogCategory.Hardware,
+                                new RalsatraLogSinkConfiguration(RalsatraLogCategory.HardwareCommunication,
                                     currentLoggingConfiguration.HardwareLogLevel)
                             });
                 }

@@ -7,10 +7,8 @@ using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Foundation.Security;
 using Ralsatra.ApplicationFramework.Presentation.Converters;
 using Ralsatra.ApplicationFramework.Presentation.Environments;
-using Ralsatra.ApplicationFramework.Presentation.ViewModel;
 using Ralsatra.MitavikAuth.Services;
 using Dalsario.Infrastructure;
-using IEnvironmentConfigurationProvider = Dalsario.ExternalInterfaces.Presentation.IEnvironmentConfigurationProvider;
 using Dalsario.Resources.Icons.Environments;
 
 namespace Dalsario
@@ -19,7 +17,7 @@ namespace Dalsario
     /// Registers the process, approval, runs and configuration workspaces at startup, then on each
     /// login adds or removes the runs and configuration workspaces to match the user's permissions.
     /// </summary>
-    public class EnvironmentConfigurationProvider : IEnvironmentConfigurationProvider
+    public partial class EnvironmentConfigurationProvider : IEnvironmentConfigurationProvider
     {
         #region Instance variables
         private readonly IEnvironmentRegistry _environmentRegistry;
@@ -43,7 +41,7 @@ namespace Dalsario
         {
             // Only a login changes the workspaces; logout and other states leave the registry as
             // the last login set it.
-            if (sessionStateChangedEventArgument.State != RalsatraSessionState.LoggedIn)
+            if (sessionStateChangedEventArgument.State != RalsatraSessionState.SessionStarted)
             {
                 return;
             }
@@ -64,12 +62,13 @@ namespace Dalsario
                     // Skips the add when a runs workspace is already registered, as after
                     // ConfigureBasicEnvironments, so a login never duplicates it. A later login
                     // re-adds it only after an earlier one removed it.
+#if RUNS_WORKSPACE // Never defined: no runs workspace view model (RunsEnvironmentViewModel) exists in the tree.
                     if (!_environmentRegistry.RegisteredEnvironments.Any(env => env.EnvironmentKey.Equals(EnvironmentKey.Runs.ToString())))
                     {
                         var runsEnvironment = new SimpleIconSetApplicationEnvironment(EnvironmentKey.Runs.ToString())
                         {
                             DisplayName = converter.Convert(EnvironmentKey.Runs, typeof(string), null, System.Globalization.CultureInfo.CurrentUICulture) as string,
-                            GroupName = "General",
+                            GroupName = EnvironmentGroups.Standard,
                             ViewModelType = typeof(RunsEnvironmentViewModel),
                             ActiveIconUri = EnvironmentSelectorIconPaths.ServiceActiveIconUri,
                             EnabledIconUri = EnvironmentSelectorIconPaths.ServiceEnabledIconUri,
@@ -77,6 +76,7 @@ namespace Dalsario
                         };
                         _environmentRegistry.AddEnvironment(runsEnvironment);
                     }
+#endif
             }
            else {
                     // Removes only the first workspace with the runs key; if none is registered,
@@ -96,8 +96,8 @@ namespace Dalsario
                         var configurationEnvironment = new SimpleIconSetApplicationEnvironment(EnvironmentKey.Configuration.ToString())
                         {
                             DisplayName = converter.Convert(EnvironmentKey.Configuration, typeof(string), null, System.Globalization.CultureInfo.CurrentUICulture) as string,
-                            GroupName = "General",
-                            ViewModelType = typeof(ConfigurationEnvironmentViewModel),
+                            GroupName = EnvironmentGroups.Standard,
+                            ViewModelType = typeof(Dalsario.Configuration.Environments.ConfigurationEnvironmentViewModel),
                             ActiveIconUri = EnvironmentSelectorIconPaths.ConfigurationActiveIconUri,
                             EnabledIconUri = EnvironmentSelectorIconPaths.ConfigurationEnabledIconUri,
                             DisabledIconUri = EnvironmentSelectorIconPaths.ConfigurationDisabledIconUri
@@ -127,22 +127,22 @@ namespace Dalsario
         public void ConfigureBasicEnvironments()
         {
             var converter = new AttributedEnumValueToStringConverter();
-            var processEnvironment = new SimpleIconSetApplicationEnvironment(EnvironmentKey.Process.ToString())
+            var processEnvironment = new SimpleIconSetApplicationEnvironment(EnvironmentKey.HomeEnvironment.ToString())
             {
                 DisplayName = converter.Convert(EnvironmentKey.Process, typeof(string), null, System.Globalization.CultureInfo.CurrentUICulture) as string,
-                GroupName = "General",
-                ViewModelType = typeof(ProcessEnvironmentViewModel),
+                GroupName = EnvironmentGroups.Standard,
+                ViewModelType = typeof(Dalsario.Dialogs.HomeEnvironmentViewModel),
                 ActiveIconUri = EnvironmentSelectorIconPaths.ProcessActiveIconUri,
                 EnabledIconUri = EnvironmentSelectorIconPaths.ProcessEnabledIconUri,
                 DisabledIconUri = EnvironmentSelectorIconPaths.ProcessDisabledIconUri
             };
             _environmentRegistry.AddEnvironment(processEnvironment);
 
-            var approvalEnvironment = new SimpleIconSetApplicationEnvironment(EnvironmentKey.Approval.ToString())
+            var approvalEnvironment = new SimpleIconSetApplicationEnvironment(EnvironmentKey.Experiments.ToString())
             {
                 DisplayName = converter.Convert(EnvironmentKey.Approval, typeof(string), null, System.Globalization.CultureInfo.CurrentUICulture) as string,
-                GroupName = "General",
-                ViewModelType = typeof(ApprovalEnvironmentViewModel),
+                GroupName = EnvironmentGroups.Standard,
+                ViewModelType = typeof(Dalsario.Process.Environments.ExperimentEnvironmentViewModel),
                 ActiveIconUri = EnvironmentSelectorIconPaths.ApprovalActiveIconUri,
                 EnabledIconUri = EnvironmentSelectorIconPaths.ApprovalEnabledIconUri,
                 DisabledIconUri = EnvironmentSelectorIconPaths.ApprovalDisabledIconUri
@@ -152,22 +152,24 @@ namespace Dalsario
             // The key EnvironmentKey.Runs.ToString() must stay the same as the one
             // OnSessionStateChanged searches for, or the login handler cannot find or remove this
             // workspace.
+#if RUNS_WORKSPACE // Never defined: no runs workspace view model (RunsEnvironmentViewModel) exists in the tree.
             var serviceEnvironment = new SimpleIconSetApplicationEnvironment(EnvironmentKey.Runs.ToString())
             {
                 DisplayName = converter.Convert(EnvironmentKey.Runs, typeof(string), null, System.Globalization.CultureInfo.CurrentUICulture) as string,
-                GroupName = "General",
+                GroupName = EnvironmentGroups.Standard,
                 ViewModelType = typeof(RunsEnvironmentViewModel),
                 ActiveIconUri = EnvironmentSelectorIconPaths.ServiceActiveIconUri,
                 EnabledIconUri = EnvironmentSelectorIconPaths.ServiceEnabledIconUri,
                 DisabledIconUri = EnvironmentSelectorIconPaths.ServiceDisabledIconUri
             };
             _environmentRegistry.AddEnvironment(serviceEnvironment);
+#endif
 
             var configurationEnvironment = new SimpleIconSetApplicationEnvironment(EnvironmentKey.Configuration.ToString())
             {
                 DisplayName = converter.Convert(EnvironmentKey.Configuration, typeof(string), null, System.Globalization.CultureInfo.CurrentUICulture) as string,
-                GroupName = "General",
-                ViewModelType = typeof(ConfigurationEnvironmentViewModel),
+                GroupName = EnvironmentGroups.Standard,
+                ViewModelType = typeof(Dalsario.Configuration.Environments.ConfigurationEnvironmentViewModel),
                 ActiveIconUri = EnvironmentSelectorIconPaths.ConfigurationActiveIconUri,
                 EnabledIconUri = EnvironmentSelectorIconPaths.ConfigurationEnabledIconUri,
                 DisabledIconUri = EnvironmentSelectorIconPaths.ConfigurationDisabledIconUri

@@ -11,11 +11,8 @@ using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.Device.Dialogs;
 using Dalsario.Infrastructure;
 using Dalsario.Infrastructure.DataTypes;
-using Dalsario.Infrastructure.DataTypes.Events.RunEvents;
 using Dalsario.Infrastructure.Events;
-using Dalsario.Infrastructure.Events.BusinessLogicBuildingBlock.InitializeSystem;
 using Dalsario.Infrastructure.Events.Environments;
-using Dalsario.Run.Views;
 
 namespace Dalsario.Dialogs
 {
@@ -37,7 +34,7 @@ namespace Dalsario.Dialogs
         {
             // Only members of the "Standard environments" group count, and their order here is the
             // order that swipes step through.
-            get { return GetAllRegisteredViewModels("Standard environments").Cast<IEnvironmentViewModel>().Where(viewModel => viewModel.ApplicationEnvironment.GroupName == "Standard environments"); }
+            get { return GetAllRegisteredViewModels("Environments").Cast<IEnvironmentViewModel>().Where(viewModel => viewModel.ApplicationEnvironment.GroupName == EnvironmentGroups.Standard); }
         }
 
         public IViewModel CyclerPreviewViewModel
@@ -151,13 +148,13 @@ namespace Dalsario.Dialogs
             switch (environmentIndex)
             {
                 case 0:
-                    return EnvironmentKey.Start;
+                    return EnvironmentKey.HomeEnvironment;
                 case 1:
-                    return EnvironmentKey.Select;
+                    return EnvironmentKey.Experiments;
                 case 2:
-                    return EnvironmentKey.Run;
+                    return EnvironmentKey.Runs;
                 case 3:
-                    return EnvironmentKey.Results;
+                    return EnvironmentKey.Configuration;
                 default:
                     return EnvironmentKey.Undefined;
             }

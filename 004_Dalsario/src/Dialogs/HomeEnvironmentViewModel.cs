@@ -26,7 +26,7 @@ using Dalsario.PluginInterface.Core.Interfaces;
 using Dalsario.PluginInterface.Interfaces;
 using Dalsario.Process.Annotations;
 using Dalsario.Process.Events;
-using Dalsario.Process.Resources.Messages;
+using static Dalsario.Process.Resources.Messages;
 using Dalsario.Resources;
 using Labels = Dalsario.Infrastructure.Resources.Labels;
 
@@ -38,7 +38,7 @@ namespace Dalsario.Dialogs
     /// Every action that opens an experiment first checks the open-experiment limit.
     /// </summary>
     [UsedImplicitly]
-    public class HomeEnvironmentViewModel : EnvironmentViewModelBase, IHomeEnvironmentViewModel
+    public partial class HomeEnvironmentViewModel : EnvironmentViewModelBase, IHomeEnvironmentViewModel
     {
         private readonly IUnityContainer container;
         private readonly IEventAggregator EventAggregator;
@@ -180,7 +180,7 @@ namespace Dalsario.Dialogs
                     {
                         IConfirmationDialogViewModel confirmationDialog = Container.Resolve<IConfirmationDialogViewModel>();
                         RalsatraMessage message = new RalsatraMessage(MessageKeys.Experiments_CannotOpenAllFiles, freeTabs);
-                        var result = confirmationDialog.ShowConfirmation(message, Labels.Confirmation_Title, ConfirmationDialogType.OKCancel);
+                        var result = confirmationDialog.ShowConfirmation(message, Labels.Confirmation_Title, ConfirmationDialogType.OkCancel);
                         if (result == MessageBoxResult.Cancel)
                         {
                             return;

@@ -16,7 +16,7 @@ using Dalsario.Infrastructure.Events;
 using Dalsario.Infrastructure.Events.ExperimentHandling;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Infrastructure.Interfaces.ApplicationSettings;
-using Dalsario.Resources.Messages;
+using static Dalsario.Resources.Messages;
 using Dalsario.Utility;
 
 namespace Dalsario.Dialogs
@@ -176,7 +176,7 @@ namespace Dalsario.Dialogs
         {
             switch (argument.State)
             {
-                case RalsatraSessionState.Active: // session has been activated
+                case RalsatraSessionState.SessionStarted: // session has been activated
                     {
                         // A non-null selector means the main dialogs already exist from an earlier
                         // activation. Disposing them before ShowMainDialogs keeps a single
@@ -202,7 +202,7 @@ namespace Dalsario.Dialogs
                         break;
                     }
 
-                case RalsatraSessionState.Inactive: // session has been deactivated
+                case RalsatraSessionState.SessionEnded: // session has been deactivated
                     {
                         // Only the main dialogs go here; the menu and status bar stay, and a lock
                         // screen left open is not closed.
@@ -211,7 +211,7 @@ namespace Dalsario.Dialogs
                         break;
                     }
 
-                case RalsatraSessionState.Timeout: // session timed out
+                case RalsatraSessionState.SessionLocked: // session timed out
                     {
                         // On timeout nothing is disposed; the overlay only covers the main screen,
                         // so it can be revealed again by Unlocked.
@@ -224,7 +224,7 @@ namespace Dalsario.Dialogs
                         break;
                     }
 
-                case RalsatraSessionState.Unlocked: // session unlocked
+                case RalsatraSessionState.SessionUnlocked: // session unlocked
                     {
                         CloseLockScreen();
                         break;

@@ -4,7 +4,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows;
 using System.Windows.Controls;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Ralsatra.MitavikAuth.Extensions;
 using Dalsario.Infrastructure.CustomAttributes;
 using System.Windows.Markup;
 

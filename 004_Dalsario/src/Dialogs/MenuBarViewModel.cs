@@ -11,7 +11,6 @@ using Ralsatra.ApplicationFramework.Presentation.Dialogs.Files;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
 using Dalsario.ExternalInterfaces.Services;
-using Dalsario.ExternalInterfaces.Services.Dialogs;
 using Dalsario.Infrastructure.Events.ExperimentHandling;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Infrastructure.Interfaces.ApplicationSettings;
@@ -31,7 +30,7 @@ namespace Dalsario.Dialogs
     /// Drives the main menu. It gates file commands on the session, the run state and the
     /// open-experiment limit, and forwards the actual work as aggregator events.
     /// </summary>
-    public class MenuBarViewModel : ViewModelBase, IMenuBarViewModel
+    public partial class MenuBarViewModel : ViewModelBase, IMenuBarViewModel
     {
         #region fields
 
@@ -281,7 +280,7 @@ namespace Dalsario.Dialogs
                     RalsatraMessage message = new RalsatraMessage(MessageKeys.Experiments_CannotOpenAllFiles, emptySlots);
 
                     var result = cd.ShowConfirmation(message, InfrastructureLabels.Confirmation_Title,
-                                                     ConfirmationDialogType.ConfirmationDialogOkCancel);
+                                                     ConfirmationDialogType.OkCancel);
                     if (result == MessageBoxResult.Cancel)
                     {
                         return;

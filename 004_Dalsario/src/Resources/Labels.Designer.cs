@@ -20,7 +20,7 @@ namespace Dalsario.Resources
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.6.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
-    public class Labels {
+    public partial class Labels {
         /// <summary>The ResourceManager instance, that is used to retrieve all initial values, if the locale neutral resources.</summary>
         private static global::System.Resources.ResourceManager _resourceManager;
 

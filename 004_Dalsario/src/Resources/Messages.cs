@@ -16,7 +16,7 @@ namespace Dalsario.Resources {
     [DebuggerNonUserCodeAttribute()]
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1724:TypeNamesShouldNotMatchNamespaces")]
     [ExcludeFromCodeCoverage]
-    public class Messages {
+    public partial class Messages {
         
         private static ResourceManager _resourceManager;
         

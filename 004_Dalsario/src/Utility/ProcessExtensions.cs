@@ -5,6 +5,8 @@ using System.Runtime.InteropServices;
 
 namespace Dalsario.Utility
 {
+    using Process = System.Diagnostics.Process; // Dalsario.Process (015) is a namespace too.
+
     [ExcludeFromCodeCoverage]
 #pragma warning disable SA1206 // Declaration keywords must follow order
     public static class ProcessExtensions

@@ -51,7 +51,7 @@ namespace Dalsario.Utility
                                     input.MethodBase.Name,
                                     GetParameters(input.Inputs));
             // Logged at Debug level for every intercepted call, including its full argument list.
-            this.logger.Log(RalsatraLogLevel.Debug, RalsatraLogCategory.General, message);
+            this.logger.Log(RalsatraLogLevel.Verbose, RalsatraLogCategory.Other, message);
 
             // Invoke the next handler in the chain.
             return getNext()(input, getNext);
