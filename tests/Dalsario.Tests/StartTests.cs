@@ -44,38 +44,14 @@ namespace Dalsario.Tests
             typeof(Dalsario.Process.ProcessModule),
         };
 
-        /// <summary>
-        /// The plug-in modules the build puts into the plug-in folder (assembly, module type).
-        /// PluginModuleCatalog finds them by examining every type of the folder's assemblies, which
-        /// Mono cannot do for types with WPF fields (TypeLoadException from IsAssignableFrom), so
-        /// the tests take the three module types by name from the same folder.
-        /// </summary>
-        private static readonly string[][] PluginModules =
-        {
-            new[] { "Dalsario.GeneExpressionPlugin", "Dalsario.GeneExpressionPlugin.GeneExpressionPluginModule" },
-            new[] { "Dalsario.HRMPlugin", "Dalsario.HRMPlugin.HRMPluginModule" },
-            new[] { "Dalsario.TargetDetectionPlugin", "Dalsario.TargetDetectionPlugin.TargetDetectionPluginModule" },
-        };
-
-        [Fact]
-        public void PluginFolder_HoldsTheThreePluginModules()
-        {
-            var catalog = new PluginModuleCatalog(new TextLogger());
-            Assert.True(Directory.Exists(catalog.PluginFolder), catalog.PluginFolder);
-
-            foreach (Type moduleType in LoadPluginModuleTypes(catalog.PluginFolder))
-            {
-                Assert.True(typeof(IPluginModule).IsAssignableFrom(moduleType), moduleType.FullName);
-                Assert.False(moduleType.IsAbstract);
-            }
-        }
-
         [Fact]
         public void Modules_InitializeInCatalogOrder_AndTheMainRegionViewModelResolves()
         {
             IUnityContainer container = CreateBootstrapperContainer();
-            var pluginFolder = new PluginModuleCatalog(new TextLogger()).PluginFolder;
-            var moduleTypes = FixedModules.Concat(LoadPluginModuleTypes(pluginFolder)).ToList();
+            // The plug-in catalog is read after the fixed modules here: Mono keeps a type that once
+            // failed to load (for lack of WPF) as invalid, and the catalog examines every type.
+            var catalog = new PluginModuleCatalog(new TextLogger());
+            var moduleTypes = FixedModules.Concat(PluginModuleTypes(catalog));
 
             var initialized = new List<string>();
             var stopped = new Dictionary<string, string>();
@@ -99,6 +75,11 @@ namespace Dalsario.Tests
                 Console.WriteLine("{0}: its Initialize stops ({1})", pair.Key, pair.Value);
             }
 
+            // The plug-in catalog found the three plug-ins in the plug-in folder.
+            Assert.Equal(
+                new[] { "GeneExpressionPluginModule", "HRMPluginModule", "TargetDetectionPluginModule" },
+                catalog.Modules.Select(m => m.ModuleName).OrderBy(n => n).ToArray());
+
             // The modules that register no view run whole; the plug-in controller comes from PluginInterfaceModule.
             Assert.Contains("PluginInterfaceModule", initialized);
             Assert.Contains("PersistenceAccessModule", initialized);
@@ -117,14 +98,14 @@ namespace Dalsario.Tests
         }
 
         /// <summary>
-        /// Loads the plug-in module types from the plug-in folder.
+        /// The plug-in module types the catalog finds in the plug-in folder, read when first asked for.
         /// </summary>
-        private static IEnumerable<Type> LoadPluginModuleTypes(string pluginFolder)
+        private static IEnumerable<Type> PluginModuleTypes(PluginModuleCatalog catalog)
         {
-            foreach (string[] plugin in PluginModules)
+            catalog.AddModulesToContainerCatalog();
+            foreach (ModuleInfo module in catalog.Modules)
             {
-                Assembly assembly = Assembly.LoadFrom(Path.Combine(pluginFolder, plugin[0] + ".dll"));
-                yield return assembly.GetType(plugin[1], true);
+                yield return Type.GetType(module.ModuleType, true);
             }
         }
 

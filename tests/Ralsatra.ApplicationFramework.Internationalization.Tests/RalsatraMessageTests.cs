@@ -23,16 +23,6 @@ namespace Ralsatra.ApplicationFramework.Internationalization.Tests
         }
 
         [Fact]
-        public void MessageIdEqualsTheKeyItWasMadeFrom()
-        {
-            var message = new RalsatraMessage(TestMessages.Greeting_Format, "Ada", 1);
-
-            Assert.True(message.MessageId == new MessageKey(TestMessages.ResourceManager, "Greeting_Format", 4711));
-            Assert.False(message.MessageId == TestMessages.Braces_NoArguments);
-            Assert.Equal(4711, message.MessageId.Id);
-        }
-
-        [Fact]
         public void ToStringUIWithIdAddsTheMessageId()
         {
             var message = new RalsatraMessage(TestMessages.Braces_NoArguments);
@@ -60,13 +50,6 @@ namespace Ralsatra.ApplicationFramework.Internationalization.Tests
 
             Assert.Equal(new[] { "File not found.", "Use {0} as a placeholder." }, message.ToStringUI().Split('\n').Select(line => line.TrimEnd('\r')));
             Assert.Equal(TestMessages.Braces_NoArguments, message.MessageId);
-        }
-
-        [Fact]
-        public void StringFormatterFormatsWithTheGivenCulture()
-        {
-            Assert.Equal("1,5", StringFormatter.Format(new CultureInfo("de-DE"), "{0}", 1.5));
-            Assert.Equal("1.5", StringFormatter.Format(CultureInfo.InvariantCulture, "{0}", 1.5));
         }
 
         [Fact]

@@ -1,22 +1,16 @@
 namespace Dalsario.HRMPlugin.Services
 {
-    using System.Windows;
-
     using Microsoft.Practices.Composite.Events;
 
     using Ralsatra.ApplicationFramework.Foundation.Logging;
-    using Ralsatra.ApplicationFramework.Foundation.Services;
 
-    using Dalsario.Infrastructure.Interfaces;
-
-    using Xceed.Wpf.DataGrid;
-    using Xceed.Wpf.DataGrid.Export;
+    using Dalsario.Process.Services;
 
     /// <summary>
-    /// Sets up the copy of the HRM results table to the clipboard: every format with the column
-    /// headers, the Unicode text without quotes around the values.
+    /// Sets up the copy of the HRM results table to the clipboard, as the experiment's tables are
+    /// copied.
     /// </summary>
-    public class HRMPluginUpdateExporterService : ServiceBase, IUpdateExporterService
+    public class HRMPluginUpdateExporterService : UpdateExporterService
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="HRMPluginUpdateExporterService"/> class.
@@ -26,26 +20,6 @@ namespace Dalsario.HRMPlugin.Services
         public HRMPluginUpdateExporterService(IEventAggregator eventAggregator, IRalsatraLoggerFacade logger)
             : base(eventAggregator, logger)
         {
-        }
-
-        /// <see cref="IUpdateExporterService"/>
-        public void UpdateClipboardExporter(DataGridControl dataGridControl)
-        {
-            if (dataGridControl == null)
-            {
-                return;
-            }
-
-            foreach (ClipboardExporterBase exporter in dataGridControl.ClipboardExporters.Values)
-            {
-                exporter.IncludeColumnHeaders = true;
-            }
-
-            var unicodeExporter = dataGridControl.ClipboardExporters[DataFormats.UnicodeText] as UnicodeCsvClipboardExporter;
-            if (unicodeExporter != null)
-            {
-                unicodeExporter.FormatSettings.TextQualifier = ' ';
-            }
         }
     }
 }

@@ -219,7 +219,25 @@ namespace Dalsario.PluginManagement
                 throw;
             }
 
-            return types.Where(t => t.IsClass && !t.IsAbstract && typeof(IPluginModule).IsAssignableFrom(t)).ToList();
+            return types.Where(IsPluginModule).ToList();
+        }
+
+        /// <summary>
+        /// Tells whether a type of a plug-in assembly is a plug-in module; a type whose own
+        /// dependencies can't be loaded is none.
+        /// </summary>
+        /// <param name="type">The type.</param>
+        /// <returns>True for a plug-in module.</returns>
+        private static bool IsPluginModule(Type type)
+        {
+            try
+            {
+                return type.IsClass && !type.IsAbstract && typeof(IPluginModule).IsAssignableFrom(type);
+            }
+            catch (TypeLoadException)
+            {
+                return false;
+            }
         }
 
         /// <summary>
