@@ -13,6 +13,8 @@ using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Extensions;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Compensation;
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Report;
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.UserControls;
 using Dalsario.GeneExpressionPlugin.Common.Services;
 using Dalsario.GeneExpressionPlugin.Controller;
 using Dalsario.GeneExpressionPlugin.DataTypes;
@@ -125,7 +127,7 @@ namespace Dalsario.GeneExpressionPlugin
             c.RegisterType<IGeneExpressionReportService, GeneExpressionReportService>();
 
             // Copy parameters between targets.
-            c.RegisterType<ICopyAnalysisParametersService, CopyGeneExpressionAnalysisParametersService>();
+            c.RegisterType<Dalsario.Common.CopyAnalysisParameters.Services.ICopyAnalysisParametersService, CopyGeneExpressionAnalysisParametersService>();
             c.RegisterType<ICopyAnalysisParametersACE, CopyAnalysisParametersACE>();
 
             // Automatic threshold.
@@ -142,9 +144,10 @@ namespace Dalsario.GeneExpressionPlugin
             c.RegisterType<ICrosstalkCompensationHelperService, CrosstalkCompensationHelperService>(new ContainerControlledLifetimeManager());
             c.RegisterType<ICrosstalkSettingUpdateService, CrosstalkSettingUpdateService>(new ContainerControlledLifetimeManager());
             c.RegisterType<ICrosstalkSettingValidationService, CrosstalkSettingValidationService>(new ContainerControlledLifetimeManager());
-            c.RegisterType<ISlopeCalculatorService, SlopeCalculatorService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<Dalsario.Common.Crosstalk.Services.Algorithm.ISlopeCalculatorService, SlopeCalculatorService>(new ContainerControlledLifetimeManager());
             c.RegisterType<IBaselineSubtractService, BaselineSubtractService>(new ContainerControlledLifetimeManager());
             c.RegisterType<ICurveFinderService, CurveFinderService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<Dalsario.Common.Crosstalk.Services.ITubeIntervalSummaryService, Dalsario.Common.Crosstalk.Services.TubeIntervalSummaryService>(new ContainerControlledLifetimeManager());
             c.RegisterType<ICrosstalkCompensationACE, CrosstalkCompensationACE>();
         }
 
@@ -166,9 +169,16 @@ namespace Dalsario.GeneExpressionPlugin
             c.InjectAssociatedViewType<AutoThresholdParameterExpanderViewModel, AutoThresholdParameterExpanderView>();
             c.RegisterType<ICrosstalkExpanderView, CrosstalkExpanderView>();
 
+            // The crosstalk report draws its bell curves with a view, so it is registered beside the views.
+            c.RegisterType<IBellCurveBlendView, BellCurveBlendView>();
+            c.RegisterType<ICrosstalkReportService, CrosstalkReportService>();
+
             // Results tables: tubes, samples (replicates) and groups.
             c.RegisterType<IResultsTablesContainerViewModel, ResultsTablesContainerViewModel>();
             c.RegisterType<IResultsTablesTubesViewModel, ResultsTablesTubesViewModel>();
+            c.RegisterType<IGeneExpressionTubesDynamicColumnsBuilder, TubesDynamicColumnsBuilder>();
+            c.RegisterType<Dalsario.GeneExpressionPlugin.Dialogs.IResultsTablesTubesView, GeneExpressionResultsTablesTubesView>();
+            c.InjectAssociatedViewType<ResultsTablesTubesViewModel, GeneExpressionResultsTablesTubesView>();
             c.RegisterType<IGeneExpressionSamplesTableViewModel, GeneExpressionSamplesTableViewModel>();
             c.RegisterType<IGeneExpressionSamplesTableView, GeneExpressionSamplesTableView>();
             c.InjectAssociatedViewType<GeneExpressionSamplesTableViewModel, GeneExpressionSamplesTableView>();

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 
 namespace Dalsario.AnalysisLibrary.Dialogs
 {
-    [Dalsario.Infrastructure.CustomAttributes.RalsatraExcludeFromCodeCoverageAttribute("UI: advantage of unit tests compared to efforts is too small", ApprovedBy = "Jane Doe", ApprovedOn = "2016-02-10")]
+    [Dalsario.TargetDetectionPlugin.Common.CustomAttributes.RalsatraExcludeFromCodeCoverageAttribute("UI: advantage of unit tests compared to efforts is too small", ApprovedBy = "Jane Doe", ApprovedOn = "2016-02-10")]
     public partial class AnalysisParametersView : Ralsatra.ApplicationFramework.Presentation.MVVM.MitavikViewBase, IAnalysisParametersView
     {
         /// <summary>

@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.AnalysisLibrary.ObjectModel;
 using Dalsario.Controls.CurveControl;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.ObjectModel.Experiment;
 
 namespace Dalsario.AnalysisLibrary.Report

@@ -1,4 +1,4 @@
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Dalsario.AnalysisLibrary.Resources

@@ -263,8 +263,8 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                     // results, not by the acquisition index i. First throws when the first tube
                     // has no quantification result for this target.
                     var quantIndex = viewModel.TubeResults[0].QuantificationResults.IndexOf(viewModel.TubeResults[0].QuantificationResults.First(r => r.Target == acqTarget));
-                    // Target cells bind to Columns[quantIndex] of the containing GridRow. For
-                    // example, a target at position 2 binds to Columns[2].
+                    // Target cells bind, through the containing GridRow, to the target name of the
+                    // row's quantification result quantIndex (e.g. QuantificationResults[2]).
                     var bindingLabel =
                         new Ralsatra.Theme.Bindings.BindingRO
                             {
@@ -272,7 +272,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                                     new RelativeSource { AncestorType = typeof(GridRow), Mode = RelativeSourceMode.FindAncestor },
                                 Path =
                                     new PropertyPath(
-                                    StringFormatter.Format(CultureInfo.CurrentCulture, "Columns[{0}]", quantIndex))
+                                    StringFormatter.Format(CultureInfo.CurrentCulture, "DataContext.QuantificationResults[{0}].Target.Name", quantIndex))
                             };
                     var facTbl = new FrameworkElementFactory(typeof(TextBlock));
                     facTbl.SetBinding(TextBlock.TextProperty, bindingLabel);

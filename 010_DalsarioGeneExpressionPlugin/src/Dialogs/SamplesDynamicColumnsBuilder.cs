@@ -15,7 +15,6 @@ using Xceed.Wpf.DataGrid.Views;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.PluginInterface.Interfaces;
 using Dalsario.ObjectModel.Experiment;
-using Dalsario.ObjectModel.Results;
 using Ralsatra.ApplicationFramework.Internationalization;
 
 namespace Dalsario.GeneExpressionPlugin.Dialogs

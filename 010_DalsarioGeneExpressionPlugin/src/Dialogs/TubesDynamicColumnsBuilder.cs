@@ -6,7 +6,6 @@ using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Dalsario.AnalysisLibrary.Enumerations;
 using Dalsario.GeneExpressionPlugin.Common.Converters;
-using Dalsario.GeneExpressionPlugin.Dialogs.UserControls;
 using Dalsario.GeneExpressionPlugin.ObjectModel;
 using Dalsario.GeneExpressionPlugin.Resources;
 using System;
@@ -25,7 +24,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
 	/// Supplies the Cq mean and standard-deviation columns for the tubes grid. These columns read
 	/// from the sample result at a given index in AssociatedSamplesResults.
 	/// </summary>
-	public class TubesDynamicColumnsBuilder : IGeneExpressionTubesDynamicColumnsBuilder
+	public partial class TubesDynamicColumnsBuilder : IGeneExpressionTubesDynamicColumnsBuilder
 	{
 		#region Consts
 

@@ -8,6 +8,7 @@ using Dalsario.GeneExpressionPlugin.Common.AnalysisControllerExtensions;
 using Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Services;
 using Dalsario.Infrastructure.Events.ExperimentModification;
 using Dalsario.ObjectModel.Experiment;
+using Dalsario.Common.CopyAnalysisParameters.Services;
 
 namespace Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Extensions
 {

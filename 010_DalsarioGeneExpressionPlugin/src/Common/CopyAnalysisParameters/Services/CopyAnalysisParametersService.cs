@@ -5,6 +5,7 @@ using Ralsatra.ApplicationFramework.Foundation.Services;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.AnalysisLibrary.DataTypes.Compatibility;
 using Dalsario.ObjectModel.Experiment;
+using Dalsario.Common.CopyAnalysisParameters.Services;
 
 namespace Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Services
 {

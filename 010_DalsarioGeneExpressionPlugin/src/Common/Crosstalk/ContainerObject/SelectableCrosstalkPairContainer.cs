@@ -7,6 +7,7 @@ using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel;
 using Dalsario.ObjectModel.Experiment;
 
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Resources;
+using Dalsario.Common.Crosstalk.ContainerObject;
 
 namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.ContainerObject
 {

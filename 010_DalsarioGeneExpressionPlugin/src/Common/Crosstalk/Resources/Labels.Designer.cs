@@ -45,5 +45,25 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Resources
         ///   Looks up a localized string similar to -.
         /// </summary>
         public static string EmptySymbol => ResourceManager.GetString("EmptySymbol", Culture);
+
+        /// <summary>
+        ///   Looks up a localized string similar to Crosstalk compensation based on all tubes.
+        /// </summary>
+        public static string CrosstalkSettingData_CompensatedBasedOn_AllTubes => ResourceManager.GetString("CrosstalkSettingData_CompensatedBasedOn_AllTubes", Culture);
+
+        /// <summary>
+        ///   Looks up a localized string similar to Crosstalk compensation based on selected tubes.
+        /// </summary>
+        public static string CrosstalkSettingData_CompensatedBasedOn_SelectedTubes => ResourceManager.GetString("CrosstalkSettingData_CompensatedBasedOn_SelectedTubes", Culture);
+
+        /// <summary>
+        ///   Looks up a localized string similar to Results are restricted to the range [0%; 100%] based on the largest absolute value.
+        /// </summary>
+        public static string CrosstalkSettingData_CompensationLimit_Automatically => ResourceManager.GetString("CrosstalkSettingData_CompensationLimit_Automatically", Culture);
+
+        /// <summary>
+        ///   Looks up a localized string similar to Results are restricted to the range [bestNTC; worstNTC] determined from the NTCs.
+        /// </summary>
+        public static string CrosstalkSettingData_CompensationLimit_BasedOnNTCs => ResourceManager.GetString("CrosstalkSettingData_CompensationLimit_BasedOnNTCs", Culture);
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
+using Dalsario.Common.Crosstalk.Services.Algorithm;
 
 namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
 {

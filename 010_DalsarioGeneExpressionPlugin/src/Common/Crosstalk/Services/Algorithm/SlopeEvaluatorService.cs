@@ -2,6 +2,7 @@ using Microsoft.Practices.Composite.Events;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Foundation.Services;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.Common.Crosstalk.Services.Algorithm;
 
 namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
 {

@@ -11,6 +11,7 @@ using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.Enums;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm;
 using Dalsario.ObjectModel.Cycler;
 using Dalsario.ObjectModel.Experiment;
+using Dalsario.Common.Crosstalk.Services.Algorithm;
 
 namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Compensation
 {

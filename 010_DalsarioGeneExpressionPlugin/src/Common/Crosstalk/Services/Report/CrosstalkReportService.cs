@@ -3,6 +3,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Report
     using System.Collections.Generic;
     using System.Globalization;
     using System.Linq;
+    using Dalsario.Common.Crosstalk.Services;
     using Ralsatra.ApplicationFramework.Internationalization;
     using Resources;
     using GeneExpressionPlugin.Resources;
@@ -12,7 +13,6 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Report
     using ObjectModel.DataTypes;
     using ObjectModel.Enums;
     using UserControls;
-    using ICrosstalkReportService = Crosstalk.Services.Report.ICrosstalkReportService;
     using Labels = Resources.Labels;
 
     /// <summary>
