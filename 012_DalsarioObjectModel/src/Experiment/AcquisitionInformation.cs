@@ -24,6 +24,11 @@ namespace Dalsario.ObjectModel.Experiment
         private FluorescenceCurve fluorescenceCurve;
         private bool selectedForAutoGain;
         private bool disableConcentrationChange;
+        private double gain;
+        private int modulo;
+        private bool multichannelCoupling;
+        private string acquisitionType;
+        private string acquisitionMode;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="AcquisitionInformation"/> class with an
@@ -144,6 +149,92 @@ namespace Dalsario.ObjectModel.Experiment
                 {
                     this.disableConcentrationChange = value;
                     this.OnPropertyChanged("DisableConcentrationChange");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the gain the tube is read with through the acquisition.
+        /// </summary>
+        [Template]
+        public double Gain
+        {
+            get { return this.gain; }
+            set
+            {
+                if (this.gain != value)
+                {
+                    this.gain = value;
+                    this.OnPropertyChanged("Gain");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the modulo of the reading of the tube through the acquisition.
+        /// </summary>
+        [Template]
+        public int Modulo
+        {
+            get { return this.modulo; }
+            set
+            {
+                if (this.modulo != value)
+                {
+                    this.modulo = value;
+                    this.OnPropertyChanged("Modulo");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the reading of the tube is coupled over
+        /// several channels.
+        /// </summary>
+        [Template]
+        public bool MultichannelCoupling
+        {
+            get { return this.multichannelCoupling; }
+            set
+            {
+                if (this.multichannelCoupling != value)
+                {
+                    this.multichannelCoupling = value;
+                    this.OnPropertyChanged("MultichannelCoupling");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the acquisition type of the reading (taken over from an assay assignment).
+        /// </summary>
+        [Template]
+        public string AcquisitionType
+        {
+            get { return this.acquisitionType; }
+            set
+            {
+                if (this.acquisitionType != value)
+                {
+                    this.acquisitionType = value;
+                    this.OnPropertyChanged("AcquisitionType");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the acquisition mode of the reading (taken over from an assay assignment).
+        /// </summary>
+        [Template]
+        public string AcquisitionMode
+        {
+            get { return this.acquisitionMode; }
+            set
+            {
+                if (this.acquisitionMode != value)
+                {
+                    this.acquisitionMode = value;
+                    this.OnPropertyChanged("AcquisitionMode");
                 }
             }
         }

@@ -2,11 +2,12 @@ using System;
 using System.Collections.ObjectModel;
 using Ralsatra.ApplicationFramework.Foundation.Model;
 using Dalsario.ObjectModel.Datatypes;
+using Dalsario.ObjectModel.Experiment;
 
 namespace Dalsario.TargetDetectionPlugin.ObjectModel
 {
     /// <summary>
-    /// Maps one tube position to the assays assigned to it; both properties are template data.
+    /// Maps one tube position to the assays assigned to it; its properties are template data.
     /// </summary>
     [Serializable]
     public class AssayAssignment : ObjectModelBase
@@ -16,6 +17,7 @@ namespace Dalsario.TargetDetectionPlugin.ObjectModel
         public AssayAssignment()
         {
             AssociatedAssays = new ObservableCollection<Assay>();
+            Acquisition = new AcquisitionInformation();
         }
 
         #endregion
@@ -48,6 +50,27 @@ namespace Dalsario.TargetDetectionPlugin.ObjectModel
             // never replace it.
             private set;
         }
+
+        /// <summary>
+        /// Gets or sets the acquisition settings (gain, acquisition type and mode) the assignment
+        /// gives the acquisitions of its tube.
+        /// </summary>
+        [Template]
+        public AcquisitionInformation Acquisition
+        {
+            get { return acquisition; }
+            set
+            {
+                if (acquisition == value)
+                {
+                    return;
+                }
+                acquisition = value;
+
+                OnPropertyChanged("Acquisition");
+            }
+        }
+        private AcquisitionInformation acquisition;
 
         #endregion
     }

@@ -280,14 +280,12 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 
                 // Without individual auto gain every tube is reset to gain 5, modulo 2 and no
                 // multichannel coupling; an assignment below then overrides the gain.
-#if ACQUISITION_SETTINGS_IN_ASSAY_ASSIGNMENT // never defined: AcquisitionInformation has no gain, modulo or coupling in this object model (see UpdateTargetsAssignment).
                 if (!Experiment.Runs[0].IndividualAutoGain)
                     oldTube.AcquisitionInformations.ForEach(acquisitionInformation => {
                         acquisitionInformation.Gain = 5;
                         acquisitionInformation.Modulo = 2;
                         acquisitionInformation.MultichannelCoupling = false;
                     });
-#endif
 
 				if (assignment != null) {
 					// The update call sits on the left of || so it runs for every tube; with the
@@ -305,7 +303,6 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 			
 			// Copies gain, acquisition type and mode from the assignment; modulo is always 2 and
 			// coupling always off.
-#if ACQUISITION_SETTINGS_IN_ASSAY_ASSIGNMENT // never defined: AssayAssignment carries no acquisition and AcquisitionInformation no gain, modulo, coupling, type or mode in this object model, so there is nothing to copy.
 			oldTube.AcquisitionInformations.ForEach(acquisitionInformation => {
 				acquisitionInformation.Gain = assignment.Acquisition.Gain;
 				acquisitionInformation.Modulo = 2;
@@ -313,7 +310,6 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 				acquisitionInformation.AcquisitionType = assignment.Acquisition.AcquisitionType;
 				acquisitionInformation.AcquisitionMode = assignment.Acquisition.AcquisitionMode;
             });
-#endif
 			
 			// Always returns false, so this call never marks the experiment as changed by itself.
 			return tubeInformationHaveChanged;
