@@ -22,10 +22,25 @@ namespace Dalsario.Process.Tests
     {
         public static IUnityContainer Create()
         {
-            var container = new UnityContainer();
+            return Fill(new UnityContainer());
+        }
+
+        /// <summary>
+        /// Fills a container (that may already hold the event aggregator and the logger of other modules).
+        /// </summary>
+        public static IUnityContainer Fill(IUnityContainer container)
+        {
             container.RegisterInstance<IUnityContainer>(container);
-            container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
-            container.RegisterInstance<IRalsatraLoggerFacade>(new ListLogger());
+            if (!container.IsRegistered<IEventAggregator>())
+            {
+                container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
+            }
+
+            if (!container.IsRegistered<IRalsatraLoggerFacade>())
+            {
+                container.RegisterInstance<IRalsatraLoggerFacade>(new ListLogger());
+            }
+
             container.RegisterType<ISecurityConfiguration, SecurityConfiguration>(new ContainerControlledLifetimeManager());
 
             // RalsatraBootstrapper registers WPF dialogs for these. The busy dialog is replaced by one
