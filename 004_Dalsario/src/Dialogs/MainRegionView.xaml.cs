@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.Infrastructure.Interfaces;
 
 namespace Dalsario.Dialogs

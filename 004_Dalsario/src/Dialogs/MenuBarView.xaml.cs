@@ -4,7 +4,7 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows;
 using System.Windows.Controls;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using System.Windows.Markup;
 
 namespace Dalsario.Dialogs

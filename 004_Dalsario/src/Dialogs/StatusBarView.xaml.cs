@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 namespace Dalsario.Dialogs
 {

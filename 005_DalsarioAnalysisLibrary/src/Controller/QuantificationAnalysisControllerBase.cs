@@ -22,7 +22,7 @@ namespace Dalsario.AnalysisLibrary.Controller
     using Ralsatra.ApplicationFramework.Foundation.Model;
     using Ralsatra.ApplicationFramework.Foundation.Services;
     using Ralsatra.ApplicationFramework.Internationalization;
-    using Dalsario.Infrastructure.Converter;
+    using Dalsario.GeneExpressionPlugin.Converters;
     using Dalsario.Infrastructure.Events.ExperimentModification;
     using Dalsario.Infrastructure.Interfaces;
     using Dalsario.Infrastructure.Utility;

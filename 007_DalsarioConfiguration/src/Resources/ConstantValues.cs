@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Dalsario.Configuration.Resources
 {
-    [Dalsario.Infrastructure.CustomAttributes.RalsatraExcludeFromCodeCoverage("Constants: not required to unit test constants properties", ApprovedBy = "Sam Sample", ApprovedOn = "2017-09-06")]
+    [Dalsario.TargetDetectionPlugin.Common.CustomAttributes.RalsatraExcludeFromCodeCoverage("Constants: not required to unit test constants properties", ApprovedBy = "Sam Sample", ApprovedOn = "2017-09-06")]
     public static class ConstantValues
     {
         public static FloatingNumberFormat DefaultFloatingNumberFormat

@@ -2,7 +2,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interactivity;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.Infrastructure.Extensions;
 using System.Text.RegularExpressions;
 using Xceed.Wpf.DataGrid;

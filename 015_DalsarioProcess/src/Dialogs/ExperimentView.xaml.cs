@@ -10,7 +10,7 @@ using System.Windows.Media;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.Theme.Bindings;
 using Ralsatra.Theme.Controls;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.PluginInterface.Interfaces;
 using Dalsario.Process.Resources;
 

@@ -4,7 +4,7 @@ using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 namespace Dalsario.Process.Environments
 {

@@ -8,7 +8,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
     /// <summary>
     /// A temperature step inside a cycle, bound to its object-model CycleStep.
     /// </summary>
-    public interface ICycleStepViewModel : ITemperatureStepViewModel
+    public interface ICycleStepViewModel : ITemperatureStepViewModel, TargetDetectionPlugin.Common.RunPhasesControl.Phases.ICycleStepViewModel
     {
         CycleStep CycleStep { get; set; }
         bool IsRemoveEnabled { get; set; }

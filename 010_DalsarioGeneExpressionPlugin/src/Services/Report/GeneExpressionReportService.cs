@@ -10,6 +10,7 @@ using Dalsario.GeneExpressionPlugin.Helpers;
 using Dalsario.GeneExpressionPlugin.ObjectModel;
 using Dalsario.GeneExpressionPlugin.ObjectModel.DataSources;
 using Dalsario.GeneExpressionPlugin.Resources;
+using Dalsario.GeneExpressionPlugin.Converters;
 using Dalsario.Infrastructure.Converter;
 using Dalsario.ObjectModel.Datatypes;
 using Dalsario.ObjectModel.Enums;

@@ -1,7 +1,7 @@
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.Theme.AttachedBehaviors;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.ObjectModel.Experiment;
 using System;
 using System.Collections.Generic;

@@ -5,7 +5,7 @@ namespace Dalsario.Process.Dialogs.ExperimentEditor
     using System.Windows.Controls;
 
 
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
     using Dalsario.Infrastructure.Resources;
 
     using Dalsario.ObjectModel.Experiment.Run;

@@ -9,7 +9,7 @@ namespace Dalsario.Process.Dialogs.Gain
     using Ralsatra.Theme.Controls;
 
     using Dalsario.ExternalInterfaces.Exceptions;
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
     using Dalsario.Process.Dialogs.Gain;
 
     using Ralsatra.ApplicationFramework.Presentation.MVVM;

@@ -2,7 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using System.Windows.Controls;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 namespace Dalsario.Process.Dialogs.Gain
 {
     /// <summary>

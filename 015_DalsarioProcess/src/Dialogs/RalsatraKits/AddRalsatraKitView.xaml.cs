@@ -1,5 +1,5 @@
 using System.Windows;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 
 namespace Dalsario.Process.Dialogs.RalsatraKits

@@ -1,7 +1,7 @@
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.Theme.Controls;
 using Dalsario.Controls.CurveControl;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using System;
 using System.Windows;
 using System.Windows.Controls;

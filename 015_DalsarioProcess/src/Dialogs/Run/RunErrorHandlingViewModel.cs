@@ -9,7 +9,7 @@ using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using IDispatcher = Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers.IDispatcher;
 using IComponentDispatcher = Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers.IComponentDispatcher;
 

@@ -1,6 +1,6 @@
 using System.Windows;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 namespace Dalsario.Process.Dialogs.Run
 {

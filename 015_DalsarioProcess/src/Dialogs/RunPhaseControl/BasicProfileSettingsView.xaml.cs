@@ -3,7 +3,7 @@ namespace Dalsario.Process.Dialogs.RunPhaseControl
 	using System.Windows;
 	using System.Windows.Controls;
 	using Ralsatra.ApplicationFramework.Presentation.MVVM;
-	using Dalsario.Infrastructure.CustomAttributes;
+	using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 	[RalsatraExcludeFromCodeCoverage("UI: advantage of unit tests compared to efforts is too small", ApprovedBy = "Alex Morgan", ApprovedOn = "2016-02-10")]
 	public partial class BasicProfileSettingsView : MitavikViewBase, IBasicProfileSettingsView

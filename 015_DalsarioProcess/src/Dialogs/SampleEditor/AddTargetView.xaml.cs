@@ -2,7 +2,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
 {
     using System.Windows;
 
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
     /// <summary>
     /// Interaction logic for AddTargetView.xaml

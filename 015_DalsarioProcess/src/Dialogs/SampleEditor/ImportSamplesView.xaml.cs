@@ -1,7 +1,7 @@
 namespace Dalsario.Process.Dialogs.SampleEditor
 {
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
     /// <summary>
     /// Interaction logic for ImportSamplesView.xaml

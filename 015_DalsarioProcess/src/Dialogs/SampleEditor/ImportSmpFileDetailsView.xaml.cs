@@ -5,7 +5,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using System.Windows.Controls.Primitives;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Dalsario.ExternalInterfaces.Interfaces;
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
     using Dalsario.Process.DataTypes;
     using Xceed.Wpf.DataGrid;
 

@@ -17,7 +17,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using Ralsatra.ApplicationFramework.Internationalization;
     using Dalsario.ExternalInterfaces.Interfaces;
     using Dalsario.ExternalInterfaces.Services.ImportedRotorGeneFiles;
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
     using Dalsario.Infrastructure.DataTypes;
     using Dalsario.ObjectModel.Enums;
     using Dalsario.ObjectModel.Experiment;

@@ -4,7 +4,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using System.Windows.Controls;
 
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
     [RalsatraExcludeFromCodeCoverage("UI: advantage of unit tests compared to efforts is too small", ApprovedBy = "Alex Sample", ApprovedOn = "2016-02-10")]
     public partial class ImportSmpFileView : MitavikViewBase, IImportSmpFileView

@@ -19,7 +19,7 @@ using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Ralsatra.Theme.Controls;
 using Dalsario.Infrastructure.Converter;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 using Dalsario.Infrastructure.Extensions;
 using Dalsario.ObjectModel.Enums;
 using Dalsario.ObjectModel.Experiment;

@@ -7,7 +7,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
     using System.Windows.Threading;
     using Microsoft.Practices.Unity;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
     using Dalsario.Infrastructure.Interfaces;
     using Xceed.Wpf.Controls;
     using Xceed.Wpf.DataGrid;

@@ -3,7 +3,7 @@
 namespace Dalsario.Process.Dialogs.Steps {
     
     
-    [Dalsario.Infrastructure.CustomAttributes.RalsatraExcludeFromCodeCoverage("UI: advantage of unit tests compared to efforts is too small", ApprovedBy="Alex Example", ApprovedOn="2016-02-10")]
+    [Dalsario.TargetDetectionPlugin.Common.CustomAttributes.RalsatraExcludeFromCodeCoverage("UI: advantage of unit tests compared to efforts is too small", ApprovedBy="Alex Example", ApprovedOn="2016-02-10")]
     public class ExperimentSettingsView : Ralsatra.ApplicationFramework.Presentation.MVVM.MitavikViewBase, IExperimentSettingsView, System.Windows.Markup.IComponentConnector {
         
         

@@ -4,7 +4,7 @@ namespace Dalsario.Process.Dialogs.Steps
   using System.Windows;
 
   using Ralsatra.ApplicationFramework.Presentation.MVVM;
-  using Dalsario.Infrastructure.CustomAttributes;
+  using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
   using Dalsario.Infrastructure.Interfaces;
 
   /// <summary>

@@ -1,7 +1,7 @@
 namespace Dalsario.Process.Dialogs.Steps
 {
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
-    using Dalsario.Infrastructure.CustomAttributes;
+    using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
     using System.Windows.Controls;
 
     /// <summary>

@@ -1,6 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
-using Dalsario.Infrastructure.CustomAttributes;
+using Dalsario.TargetDetectionPlugin.Common.CustomAttributes;
 
 namespace Dalsario.Process.Dialogs.Steps
 {
