@@ -6,6 +6,7 @@ using Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
 using Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Extensions;
 using Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Services;
+using Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Dialogs;
 using Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Extensions;
 using Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Services;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Dialogs;
@@ -138,9 +139,15 @@ namespace Dalsario.GeneExpressionPlugin
             c.RegisterType<IAutoThresholdQuantificationACE, AutoThresholdQuantificationACE>();
 
             // Crosstalk compensation: the quantification of this plug-in's analyses goes through the crosstalk service,
-            // which compensates the curves when the analysis asks for it. ITubeManipulatorService and
-            // ICrosstalkCompensationService have no implementation in this plug-in; compensation resolves them when applied.
+            // which compensates the curves when the analysis asks for it.
             c.RegisterType<IQuantificationAnalysisService, CrosstalkQuantificationAnalysisService>();
+            c.RegisterType<ITubeManipulatorService, TubeManipulatorService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ICrosstalkCompensationService, CrosstalkCompensationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IControlCompensator, ControlCompensator>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ICoefficientCalculatorService, CoefficientCalculatorService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ICoefficientFactorsOperationService, CoefficientFactorsOperationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ISlopeEvaluator, SlopeEvaluatorService>();
+            c.RegisterType<INTCEvaluator, NTCEvaluatorService>();
             c.RegisterType<ICrosstalkCompensationHelperService, CrosstalkCompensationHelperService>(new ContainerControlledLifetimeManager());
             c.RegisterType<ICrosstalkSettingUpdateService, CrosstalkSettingUpdateService>(new ContainerControlledLifetimeManager());
             c.RegisterType<ICrosstalkSettingValidationService, CrosstalkSettingValidationService>(new ContainerControlledLifetimeManager());
@@ -168,6 +175,9 @@ namespace Dalsario.GeneExpressionPlugin
             c.RegisterType<IAutoThresholdParameterExpanderView, AutoThresholdParameterExpanderView>();
             c.InjectAssociatedViewType<AutoThresholdParameterExpanderViewModel, AutoThresholdParameterExpanderView>();
             c.RegisterType<ICrosstalkExpanderView, CrosstalkExpanderView>();
+            c.RegisterType<ICopyAnalysisParametersViewModel, CopyAnalysisParametersViewModel>();
+            c.RegisterType<ICopyAnalysisParametersView, CopyAnalysisParametersView>();
+            c.InjectAssociatedViewType<CopyAnalysisParametersViewModel, CopyAnalysisParametersView>();
 
             // The crosstalk report draws its bell curves with a view, so it is registered beside the views.
             c.RegisterType<IBellCurveBlendView, BellCurveBlendView>();

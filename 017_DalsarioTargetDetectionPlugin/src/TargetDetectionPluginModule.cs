@@ -268,6 +268,7 @@ namespace Dalsario.TargetDetectionPlugin
 
             // Crosstalk compensation.
             ChildContainer.RegisterType<ICrosstalkExpanderViewModel, CrosstalkExpanderViewModel>();
+            ChildContainer.RegisterType<ICopyAnalysisParametersViewModel, CopyAnalysisParametersViewModel>();
             ChildContainer.RegisterType<ICrosstalkSettingsViewModel, CrosstalkSettingsViewModel>();
             ChildContainer.RegisterType<ILoadCompensationFactorsViewModel, LoadCompensationFactorsViewModel>();
             ChildContainer.RegisterType<ISaveCoefficientFactorsDialogViewModel, SaveCoefficientFactorsDialogViewModel>();
@@ -337,6 +338,8 @@ namespace Dalsario.TargetDetectionPlugin
 
             ChildContainer.RegisterType<ICrosstalkExpanderView, CrosstalkExpanderView>();
             ChildContainer.InjectAssociatedViewType<CrosstalkExpanderViewModel, CrosstalkExpanderView>();
+            ChildContainer.RegisterType<ICopyAnalysisParametersView, CopyAnalysisParametersView>();
+            ChildContainer.InjectAssociatedViewType<CopyAnalysisParametersViewModel, CopyAnalysisParametersView>();
             ChildContainer.RegisterType<ICrosstalkSettingsView, CrosstalkSettingsView>();
             ChildContainer.InjectAssociatedViewType<CrosstalkSettingsViewModel, CrosstalkSettingsView>();
             ChildContainer.RegisterType<ILoadCompensationFactorsView, LoadCompensationFactorsView>();

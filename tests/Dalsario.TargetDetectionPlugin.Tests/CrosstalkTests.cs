@@ -16,6 +16,7 @@ namespace Dalsario.TargetDetectionPlugin.Tests
     using Dalsario.ObjectModel.Experiment;
     using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
     using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
+    using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.Enums;
     using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services;
     using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services.Compensation;
 
@@ -55,16 +56,32 @@ namespace Dalsario.TargetDetectionPlugin.Tests
                 yellowTubes.Tubes.Add(yellowCurve);
             }
 
+            // A no-template control, flat in both channels.
+            var control = new Tube { Position = greenTubes.Tubes.Count + 1 };
+            var greenControl = new CompensatedTube(control);
+            var yellowControl = new CompensatedTube(control);
+            for (int cycle = 1; cycle <= ExperimentBuilder.Cycles; cycle++)
+            {
+                greenControl.CompensatedCurve.Data.Add(0.5);
+                yellowControl.CompensatedCurve.Data.Add(0.5);
+            }
+
+            greenTubes.Tubes.Add(greenControl);
+            yellowTubes.Tubes.Add(yellowControl);
+
             var curves = new CompensatedTubesPairCollection<Channel> { greenTubes, yellowTubes };
             var pair = new CrosstalkPair(green, yellow);
             var settings = new CrosstalkSettings();
             settings.CrosstalkToCompensateList.Add(pair);
+            settings.NTCTubes.Add(new CrosstalkTubesPair(pair) { Tubes = { control } });
 
             IUnityContainer container = PluginContainer.Create();
             double factor = container.Resolve<ICoefficientCalculatorService>().GetThresholdCoefficient(pair, curves, settings);
 
-            // Factors are stored as negative fractions: 5 % bleeding is about -0.05.
+            // Factors are stored as negative fractions: 5 % bleeding is about -0.05; limited by the control, the same.
             Assert.InRange(factor, -Bleeding - 0.002, -Bleeding + 0.002);
+            settings.CompensationLimit = CompensationLimit.BasedOnNTC;
+            Assert.InRange(container.Resolve<ICoefficientCalculatorService>().GetThresholdCoefficient(pair, curves, settings), -Bleeding - 0.002, -Bleeding + 0.002);
 
             // The factors are saved as a matrix file in the folder the serialization service reads
             // (DataDirectoryPath\Matrices, signed XML, the way SaveCoefficientFactors writes it;

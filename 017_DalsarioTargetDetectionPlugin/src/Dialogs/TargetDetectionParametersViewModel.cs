@@ -151,10 +151,10 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
 
         private void InitializeCopyParameters()
         {
-            // The controller is handed to the resolved view model through the "controller"
+            // The controller is handed to the resolved view model through the "analysisController"
             // constructor parameter override.
             var copyParametersViewModel = Container.Resolve<ICopyAnalysisParametersViewModel>(
-                            new ParameterOverride("controller", this.AnalysisController));
+                            new ParameterOverride("analysisController", this.AnalysisController));
             AnalysisParametersSubViewModels.Add(copyParametersViewModel);
         }
 

@@ -1,4 +1,5 @@
 // Stand-in for the sign-in library's authentication (Ralsatra.GalteLin / Ralsatra.MitavikAuth), on the in-memory UserStore.
+using System;
 using System.Linq;
 using Ralsatra.MitavikAuth.Model;
 
@@ -49,6 +50,16 @@ namespace Ralsatra.MitavikAuth.Services
             var result = this.store.Use(a =>
             {
                 UserStore.Account account;
+                if (a.Count == 0 && !string.IsNullOrEmpty(userName) && !string.IsNullOrEmpty(password))
+                {
+                    // The store is empty (as at every start): the first sign-in makes an account with every role,
+                    // from which user management makes the others.
+                    account = new UserStore.Account { User = new UserInfo(userName, DateTime.Now, true) };
+                    account.SetPassword(password);
+                    account.Roles.AddRange(this.store.Roles);
+                    a.Add(userName, account);
+                }
+
                 if (!a.TryGetValue(userName ?? string.Empty, out account))
                 {
                     return new AuthenticationResult(AuthenticationStatus.UsernameOrPasswordIsNotCorrect, null, null);

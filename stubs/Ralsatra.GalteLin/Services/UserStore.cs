@@ -1,5 +1,6 @@
 // Stand-in for the sign-in library's account store (Ralsatra.GalteLin / Ralsatra.MitavikAuth): the accounts are
-// held in memory; there are no built-in accounts, every account is made through IUserManagementService.CreateAccount.
+// held in memory; there are no built-in accounts: the first sign-in into the empty store makes an account with every
+// role (AuthenticationService.CheckCredentials), every other account is made through IUserManagementService.CreateAccount.
 using System;
 using System.Collections.Generic;
 using System.Linq;

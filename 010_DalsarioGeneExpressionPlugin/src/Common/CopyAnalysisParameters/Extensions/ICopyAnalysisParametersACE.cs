@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using Dalsario.GeneExpressionPlugin.Common.AnalysisControllerExtensions;
+using Dalsario.ObjectModel.Experiment;
 
 namespace Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Extensions
 {
@@ -7,5 +10,6 @@ namespace Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Extensions
     /// </summary>
     public interface ICopyAnalysisParametersACE : IAnalysisControllerExtensionBase
     {
+        Task CopyAnalysisParameterAsync(Target sourceTarget, IEnumerable<Target> destinationTargets);
     }
 }

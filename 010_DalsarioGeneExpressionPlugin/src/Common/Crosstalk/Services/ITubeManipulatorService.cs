@@ -17,6 +17,11 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services
         CompensatedTubesPairCollection<Target> ConvertToTargetTubesPairs(CompensatedTubesPairCollection<Channel> compensatedTubesPairs, ObservableCollection<Tube> tubes);
 
         /// <summary>
+        /// Pairs each channel of the first tube with a compensated copy of every tube.
+        /// </summary>
+        CompensatedTubesPairCollection<Channel> GenerateTubesPair(ObservableCollection<Tube> tubes);
+
+        /// <summary>
         /// Gets the fluorescence data of <paramref name="tube"/> in <paramref name="channel"/>.
         /// </summary>
         IEnumerable<double> GetFluorescenceData(Tube tube, Channel channel);

@@ -1,3 +1,6 @@
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
+using Dalsario.ObjectModel.Cycler;
+
 namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
 {
     /// <summary>
@@ -5,5 +8,8 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
     /// </summary>
     public interface IBaselineSubtractService
     {
+        void SubtractBaselines(CompensatedTubesPairCollection<Channel> compensatedTubesPairCollection);
+
+        void RestoreBaselines(CompensatedTubesPairCollection<Channel> compensatedTubesPairCollection);
     }
 }

@@ -1,3 +1,5 @@
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
+
 namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
     /// </summary>
     public interface IEvaluatorService
     {
+        bool IsBestCurve(CompensatedTube tube);
     }
 }

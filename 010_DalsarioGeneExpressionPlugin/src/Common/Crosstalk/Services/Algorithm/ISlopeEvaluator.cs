@@ -3,7 +3,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Algorithm
     /// <summary>
     /// Evaluator of a curve by its slope.
     /// </summary>
-    public interface ISlopeEvaluator
+    public interface ISlopeEvaluator : IEvaluatorService
     {
     }
 }

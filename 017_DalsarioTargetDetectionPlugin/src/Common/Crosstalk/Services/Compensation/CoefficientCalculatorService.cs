@@ -83,7 +83,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Services.Compensation 
                     evaluator = unityContainer.Resolve<ISlopeEvaluator>();
                 }
                 else {
-                    evaluator = unityContainer.Resolve<INTCEvaluator>(new ParameterOverride("averageNTCMaximum", averageNTCMaximum));
+                    evaluator = unityContainer.Resolve<INTCEvaluator>(new ParameterOverride("averageNTC", averageNTCMaximum));
                 }
 
                 var currentCoefficientFactor = 0.0;
