@@ -14,6 +14,7 @@ namespace Dalsario
 	using Dalsario.Dialogs.AboutDialog;
 	using Dalsario.Infrastructure.ApplicationConfiguration;
 	using Dalsario.Infrastructure.BaseClasses;
+	using Dalsario.Infrastructure.Interfaces;
 	using Dalsario.Infrastructure.Interfaces.Environments;
 	using Dalsario.Service.AuditTrail.Services;
 	using Dalsario.Utility;
@@ -99,6 +100,7 @@ namespace Dalsario
 			// The logger is transient too, so each resolve gets its own SystemAuditTrailService
 			// instance.
 			this.container.RegisterType<IAuditTrailLogger, SystemAuditTrailService>();
+			this.container.RegisterType<ISystemAuditTrailService, SystemAuditTrailService>();
 		}
 
 		/// <summary>

@@ -240,6 +240,7 @@ namespace Dalsario.TargetDetectionPlugin
             ChildContainer.RegisterType<ITargetDetectionAnalysisParametersPageViewModel, TargetDetectionAnalysisParametersPageViewModel>();
             ChildContainer.RegisterType<IAddTargetViewModel, AddTargetViewModel>();
             ChildContainer.RegisterType<ITargetDetectionRalsatraKitSelectionViewModel, TargetDetectionRalsatraKitSelectionViewModel>();
+            ChildContainer.RegisterType<ITargetDetectionRalsatraKitBarcodeScannerDialogViewModel, TargetDetectionRalsatraKitBarcodeScannerDialogViewModel>();
 
             // The run profile editor of the wizard.
             ChildContainer.RegisterType<IRunPhaseViewModel, RunPhaseViewModel>();
@@ -304,6 +305,8 @@ namespace Dalsario.TargetDetectionPlugin
             ChildContainer.InjectAssociatedViewType<TargetDetectionAnalysisParametersPageViewModel, TargetDetectionAnalysisParametersPageView>();
             ChildContainer.RegisterType<IAddTargetView, AddTargetView>();
             ChildContainer.InjectAssociatedViewType<AddTargetViewModel, AddTargetView>();
+            ChildContainer.RegisterType<ITargetDetectionRalsatraKitBarcodeScannerDialogView, TargetDetectionRalsatraKitBarcodeScannerDialogView>();
+            ChildContainer.InjectAssociatedViewType<TargetDetectionRalsatraKitBarcodeScannerDialogViewModel, TargetDetectionRalsatraKitBarcodeScannerDialogView>();
 
             ChildContainer.RegisterType<IRunPhaseView, RunPhaseView>();
             ChildContainer.InjectAssociatedViewType<RunPhaseViewModel, RunPhaseView>();
