@@ -277,6 +277,7 @@ namespace Dalsario.Process
             // container shares one FileLockService. Making it transient would give each consumer
             // its own instance and its own view of which files are held.
             _container.RegisterType<IFileLockService, FileLockService>(new ContainerControlledLifetimeManager());
+            _container.RegisterType<ISupportPackageService, SupportPackageService>();
             _container.RegisterType<IExperimentCompatibilityCheckService, ExperimentCompatibilityCheckService>();
             // DefaultValuesService is a container-wide singleton, so every consumer reads and
             // changes the same instance.

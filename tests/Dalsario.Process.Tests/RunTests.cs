@@ -4,7 +4,6 @@ namespace Dalsario.Process.Tests
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading;
-    using System.Threading.Tasks;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Unity;
     using Dalsario.Device.Tests;
@@ -34,11 +33,10 @@ namespace Dalsario.Process.Tests
             ProcessContainer.Fill(container);
 
             // Registered in the program by the bootstrapper (tube colours), by ConfigurationModule (settings, kept in
-            // the database: here the defaults), by no assembly of this tree (support package), and by ProcessModule
-            // as SystemHelper, which calls kernel32 (not there under Mono).
+            // the database: here the defaults), and by ProcessModule as SystemHelper, which calls kernel32 (not there
+            // under Mono).
             container.RegisterInstance<IColorsAssignerService>(new NoColors());
             container.RegisterInstance<ISettingsManager>(new DefaultSettings());
-            container.RegisterInstance<ISupportPackageService>(new NoSupportPackage());
             container.RegisterInstance<ISystemHelper>(new AwakeSystem());
             try
             {
@@ -128,11 +126,6 @@ namespace Dalsario.Process.Tests
             public GlobalSettings GetGlobalSettings() => new GlobalSettings();
 
             public SystemSettings GetSystemSettings() => new SystemSettings();
-        }
-
-        private class NoSupportPackage : ISupportPackageService
-        {
-            public Task CreateSupportPackageAsync(IExperimentController experimentController, bool silent) => Task.FromResult(0);
         }
 
         private class AwakeSystem : ISystemHelper
