@@ -432,7 +432,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     runPhaseVM.RunPhase = hold;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_Hold;
 
-                    var vmHold = this.Container.Resolve<IHoldViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var vmHold = this.Container.Resolve<IHoldViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     vmHold.ObjModelHold = hold;
                     vmHold.ParentPhase = runPhaseVM;
                     vmHold.Prepare(this.ScopedRegionManager);
@@ -464,7 +464,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
 
                     foreach (CycleStep step in dataCycling.CycleSteps)
                     {
-                        var tempStepVm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                        var tempStepVm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("wizardController", this._wizardController));
                         tempStepVm.CycleStep = step;
                         tempStepVm.IsRemoveEnabled = canRemove;
                         tempStepVm.ParentPhase = runPhaseVM;
@@ -507,19 +507,19 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     runPhaseVM.RunPhase = cycling;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_Cycling;
 
-                    var tempStep1Vm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var tempStep1Vm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     tempStep1Vm.IsRemoveEnabled = false;
                     tempStep1Vm.CycleStep = step1;
                     tempStep1Vm.ParentPhase = runPhaseVM;
                     tempStep1Vm.Prepare(this.ScopedRegionManager);
 
-                    var tempStep2Vm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var tempStep2Vm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     tempStep2Vm.IsRemoveEnabled = false;
                     tempStep2Vm.CycleStep = step2;
                     tempStep2Vm.ParentPhase = runPhaseVM;
                     tempStep2Vm.Prepare(this.ScopedRegionManager);
 
-                    var vm = this.Container.Resolve<ICycleViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var vm = this.Container.Resolve<ICycleViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     vm.IsRunPhaseSectionEditable = false;
                     vm.IsAcquisitionSectionEditable = true;
                     vm.ObjModelCycling = cycling;
@@ -562,19 +562,19 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     runPhaseVM.RunPhase = cycling2;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_Cycling;
 
-                    var temp1StepVm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var temp1StepVm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     temp1StepVm.IsRemoveEnabled = true;
                     temp1StepVm.CycleStep = cyclingStep1;
                     temp1StepVm.ParentPhase = runPhaseVM;
                     temp1StepVm.Prepare(this.ScopedRegionManager);
 
-                    var temp2StepVm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var temp2StepVm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     temp2StepVm.IsRemoveEnabled = true;
                     temp2StepVm.CycleStep = cyclingStep2;
                     temp2StepVm.ParentPhase = runPhaseVM;
                     temp2StepVm.Prepare(this.ScopedRegionManager);
 
-                    var temp3StepVm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var temp3StepVm = this.Container.Resolve<ICycleStepViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     temp3StepVm.IsRemoveEnabled = true;
                     temp3StepVm.CycleStep = cyclingStep3;
                     temp3StepVm.ParentPhase = runPhaseVM;
@@ -611,7 +611,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     runPhaseVM.RunPhase = melt;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_Hrm;
                     
-                    var premeltVm = this.Container.Resolve<IPreMeltViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var premeltVm = this.Container.Resolve<IPreMeltViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     premeltVm.ParentPhase = runPhaseVM;
                     premeltVm.ObjModelMelt = melt;
                     premeltVm.Prepare(this.ScopedRegionManager);
@@ -619,7 +619,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     premeltVm.IsAcquisitionSectionEditable = true;
 
 
-                    var rampVm = this.Container.Resolve<IHRMViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var rampVm = this.Container.Resolve<IHRMViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     rampVm.ParentPhase = runPhaseVM;
                     rampVm.ObjModelMelt = melt;
                     rampVm.Prepare(this.ScopedRegionManager);
@@ -627,7 +627,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     rampVm.IsAcquisitionSectionEditable = true;
 
 
-                    var vmHrm = this.Container.Resolve<IMeltHybViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var vmHrm = this.Container.Resolve<IMeltHybViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     vmHrm.PreMeltViewModel = premeltVm;
                     vmHrm.RampViewModel = rampVm;
                     vmHrm.Prepare(this.ScopedRegionManager);
@@ -655,21 +655,21 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     runPhaseVM.RunPhase = meltHybrid;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_Hybrid;
 
-                    var prehybridVm = this.Container.Resolve<IPreMeltViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var prehybridVm = this.Container.Resolve<IPreMeltViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     prehybridVm.ParentPhase = runPhaseVM;
                     prehybridVm.ObjModelMelt = meltHybrid;
                     prehybridVm.Prepare(this.ScopedRegionManager);
                     prehybridVm.IsRunPhaseSectionEditable = false;
                     prehybridVm.IsAcquisitionSectionEditable = true;
 
-                    var hybridVm = this.Container.Resolve<IHybridViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var hybridVm = this.Container.Resolve<IHybridViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     hybridVm.ParentPhase = runPhaseVM;
                     hybridVm.ObjModelMelt = meltHybrid;
                     hybridVm.Prepare(this.ScopedRegionManager);
                     hybridVm.IsRunPhaseSectionEditable = false;
                     hybridVm.IsAcquisitionSectionEditable = true;
 
-                    var vmHybrid = this.Container.Resolve<IMeltHybViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var vmHybrid = this.Container.Resolve<IMeltHybViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     vmHybrid.PreMeltViewModel = prehybridVm;
                     vmHybrid.RampViewModel = hybridVm;
                     vmHybrid.Prepare(this.ScopedRegionManager);
@@ -697,21 +697,21 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     runPhaseVM.RunPhase = meltHybHrm;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_HybridHrm;
 
-                    var prehybridHrmVm = this.Container.Resolve<IPreMeltViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var prehybridHrmVm = this.Container.Resolve<IPreMeltViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     prehybridHrmVm.ParentPhase = runPhaseVM;
                     prehybridHrmVm.ObjModelMelt = meltHybHrm;
                     prehybridHrmVm.Prepare(this.ScopedRegionManager);
                     prehybridHrmVm.IsRunPhaseSectionEditable = false;
                     prehybridHrmVm.IsAcquisitionSectionEditable = true;
 
-                    var hybridHrmVm = this.Container.Resolve<IHRHybridViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var hybridHrmVm = this.Container.Resolve<IHRHybridViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     hybridHrmVm.ParentPhase = runPhaseVM;
                     hybridHrmVm.ObjModelMelt = meltHybHrm;
                     hybridHrmVm.Prepare(this.ScopedRegionManager);
                     hybridHrmVm.IsRunPhaseSectionEditable = false;
                     hybridHrmVm.IsAcquisitionSectionEditable = true;
 
-                    var vmHybridHrm = this.Container.Resolve<IMeltHybViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var vmHybridHrm = this.Container.Resolve<IMeltHybViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     vmHybridHrm.PreMeltViewModel = prehybridHrmVm;
                     vmHybridHrm.RampViewModel = hybridHrmVm;
                     vmHybridHrm.Prepare(this.ScopedRegionManager);
@@ -739,21 +739,21 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                     runPhaseVM.RunPhase = meltNormal;
                     runPhaseVM.HeaderText = Dalsario.ObjectModel.Resources.Messages.Enum_RunPhaseTypes_Melt;
 
-                    var premeltNormalVm = this.Container.Resolve<IPreMeltViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var premeltNormalVm = this.Container.Resolve<IPreMeltViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     premeltNormalVm.ParentPhase = runPhaseVM;
                     premeltNormalVm.ObjModelMelt = meltNormal;
                     premeltNormalVm.Prepare(this.ScopedRegionManager);
                     premeltNormalVm.IsRunPhaseSectionEditable = false;
                     premeltNormalVm.IsAcquisitionSectionEditable = true;
 
-                    var normalRampVm = this.Container.Resolve<IMeltViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var normalRampVm = this.Container.Resolve<IMeltViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     normalRampVm.ParentPhase = runPhaseVM;
                     normalRampVm.ObjModelMelt = meltNormal;
                     normalRampVm.Prepare(this.ScopedRegionManager);
                     normalRampVm.IsRunPhaseSectionEditable = false;
                     normalRampVm.IsAcquisitionSectionEditable = true;
 
-                    var meltVm = this.Container.Resolve<IMeltHybViewModel>(new ParameterOverride("tdViewModel", this._wizardController));
+                    var meltVm = this.Container.Resolve<IMeltHybViewModel>(new ParameterOverride("wizardController", this._wizardController));
                     meltVm.PreMeltViewModel = premeltNormalVm;
                     meltVm.RampViewModel = normalRampVm;
                     meltVm.Prepare(this.ScopedRegionManager);
@@ -1186,7 +1186,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
         private void OnAddTargetCommandExecute(EmptyCommandArgument args)
         {
             var dialogResult = this.Container.Resolve<IAddTargetViewModel>(
-                new ParameterOverride("availableAcqusitions", this._wizardController.RetrieveAcquisitionsFromExperiment()));
+                new ParameterOverride("acquisitions", this._wizardController.RetrieveAcquisitionsFromExperiment()));
             
             if (dialogResult.ShowDialog() == MessageBoxResult.OK)
             {
