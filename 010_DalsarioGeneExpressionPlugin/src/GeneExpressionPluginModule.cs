@@ -9,6 +9,7 @@ using Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Services;
 using Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Dialogs;
 using Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Extensions;
 using Dalsario.GeneExpressionPlugin.Common.CopyAnalysisParameters.Services;
+using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Controller;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Dialogs;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Extensions;
 using Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services;
@@ -91,13 +92,16 @@ namespace Dalsario.GeneExpressionPlugin
         }
 
         /// <summary>
-        /// Registers the analysis controller.
+        /// Registers the analysis controller and the controller of the crosstalk settings dialog.
         /// </summary>
         internal void InitializeControllers()
         {
             // Each resolve creates a new controller; the two interfaces do not share one.
             this.ChildContainer.RegisterType<IAnalysisController, GeneExpressionAnalysisController>();
             this.ChildContainer.RegisterType<IGeneExpressionAnalysisController, GeneExpressionAnalysisController>();
+
+            // One per crosstalk settings dialog, made for the dialog's experiment and settings.
+            this.ChildContainer.RegisterType<ICrosstalkSettingsController, CrosstalkSettingsController>();
         }
 
         /// <summary>
@@ -125,6 +129,7 @@ namespace Dalsario.GeneExpressionPlugin
             c.RegisterType<IPathNameService, PathNameService>(new ContainerControlledLifetimeManager());
             c.RegisterType<ITubesInformationService, TubesInformationService>(new ContainerControlledLifetimeManager());
             c.RegisterType<IImageGenerationService, ImageGenerationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<IRoleService, RoleService>(new ContainerControlledLifetimeManager());
             c.RegisterType<IGeneExpressionReportService, GeneExpressionReportService>();
 
             // Copy parameters between targets.
@@ -146,6 +151,7 @@ namespace Dalsario.GeneExpressionPlugin
             c.RegisterType<IControlCompensator, ControlCompensator>(new ContainerControlledLifetimeManager());
             c.RegisterType<ICoefficientCalculatorService, CoefficientCalculatorService>(new ContainerControlledLifetimeManager());
             c.RegisterType<ICoefficientFactorsOperationService, CoefficientFactorsOperationService>(new ContainerControlledLifetimeManager());
+            c.RegisterType<ICoefficientFactorsSerializationService, CoefficientFactorsSerializationService>(new ContainerControlledLifetimeManager());
             c.RegisterType<ISlopeEvaluator, SlopeEvaluatorService>();
             c.RegisterType<INTCEvaluator, NTCEvaluatorService>();
             c.RegisterType<ICrosstalkCompensationHelperService, CrosstalkCompensationHelperService>(new ContainerControlledLifetimeManager());
@@ -174,7 +180,21 @@ namespace Dalsario.GeneExpressionPlugin
             c.RegisterType<IAutoThresholdParameterExpanderViewModel, AutoThresholdParameterExpanderViewModel>();
             c.RegisterType<IAutoThresholdParameterExpanderView, AutoThresholdParameterExpanderView>();
             c.InjectAssociatedViewType<AutoThresholdParameterExpanderViewModel, AutoThresholdParameterExpanderView>();
+
+            // Crosstalk compensation: the expander and the dialogs it opens (settings, save and load of factors).
+            c.RegisterType<ICrosstalkExpanderViewModel, CrosstalkExpanderViewModel>();
             c.RegisterType<ICrosstalkExpanderView, CrosstalkExpanderView>();
+            c.InjectAssociatedViewType<CrosstalkExpanderViewModel, CrosstalkExpanderView>();
+            c.RegisterType<ICrosstalkSettingsViewModel, CrosstalkSettingsViewModel>();
+            c.RegisterType<ICrosstalkSettingsView, CrosstalkSettingsView>();
+            c.InjectAssociatedViewType<CrosstalkSettingsViewModel, CrosstalkSettingsView>();
+            c.RegisterType<ILoadCompensationFactorsViewModel, LoadCompensationFactorsViewModel>();
+            c.RegisterType<ILoadCompensationFactorsView, LoadCompensationFactorsView>();
+            c.InjectAssociatedViewType<LoadCompensationFactorsViewModel, LoadCompensationFactorsView>();
+            c.RegisterType<ISaveCoefficientFactorsDialogViewModel, SaveCoefficientFactorsDialogViewModel>();
+            c.RegisterType<ISaveCoefficientFactorsDialogView, SaveCoefficientFactorsDialogView>();
+            c.InjectAssociatedViewType<SaveCoefficientFactorsDialogViewModel, SaveCoefficientFactorsDialogView>();
+
             c.RegisterType<ICopyAnalysisParametersViewModel, CopyAnalysisParametersViewModel>();
             c.RegisterType<ICopyAnalysisParametersView, CopyAnalysisParametersView>();
             c.InjectAssociatedViewType<CopyAnalysisParametersViewModel, CopyAnalysisParametersView>();

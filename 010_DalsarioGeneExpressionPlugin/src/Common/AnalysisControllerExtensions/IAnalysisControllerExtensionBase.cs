@@ -9,6 +9,11 @@ namespace Dalsario.GeneExpressionPlugin.Common.AnalysisControllerExtensions
     public interface IAnalysisControllerExtensionBase
     {
         /// <summary>
+        /// Gets the unique id of the analysis controller the extension is bound to (0 before Initialize).
+        /// </summary>
+        int AnalysisControllerId { get; }
+
+        /// <summary>
         /// Gets the text listing the targets whose parameters are invalid, or an empty text.
         /// </summary>
         string GetInvalidTargetsText();
