@@ -10,7 +10,7 @@ namespace Dalsario.Process.Tests
     using Xunit;
 
     /// <summary>
-    /// Importing the samples of a sample file of the cycler's software into an experiment.
+    /// Importing the samples of a sample file, and a whole run file, of the cycler's software.
     /// </summary>
     public class SampleFileImportTests
     {
@@ -58,6 +58,43 @@ namespace Dalsario.Process.Tests
                 Assert.Equal(255, tubes[0].Color.Red);
                 Assert.All(tubes.Where(t => t.Sample != null), t => Assert.Contains(t.Sample, experiment.Samples));
                 Assert.DoesNotContain(experiment.Samples, s => s.Name == "Patient A");
+            }
+        }
+
+        [Fact]
+        public void RunFileOfTheCyclersSoftware_BecomesAFinishedExperimentWithItsProfileSamplesAndReadings()
+        {
+            const string RunFile = @"<?xml version=""1.0"" encoding=""utf-8""?>
+<Experiment>
+  <Header Name=""Run 12"" Operator=""bob"" RotorType=""2"" ReactionVolume=""20"" />
+  <Profile>
+    <Hold Temperature=""95"" Duration=""600"" />
+    <Cycling Repeats=""3""><Step Temperature=""95"" Duration=""10"" /><Step Temperature=""60"" Duration=""20"" Acquire=""Green"" /></Cycling>
+  </Profile>
+  <RawChannels>
+    <RawChannel Name=""Green"" Phase=""Cycling"" Gain=""5"">
+      <Tube ID=""1"" Values=""10;12;40"" />
+      <Tube ID=""2"" Values=""11;11;12"" />
+    </RawChannel>
+  </RawChannels>
+  <Samples><Page Name=""Page 1""><Sample ID=""1"" Name=""Patient 1"" Type=""Unknown"" /><Sample ID=""2"" Name=""NTC"" Type=""NTC"" /></Page></Samples>
+</Experiment>";
+            var container = ProcessContainer.Create();
+            using (var folder = new TempFolder())
+            {
+                var path = folder.File("run12.rex");
+                File.WriteAllText(path, RunFile);
+
+                var experiment = container.Resolve<IRotorGeneImportService>().ImportRotorgeneFile(path);
+
+                Assert.Equal("Run 12", experiment.ExperimentFileName);
+                Assert.Equal(ExperimentStatus.RunFinished, experiment.ExperimentStatus);
+                Assert.Equal(new[] { "Hold", "Cycling" }, experiment.RunProfile.RunPhases.Select(p => p.GetType().Name));
+                var tubes = experiment.Runs[0].Tubes;
+                Assert.Equal(new[] { "Patient 1", "NTC" }, tubes.Select(t => t.Sample.Name));
+                Assert.Equal(SampleType.NonTemplateControl, tubes[1].Sample.SampleType);
+                Assert.Equal(new[] { 10d, 12d, 40d }, tubes[0].AcquisitionInformations.Single().FluorescenceCurve.Data);
+                Assert.Equal("Green", tubes[0].AcquisitionInformations.Single().Target.Name);
             }
         }
 
