@@ -1,6 +1,7 @@
 namespace Ralsatra.ApplicationFramework.Internationalization
 {
     using System;
+    using System.Linq;
     using System.Reflection;
     using System.Resources;
 
@@ -52,6 +53,24 @@ namespace Ralsatra.ApplicationFramework.Internationalization
 
                 return new MessageKey(resourceManager, this.Key, 0);
             }
+        }
+
+        /// <summary>
+        /// Builds the message showing an enum value: the text its attribute names, else its name.
+        /// </summary>
+        /// <param name="value">The enum value.</param>
+        /// <returns>The message of its display name.</returns>
+        public static RalsatraMessageBase GetDisplayMessage(object value)
+        {
+            var name = value.ToString();
+            var field = value.GetType().GetField(name);
+            var attribute = field == null
+                ? null
+                : field.GetCustomAttributes(typeof(EnumDisplayNameAttribute), false).Cast<EnumDisplayNameAttribute>().FirstOrDefault();
+
+            return attribute == null
+                ? (RalsatraMessageBase)new FixedValueRalsatraMessage(name)
+                : new RalsatraMessage(attribute.MessageKey);
         }
     }
 }

@@ -2,7 +2,6 @@ namespace Dalsario.Infrastructure.Converter
 {
     using System;
     using System.Globalization;
-    using System.Linq;
     using Ralsatra.ApplicationFramework.Internationalization;
 
     /// <summary>
@@ -33,16 +32,7 @@ namespace Dalsario.Infrastructure.Converter
                 return value.ToString();
             }
 
-            var field = value.GetType().GetField(value.ToString());
-            var attribute = field == null
-                ? null
-                : field.GetCustomAttributes(typeof(EnumDisplayNameAttribute), false).Cast<EnumDisplayNameAttribute>().FirstOrDefault();
-            if (attribute == null)
-            {
-                return value.ToString();
-            }
-
-            return new RalsatraMessage(attribute.MessageKey).ToString(culture ?? CultureInfo.CurrentUICulture);
+            return EnumDisplayNameAttribute.GetDisplayMessage(value).ToString(culture ?? CultureInfo.CurrentUICulture);
         }
     }
 }

@@ -2,7 +2,6 @@ namespace Ralsatra.ApplicationFramework.Presentation.Converters
 {
     using System;
     using System.Globalization;
-    using System.Linq;
     using System.Windows.Data;
     using Ralsatra.ApplicationFramework.Internationalization;
 
@@ -32,16 +31,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Converters
                 return value.ToString();
             }
 
-            var field = value.GetType().GetField(value.ToString());
-            var attribute = field == null
-                ? null
-                : field.GetCustomAttributes(typeof(EnumDisplayNameAttribute), false).Cast<EnumDisplayNameAttribute>().FirstOrDefault();
-            if (attribute == null)
-            {
-                return value.ToString();
-            }
-
-            return new RalsatraMessage(attribute.MessageKey).ToString(culture ?? CultureInfo.CurrentUICulture);
+            return EnumDisplayNameAttribute.GetDisplayMessage(value).ToString(culture ?? CultureInfo.CurrentUICulture);
         }
 
         /// <summary>
