@@ -363,8 +363,8 @@ namespace Dalsario
         /// </summary>
         private void ConfigureServiceCallPolicy()
         {
-            // Only members tagged "Service" on intercepted types get the logging call handler.
-            IMatchingRule matchingRule = new TagAttributeMatchingRule("Service");
+            // Only members tagged "ServiceCall" on intercepted types get the logging call handler.
+            IMatchingRule matchingRule = new TagAttributeMatchingRule("ServiceCall");
             ICallHandler logHandler = new ServiceCallHandler(Container.Resolve<IRalsatraLoggerFacade>());
 
             Container.Configure<Interception>()

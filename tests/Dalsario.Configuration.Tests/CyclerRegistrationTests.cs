@@ -51,9 +51,8 @@ namespace Dalsario.Configuration.Tests
             List<SystemAuditTrailEntry> entries = null;
             this.fixture.InUnitOfWork(() => entries = this.fixture.Container.Resolve<ISystemAuditTrailRepository>().GetAllAsLinq()
                 .Where(e => e.UserId == ConfigurationFixture.UserName && e.CreationDateTime >= start).ToList());
-            Assert.Contains(entries, e => e.MessageId == Messages.MessageKeys.CyclerRegistration_Name_Changed.Id
-                                          && e.Context == SystemAuditTrailContext.Settings
-                                          && e.MessageInternational == "CyclerRegistration_Name_Changed");
+            Assert.Contains(entries, e => e.MessageId == Messages.MessageKeys.CyclerRegistration_NewCycler_Added.Id
+                                          && e.Context == SystemAuditTrailContext.Settings);
         }
 
         [Fact]

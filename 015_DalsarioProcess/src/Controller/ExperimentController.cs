@@ -243,13 +243,16 @@ namespace Dalsario.Process.Controller
                 }
             }
 
-            // Event subscriptions and the timer handler are managed objects, so they are only
-            // detached on an explicit Dispose, not from the finalizer.
+            // Event subscriptions, the timer handler, the file system watcher and the wait handles
+            // are managed objects, so they are only detached or disposed on an explicit Dispose,
+            // not from the finalizer (which may have finalized them already).
             if (disposing)
             {
                 this.saveExperimentDispatcher.Tick -= this.DispatcherTimerOnTick;
                 this.EventAggregator.GetEvent<RunRogressCheckEvent>().Unsubscribe(this.OnCheckRunInProgess);
                 this.EventAggregator.GetEvent<SessionStateChangedEvent>().Unsubscribe(this.OnSessionEnded);
+                this.DisposeFileSystemWatcher();
+                this.DisposeEventWaitHandle();
             }
 
             // Listeners are removed before references are cleared, because
@@ -258,10 +261,6 @@ namespace Dalsario.Process.Controller
             this.DeregisterPropertyChangeListeners();
 
             this.RemoveReferences();
-
-            this.DisposeFileSystemWatcher();
-
-            this.DisposeEventWaitHandle();
 
             // Set last, so a second Dispose call returns early only after every step above has run
             // once.
@@ -328,8 +327,8 @@ namespace Dalsario.Process.Controller
         /// </summary>
         ~ExperimentController()
         {
-            // The finalizer passes false, so it only stops the timer, cancels the autosave and
-            // releases handles and the watcher; event aggregator subscriptions are left alone.
+            // The finalizer passes false, so event aggregator subscriptions, the watcher and the
+            // wait handles are left alone.
             this.Dispose(false);
         }
 

@@ -520,11 +520,10 @@ namespace Dalsario.Process.Dialogs
         public void InitializeFromImport(string path, Experiment experiment)
         {
             this.ExperimentController = this.container.Resolve<IExperimentController>();
-            // The name prefix ends at the first dot and the extension starts at the last dot. For
-            // "D:\exp\a.b.c" the prefix is "D:\exp\a" followed by CommonChars.Dot, and the
-            // extension is ".c". A path with no dot makes Substring throw
-            // ArgumentOutOfRangeException.
-            this.ExperimentController.CreateExperimentFromImport(experiment, path.Substring(0, path.IndexOf('.')) + CommonChars.Dot, path.Substring(path.LastIndexOf('.')));
+            // The name prefix ends and the extension starts at the last dot. For "D:\exp\a.b.c"
+            // the prefix is "D:\exp\a.b" followed by CommonChars.Dot, and the extension is ".c". A
+            // path with no dot makes Substring throw ArgumentOutOfRangeException.
+            this.ExperimentController.CreateExperimentFromImport(experiment, path.Substring(0, path.LastIndexOf('.')) + CommonChars.Dot, path.Substring(path.LastIndexOf('.')));
         }
 
         /// <summary>

@@ -255,10 +255,10 @@ namespace Dalsario.Configuration.Dialogs.CyclerManagement
             var logger = _container.Resolve<IAuditTrailLogger>();
 
             // New cycler was added.
-            if (after.Id == 0)
+            if (before.Id == 0)
             {
-                // An Id of 0 is treated as a cycler that has not been stored before, so only one
-                // "added" entry is written and the field-by-field comparison below is skipped.
+                // The copy taken before the save (the save gives the cycler its Id) has Id 0 for a
+                // new cycler, so one "added" entry is written and the comparison below is skipped.
                 var message = new RalsatraMessage(MessageKeys.CyclerRegistration_NewCycler_Added, after.Name, after.SerialNumber);
                 logger.LogUserChanges(userName, message);
 
@@ -276,7 +276,7 @@ namespace Dalsario.Configuration.Dialogs.CyclerManagement
             // Cycler serial number has been changed.
             if (before.SerialNumber != after.SerialNumber)
             {
-                var message = new RalsatraMessage(MessageKeys.CyclerRegistration_Name_Changed, after.Name, before.SerialNumber, after.SerialNumber);
+                var message = new RalsatraMessage(MessageKeys.CyclerRegistration_SerialNumber_Changed, after.Name, before.SerialNumber, after.SerialNumber);
                 logger.LogUserChanges(userName, message);
             }
 
