@@ -378,6 +378,7 @@ namespace Device.VALRIFEN.Services
             
             CyclerConnection.FluorescenceDataAcquired += FluorescenceDataAcquired;
             CyclerConnection.AutogainChanged += AutogainChanged;
+            CyclerConnection.VALRIFENConnectionErrorEvent += OnCyclerConnectionError;
             
             CyclerConnection.Open(portName);
 
@@ -432,6 +433,15 @@ namespace Device.VALRIFEN.Services
                 {
                     DeviceInfo = deviceInfo;
                 }
+            }
+        }
+
+        private void OnCyclerConnectionError(object sender, VALRIFENConnectionErrorEventArgs e)
+        {
+            // An error before the cycler told its identity: no cycler answers on this port.
+            if (!CyclerConnected)
+            {
+                NotifyErrorOccurrenceOrRecovery(ErrorId.ConnectionPortNotAvailable, ErrorSeverity.UnrecoverableCyclerDisconnected, e.ErrorObject as Exception);
             }
         }
 
