@@ -136,6 +136,17 @@ namespace Dalsario.HRMPlugin.Dialogs
         }
 
         /// <summary>
+        /// The command of the view's auto scale button: the autoscale of displayed curves.
+        /// </summary>
+        public RalsatraCommand AutoScaleCommand
+        {
+            get
+            {
+                return _autoScaleRequestedCommand;
+            }
+        }
+
+        /// <summary>
         /// Gets or sets the available Targets in the HRM Plugin Analysis.
         /// </summary>
         public ObservableCollection<Dalsario.AnalysisLibrary.DataTypes.SelectableTarget> AvailableTargets
