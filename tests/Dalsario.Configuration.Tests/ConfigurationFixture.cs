@@ -34,7 +34,8 @@ namespace Dalsario.Configuration.Tests
         {
             this.Container = new UnityContainer();
             this.Container.RegisterInstance<IRalsatraLoggerFacade>(new ConsoleLogger());
-            this.Container.RegisterInstance<IEncryptionService>(new ReversingEncryptionService());
+            // As DalsarioBootstrapper registers it (the SMTP password column is encrypted with it).
+            this.Container.RegisterType<IEncryptionService, Dalsario.Utility.EncryptionService>();
             this.Container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
             this.Container.RegisterInstance<ISessionController>(new SignedInSession(UserName));
             ServiceLocator.SetLocatorProvider(() => new UnityServiceLocatorAdapter(this.Container));
@@ -107,26 +108,6 @@ namespace Dalsario.Configuration.Tests
 
             public void UnregisterLogSink(ILogSink sink)
             {
-            }
-        }
-
-        /// <summary>
-        /// Reverses the text and wraps it in brackets (the encrypted SMTP password column).
-        /// </summary>
-        private sealed class ReversingEncryptionService : IEncryptionService
-        {
-            public string Encrypt(string value)
-            {
-                char[] characters = value.ToCharArray();
-                Array.Reverse(characters);
-                return "[" + new string(characters) + "]";
-            }
-
-            public string Decrypt(string value)
-            {
-                char[] characters = value.Substring(1, value.Length - 2).ToCharArray();
-                Array.Reverse(characters);
-                return new string(characters);
             }
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data.Common;
+using System.Linq;
 using Microsoft.Practices.Unity;
 using NHibernate;
 using NHibernate.Engine;
@@ -11,6 +12,8 @@ using Ralsatra.ApplicationFramework.Foundation.Logging;
 using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.NH.Persistence;
 using Dalsario.Infrastructure.Interfaces;
+using Dalsario.ObjectModel.Cycler;
+using Dalsario.ObjectModel.Types;
 using Dalsario.PersistenceAccess.Configuration;
 using NHConfiguration = NHibernate.Cfg.Configuration;
 using NHEnvironment = NHibernate.Cfg.Environment;
@@ -49,7 +52,7 @@ namespace Dalsario.PersistenceAccess.Services
         /// <summary>
         /// Updates the schema of the application database, builds its session factory and registers
         /// it as <see cref="ISessionFactory"/> and <see cref="ISessionFactoryProxy"/>, with a
-        /// <see cref="IUnitOfWorkFactory"/> on it.
+        /// <see cref="IUnitOfWorkFactory"/> on it; fills the system tables of a new database.
         /// </summary>
         /// <exception cref="PersistenceException">The database cannot be reached or prepared.</exception>
         public void Initialize()
@@ -72,6 +75,7 @@ namespace Dalsario.PersistenceAccess.Services
                 this.container.RegisterInstance<ISessionFactory>(sessionFactoryProxy);
                 this.container.RegisterInstance<ISessionFactoryProxy>(sessionFactoryProxy);
                 this.container.RegisterInstance<IUnitOfWorkFactory>(unitOfWorkFactory);
+                this.FillSystemTables(unitOfWorkFactory);
             }
             catch (Exception ex) when (ex is HibernateException || ex is DbException || ex is ConfigurationErrorsException)
             {
@@ -121,6 +125,58 @@ namespace Dalsario.PersistenceAccess.Services
         {
             ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[dataSourceName];
             return settings == null ? null : CreateConfiguration(settings.ConnectionString);
+        }
+
+        /// <summary>
+        /// Fills the system channels and the carriers of a new database once, as an install would,
+        /// with what the code names: the green (470/510 nm) and HRM (460/510 nm) channels of
+        /// 015's ExperimentCompatibilityCheckService, with the channel's default gain, and the
+        /// carriers of <see cref="KnownRotorTypes"/> with the wells of 009's GetRotorSizeService and
+        /// the reaction volumes the driver's ShootConfigs.xml holds for them (default: the driver's
+        /// 25 µl where they include it). A table that holds rows is left as it is.
+        /// </summary>
+        private void FillSystemTables(IUnitOfWorkFactory unitOfWorkFactory)
+        {
+            using (IUnitOfWork unitOfWork = unitOfWorkFactory.Create())
+            {
+                using (IGenericTransaction transaction = unitOfWork.StartTransaction())
+                {
+                    var channels = this.container.Resolve<ISystemChannelRepository>();
+                    if (!channels.GetAll().Any())
+                    {
+                        channels.SaveOrUpdate(new SystemChannel { Name = "Green", EmitterId = Emitter.Wavelength470, DetectorId = Detector.Wavelength510 });
+                        channels.SaveOrUpdate(new SystemChannel { Name = "HRM", EmitterId = Emitter.Wavelength460, DetectorId = Detector.Wavelength510 });
+                    }
+
+                    var carriers = this.container.Resolve<ICarrierInformationRepository>();
+                    if (!carriers.GetAll().Any())
+                    {
+                        carriers.SaveOrUpdate(Carrier(KnownRotorTypes.Rotor36_1ML, 36, 25, 25, 25));
+                        carriers.SaveOrUpdate(Carrier(KnownRotorTypes.Rotor72_015ML, 72, 10, 25, 25));
+                        carriers.SaveOrUpdate(Carrier(KnownRotorTypes.Rotor72_2ML, 72, 25, 25, 25));
+                        carriers.SaveOrUpdate(Carrier(KnownRotorTypes.Rotor100_2ML, 100, 20, 20, 20));
+                    }
+
+                    transaction.Commit();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A carrier whose valid and recommended reaction volumes are the same range.
+        /// </summary>
+        private static CarrierInformation Carrier(string name, int tubes, double minVolume, double maxVolume, double defaultVolume)
+        {
+            return new CarrierInformation
+            {
+                Name = name,
+                TotalNumberOfTubes = tubes,
+                MinValidReactionVolume = minVolume,
+                MinRecommendedReactionVolume = minVolume,
+                MaxValidReactionVolume = maxVolume,
+                MaxRecommendedReactionVolume = maxVolume,
+                DefaultReactionVolume = defaultVolume
+            };
         }
 
         /// <summary>

@@ -138,7 +138,9 @@ namespace Dalsario.Configuration.Dialogs.ApplicationSettings
         /// </summary>
         private void LoadSettings()
         {
-            this.storedGlobalSettings = this.settingsManager.GetGlobalSettings();
+            // A copy: with nothing stored, the settings manager gives its default instance, into
+            // which SaveGlobalSettings copies the edits before they are compared.
+            this.storedGlobalSettings = this.settingsManager.GetGlobalSettings().DeepClone();
             this.storedAppSettings = this.settingsManager.GetAppSettings() ?? new AppSettings();
             this.storedUserManagementSettings = this.settingsManager.GetUserManagementSettings() ?? new UserManagementSettings();
 
@@ -150,12 +152,12 @@ namespace Dalsario.Configuration.Dialogs.ApplicationSettings
         }
 
         /// <summary>
-        /// Writes the changes to the audit trail, saves the settings and loads them again.
+        /// Saves the settings, writes the changes to the audit trail once the saves succeeded and
+        /// loads the settings again.
         /// </summary>
         /// <param name="args">The command argument.</param>
         private void OnSave(EmptyCommandArgument args)
         {
-            this.LogChanges();
             this.settingsManager.SaveGlobalSettings(this.GlobalSettings);
             if (this.AppSettings.UICulture != this.storedAppSettings.UICulture)
             {
@@ -163,6 +165,7 @@ namespace Dalsario.Configuration.Dialogs.ApplicationSettings
             }
 
             this.settingsManager.SaveUserManagementSettings(this.userManagementSettings);
+            this.LogChanges();
             this.LoadSettings();
         }
 
