@@ -168,6 +168,8 @@ namespace Microsoft.Practices.Composite.Presentation.Regions
             {
                 get
                 {
+                    // Regions whose control waits for its region manager are created first.
+                    UpdateRegions();
                     IRegion region = this.GetRegionByName(regionName);
                     if (region == null)
                     {
@@ -214,6 +216,7 @@ namespace Microsoft.Practices.Composite.Presentation.Regions
 
             public bool ContainsRegionWithName(string regionName)
             {
+                UpdateRegions();
                 return this.GetRegionByName(regionName) != null;
             }
 

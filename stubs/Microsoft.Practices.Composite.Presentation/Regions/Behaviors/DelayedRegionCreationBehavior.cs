@@ -2,6 +2,7 @@
 namespace Microsoft.Practices.Composite.Presentation.Regions.Behaviors
 {
     using System;
+    using System.Linq;
     using System.Windows;
     using System.Windows.Media;
     using Microsoft.Practices.Composite.Regions;
@@ -9,13 +10,17 @@ namespace Microsoft.Practices.Composite.Presentation.Regions.Behaviors
     /// <summary>
     /// Waits until a control named as a region is loaded (or <see cref="RegionManager.UpdateRegions"/>
     /// is called), creates its region with the adapter of its type, and adds the region to the
-    /// nearest region manager up the logical (or visual) tree once one is found.
+    /// nearest region manager up the logical (or visual) tree once one is found; at each later
+    /// update it moves the region to the manager then found (removing it from the former one when
+    /// the control has left that manager's scope, as when a dialog's view is released).
     /// </summary>
     public class DelayedRegionCreationBehavior
     {
         private readonly RegionAdapterMappings regionAdapterMappings;
 
         private IRegion region;
+
+        private IRegionManager attachedRegionManager;
 
         private bool attached;
 
@@ -125,14 +130,22 @@ namespace Microsoft.Practices.Composite.Presentation.Regions.Behaviors
             }
 
             IRegionManager regionManager = FindRegionManager(target);
+            if (regionManager == this.attachedRegionManager)
+            {
+                return;
+            }
+
+            // Looked up by enumeration: the collection's name lookups update the regions again.
+            if (this.attachedRegionManager != null && this.attachedRegionManager.Regions.Contains(this.region))
+            {
+                this.attachedRegionManager.Regions.Remove(this.region.Name);
+            }
+
+            this.attachedRegionManager = regionManager;
             if (regionManager != null)
             {
-                if (!regionManager.Regions.ContainsRegionWithName(this.region.Name))
-                {
-                    regionManager.Regions.Add(this.region);
-                }
-
-                this.Detach();
+                regionManager.Regions.Remove(this.region.Name);
+                regionManager.Regions.Add(this.region);
             }
         }
     }
