@@ -53,7 +53,7 @@ namespace Dalsario.Configuration.Tests
                 .Where(e => e.UserId == ConfigurationFixture.UserName && e.CreationDateTime >= start).ToList());
             Assert.Contains(entries, e => e.MessageId == Messages.MessageKeys.CyclerRegistration_Name_Changed.Id
                                           && e.Context == SystemAuditTrailContext.Settings
-                                          && e.MessageInternational == "CyclerRegistration_Name_Changed");
+                                          && e.MessageInternational.Contains(cycler.Name));
         }
 
         [Fact]
