@@ -52,7 +52,8 @@ namespace Dalsario.Configuration.Tests
             this.fixture.InUnitOfWork(() => entries = this.fixture.Container.Resolve<ISystemAuditTrailRepository>().GetAllAsLinq()
                 .Where(e => e.UserId == ConfigurationFixture.UserName && e.CreationDateTime >= start).ToList());
             Assert.Contains(entries, e => e.MessageId == Messages.MessageKeys.CyclerRegistration_NewCycler_Added.Id
-                                          && e.Context == SystemAuditTrailContext.Settings);
+                                          && e.Context == SystemAuditTrailContext.Settings
+                                          && e.MessageInternational.Contains(cycler.Name));
         }
 
         [Fact]
