@@ -2,6 +2,7 @@ namespace Dalsario.Controls.RunPhaseControl
 {
     using Microsoft.Practices.Unity;
     using Ralsatra.ApplicationFramework.Foundation.Utility.Wrappers;
+    using Dalsario.Infrastructure.Interfaces;
 
     /// <summary>
     /// Construction of the acquisitions dialog.
@@ -9,8 +10,9 @@ namespace Dalsario.Controls.RunPhaseControl
     public partial class AcquisitionsViewModel
     {
         /// <summary>
-        /// Initializes a new instance of the <see cref="AcquisitionsViewModel"/> class. The channels
-        /// are filled when the dialog is shown.
+        /// Initializes a new instance of the <see cref="AcquisitionsViewModel"/> class: offers the
+        /// channels available to the experiment (system, custom and experiment channels of the
+        /// channel controller), which ShowDialog then marks and restricts.
         /// </summary>
         /// <param name="container">The Unity container.</param>
         /// <param name="dispatcher">The dispatcher.</param>
@@ -19,6 +21,12 @@ namespace Dalsario.Controls.RunPhaseControl
             : base(container, dispatcher, componentDispatcher)
         {
             this.CreateLocalCommands();
+            foreach (var channel in container.Resolve<IChannelController>().GetAvailableChannels())
+            {
+                var selectableChannel = new SelectableChannel(channel);
+                selectableChannel.PropertyChanged += this.SelectableChannel_PropertyChanged;
+                this._channels.Add(selectableChannel);
+            }
         }
     }
 }

@@ -11,8 +11,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
         /// <summary> Initializes a new instance of the Dalsario.Controls.RunPhaseControl.Phases.CycleView class. </summary>
         public CycleView()
         {
-            // Loads the XAML-declared content. The markup is empty, so any visual content must
-            // come from the base view or from styles.
+            // Loads the XAML-declared content: the views of the cycle's temperature steps.
             InitializeComponent();
         }
     }
