@@ -37,23 +37,34 @@ namespace Dalsario.Configuration.Tests
             // What the user types in the dialog.
             cycler.Name = "C" + serialNumber.Substring(0, 6);
             cycler.SerialNumber = serialNumber;
-            DateTime start = DateTime.Now.AddSeconds(-1);
 
-            service.SaveOrUpdate(cycler);
-            // The tab's audit step after the dialog closed with OK. Its caller (OnEditCyclerCommand)
-            // cannot run under Mono: the dialog's result type lives in PresentationFramework.
-            typeof(CyclerManagementViewModel)
-                .GetMethod("LogEventAppSettingsChanged", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(this.fixture.Container.Resolve<CyclerManagementViewModel>(), new object[] { beforeEdit, cycler });
+            List<SystemAuditTrailEntry> entries = this.SaveAndAudit(beforeEdit, cycler);
 
             CyclerRegistration stored = Assert.Single(service.GetRegisteredCyclers(), c => c.SerialNumber == serialNumber);
             Assert.Equal(cycler.Name, stored.Name);
-            List<SystemAuditTrailEntry> entries = null;
-            this.fixture.InUnitOfWork(() => entries = this.fixture.Container.Resolve<ISystemAuditTrailRepository>().GetAllAsLinq()
-                .Where(e => e.UserId == ConfigurationFixture.UserName && e.CreationDateTime >= start).ToList());
             Assert.Contains(entries, e => e.MessageId == Messages.MessageKeys.CyclerRegistration_NewCycler_Added.Id
                                           && e.Context == SystemAuditTrailContext.Settings
                                           && e.MessageInternational.Contains(cycler.Name));
+        }
+
+        [Fact]
+        public void AnEditedCyclersEntriesCarryTheOldAndNewNameAndSerialNumber()
+        {
+            var service = this.fixture.Container.Resolve<ICyclerRegistrationService>();
+            string serialNumber = new Random().Next(100000000, 999999999).ToString(CultureInfo.InvariantCulture);
+            service.SaveOrUpdate(new CyclerRegistration { Name = "O" + serialNumber.Substring(0, 6), SerialNumber = serialNumber, FirmwareVersion = string.Empty });
+            CyclerRegistration cycler = service.GetRegisteredCyclers().Single(c => c.SerialNumber == serialNumber);
+            CyclerRegistration beforeEdit = cycler.DeepClone();
+            cycler.Name = "N" + serialNumber.Substring(0, 6);
+            cycler.SerialNumber = "1" + serialNumber;
+
+            List<SystemAuditTrailEntry> entries = this.SaveAndAudit(beforeEdit, cycler);
+
+            SystemAuditTrailEntry nameEntry = Assert.Single(entries, e => e.MessageId == Messages.MessageKeys.CyclerRegistration_Name_Changed.Id);
+            Assert.Contains(beforeEdit.Name, nameEntry.MessageInternational);
+            Assert.Contains(cycler.Name, nameEntry.MessageInternational);
+            SystemAuditTrailEntry serialEntry = Assert.Single(entries, e => e.MessageId == Messages.MessageKeys.CyclerRegistration_SerialNumber_Changed.Id);
+            Assert.Contains(cycler.SerialNumber, serialEntry.MessageInternational);
         }
 
         [Fact]
@@ -67,6 +78,26 @@ namespace Dalsario.Configuration.Tests
             service.Remove(service.GetRegisteredCyclers().Single(c => c.SerialNumber == serialNumber));
 
             Assert.DoesNotContain(service.GetRegisteredCyclers(), c => c.SerialNumber == serialNumber);
+        }
+
+        /// <summary>
+        /// Saves the edited cycler and runs the tab's audit step after the edit dialog closed with
+        /// OK; gives the user's audit entries written meanwhile. The step's caller
+        /// (OnEditCyclerCommand) cannot run under Mono: the dialog's result type lives in
+        /// PresentationFramework.
+        /// </summary>
+        private List<SystemAuditTrailEntry> SaveAndAudit(CyclerRegistration beforeEdit, CyclerRegistration cycler)
+        {
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            this.fixture.Container.Resolve<ICyclerRegistrationService>().SaveOrUpdate(cycler);
+            typeof(CyclerManagementViewModel)
+                .GetMethod("LogEventAppSettingsChanged", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(this.fixture.Container.Resolve<CyclerManagementViewModel>(), new object[] { beforeEdit, cycler });
+
+            List<SystemAuditTrailEntry> entries = null;
+            this.fixture.InUnitOfWork(() => entries = this.fixture.Container.Resolve<ISystemAuditTrailRepository>().GetAllAsLinq()
+                .Where(e => e.UserId == ConfigurationFixture.UserName && e.CreationDateTime >= start).ToList());
+            return entries;
         }
     }
 }

@@ -38,7 +38,10 @@ namespace Dalsario.Configuration.Tests
         [Fact]
         public void SystemSettingsAreSavedAndTheirReportImagesReadBack()
         {
-            string image = "header-" + Guid.NewGuid().ToString("N") + ".png";
+            // A base64 image of 2 KB, longer than a short text column holds.
+            var imageBytes = new byte[1536];
+            new Random().NextBytes(imageBytes);
+            string image = Convert.ToBase64String(imageBytes);
             SystemSettings settings = this.settingsManager.GetSystemSettings();
             settings.ReportSystemSettings.ReportPageHeaderImage = image;
 
