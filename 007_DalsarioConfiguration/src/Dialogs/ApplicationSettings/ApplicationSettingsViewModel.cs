@@ -75,6 +75,7 @@ namespace Dalsario.Configuration.Dialogs.ApplicationSettings
             this.DeleteReportPageHeaderImageCommand = new RalsatraCommand(this, args => this.DeleteReportImage(true));
             this.LoadReportConcludingImageCommand = new RalsatraCommand(this, args => this.LoadReportImage(false));
             this.DeleteReportConcludingImageCommand = new RalsatraCommand(this, args => this.DeleteReportImage(false));
+            this.ResetUICultureCommand = new RalsatraCommand(this, args => this.AppSettings.UICulture = Resources.ConstantValues.DefaultUICulture.Name);
         }
 
         /// <summary>
@@ -159,6 +160,11 @@ namespace Dalsario.Configuration.Dialogs.ApplicationSettings
         public RalsatraCommand LoadReportConcludingImageCommand { get; private set; }
 
         public RalsatraCommand DeleteReportConcludingImageCommand { get; private set; }
+
+        /// <summary>
+        /// Gets the command that sets the user interface culture back to the default culture.
+        /// </summary>
+        public RalsatraCommand ResetUICultureCommand { get; private set; }
 
         /// <summary>
         /// Loads the stored settings each time the tab is shown.
