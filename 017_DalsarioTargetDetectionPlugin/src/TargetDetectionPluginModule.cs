@@ -4,6 +4,7 @@ using Microsoft.Practices.Unity;
 using Ralsatra.ApplicationFramework.DataExchange.Interfaces;
 using Ralsatra.ApplicationFramework.DataExchange.Services;
 using Ralsatra.ApplicationFramework.Presentation.Utility;
+using Dalsario.AnalysisLibrary.Dialogs;
 using Dalsario.ExternalInterfaces.Services;
 using Dalsario.Infrastructure.Interfaces;
 using Dalsario.ObjectModel.Plugin;
@@ -262,6 +263,7 @@ namespace Dalsario.TargetDetectionPlugin
             ChildContainer.RegisterType<IAnalysisDetailsTabViewModel, AnalysisDetailsTabViewModel>();
             ChildContainer.RegisterType<IAnalysisSummaryTabViewModel, AnalysisSummaryTabViewModel>();
             ChildContainer.RegisterType<IAnalysisScreenDrawerViewModel, AnalysisScreenDrawerViewModel>();
+            ChildContainer.RegisterType<IAnalysisParametersViewModel, TargetDetectionParametersViewModel>();
             ChildContainer.RegisterType<IAssayResultsViewModel, AssayResultsViewModel>();
             ChildContainer.RegisterType<IResultsTablesContainerViewModel, ResultsTablesContainerViewModel>();
             ChildContainer.RegisterType<IResultsTablesTubesViewModel, ResultsTablesTubesViewModel>();
@@ -334,6 +336,7 @@ namespace Dalsario.TargetDetectionPlugin
             ChildContainer.InjectAssociatedViewType<AnalysisSummaryTabViewModel, AnalysisSummaryTabView>();
             ChildContainer.RegisterType<IAnalysisScreenDrawerView, AnalysisScreenDrawerView>();
             ChildContainer.InjectAssociatedViewType<AnalysisScreenDrawerViewModel, AnalysisScreenDrawerView>();
+            ChildContainer.InjectAssociatedViewType<TargetDetectionParametersViewModel, AnalysisParametersView>();
             ChildContainer.RegisterType<IAssayResultsView, AssayResultsView>();
             ChildContainer.InjectAssociatedViewType<AssayResultsViewModel, AssayResultsView>();
             ChildContainer.RegisterType<IResultsTablesContainerView, ResultsTablesContainerView>();
