@@ -176,7 +176,10 @@ namespace Dalsario.GeneExpressionPlugin
             c.RegisterType<IAnalysisScreenDrawerViewModel, AnalysisScreenDrawerViewModel>();
             c.RegisterType<IAnalysisDetailsViewModel, AnalysisDetailsViewModel>();
             c.RegisterType<IAnalysisParametersViewModel, GeneExpressionParametersViewModel>();
+            c.InjectAssociatedViewType<GeneExpressionParametersViewModel, AnalysisParametersView>();
             c.RegisterType<IGeneExpressionExpanderViewModel, GeneExpressionExpanderViewModel>();
+            c.RegisterType<IGeneExpressionExpanderView, GeneExpressionExpanderView>();
+            c.InjectAssociatedViewType<GeneExpressionExpanderViewModel, GeneExpressionExpanderView>();
             c.RegisterType<IAutoThresholdParameterExpanderViewModel, AutoThresholdParameterExpanderViewModel>();
             c.RegisterType<IAutoThresholdParameterExpanderView, AutoThresholdParameterExpanderView>();
             c.InjectAssociatedViewType<AutoThresholdParameterExpanderViewModel, AutoThresholdParameterExpanderView>();
