@@ -90,11 +90,18 @@ namespace Microsoft.Practices.Unity
             }
             else if (interceptor != null && interceptor.CanIntercept(from))
             {
-                // The target is built by a hidden transient registration carrying the injection
-                // members; the registration asked for builds a proxy around it, kept by the lifetime
-                // manager asked for.
-                string targetName = InterceptedTargetPrefix + from.AssemblyQualifiedName + ":" + name;
-                this.inner.RegisterType(to, to, targetName, null, innerMembers);
+                // The target is resolved, as in Unity 2, from the registration of the type mapped to,
+                // so it keeps the lifetime that registration gives; only a target that carries
+                // injection members or is the type asked for itself is built by a hidden transient
+                // registration. The registration asked for builds a proxy around it, kept by the
+                // lifetime manager asked for.
+                string targetName = name;
+                if (innerMembers.Length > 0 || from == to)
+                {
+                    targetName = InterceptedTargetPrefix + from.AssemblyQualifiedName + ":" + name;
+                    this.inner.RegisterType(to, to, targetName, null, innerMembers);
+                }
+
                 Type interfaceType = from;
                 this.inner.RegisterFactory(
                     from,

@@ -4,6 +4,7 @@ using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.UnityExtensions;
 using Microsoft.Practices.ServiceLocation;
 using Microsoft.Practices.Unity;
+using Microsoft.Practices.Unity.InterceptionExtension;
 using Ralsatra.ApplicationFramework.Foundation.AuditTrailLogging;
 using Ralsatra.ApplicationFramework.Foundation.Data;
 using Ralsatra.ApplicationFramework.Foundation.Logging;
@@ -56,7 +57,8 @@ namespace Dalsario.Configuration.Tests
             this.Container.RegisterType<IUserPathManagementService, UserPathManagementService>();
             this.Container.RegisterType<IDefaultChannelGainService, DefaultChannelGainService>(new ContainerControlledLifetimeManager());
             this.Container.RegisterType<SettingsManager>(new ContainerControlledLifetimeManager());
-            this.Container.RegisterType<ISettingsManager, SettingsManager>();
+            // Through ModuleBase.RegisterLoggableClass, as the module maps it.
+            this.Container.RegisterType<ISettingsManager, SettingsManager>(new Interceptor<TransparentProxyInterceptor>(), new InterceptionBehavior<PolicyInjectionBehavior>());
             this.Container.RegisterType<ICyclerRegistrationService, CyclerRegistrationService>();
         }
 

@@ -1,6 +1,8 @@
 using System;
+using System.Linq;
 using Microsoft.Practices.Unity;
 using Dalsario.Configuration.Services;
+using Dalsario.Infrastructure.Interfaces;
 using Dalsario.Infrastructure.Interfaces.ApplicationSettings;
 using Dalsario.ObjectModel.ApplicationSettings;
 using Dalsario.ObjectModel.Datatypes;
@@ -33,6 +35,19 @@ namespace Dalsario.Configuration.Tests
             Assert.Equal(decimals, this.settingsManager.NumberOfDecimals);
             Assert.Equal(4, this.settingsManager.ScientificNumberOfDecimals);
             Assert.Equal(FloatingNumberFormat.Scientific, this.settingsManager.FloatingNumberFormat);
+        }
+
+        [Fact]
+        public void EveryResolveOfTheSettingsManagerGivesTheSameDefaults()
+        {
+            // With no global settings stored, the defaults are those of the one SettingsManager.
+            this.fixture.InUnitOfWork(() =>
+            {
+                var repository = this.fixture.Container.Resolve<IGlobalSettingsRepository>();
+                repository.GetAll().ToList().ForEach(repository.Delete);
+            });
+
+            Assert.Same(this.fixture.Container.Resolve<ISettingsManager>().GetGlobalSettings(), this.fixture.Container.Resolve<ISettingsManager>().GetGlobalSettings());
         }
 
         [Fact]

@@ -153,14 +153,14 @@ namespace Dalsario.Device.Tests
             private readonly List<string> names = new List<string>();
 
             /// <summary>
-            /// Plugs a port in and looks at the ports at once.
+            /// Plugs ports in and looks at the ports at once.
             /// </summary>
-            /// <param name="name">The port name.</param>
-            public void Plug(string name)
+            /// <param name="names">The port names.</param>
+            public void Plug(params string[] names)
             {
                 lock (this.names)
                 {
-                    this.names.Add(name);
+                    this.names.AddRange(names);
                 }
 
                 this.Scan();

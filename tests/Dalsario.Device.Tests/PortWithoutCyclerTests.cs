@@ -13,8 +13,10 @@ namespace Dalsario.Device.Tests
     /// </summary>
     public class PortWithoutCyclerTests
     {
-        [Fact]
-        public void CyclerOnThePortAfterAPortWithoutCyclerIsConnected()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CyclerOnThePortAfterAPortWithoutCyclerIsConnected(bool reportedInOneScan)
         {
             var ports = new DeviceFixture.TestPortScanner();
             var cycler = DeviceFixture.CreateCycler();
@@ -22,12 +24,21 @@ namespace Dalsario.Device.Tests
             // The first port opened (COM1) has nothing behind it, the second (COM3) the cycler.
             var lines = new Queue<ISerialPort>(new ISerialPort[] { new SilentPort(), cycler });
             container.RegisterType<ISerialPort>(new InjectionFactory(c => lines.Dequeue()));
-            ports.Plug("COM1");
-            ports.Plug("COM3");
+            if (!reportedInOneScan)
+            {
+                ports.Plug("COM1");
+                ports.Plug("COM3");
+            }
+
             var cyclerManager = container.Resolve<ICyclerManager>();
             try
             {
                 cyclerManager.Initialize();
+                if (reportedInOneScan)
+                {
+                    // Both ports come in one scan while the manager runs.
+                    ports.Plug("COM1", "COM3");
+                }
 
                 Assert.True(DeviceFixture.WaitFor(() => cyclerManager.CurrentCyclerState == CyclerStates.Ready));
                 Assert.Equal("COM3", cyclerManager.CurrentDeviceController.SelectedPortName);

@@ -334,7 +334,7 @@ namespace Dalsario.Dialogs
                 IEnumerable<RalsatraMessageBase> messages = new List<RalsatraMessageBase>
                 {
                     lastOpenErrorMessage,
-                    new RalsatraMessage(Dalsario.Resources.Messages.MessageKeys.HomeEnvironment_RemoveFileFromRecent)
+                    new RalsatraMessage(Dalsario.Resources.Messages.MessageKeys.HomeEnvironment_RemoveFileFromRecent, instace.FileName)
                 };
                 RalsatraMessageBase finalMessage = new CompositeRalsatraMessage(messages);
                 IConfirmationDialogViewModel confirmationDialog = Container.Resolve<IConfirmationDialogViewModel>();
@@ -377,7 +377,7 @@ namespace Dalsario.Dialogs
                 var removeMessage = new CompositeRalsatraMessage(new List<RalsatraMessageBase>
                     {
                         lastOpenErrorMessage,
-                        new RalsatraMessage(Dalsario.Resources.Messages.MessageKeys.HomeEnvironment_RemoveFileFromFavorites)
+                        new RalsatraMessage(Dalsario.Resources.Messages.MessageKeys.HomeEnvironment_RemoveFileFromFavorites, instace.FileName)
                     });
 
                 IConfirmationDialogViewModel confirmationDialog = Container.Resolve<IConfirmationDialogViewModel>();
@@ -411,7 +411,7 @@ namespace Dalsario.Dialogs
                 IEnumerable<RalsatraMessageBase> messages = new List<RalsatraMessageBase>
                     {
                         lastOpenErrorMessage,
-                        new RalsatraMessage(Dalsario.Resources.Messages.MessageKeys.HomeEnvironment_RemoveFileFromRecent)
+                        new RalsatraMessage(Dalsario.Resources.Messages.MessageKeys.HomeEnvironment_RemoveFileFromRecent, instace.FileName)
                     };
 
                 var removeMessage = new CompositeRalsatraMessage(messages);

@@ -40,8 +40,8 @@ namespace Dalsario.Device.Services
 {
     /// <summary>
     /// Coordinates one cycler at a time. Ports that appear while a controller is already held are
-    /// queued in portList. The next queued port is tried only after the held cycler's port
-    /// disappears.
+    /// queued in portList. The next queued port is tried once the held controller is dropped
+    /// (its port disappears or it reports the cycler disconnected).
     /// </summary>
     [SuppressMessage(
         "Microsoft.Maintainability",
@@ -312,15 +312,14 @@ namespace Dalsario.Device.Services
         /// </param>
         private void OnPortsAdded(object sender, SerialPortChangedEventArgs eventArgs)
         {
-            // Only the first added port is tried per event. Any further names in the same event
-            // are neither tried nor queued.
-            var portToConnectTo = eventArgs.PortNames.First();
-
             // The attempt returns false only while a controller is already held. The port is then
             // remembered for a later retry.
-            if (!this.TryConnectToCyclerOnPort(portToConnectTo))
+            foreach (var portToConnectTo in eventArgs.PortNames)
             {
-                this.portList.Add(portToConnectTo);
+                if (!this.TryConnectToCyclerOnPort(portToConnectTo))
+                {
+                    this.portList.Add(portToConnectTo);
+                }
             }
         }
 
@@ -355,14 +354,7 @@ namespace Dalsario.Device.Services
                 this.DisconnectCycler();
 
                 //// try the next port from portlist
-                var portToConnectTo = this.portList.FirstOrDefault();
-                if (!string.IsNullOrEmpty(portToConnectTo))
-                {
-                    if (this.TryConnectToCyclerOnPort(portToConnectTo))
-                    {
-                        this.portList.Remove(portToConnectTo);
-                    }
-                }
+                this.TryNextQueuedPort();
             }
         }
 
@@ -605,6 +597,7 @@ namespace Dalsario.Device.Services
                     if (!this.isCyclerBeingDisconnected)
                     {
                         this.DisconnectCycler();
+                        this.TryNextQueuedPort();
                     }
 
                     break;
@@ -901,6 +894,20 @@ namespace Dalsario.Device.Services
             // Returns true once a connection has been started, whatever its outcome. Failures
             // arrive later through events.
             return true;
+        }
+
+        /// <summary>
+        /// Tries the next queued port, taken from the queue first, so a port without a cycler that
+        /// fails at once is not tried again by the disconnect that its failure causes.
+        /// </summary>
+        private void TryNextQueuedPort()
+        {
+            var portToConnectTo = this.portList.FirstOrDefault();
+            if (!string.IsNullOrEmpty(portToConnectTo))
+            {
+                this.portList.Remove(portToConnectTo);
+                this.TryConnectToCyclerOnPort(portToConnectTo);
+            }
         }
 
         /// <summary>

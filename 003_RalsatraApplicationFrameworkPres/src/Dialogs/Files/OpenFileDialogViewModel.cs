@@ -331,7 +331,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
 
                 if (!File.Exists(selectedfilePath))
                 {
-                    return new RalsatraMessage(MessageKeys.FileDialog_FileNotFoundError_msg).ToStringUIWithId();
+                    return new RalsatraMessage(MessageKeys.FileDialog_FileNotFoundError_msg, selectedfilePath).ToStringUIWithId();
                 }
 
                 // In multi-select mode paths accumulate in SelectedPaths and SelectedPath is left

@@ -239,7 +239,7 @@ namespace Dalsario.Configuration.Dialogs.ApplicationSettings
 
             var dialog = this.Container.Resolve<IOpenFileDialogViewModel>();
             string caption = pageHeader ? ApplicationSettingsView_ReportPageHeaderImageLoad_Tooltip_Msg : ApplicationSettingsView_ReportConcludingImageLoad_Tooltip_Msg;
-            if (dialog.ShowDialog(caption, Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "Image files|*.png;*.jpg;*.jpeg;*.bmp;*.gif") != MessageBoxResult.OK)
+            if (dialog.ShowDialog(caption, Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "Image files (*.png;*.jpg;*.jpeg;*.bmp;*.gif)|*.png;*.jpg;*.jpeg;*.bmp;*.gif") != MessageBoxResult.OK)
             {
                 return;
             }

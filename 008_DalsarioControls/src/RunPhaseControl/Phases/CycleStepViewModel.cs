@@ -435,12 +435,12 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
                     // step. For example, a selected decrease of 0.5 is stored as -0.5, while an
                     // increase of 0.5 is stored as 0.5.
                     this.cycleStep.TouchdownTemperatureDelta = -dialog.TouchdownTemperatureDelta;
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchdownAdded), MessageType.Information, this.cycleStep.Name);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchdownAdded, dialog.TouchdownCycleAmount, dialog.TouchdownTemperatureDelta, dialog.EndHoldTemperature), MessageType.Information, this.cycleStep.Name);
                 }
                 else
                 {
                     this.cycleStep.TouchdownTemperatureDelta = dialog.TouchdownTemperatureDelta;
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchupAdded), MessageType.Information, this.cycleStep.Name);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchupAdded, dialog.TouchdownCycleAmount, dialog.TouchdownTemperatureDelta, dialog.EndHoldTemperature), MessageType.Information, this.cycleStep.Name);
                 }
 
                 this.UpdateValidationErrors();
@@ -493,12 +493,12 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
                 {
                     // Extending stores a positive delta. Shortening by 5 stores -5.
                     this.cycleStep.LongRangeDurationDelta = dialog.LongRangeDurationDelta.GetValueOrDefault();
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseExtendedHoldTimeAdded), MessageType.Information, this.cycleStep.Name);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseExtendedHoldTimeAdded, dialog.LongRangeCycleAmount, dialog.LongRangeDurationDelta, dialog.EndHoldTime), MessageType.Information, this.cycleStep.Name);
                 }
                 else
                 {
                     this.cycleStep.LongRangeDurationDelta = -dialog.LongRangeDurationDelta.GetValueOrDefault();
-                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseShortenHoldTimeAdded), MessageType.Information, this.cycleStep.Name);
+                    this.experimentController.ExperimentAuditTrailService.LogMessage(new RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseShortenHoldTimeAdded, dialog.LongRangeCycleAmount, dialog.LongRangeDurationDelta, dialog.EndHoldTime), MessageType.Information, this.cycleStep.Name);
                 }
 
                 this.UpdateValidationErrors();

@@ -358,12 +358,12 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
                     // The dialog gives a positive magnitude. It is negated for touchdown, so a 2
                     // degree touchdown is stored as -2.
                     CycleStep.TouchdownTemperatureDelta = -viewModel.TouchdownTemperatureDelta;
-                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchdownAdded), MessageType.Information, CycleStep.Name);
+                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchdownAdded, viewModel.TouchdownCycleAmount, viewModel.TouchdownTemperatureDelta, viewModel.EndHoldTemperature), MessageType.Information, CycleStep.Name);
                 }
                 else
                 {
                     CycleStep.TouchdownTemperatureDelta = viewModel.TouchdownTemperatureDelta;
-                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchupAdded), MessageType.Information, CycleStep.Name);
+                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseTouchupAdded, viewModel.TouchdownCycleAmount, viewModel.TouchdownTemperatureDelta, viewModel.EndHoldTemperature), MessageType.Information, CycleStep.Name);
                 }
                 // Validation and the audit entry happen only on OK. TouchdownActive is raised
                 // below even after a cancel, so the toggle state is refreshed either way.
@@ -401,14 +401,14 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
                 if (viewModel.LongRangeSelected)
                 {
                     CycleStep.LongRangeDurationDelta = viewModel.LongRangeDurationDelta.GetValueOrDefault(); //OnOk only enabled when values are valid. For safety Getvalueordefault.
-                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseExtendedHoldTimeAdded), MessageType.Information, CycleStep.Name);
+                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseExtendedHoldTimeAdded, viewModel.LongRangeCycleAmount, viewModel.LongRangeDurationDelta, viewModel.EndHoldTime), MessageType.Information, CycleStep.Name);
                 }
                 else
                 {
                     // Shortening is stored as a negative delta. A 5 second shortening is stored as
                     // -5.
                     CycleStep.LongRangeDurationDelta = -viewModel.LongRangeDurationDelta.GetValueOrDefault();
-                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseShortenHoldTimeAdded), MessageType.Information, CycleStep.Name);
+                    _experimentController.ExperimentAuditTrailService.LogMessage(new Ralsatra.ApplicationFramework.Internationalization.RalsatraMessage(Dalsario.Controls.Resources.Messages.MessageKeys.Experiment_RunProfile_RunPhaseShortenHoldTimeAdded, viewModel.LongRangeCycleAmount, viewModel.LongRangeDurationDelta, viewModel.EndHoldTime), MessageType.Information, CycleStep.Name);
                 }
                 UpdateValidationErrors();
 
