@@ -332,11 +332,10 @@ namespace Dalsario.Process.Dialogs
         {
             get
             {
-                // True only when the status is none of Draft, Aborted, Completed or
-                // PrematurelyEnded. The start command depends on this through
+                // True only while the experiment has not run: its status is none of RunStopped,
+                // RunFinished or RunFailed. The start command depends on this through
                 // OnCanStartExperimentExecute.
-                return this.Experiment.ExperimentStatus != ExperimentStatus.Created
-                       && this.Experiment.ExperimentStatus != ExperimentStatus.RunStopped
+                return this.Experiment.ExperimentStatus != ExperimentStatus.RunStopped
                        && this.Experiment.ExperimentStatus != ExperimentStatus.RunFinished
                        && this.Experiment.ExperimentStatus != ExperimentStatus.RunFailed;
             }

@@ -1,20 +1,12 @@
 namespace Dalsario.Process.Dialogs.Run
 {
-    using System.ComponentModel;
-    using System.Windows;
-    using System.Windows.Input;
     using Microsoft.Practices.Unity;
-    using Ralsatra.ApplicationFramework.Internationalization;
-    using Ralsatra.ApplicationFramework.Presentation.Commands;
-    using Ralsatra.ApplicationFramework.Presentation.Dialogs;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Dalsario.Infrastructure.Interfaces;
-    using Dalsario.ObjectModel.Experiment;
-    using Dalsario.Process.Resources;
 
     /// <summary>
-    /// The run page's main part: starts the run (through the start run dialog) and stops it,
-    /// and shows the run's information and its temperature chart.
+    /// The run page's main part: shows the run's information and its temperature chart; its start
+    /// and stop buttons run the experiment's own commands (ExperimentViewModel).
     /// </summary>
     public class RunDetailsViewModel : ViewModelBase, IRunDetailsViewModel
     {
@@ -31,8 +23,6 @@ namespace Dalsario.Process.Dialogs.Run
         public RunDetailsViewModel(IUnityContainer container)
             : base(container)
         {
-            this.StartRunCommand = new RalsatraCommand(this, this.OnStartRun, this.CanStartRun);
-            this.StopRunCommand = new RalsatraCommand(this, this.OnStopRun, this.CanStopRun);
         }
 
         /// <summary>
@@ -47,19 +37,8 @@ namespace Dalsario.Process.Dialogs.Run
 
             set
             {
-                if (this.experimentController != null && this.experimentController.Experiment != null)
-                {
-                    this.experimentController.Experiment.PropertyChanged -= this.OnExperimentPropertyChanged;
-                }
-
                 this.experimentController = value;
-                if (this.experimentController != null && this.experimentController.Experiment != null)
-                {
-                    this.experimentController.Experiment.PropertyChanged += this.OnExperimentPropertyChanged;
-                }
-
                 this.OnPropertyChanged("ExperimentController");
-                this.ReevaluateCommandsCanExecute();
             }
         }
 
@@ -72,16 +51,6 @@ namespace Dalsario.Process.Dialogs.Run
         /// Gets the temperature chart of the run.
         /// </summary>
         public ITemperatureCurveViewModel TemperatureCurveViewModel { get; private set; }
-
-        /// <summary>
-        /// Gets the command starting the run.
-        /// </summary>
-        public ICommand StartRunCommand { get; private set; }
-
-        /// <summary>
-        /// Gets the command stopping the run.
-        /// </summary>
-        public ICommand StopRunCommand { get; private set; }
 
         /// <summary>
         /// Gets or sets a value indicating whether the temperature chart fills the page.
@@ -164,7 +133,6 @@ namespace Dalsario.Process.Dialogs.Run
             base.OnActivate();
             this.ActivateChild(this.RunInfoViewModel);
             this.ActivateChild(this.TemperatureCurveViewModel);
-            this.ReevaluateCommandsCanExecute();
         }
 
         /// <see cref="ViewModelBase"/>
@@ -200,63 +168,11 @@ namespace Dalsario.Process.Dialogs.Run
             base.OnRelease();
         }
 
-        /// <see cref="ViewModelBase"/>
-        protected override void ReevaluateCommandsCanExecute()
-        {
-            base.ReevaluateCommandsCanExecute();
-            (this.StartRunCommand as RalsatraCommand)?.RaiseCanExecuteChanged();
-            (this.StopRunCommand as RalsatraCommand)?.RaiseCanExecuteChanged();
-        }
-
         private void ActivateChild(IViewModel viewModel)
         {
             if (viewModel != null && viewModel.CanActivate)
             {
                 viewModel.Activate();
-            }
-        }
-
-        private ExperimentStatus? GetStatus()
-        {
-            return this.experimentController == null || this.experimentController.Experiment == null
-                ? (ExperimentStatus?)null
-                : this.experimentController.Experiment.ExperimentStatus;
-        }
-
-        private void OnExperimentPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == "ExperimentStatus")
-            {
-                this.ReevaluateCommandsCanExecute();
-            }
-        }
-
-        private bool CanStartRun(EmptyCommandArgument argument)
-        {
-            return this.GetStatus() == ExperimentStatus.Created;
-        }
-
-        private void OnStartRun(EmptyCommandArgument argument)
-        {
-            var startRunViewModel = this.Container.Resolve<IStartRunViewModel>();
-            if (startRunViewModel.ShowDialog(this.experimentController) == MessageBoxResult.OK)
-            {
-                this.experimentController.StartExperiment();
-            }
-        }
-
-        private bool CanStopRun(EmptyCommandArgument argument)
-        {
-            return this.GetStatus() == ExperimentStatus.Running;
-        }
-
-        private void OnStopRun(EmptyCommandArgument argument)
-        {
-            var confirmation = this.Container.Resolve<IConfirmationDialogViewModel>();
-            var message = RalsatraMessage.CreateMessageWrapperForFixedValue(Labels.StopRun_ConfirmationDialog_Body_lbl);
-            if (confirmation.ShowConfirmation(message, Labels.StopRun_ConfirmationDialog_Header_lbl, ConfirmationDialogType.YesNo) == MessageBoxResult.Yes)
-            {
-                this.experimentController.StopExperiment();
             }
         }
     }

@@ -3,7 +3,8 @@ namespace Dalsario.Process.Dialogs.Steps
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
 
     /// <summary>
-    /// Shows the analysis step of the experiment: the analyses of the experiment, one tab each.
+    /// Shows the analysis step of the experiment: a button per analysis of the experiment, which
+    /// selects it, and the view of the selected analysis.
     /// </summary>
     public partial class AnalysisContainerView : MitavikViewBase, IAnalysisContainerView
     {
