@@ -90,10 +90,10 @@ namespace Dalsario.Process.Dialogs
         private MenuItem CreateAddMenuItem()
         {
             var itemAdd = new MenuItem { Header = Labels.ExperimentView_AddAnalysis_ItemHeader };
-            // Enabled while the menu's placement target reports HasAnalyses; "(ContextMenu)" is
+            // Enabled while the menu's placement target reports CanAddAnalysis; "(ContextMenu)" is
             // the attached ContextMenu property, so the path resolves only once this item sits in
             // an opened context menu.
-            var bindingAddMenu = new BindingRO { RelativeSource = RelativeSource.Self, Path = new PropertyPath("(ContextMenu).PlacementTarget.HasAnalyses") };
+            var bindingAddMenu = new BindingRO { RelativeSource = RelativeSource.Self, Path = new PropertyPath("(ContextMenu).PlacementTarget.CanAddAnalysis") };
             BindingOperations.SetBinding(itemAdd, IsEnabledProperty, bindingAddMenu);
 
             var viewModel = ViewModel as ExperimentViewModel;
