@@ -173,8 +173,14 @@ namespace Dalsario.GeneExpressionPlugin
 
             var c = this.ChildContainer;
             c.RegisterType<IAnalysisViewModel, AnalysisViewModel>();
+            c.RegisterType<IAnalysisView, AnalysisView>();
+            c.InjectAssociatedViewType<AnalysisViewModel, AnalysisView>();
             c.RegisterType<IAnalysisScreenDrawerViewModel, AnalysisScreenDrawerViewModel>();
+            c.RegisterType<IAnalysisScreenDrawerView, AnalysisScreenDrawerView>();
+            c.InjectAssociatedViewType<AnalysisScreenDrawerViewModel, AnalysisScreenDrawerView>();
             c.RegisterType<IAnalysisDetailsViewModel, AnalysisDetailsViewModel>();
+            c.RegisterType<IAnalysisDetailsView, AnalysisDetailsView>();
+            c.InjectAssociatedViewType<AnalysisDetailsViewModel, AnalysisDetailsView>();
             c.RegisterType<IAnalysisParametersViewModel, GeneExpressionParametersViewModel>();
             c.InjectAssociatedViewType<GeneExpressionParametersViewModel, AnalysisParametersView>();
             c.RegisterType<IGeneExpressionExpanderViewModel, GeneExpressionExpanderViewModel>();

@@ -328,6 +328,8 @@ namespace Dalsario.TargetDetectionPlugin
             ChildContainer.RegisterType<ILongRangeView, LongRangeView>();
             ChildContainer.InjectAssociatedViewType<LongRangeViewModel, LongRangeView>();
 
+            ChildContainer.RegisterType<IAnalysisView, AnalysisView>();
+            ChildContainer.InjectAssociatedViewType<AnalysisViewModel, AnalysisView>();
             ChildContainer.RegisterType<IAnalysisDetailsView, AnalysisDetailsView>();
             ChildContainer.InjectAssociatedViewType<AnalysisDetailsViewModel, AnalysisDetailsView>();
             ChildContainer.RegisterType<IAnalysisDetailsTabView, AnalysisDetailsTabView>();

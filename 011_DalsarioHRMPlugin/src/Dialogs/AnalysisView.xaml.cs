@@ -19,8 +19,6 @@ namespace Dalsario.HRMPlugin.Dialogs
         /// </summary>
         public AnalysisView()
         {
-            // The layout root grid has no content of its own, so the visible panes must be
-            // supplied through the view model.
             InitializeComponent();
         }
     }

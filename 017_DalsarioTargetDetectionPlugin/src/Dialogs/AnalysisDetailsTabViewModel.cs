@@ -9,6 +9,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
     using Dalsario.Infrastructure.Interfaces;
     using Dalsario.ObjectModel.Experiment;
     using Dalsario.TargetDetectionPlugin.Controller;
+    using Dalsario.TargetDetectionPlugin.Resources;
 
     /// <summary>
     /// View model of the details tab of the analysis page: the state of the run it shows and the
@@ -52,6 +53,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
         {
             this.experimentController = experimentController;
             this.analysisController = analysisController;
+            this.DisplayName = Labels.Analysis_Detailed;
         }
 
         /// <summary>

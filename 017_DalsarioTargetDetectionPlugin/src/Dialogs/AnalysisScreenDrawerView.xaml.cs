@@ -7,10 +7,6 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
     [RalsatraExcludeFromCodeCoverage("UI: advantage of unit tests compared to efforts is too small", ApprovedBy = "Alex Sample", ApprovedOn = "2016-02-10")]
     public partial class AnalysisScreenDrawerView : MitavikViewBase, IAnalysisScreenDrawerView
     {
-        /// <summary>
-        /// The layout root is empty in the markup, so any content shown here must come from code or
-        /// from the framework base class rather than from the XAML.
-        /// </summary>
         public AnalysisScreenDrawerView()
         {
             InitializeComponent();

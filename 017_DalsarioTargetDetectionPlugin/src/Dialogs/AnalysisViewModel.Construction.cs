@@ -33,6 +33,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
             this.eventAggregator = eventAggregator;
             this.analysisResults = new ObservableCollection<AnalysisResult>();
             this.tabItems = new ObservableCollection<IViewModel>();
+            this.isRightScreenPartVisible = true;
             this.dispTimer = new DispatcherTimer { Interval = AnalysisAnimationInterval };
             this.dispTimer.Tick += this.TimerOnTick;
         }

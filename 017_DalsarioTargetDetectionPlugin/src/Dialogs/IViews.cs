@@ -17,6 +17,13 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
     }
 
     /// <summary>
+    /// View of the analysis page.
+    /// </summary>
+    public interface IAnalysisView : IView
+    {
+    }
+
+    /// <summary>
     /// View of the analysis screen drawer.
     /// </summary>
     public interface IAnalysisScreenDrawerView : IView
