@@ -214,6 +214,8 @@ namespace Dalsario.GeneExpressionPlugin
 
             // Results tables: tubes, samples (replicates) and groups.
             c.RegisterType<IResultsTablesContainerViewModel, ResultsTablesContainerViewModel>();
+            c.RegisterType<IResultsTablesContainerView, ResultsTablesContainerView>();
+            c.InjectAssociatedViewType<ResultsTablesContainerViewModel, ResultsTablesContainerView>();
             c.RegisterType<IResultsTablesTubesViewModel, ResultsTablesTubesViewModel>();
             c.RegisterType<IGeneExpressionTubesDynamicColumnsBuilder, TubesDynamicColumnsBuilder>();
             c.RegisterType<Dalsario.GeneExpressionPlugin.Dialogs.IResultsTablesTubesView, GeneExpressionResultsTablesTubesView>();
@@ -222,6 +224,8 @@ namespace Dalsario.GeneExpressionPlugin
             c.RegisterType<IGeneExpressionSamplesTableView, GeneExpressionSamplesTableView>();
             c.InjectAssociatedViewType<GeneExpressionSamplesTableViewModel, GeneExpressionSamplesTableView>();
             c.RegisterType<IGeneExpressionGroupsTableViewModel, GeneExpressionGroupsTableViewModel>();
+            c.RegisterType<IGeneExpressionGroupsTableView, GeneExpressionGroupsTableView>();
+            c.InjectAssociatedViewType<GeneExpressionGroupsTableViewModel, GeneExpressionGroupsTableView>();
 
             // Plots: relative quantity and reference genes.
             c.RegisterType<IGeneExpressionPlotViewModel, GeneExpressionPlotViewModel>();
