@@ -267,6 +267,7 @@ namespace Dalsario.TargetDetectionPlugin
             ChildContainer.RegisterType<IAssayResultsViewModel, AssayResultsViewModel>();
             ChildContainer.RegisterType<IResultsTablesContainerViewModel, ResultsTablesContainerViewModel>();
             ChildContainer.RegisterType<IResultsTablesTubesViewModel, ResultsTablesTubesViewModel>();
+            ChildContainer.RegisterType<IGraphSelectorViewModel, TargetDetectionGraphSelectorViewModel>();
             ChildContainer.RegisterType<Dalsario.AnalysisLibrary.Interfaces.ITubesDynamicColumnsBuilder, TubesDynamicColumnsBuilder>();
 
             // Crosstalk compensation.
@@ -343,6 +344,9 @@ namespace Dalsario.TargetDetectionPlugin
             ChildContainer.InjectAssociatedViewType<AssayResultsViewModel, AssayResultsView>();
             ChildContainer.RegisterType<IResultsTablesContainerView, ResultsTablesContainerView>();
             ChildContainer.InjectAssociatedViewType<ResultsTablesContainerViewModel, ResultsTablesContainerView>();
+            ChildContainer.RegisterType<ITargetDetectionResultsTablesTubesView, TargetDetectionResultsTablesTubesView>();
+            ChildContainer.InjectAssociatedViewType<ResultsTablesTubesViewModel, TargetDetectionResultsTablesTubesView>();
+            ChildContainer.InjectAssociatedViewType<TargetDetectionGraphSelectorViewModel, GraphSelectorView>();
 
             ChildContainer.RegisterType<ICrosstalkExpanderView, CrosstalkExpanderView>();
             ChildContainer.InjectAssociatedViewType<CrosstalkExpanderViewModel, CrosstalkExpanderView>();

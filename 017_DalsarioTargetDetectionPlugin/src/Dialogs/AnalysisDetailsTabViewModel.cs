@@ -127,6 +127,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
 
         /// <summary>
         /// Makes and prepares the analysis details once; later calls only refresh the run state.
+        /// Details made while the tab is active are activated at once.
         /// </summary>
         public void PrepareAnalysisDetailsViewModel()
         {
@@ -135,11 +136,67 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
                 this.analysisDetailsViewModel = this.Container.Resolve<IAnalysisDetailsViewModel>(
                     new ParameterOverride(AnalysisControllerParameterName, this.analysisController as ITargetDetectionAnalysisController));
                 this.analysisDetailsViewModel.Prepare(this.ScopedRegionManager);
+                if (this.IsActive)
+                {
+                    this.analysisDetailsViewModel.Activate();
+                }
+
                 this.OnPropertyChanged("AnalysisDetailsViewModel");
             }
 
             this.OnPropertyChanged("IsRunFinished");
             this.OnPropertyChanged("IsRunFinishedAndAllDataAvailable");
+        }
+
+        /// <summary>
+        /// Makes the analysis details at once when the run has already finished (the page's
+        /// run-finished handler makes them otherwise).
+        /// </summary>
+        protected override void OnPrepare()
+        {
+            base.OnPrepare();
+            if (this.IsRunFinished)
+            {
+                this.PrepareAnalysisDetailsViewModel();
+            }
+        }
+
+        /// <summary>
+        /// Activates the analysis details, once made.
+        /// </summary>
+        protected override void OnActivate()
+        {
+            base.OnActivate();
+            if (this.analysisDetailsViewModel != null)
+            {
+                this.analysisDetailsViewModel.Activate();
+            }
+        }
+
+        /// <summary>
+        /// Deactivates the analysis details, once made.
+        /// </summary>
+        protected override void OnDeactivate()
+        {
+            if (this.analysisDetailsViewModel != null)
+            {
+                this.analysisDetailsViewModel.Deactivate();
+            }
+
+            base.OnDeactivate();
+        }
+
+        /// <summary>
+        /// Releases the analysis details, once made.
+        /// </summary>
+        protected override void OnRelease()
+        {
+            if (this.analysisDetailsViewModel != null)
+            {
+                this.analysisDetailsViewModel.Release();
+            }
+
+            base.OnRelease();
         }
     }
 }

@@ -11,5 +11,10 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
         /// Gets the view model of the selected results table.
         /// </summary>
         IViewModel SelectedViewModel { get; }
+
+        /// <summary>
+        /// Gets or sets the analysis controller whose results the tables show; set before Prepare.
+        /// </summary>
+        Controller.ITargetDetectionAnalysisController TargetDetectionAnalysisController { get; set; }
     }
 }
