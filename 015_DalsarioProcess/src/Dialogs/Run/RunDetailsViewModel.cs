@@ -1,12 +1,25 @@
 namespace Dalsario.Process.Dialogs.Run
 {
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Linq;
+    using Microsoft.Practices.Composite.Events;
+    using Microsoft.Practices.Composite.Presentation.Events;
     using Microsoft.Practices.Unity;
+    using Ralsatra.ApplicationFramework.Presentation.Commands;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
+    using Dalsario.AnalysisLibrary.DataTypes;
+    using Dalsario.AnalysisLibrary.Utils;
+    using Dalsario.Controls.CurveControl.CurveHelper;
+    using Dalsario.Infrastructure.Events.ExperimentModification;
     using Dalsario.Infrastructure.Interfaces;
+    using Dalsario.ObjectModel.Experiment;
+    using Dalsario.Process.Events;
 
     /// <summary>
-    /// The run page's main part: shows the run's information and its temperature chart; its start
-    /// and stop buttons run the experiment's own commands (ExperimentViewModel).
+    /// The run page's main part: shows the raw curves of one acquisition of the run at a time, the
+    /// run's information and its temperature chart; its start and stop buttons run the experiment's
+    /// own commands (ExperimentViewModel).
     /// </summary>
     public class RunDetailsViewModel : ViewModelBase, IRunDetailsViewModel
     {
@@ -16,6 +29,12 @@ namespace Dalsario.Process.Dialogs.Run
 
         private bool isAutogainFinished;
 
+        private List<string> acquisitionPointIds = new List<string>();
+
+        private int acquisitionIndex;
+
+        private ObservableCollection<CurveData> curves = new ObservableCollection<CurveData>();
+
         /// <summary>
         /// Initializes a new instance of the <see cref="RunDetailsViewModel"/> class.
         /// </summary>
@@ -23,6 +42,7 @@ namespace Dalsario.Process.Dialogs.Run
         public RunDetailsViewModel(IUnityContainer container)
             : base(container)
         {
+            this.BackAndNextCommand = new RalsatraParameterCommand<BackAndNext>(this, this.OnBackAndNextCommand, this.OnBackAndNextCommandCanExecute);
         }
 
         /// <summary>
@@ -41,6 +61,28 @@ namespace Dalsario.Process.Dialogs.Run
                 this.OnPropertyChanged("ExperimentController");
             }
         }
+
+        /// <summary>
+        /// Gets the raw curves, one per tube, of the shown acquisition.
+        /// </summary>
+        public ObservableCollection<CurveData> Curves
+        {
+            get
+            {
+                return this.curves;
+            }
+
+            private set
+            {
+                this.curves = value;
+                this.OnPropertyChanged("Curves");
+            }
+        }
+
+        /// <summary>
+        /// Gets the command that shows the previous or the next acquisition.
+        /// </summary>
+        public RalsatraParameterCommand<BackAndNext> BackAndNextCommand { get; private set; }
 
         /// <summary>
         /// Gets the information on the run (operator, cycler, times, cycles).
@@ -125,12 +167,21 @@ namespace Dalsario.Process.Dialogs.Run
 
             this.OnPropertyChanged("RunInfoViewModel");
             this.OnPropertyChanged("TemperatureCurveViewModel");
+            this.UpdateCurves();
         }
 
         /// <see cref="ViewModelBase"/>
         protected override void OnActivate()
         {
             base.OnActivate();
+            if (this.experimentController != null)
+            {
+                // Readings taken while the page was away are shown at once, the next ones as they come.
+                this.UpdateCurves();
+                this.Container.Resolve<IEventAggregator>().GetEvent<FluorescenceUpdateFinished>()
+                    .Subscribe(this.OnFluorescenceUpdateFinished, ThreadOption.UIThread, false, args => args.ControllerId == this.experimentController.UniqueId);
+            }
+
             this.ActivateChild(this.RunInfoViewModel);
             this.ActivateChild(this.TemperatureCurveViewModel);
         }
@@ -138,6 +189,7 @@ namespace Dalsario.Process.Dialogs.Run
         /// <see cref="ViewModelBase"/>
         protected override void OnDeactivate()
         {
+            this.Container.Resolve<IEventAggregator>().GetEvent<FluorescenceUpdateFinished>().Unsubscribe(this.OnFluorescenceUpdateFinished);
             if (this.RunInfoViewModel != null && this.RunInfoViewModel.CanDeactivate)
             {
                 this.RunInfoViewModel.Deactivate();
@@ -154,6 +206,7 @@ namespace Dalsario.Process.Dialogs.Run
         /// <see cref="ViewModelBase"/>
         protected override void OnRelease()
         {
+            this.Container.Resolve<IEventAggregator>().GetEvent<FluorescenceUpdateFinished>().Unsubscribe(this.OnFluorescenceUpdateFinished);
             this.ExperimentController = null;
             if (this.RunInfoViewModel != null && this.RunInfoViewModel.CanRelease)
             {
@@ -166,6 +219,67 @@ namespace Dalsario.Process.Dialogs.Run
             }
 
             base.OnRelease();
+        }
+
+        private void OnFluorescenceUpdateFinished(ControllerIdArgument args)
+        {
+            this.UpdateCurves();
+        }
+
+        /// <summary>
+        /// Shows the previous or the next acquisition, wrapping at both ends.
+        /// </summary>
+        /// <param name="backOrNextAction">Whether to show the previous or the next acquisition.</param>
+        private void OnBackAndNextCommand(BackAndNext backOrNextAction)
+        {
+            int direction = backOrNextAction == BackAndNext.Back ? -1 : 1;
+            this.acquisitionIndex = (this.acquisitionIndex + direction + this.acquisitionPointIds.Count) % this.acquisitionPointIds.Count;
+            this.UpdateCurves();
+        }
+
+        private bool OnBackAndNextCommandCanExecute(BackAndNext backOrNextAction)
+        {
+            return this.acquisitionPointIds.Any();
+        }
+
+        /// <summary>
+        /// Makes the curves of the shown acquisition anew from the readings of the run's tubes.
+        /// </summary>
+        private void UpdateCurves()
+        {
+            var newCurves = new ObservableCollection<CurveData>();
+            if (this.experimentController != null && this.experimentController.Experiment.Runs.Count > 0)
+            {
+                IList<Tube> tubes = this.experimentController.Experiment.Runs[0].Tubes;
+                this.acquisitionPointIds = tubes.SelectMany(tube => tube.AcquisitionInformations)
+                    .Select(acquisitionInformation => acquisitionInformation.AcquisitionPointId)
+                    .Where(acquisitionPointId => acquisitionPointId != null)
+                    .Distinct()
+                    .ToList();
+                if (this.acquisitionIndex >= this.acquisitionPointIds.Count)
+                {
+                    this.acquisitionIndex = 0;
+                }
+
+                if (this.acquisitionPointIds.Any())
+                {
+                    string acquisitionPointId = this.acquisitionPointIds[this.acquisitionIndex];
+                    foreach (Tube tube in tubes)
+                    {
+                        // A curve without readings has no points to draw.
+                        AcquisitionInformation acquisitionInformation = tube.AcquisitionInformations.FirstOrDefault(
+                            information => information.AcquisitionPointId == acquisitionPointId && information.FluorescenceCurve != null && information.FluorescenceCurve.Data.Count > 0);
+                        if (acquisitionInformation != null)
+                        {
+                            FluorescenceCurve fluorescenceCurve = acquisitionInformation.FluorescenceCurve;
+                            newCurves.Add(CurveUtils.GetCurveData(fluorescenceCurve, tube, acquisitionPointId, 1, fluorescenceCurve.Data.Count, 1));
+                        }
+                    }
+                }
+            }
+
+            this.Curves = newCurves;
+            this.BackAndNextCommand.RaiseCanExecuteChanged();
         }
 
         private void ActivateChild(IViewModel viewModel)
