@@ -238,7 +238,7 @@ namespace Device.VALRIFEN.Commands
             }
             else if (bytesReceived > (FixedCommandPacketLength * 2))
             {
-                for (var i = (bytesReceived - (FixedCommandPacketLength * 2)); i > 0; i--)
+                for (var i = (bytesReceived - (FixedCommandPacketLength * 2)); i >= 0; i--)
                 {
                     errorStart = data[0 + i] != FixedStartOfFrameConstant || data[FixedCommandPacketLength + i] !=
                         FixedStartOfFrameConstant;
