@@ -44,7 +44,7 @@ namespace Device.VALRIFEN.Commands
             var isNegative = Convert.ToInt32(shootValue & 0x80);
             if (isNegative != 0)
             {
-                return -(shootValue & 0x7F);
+                return -(~shootValue & 0xFF);
             }
 
             return shootValue;
