@@ -143,9 +143,9 @@ namespace Device.VALRIFEN.Commands
 
             // Data follows the 0xAC start byte, the echo byte and two length bytes.
             iStart = offset + 4;
-            // For a frame of n data bytes length is n+7, so this gives n+2 and iValues is one more
-            // than the data word count; note the last pair read reaches into the checksum bytes.
-            iByteCount = length - FixedFrameSize;
+            // For a frame of n data bytes length is n+7, so this gives n and iValues is the data
+            // word count.
+            iByteCount = length - 7;
             iValues = iByteCount / 2;                       // 2 bytes per values
 
             for (int iCount = 0; iCount < iValues; iCount++)
@@ -176,7 +176,7 @@ namespace Device.VALRIFEN.Commands
 
             // Byte 1 must match the expected reply byte before the length bytes at positions 2 and
             // 3 are trusted.
-            if (bufferLength >= 3 && buffer[offset + 1] == ReturnCommandByte && buffer.Length > 3)
+            if (bufferLength >= 4 && buffer[offset + 1] == ReturnCommandByte && buffer.Length > offset + 3)
             {
                 // 2 bytes representing data length
                 byte msByte = buffer[offset + 3];
