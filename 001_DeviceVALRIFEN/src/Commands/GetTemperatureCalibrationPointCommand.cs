@@ -14,7 +14,7 @@ namespace Device.VALRIFEN.Commands
     public class GetTemperatureCalibrationPointCommand : CommandBase
     {
         /// <summary>
-        /// No constructor passes this byte to CommandBase here.
+        /// The constructor passes this byte to CommandBase.
         /// </summary>
         private const byte CommandByte = 0x3D;
 
