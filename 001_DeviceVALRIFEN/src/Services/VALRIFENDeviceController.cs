@@ -130,9 +130,9 @@ namespace Device.VALRIFEN.Services
                     _cyclerConnection.DeviceInfoChanged -= OnCyclerConnectionDeviceInfoChanged;
                 }
 
+                _cyclerConnection = value;
                 if (value != null)
                 {
-                    _cyclerConnection = value;
                     _cyclerConnection.DeviceInfoChanged += OnCyclerConnectionDeviceInfoChanged;
                 }
             }
@@ -376,13 +376,14 @@ namespace Device.VALRIFEN.Services
         {
             CyclerConnection = _container.Resolve<ICyclerConnection>();
             
-            CyclerConnection.FluorescenceDataAcquired += FluorescenceDataAcquired;
-            CyclerConnection.AutogainChanged += AutogainChanged;
+            CyclerConnection.FluorescenceDataAcquired += OnCyclerFluorescenceDataAcquired;
+            CyclerConnection.AutogainChanged += OnCyclerAutogainChanged;
             CyclerConnection.VALRIFENConnectionErrorEvent += OnCyclerConnectionError;
             
             CyclerConnection.Open(portName);
 
-            if (CyclerConnection.IsOpen)
+            // A connection error while opening may already have disconnected this controller.
+            if (CyclerConnection != null && CyclerConnection.IsOpen)
             {
                 SelectedPortName = portName;
                 if (_deviceInfo != null)
@@ -399,14 +400,18 @@ namespace Device.VALRIFEN.Services
                 if (!RotorGeneEngine.IsRunOngoing)
                 {
                     RotorGeneEngine.Initialize(CyclerConnection);
-                    RotorGeneEngine.GainPerAcquisitionAcquired += GainPerAcquisitionAcquired;
+                    RotorGeneEngine.GainPerAcquisitionAcquired -= OnEngineGainPerAcquisitionAcquired;
+                    RotorGeneEngine.GainPerAcquisitionAcquired += OnEngineGainPerAcquisitionAcquired;
                 }
             }
         }
 
         public void Disconnect()
         {
-            CyclerConnection.Close();
+            if (CyclerConnection != null)
+            {
+                CyclerConnection.Close();
+            }
 
             CyclerConnection = null;
             SelectedPortName = string.Empty;
@@ -420,6 +425,33 @@ namespace Device.VALRIFEN.Services
             if (handler != null)
             {
                 handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        private void OnCyclerFluorescenceDataAcquired(object sender, FluorescenceDataAcquiredEventArgs e)
+        {
+            EventHandler<FluorescenceDataAcquiredEventArgs> handler = FluorescenceDataAcquired;
+            if (handler != null)
+            {
+                handler(sender, e);
+            }
+        }
+
+        private void OnCyclerAutogainChanged(object sender, AutogainChangedEventArgs e)
+        {
+            EventHandler<AutogainChangedEventArgs> handler = AutogainChanged;
+            if (handler != null)
+            {
+                handler(sender, e);
+            }
+        }
+
+        private void OnEngineGainPerAcquisitionAcquired(object sender, GainPerAcquisitionAcquiredEventArgs e)
+        {
+            EventHandler<GainPerAcquisitionAcquiredEventArgs> handler = GainPerAcquisitionAcquired;
+            if (handler != null)
+            {
+                handler(sender, e);
             }
         }
 
