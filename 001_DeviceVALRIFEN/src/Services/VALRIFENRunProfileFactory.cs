@@ -172,7 +172,7 @@ namespace Device.VALRIFEN.Services
                                            MaxFluorescence = GetValueFromNullable(settings.MaxFluorescence),
                                            MinGain = GetValueFromNullable(settings.MinGain),
                                            MaxGain = GetValueFromNullable(settings.MaxGain),
-                                           TubesPerAcquisition = tubesPerAcquisition != null ? tubesPerAcquisition[acquisition] : null
+                                           TubesPerAcquisition = tubesPerAcquisition != null && tubesPerAcquisition.ContainsKey(acquisition) ? tubesPerAcquisition[acquisition] : null
                                        };
                     if((tubesPerAcquisition != null) && (tubesPerAcquisition.ContainsKey(acquisition)))
                     {
