@@ -243,14 +243,14 @@ namespace Device.VALRIFEN.Steps
     [SuppressMessage("Microsoft.Naming", "CA2204:Literals should be spelled correctly", MessageId = "AcquisitionStepException", Justification = "JD: Spelling is correct.")]
     protected override void FinalizeStep()
     {
-      this.NotifyAcquisitionCompleted();
-      // Runs before the temperatures and the error check, so AcquisitionCompleted subscribers see
-      // the step before ChamberTemperature and AmbientTemperature are updated for this run.
       this.ChamberTemperature = (double)this.getChamberTemperatureCommand.Value / 100.0;
       // The ambient reading is divided by 10 and the chamber reading by 100, so the two sensors
       // report at different resolutions. A raw ambient value of 235 gives 23.5, and a raw chamber
       // value of 2350 also gives 23.5.
       this.AmbientTemperature = (double)this.getAmbientTemperatureCommand.Value / 10.0;
+      // Runs after the temperatures and before the error check, so AcquisitionCompleted subscribers
+      // see ChamberTemperature and AmbientTemperature for this run.
+      this.NotifyAcquisitionCompleted();
 
       // Success is judged by the last-acquisition command alone. Failures in the gain, move or
       // temperature commands do not change which branch runs here.
@@ -291,14 +291,14 @@ namespace Device.VALRIFEN.Steps
     Justification = "Reviewed")]
   internal void NotifyAcquisitionIsReady(bool rotorIsSpinning)
     {
-      if (this.acquisitionReadyHandler != null)
+      if (rotorIsSpinning && this.acquisitionReadyHandler != null)
       {
         Logger.Debug(Messages.AcquisitionStep + Errors.AcquisitionStep_AcquisitionIsReady);
         this.acquisitionReadyHandler(this, new StepEventArgs(this));
       }
 
-      // This runs even after the ready handlers have fired. A call with rotorIsSpinning false
-      // reports both ready and not-ready.
+      // The ready handlers fire only while the rotor spins. A call with rotorIsSpinning false
+      // reports not-ready only.
       if (!rotorIsSpinning && this.StepExecutionExceptionEvent != null)
       {
         string errorMessage = Messages.AcquisitionStep + Errors.VALRIFEN_DataAcquisitionNotReady;
