@@ -32,7 +32,7 @@ namespace Device.VALRIFEN.Utility
 			}
 
 			// This creates an XmlSerializer using a dynamically generated assembly containing custom code optimized for serializing or deserializing a specified type using XML encoding, or both, according to specified run-time parameters.
-			XmlSerializer serializer = XmlSerializer.FromTypes(new[] { source.GetType() }) [0];
+			XmlSerializer serializer = new XmlSerializer(source.GetType());
 
 			// Instantiation of an XmlSerializerNamespaces class containing a collection of XML serializer namespace and prefix pairs used by the XmlSerializer to create qualified names in XML-document instances.
 			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
@@ -65,7 +65,7 @@ namespace Device.VALRIFEN.Utility
 			}
 
 			// This creates an XmlSerializer using a dynamically generated assembly containing custom code optimized for serializing or deserializing a specified type using XML encoding, or both, according to specified run-time parameters.
-			XmlSerializer serializer = XmlSerializer.FromTypes(new[] { typeof(T) }) [0];
+			XmlSerializer serializer = new XmlSerializer(typeof(T));
 
 			// Set the streams position to the beginning of the stream.
 			stream.Seek(0, System.IO.SeekOrigin.Begin);
@@ -75,7 +75,7 @@ namespace Device.VALRIFEN.Utility
 			stream.CopyTo(t);
 
 			// Read the memory stream parsed as a UTF8 encoded string, replace any pattern of text of the form "xmlns=\"http://www.organisation.com/Device/Schemas/[Anything]\"" with the string.Empty, which removes the namespace.
-			string s = new UTF8Encoding().GetString(t.GetBuffer());
+			string s = new UTF8Encoding().GetString(t.GetBuffer(), 0, (int)t.Length);
 			// Only namespaces under this schema path whose last segment is letters and digits are
 			// removed, so the document then matches types declared without that namespace.
 			string revised = Regex.Replace(s, "xmlns=\"http://www.organisation.com/Device/Schemas/[a-zA-Z0-9]*\"", RemoveText);
