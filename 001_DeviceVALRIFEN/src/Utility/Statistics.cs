@@ -55,13 +55,13 @@ namespace Device.VALRIFEN.Utility
 
 			var mode = 0.0;
 			var maxCount = new[] { int.MinValue };
-			// Keys are unboxed straight to double, so this only works when T is double; other
-			// types throw InvalidCastException. On a tie the first key reached in the dictionary's
+			// Keys are converted to double with the invariant culture, so any IConvertible numeric
+			// type works. On a tie the first key reached in the dictionary's
 			// order wins, e.g. for 1, 2, 2, 3, 3 the result is 2.
-			foreach (var item in count.Keys.Cast<double>().Where(val => count[val] > maxCount[0]))
+			foreach (var item in count.Keys.Where(val => count[val] > maxCount[0]))
 			{
 				var val = item;
-				mode = val;
+				mode = Convert.ToDouble(val, CultureInfo.InvariantCulture);
 				maxCount[0] = count[val];
 			}
 
