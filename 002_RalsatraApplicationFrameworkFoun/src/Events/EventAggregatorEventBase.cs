@@ -97,9 +97,9 @@ namespace Ralsatra.ApplicationFramework.Foundation.Events
 
             if (this.LoggerFacade != null && LogLevelForSubscription != RalsatraLogLevel.None)
             {
-                // The subscriber is named by the type of the action's target, so a static method
-                // as handler has a null target here.
-                RalsatraMessage message = new RalsatraMessage(MessageKeys.EventAggregatorEventBase_Subscribe_LogMsg, new[] { action.Target.GetType().FullName, this.GetType().Name });
+                // The subscriber is named by the type of the action's target; a static method as
+                // handler has a null target and is named by its declaring type.
+                RalsatraMessage message = new RalsatraMessage(MessageKeys.EventAggregatorEventBase_Subscribe_LogMsg, new[] { GetSubscriberName(action), this.GetType().Name });
                 this.LoggerFacade.Log(LogLevelForSubscription, RalsatraLogCategory.Service, message);
             }
 
@@ -107,7 +107,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Events
             // be invoked once per subscription.
             if (this.LoggerFacade != null && Contains(action))
             {
-                RalsatraMessage message = new RalsatraMessage(MessageKeys.EventAggregatorEventBase_DuplicateSubscribe_LogMsg, new[] { action.Target.GetType().FullName, this.GetType().Name });
+                RalsatraMessage message = new RalsatraMessage(MessageKeys.EventAggregatorEventBase_DuplicateSubscribe_LogMsg, new[] { GetSubscriberName(action), this.GetType().Name });
                 this.LoggerFacade.Log(LogLevelForSubscription, RalsatraLogCategory.Service, message);
             }
 
@@ -125,7 +125,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Events
         {
             if (this.LoggerFacade != null && LogLevelForSubscription != RalsatraLogLevel.None)
             {
-                RalsatraMessage message = new RalsatraMessage(MessageKeys.EventAggregatorEventBase_Unsubscribe_LogMsg, new[] { subscriber.Target.GetType().FullName, this.GetType().Name });
+                RalsatraMessage message = new RalsatraMessage(MessageKeys.EventAggregatorEventBase_Unsubscribe_LogMsg, new[] { GetSubscriberName(subscriber), this.GetType().Name });
                 this.LoggerFacade.Log(LogLevelForSubscription, RalsatraLogCategory.Service, message);
             }
 
@@ -152,7 +152,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Events
                     {
                         // The cast assumes every subscription in this event derives from
                         // EventSubscription, which holds for those created by Subscribe above.
-                        subscriber = ((EventSubscription<TPayload>)eventSubscription).Action.Target.GetType().FullName;
+                        subscriber = GetSubscriberName(((EventSubscription<TPayload>)eventSubscription).Action);
                     }
                 }
 
@@ -190,6 +190,26 @@ namespace Ralsatra.ApplicationFramework.Foundation.Events
             // Publishing happens after the log step is done or queued, so each handler is
             // dispatched by its own subscription.
             base.Publish(payload);
+        }
+
+        /// <summary>
+        /// Gets the name of the subscriber of a handler.
+        /// </summary>
+        /// <param name="handler">The handler, which may be null.</param>
+        /// <returns>The subscriber name, or an empty string.</returns>
+        private static string GetSubscriberName(Delegate handler)
+        {
+            if (handler == null)
+            {
+                return string.Empty;
+            }
+
+            if (handler.Target != null)
+            {
+                return handler.Target.GetType().FullName;
+            }
+
+            return handler.Method.DeclaringType != null ? handler.Method.DeclaringType.FullName : string.Empty;
         }
 
         /// <summary>
