@@ -89,13 +89,16 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
             entry.InstanceName = name;
             entry.InstancePath = path;
 
+            // An instance already held under another path keeps its single handler and subtree.
+            var alreadyObserved = (instanceToObserve != null) && (this.observedInstances.GetObservedInstanceBySender(instanceToObserve) != null);
+
             // add the observed instance all the time, even if it is null, because it may be usefull to have loose nodes in the observed instances
             // the Unsubscribe method must deal with this case
             this.observedInstances.AddObservedInstance(path, entry);
 
             // A null instance still gets an entry so a later property change at this path can find
             // it and replace it with the new value.
-            if (instanceToObserve != null)
+            if (instanceToObserve != null && !alreadyObserved)
             {
                 // One handler serves every instance; the sender is mapped back to its entry to
                 // find the path that changed.
@@ -138,8 +141,8 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
                                 null,
                                 CultureInfo.InvariantCulture) as INotifyPropertyChanged;
 
-                            // Recursion follows the object graph, so an object that references
-                            // back into its own ancestors recurses without end, and adding a path
+                            // Recursion follows the object graph; an object already observed is
+                            // not entered again, and adding a path
                             // already held throws from the dictionary.
                             this.Subscribe(subInstanceToObserver, subInstanceName, subInstancePath);
                             // The child path is recorded on the parent so Unsubscribe can walk the
@@ -172,9 +175,13 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
                 {
                     // Detaching here stops the observer from receiving events from an object that
                     // has been replaced or removed.
-                    entry.Instance.PropertyChanged -= this.Instance_PropertyChanged;
+                    var lastPath = this.observedInstances.GetObservedInstanceBySender(entry.Instance) == null;
+                    if (lastPath)
+                    {
+                        entry.Instance.PropertyChanged -= this.Instance_PropertyChanged;
+                    }
 
-                    if (entry.Instance is INotifyCollectionChanged)
+                    if (lastPath && entry.Instance is INotifyCollectionChanged)
                     {
                         ((INotifyCollectionChanged)entry.Instance).CollectionChanged -= this.Instance_CollectionChanged;
                     }
@@ -264,11 +271,11 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
             var observedInstance = this.observedInstances.GetObservedInstanceBySender(sender);
             // Combines the sender's path with the property name, for example "Customer" and "Name"
             // give "Customer.Name".
-            var path = this.BuildPath(observedInstance.InstancePath, e.PropertyName);
+            var path = string.IsNullOrEmpty(e.PropertyName) ? observedInstance.InstancePath : this.BuildPath(observedInstance.InstancePath, e.PropertyName);
 
             // only handle instance updates on a previously registered path
             // we cannot handle instances set for a previously null path, because we are not notified by the INotifyPropertyChanged interface
-            if (this.observedInstances.ContainsKey(path))
+            if (!string.IsNullOrEmpty(e.PropertyName) && this.observedInstances.ContainsKey(path))
             {
                 // Reads the new property value by reflection, since the property's declared type
                 // is not known here; a non-notifying value becomes null.
