@@ -27,7 +27,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
 			{
 				// Element i sits at i * SizeOf(T); for a 12-byte struct, element 3 starts at byte
 				// 36. fDeleteOld is false because the fresh block holds nothing to destroy.
-				Marshal.StructureToPtr(inputArray[i], (IntPtr)((result.ToInt32()) + (i * Marshal.SizeOf(inputArray[i]))), false);
+				Marshal.StructureToPtr(inputArray[i], (IntPtr)((result.ToInt64()) + (i * Marshal.SizeOf(inputArray[i]))), false);
 			}
 			return result;
 		}
@@ -47,7 +47,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
 				{
 					// Row-major layout: [i, j] is at (i * columns + j) * size, so with 3 columns
 					// of 8 bytes, [1, 2] starts at byte 40.
-					Marshal.StructureToPtr(inputArray[i, j], (IntPtr)((remainingData.ToInt32()) + (((i * columns) + j) * Marshal.SizeOf(inputArray[i, j]))), false);
+					Marshal.StructureToPtr(inputArray[i, j], (IntPtr)((remainingData.ToInt64()) + (((i * columns) + j) * Marshal.SizeOf(inputArray[i, j]))), false);
 				}
 			}
 			return remainingData;
@@ -68,7 +68,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
 			int sizeOfT = Marshal.SizeOf(managedArray[0]);
 			for (int i = 0; i < size; i++)
 			{
-				IntPtr elementPtr = new IntPtr((i * sizeOfT) + ptrOffset.ToInt32());
+				IntPtr elementPtr = new IntPtr((i * sizeOfT) + ptrOffset.ToInt64());
 				managedArray[i] = (T)Marshal.PtrToStructure(elementPtr, typeof(T));
 				// Releases unmanaged fields of each element after copying. The block itself is
 				// freed below, so outArray is invalid once this returns.
