@@ -110,7 +110,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
             ////</Reference>
             var payload = new DataObject(PayloadName, string.Empty, string.Empty, xmlDoc.DocumentElement);
 
-            // The reference with an empty URI, together with the object added after it, must be in
+            // The reference to the payload object, together with the object added after it, must be in
             // place before ComputeSignature, which digests every reference.
             signedXml.AddReference(GetSignatureReference());
             signedXml.AddObject(payload);
@@ -126,7 +126,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
 
             // Sets only how SignedInfo is canonicalized; the payload is governed by the exclusive
             // C14N transform on the reference.
-            signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigMinimalCanonicalizationUrl;
+            signedXml.SignedInfo.CanonicalizationMethod = SignedXml.XmlDsigExcC14NTransformUrl;
 
             signedXml.ComputeSignature();
             return signedXml;
@@ -152,9 +152,9 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
         /// <returns>The signature reference.</returns>
         private static Reference GetSignatureReference()
         {
-            // An empty URI refers to the whole containing document, so the digest spans everything
+            // The URI refers to the payload object by its Id, so the digest spans only the payload
             // inside the Signature element.
-            var reference = new Reference(string.Empty);
+            var reference = new Reference("#" + PayloadName);
             reference.AddTransform(new XmlDsigExcC14NTransform());
             return reference;
         }
