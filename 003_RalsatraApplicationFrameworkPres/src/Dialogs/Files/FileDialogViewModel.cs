@@ -523,27 +523,34 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Files
                 // Directories are listed before files and shortcuts, so folders always come first
                 // in the list. System folders are always left out, and hidden ones only appear
                 // when the Explorer setting allows them.
-                IEnumerable<ItemInfo> items = Directory.GetDirectories(path)
-                    .Select(d => new DirectoryInfo(d))
-                    .Where(di => (di.Attributes & FileAttributes.System) != FileAttributes.System)
-                    .Where(di => ShowHiddenFolders || 0 == (di.Attributes & FileAttributes.Hidden))
-                    .Select(d => d.FullName)
-                    .ToArray()
-                    .Select(directory => new ItemInfo(Path.GetFileName(directory), ItemType.Folder, DirectoryChanged(directory)));
-                _itemList.AddRange(items);
-
-                // In case of folder selection we don't need to add files or shortcuts
-                if (PathSelectionMode == FileDialogPathSelectionMode.FilePath)
+                try
                 {
-                    // GetFilterExtension returns an empty string when the entry does not match the
-                    // extension pattern; Directory.GetFiles then matches no files.
-                    string filter = GetFilterExtension(SelectedFilterEntry);
+                    IEnumerable<ItemInfo> items = Directory.GetDirectories(path)
+                        .Select(d => new DirectoryInfo(d))
+                        .Where(di => (di.Attributes & FileAttributes.System) != FileAttributes.System)
+                        .Where(di => ShowHiddenFolders || 0 == (di.Attributes & FileAttributes.Hidden))
+                        .Select(d => d.FullName)
+                        .ToArray()
+                        .Select(directory => new ItemInfo(Path.GetFileName(directory), ItemType.Folder, DirectoryChanged(directory)));
+                    _itemList.AddRange(items);
 
-                    IEnumerable<ItemInfo> files = Directory.GetFiles(path, filter)
-                                                           .Select(file => new ItemInfo(Path.GetFileName(file), ItemType.File, DirectoryChanged(file)));
-                    _itemList.AddRange(files);
-                    // Add shortcuts
-                    _itemList.AddRange(AddShortcutsToList(path, filter));
+                    // In case of folder selection we don't need to add files or shortcuts
+                    if (PathSelectionMode == FileDialogPathSelectionMode.FilePath)
+                    {
+                        // GetFilterExtension returns an empty string when the entry does not match the
+                        // extension pattern; Directory.GetFiles then matches no files.
+                        string filter = GetFilterExtension(SelectedFilterEntry);
+
+                        IEnumerable<ItemInfo> files = Directory.GetFiles(path, filter)
+                                                               .Select(file => new ItemInfo(Path.GetFileName(file), ItemType.File, DirectoryChanged(file)));
+                        _itemList.AddRange(files);
+                        // Add shortcuts
+                        _itemList.AddRange(AddShortcutsToList(path, filter));
+                    }
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    // A folder that cannot be read is shown with an empty item list.
                 }
             }
 
