@@ -417,7 +417,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
                     results.AddResult(new ValidationResult(message, null, TypeHelper.NameOf(() => this.NewPassword), TypeHelper.NameOf<ChangePasswordViewModel>(c => ValidateNewPasswords(null)), null));
                     this._errorMessages.Add(new ValidationErrorMessageItem(message));
                 }
-                else if (this._passwordPolicyCategory != PasswordPolicyType.Strong && RegexHelper.EmptySpacesRegex.IsMatch(this.NewPassword))
+                else if (this._passwordPolicyCategory != PasswordPolicyType.Strong && this.NewPassword != null && RegexHelper.EmptySpacesRegex.IsMatch(this.NewPassword))
                 {
                     results.AddResult(new ValidationResult(this._newPasswordPasswordEmptySpace.RalsatraMessage, null, TypeHelper.NameOf(() => this.NewPassword), TypeHelper.NameOf<ChangePasswordViewModel>(c => ValidateNewPasswords(null)), null));
                     this._errorMessages.Add(this._newPasswordPasswordEmptySpace);
