@@ -436,9 +436,13 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
             {
                 // now open the session with the new password
                 var sessionController = Container.Resolve<ISessionController>();
-                // The result of this second StartNewSession is not checked; the steps below assume
-                // it succeeded and that CurrentSession now holds the new user.
-                sessionController.StartNewSession(SelectedApplicationMode, UserName, new PasswordWrapper(dialog.NewPassword));
+                // The steps below run only if this second StartNewSession succeeded, so
+                // CurrentSession then holds the new user.
+                LastAuthenticationResponse = sessionController.StartNewSession(SelectedApplicationMode, UserName, new PasswordWrapper(dialog.NewPassword));
+                if (LastAuthenticationResponse.Status != AuthenticationStatus.AuthenticationSucceeded)
+                {
+                    return;
+                }
 
                 // now everything is ok in the database and it is save to update the current session object
                 string username = sessionController.CurrentSession.CurrentUser.UserName;
