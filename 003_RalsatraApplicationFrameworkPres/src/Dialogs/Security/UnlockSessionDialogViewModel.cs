@@ -165,7 +165,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.Security
 
             if (dvm.DialogResult == System.Windows.MessageBoxResult.OK)
             {
-                SessionController.UnlockSession(UserName, new Foundation.Utility.Wrappers.PasswordWrapper(dvm.NewPassword));
+                LastAuthenticationResponse = SessionController.UnlockSession(UserName, new Foundation.Utility.Wrappers.PasswordWrapper(dvm.NewPassword));
+                if (LastAuthenticationResponse.Status != AuthenticationStatus.AuthenticationSucceeded)
+                {
+                    return;
+                }
                 Container.Resolve<IAuditTrailLogger>().LogSessionChanges(UserName, new RalsatraMessage(LogMessages.MessageKeys.UnlockSession_UnlockSuccess_adt, UserName));
 
                 IsAuthenticationSuccessful = true;
