@@ -1287,9 +1287,12 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
                 }
             }
 
+            RemoveError(emailAddressMessage);
+            RemoveError(emailAddressAdminMessage);
+
             if (permissionProvider.IsEmailMandatory(requestedRoles))
             {
-                if (string.IsNullOrEmpty(UserManagementTO.Email) || !regExEmailValidationExpression.IsMatch(UserManagementTO.Email) || IsEmailLengthValid())
+                if (string.IsNullOrEmpty(UserManagementTO.Email) || !regExEmailValidationExpression.IsMatch(UserManagementTO.Email) || !IsEmailLengthValid())
                 {
                     AddError(emailAddressAdminMessage);
                 }
@@ -1297,13 +1300,10 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
 
             // Don't rely on the framework's validation. The framework can't handle our need to defensively code
             // for empty address even when there isn't a validation error for it.
-            else if (!string.IsNullOrEmpty(UserManagementTO.Email) && (!regExEmailValidationExpression.IsMatch(UserManagementTO.Email) || IsEmailLengthValid()))
+            else if (!string.IsNullOrEmpty(UserManagementTO.Email) && (!regExEmailValidationExpression.IsMatch(UserManagementTO.Email) || !IsEmailLengthValid()))
             {
                 AddError(emailAddressMessage);
             }
-
-            RemoveError(emailAddressMessage);
-            RemoveError(emailAddressAdminMessage);
         }
 
         /// <summary>
