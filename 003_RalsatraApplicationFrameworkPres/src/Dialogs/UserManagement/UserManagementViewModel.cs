@@ -273,6 +273,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
           // the task finishes, every other reload request is ignored.
           var task = new Task(() =>
           {
+            try
+            {
             List<UserManagementTO> temp = new List<UserManagementTO>();
             foreach (MitavikAuth.Model.UserInfo userInfo in this.retrieveAllUserNames.AllUsers)
             {
@@ -315,9 +317,14 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
             // The whole collection is replaced in one step instead of filled item by item, so the
             // view gets a single property change.
             UserManagementTOList = new RalsatraObservableCollection<UserManagementTO>(temp);
-            UserListLoaded = true;
-            this.UserRefreshFetched = true;
+            }
+            finally
+            {
+              UserListLoaded = true;
+              this.UserRefreshFetched = true;
+            }
           });
+          task.ContinueWith(t => { var observed = t.Exception; }, TaskContinuationOptions.OnlyOnFaulted);
           task.Start();
         }
       }
