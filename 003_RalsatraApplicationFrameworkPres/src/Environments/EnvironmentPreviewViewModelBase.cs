@@ -61,10 +61,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.Environments
                     {
                         hostEnvironment.PropertyChanged += HostEnvironment_PropertyChanged;
                     }
-                    // Only HostEnvironmentViewModel is raised here; IsEnvironmentActive and
-                    // IsEnvironmentEnabled may also have changed with the new host, but bindings
-                    // learn of that only when the host itself reports IsActive or UserCanActivate.
+                    // IsEnvironmentActive and IsEnvironmentEnabled may also have changed with the
+                    // new host, so they are raised together with HostEnvironmentViewModel.
                     OnPropertyChanged("HostEnvironmentViewModel");
+                    OnPropertyChanged("IsEnvironmentActive");
+                    OnPropertyChanged("IsEnvironmentEnabled");
                 }
             }
         }
