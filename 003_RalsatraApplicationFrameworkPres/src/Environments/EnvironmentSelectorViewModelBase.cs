@@ -71,9 +71,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.Environments
                 // This should be unreachable
                 if (!viewModel.UserCanActivate)
                 {
-                    // Activation is refused for an environment the user may not activate even
-                    // though the command reports it can always execute, so the UI is expected to
-                    // disable such entries itself.
+                    // Activation is refused for an environment the user may not activate; the
+                    // command reports such entries as not executable, so the UI disables them.
                     throw new InvalidOperationException(StringFormatter.Format(CultureInfo.InvariantCulture,
                         TechnicalMessages.EnvironmentSelectorViewModelBase_UserIsNotAllowedToActivateEnvironmentException));
                 }
@@ -84,11 +83,11 @@ namespace Ralsatra.ApplicationFramework.Presentation.Environments
             }
         }
         /// <summary>
-        /// Always executable; the permission check is done inside the handler instead.
+        /// Executable only for an environment the user is allowed to activate.
         /// </summary>
         private bool OnSelectEnvironmentCommandCanExecute(IEnvironmentViewModel viewModel)
         {
-            return true;
+            return viewModel != null && viewModel.UserCanActivate;
         }
         #endregion Commands
         #region TabControllerViewModelBase
