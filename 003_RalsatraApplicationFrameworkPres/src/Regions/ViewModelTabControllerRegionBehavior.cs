@@ -16,7 +16,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Regions
     /// </summary>
     public class ViewModelTabControllerRegionBehavior : ViewModelRegionBehaviorBase, IHostAwareRegionBehavior
     {
-       public static readonly string BehaviorKey;
+       public static readonly string BehaviorKey = "ViewModelTabControllerRegionBehavior";
 
 
        private bool isUpdatingHostControl;
