@@ -121,6 +121,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Undo
             }
 
             this.undoStack.Push(undoItem);
+            this.redoStack.Clear();
             this.SendUndoStateChangedEvent();
         }
 
@@ -131,6 +132,7 @@ namespace Ralsatra.ApplicationFramework.Presentation.Undo
         {
             this.undoStack.Push(this.compositeUndoItem);
             this.compositeUndoItem = null;
+            this.redoStack.Clear();
             this.SendUndoStateChangedEvent();
         }
 
