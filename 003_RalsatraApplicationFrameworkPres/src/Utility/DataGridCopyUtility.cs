@@ -28,7 +28,13 @@ namespace Ralsatra.ApplicationFramework.Presentation.Utility
 			// Uses the row for CurrentItem, not the selection; GetContainerFromItem returns null
 			// when that row has no realized container, and the cast gives null if the container is
 			// not a DataRow. Cells follow the grid's cell order, not the order of columnIndex.
-			foreach (Cell cell in (control.GetContainerFromItem(control.CurrentItem) as DataRow).Cells.Where(c => columnIndex.Contains(c.ParentColumn.Index)))
+			DataRow row = control.GetContainerFromItem(control.CurrentItem) as DataRow;
+			if (row == null)
+			{
+				return stringBuilder.ToString();
+			}
+
+			foreach (Cell cell in row.Cells.Where(c => columnIndex.Contains(c.ParentColumn.Index)))
 			{
 				if (cell.HasContent)
 				{
