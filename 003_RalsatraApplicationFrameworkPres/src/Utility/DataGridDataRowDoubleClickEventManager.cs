@@ -79,6 +79,10 @@ namespace Ralsatra.ApplicationFramework.Presentation.Utility
 				// Removes only the first matching occurrence of the callback; an unknown grid or
 				// callback is ignored.
 				RegisteredDataGridDoubleClickHandler[dataGridControl].Remove(callback);
+				if (RegisteredDataGridDoubleClickHandler[dataGridControl].Count == 0)
+				{
+					RegisteredDataGridDoubleClickHandler.Remove(dataGridControl);
+				}
 			}
 		}
 	}
