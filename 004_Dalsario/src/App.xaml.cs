@@ -192,10 +192,8 @@ namespace Dalsario
 
             if (systemDpi > 96)
             {
-                if (System.Windows.MessageBox.Show(
-                        this.CreateHiddenWindow(),
+                if (this.ShowMessageBoxWithHiddenOwner(
                         Dalsario.Resources.Messages.DalsaRio_SystemDPIWarning_msg,
-                        string.Empty,
                         MessageBoxButton.OKCancel,
                         MessageBoxImage.Warning)
                     == MessageBoxResult.Cancel)
@@ -248,10 +246,8 @@ namespace Dalsario
                             }
                             else
                             {
-                                System.Windows.MessageBox.Show(
-                                        this.CreateHiddenWindow(),
+                                this.ShowMessageBoxWithHiddenOwner(
                                         Dalsario.Resources.Messages.MaxAmountOfCliFileParameters,
-                                        string.Empty,
                                         MessageBoxButton.OK,
                                         MessageBoxImage.Exclamation);
 
@@ -264,10 +260,8 @@ namespace Dalsario
                         // If no fold out filepath args were passed, support the adhoc use of DalsaRio.
                         if (!item.EndsWith(@".exe", StringComparison.OrdinalIgnoreCase))
                         {
-                            System.Windows.MessageBox.Show(
-                                        this.CreateHiddenWindow(),
+                            this.ShowMessageBoxWithHiddenOwner(
                                         Dalsario.Resources.Messages.DalsaRio_SupportsOnlyDalsaRioAndQRetFilesAsParameter_msg,
-                                        string.Empty,
                                         MessageBoxButton.OK,
                                         MessageBoxImage.Exclamation);
                         }
@@ -276,6 +270,34 @@ namespace Dalsario
             }
 
             return validPaths;
+        }
+
+        /// <summary>
+        /// Shows a message box owned by a hidden window and closes that window afterwards.
+        /// </summary>
+        /// <param name="messageBoxText">Text to display.</param>
+        /// <param name="button">Buttons to display.</param>
+        /// <param name="icon">Icon to display.</param>
+        /// <returns>Returns the result of the message box.</returns>
+        private MessageBoxResult ShowMessageBoxWithHiddenOwner(string messageBoxText, MessageBoxButton button, MessageBoxImage icon)
+        {
+            var shutdownMode = this.ShutdownMode;
+            this.ShutdownMode = System.Windows.ShutdownMode.OnExplicitShutdown;
+            Window owner = this.CreateHiddenWindow();
+            try
+            {
+                return System.Windows.MessageBox.Show(owner, messageBoxText, string.Empty, button, icon);
+            }
+            finally
+            {
+                owner.Close();
+                if (this.MainWindow == owner)
+                {
+                    this.MainWindow = null;
+                }
+
+                this.ShutdownMode = shutdownMode;
+            }
         }
 
         /// <summary>
@@ -309,7 +331,7 @@ namespace Dalsario
             var currentProcess = System.Diagnostics.Process.GetCurrentProcess();
             var count =
                 System.Diagnostics.Process.GetProcessesByName(name)
-                    .Where(proc => proc.Id != currentProcess.Id)
+                    .Where(proc => proc.Id != currentProcess.Id && proc.SessionId == currentProcess.SessionId)
                     .ToList().Count;
             return count > 0;
         }
@@ -454,9 +476,15 @@ namespace Dalsario
                 typeof(IpcRemoteService),
                 serviceUri);
 
-            if (firstInstance != null)
+            try
             {
-                firstInstance.InvokeFirstInstance(commandLineArgs);
+                if (firstInstance != null)
+                {
+                    firstInstance.InvokeFirstInstance(commandLineArgs);
+                }
+            }
+            catch (RemotingException)
+            {
             }
         }
 
