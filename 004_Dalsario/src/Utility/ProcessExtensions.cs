@@ -102,7 +102,14 @@ namespace Dalsario.Utility
             // is running.
             if (parentPid > 0)
             {
-                return Process.GetProcessById(parentPid);
+                try
+                {
+                    return Process.GetProcessById(parentPid);
+                }
+                catch (ArgumentException)
+                {
+                    return null;
+                }
             }
 
             return null;
