@@ -23,9 +23,6 @@ namespace Dalsario.Utility
             // ToList must run before Clear, because OrderBy is deferred and would otherwise sort
             // the emptied collection.
             var sortedList = source.OrderBy<TSource, TKey>(keySelector).ToList();
-            // Reverse turns the ascending OrderBy into descending order. Items with equal keys end
-            // up in reverse of their original order.
-            sortedList.Reverse();
 
             source.Clear();
 
