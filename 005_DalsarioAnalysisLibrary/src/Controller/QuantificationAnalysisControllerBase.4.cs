@@ -243,7 +243,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                 {
                     // Tubes are matched by Position, not by reference, so each result is rebound
                     // to the tube object that now sits at the same position in the first run.
-                    Tube targetTube = this.experiment.Runs[0].Tubes.First(t => t.Position == tubeResults.Tube.Position);
+                    Tube targetTube = this.experiment.Runs[0].Tubes.FirstOrDefault(t => t.Position == tubeResults.Tube.Position);
 
                     if (targetTube != null)
                     {
@@ -375,11 +375,16 @@ namespace Dalsario.AnalysisLibrary.Controller
                         if (cqValueByTargetPerTube != null)
                         {
                             double currentDetail;
-                            // If the tube has Cq values but none for this target, TryGetValue
-                            // leaves the default 0, so the Cq shows as 0 rather than null.
-                            cqValueByTargetPerTube.TryGetValue(acquisitionInformation.Target, out currentDetail);
-
-                            quantificationResultDetail.CqValue = currentDetail;
+                            // If the tube has Cq values but none for this target, the Cq
+                            // is reported as null rather than 0.
+                            if (cqValueByTargetPerTube.TryGetValue(acquisitionInformation.Target, out currentDetail))
+                            {
+                                quantificationResultDetail.CqValue = currentDetail;
+                            }
+                            else
+                            {
+                                quantificationResultDetail.CqValue = null;
+                            }
                         }
                         else
                         {
