@@ -282,12 +282,11 @@ namespace Dalsario.AnalysisLibrary.Controller
         protected override void OnNormalizedTubeRemoved(INormalizedTube normalizedTube)
         {
             base.OnNormalizedTubeRemoved(normalizedTube);
-            // When the tube is still listed, its melt results are refreshed from the removed tube
-            // instead of the entry being removed.
+            // When the tube is still listed, its entry is removed.
             TubeResults tubeResult = this.AllTubeResults.FirstOrDefault(t => t.Tube == normalizedTube.Tube);
             if (tubeResult != null)
             {
-                tubeResult.MeltResults = normalizedTube.TubeResult.MeltResults;
+                this.AllTubeResults.Remove(tubeResult);
             }
             else
             {
