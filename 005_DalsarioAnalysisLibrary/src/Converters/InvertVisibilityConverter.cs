@@ -29,10 +29,10 @@ namespace Dalsario.AnalysisLibrary.Converters
                 // The cast throws if the bound value is null or is not a Visibility.
                 Visibility visibility = (Visibility)value;
 
-                // The inversion is not symmetric. Only Hidden becomes Visible, and both Visible
-                // and Collapsed become Collapsed, so the hidden element also gives up its layout
+                // The inversion is not symmetric. Both Hidden and Collapsed become Visible, and
+                // Visible becomes Collapsed, so the hidden element also gives up its layout
                 // space.
-                return visibility == Visibility.Hidden ? Visibility.Visible : Visibility.Collapsed;
+                return visibility == Visibility.Visible ? Visibility.Collapsed : Visibility.Visible;
             }
             else
             {
