@@ -22,16 +22,16 @@ namespace Dalsario.AnalysisLibrary.Converters
         /// </returns>
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // The value must be a string. Null or any other type is rejected below.
+            // The value must be a string or null. Any other type is rejected below.
             string sampleName = value as string;
 
-            // Null and non-string values throw instead of falling back to a style.
-            if (sampleName == null)
+            // Non-string values throw instead of falling back to a style.
+            if (value != null && sampleName == null)
             {
                 throw new InvalidOperationException();
             }
 
-            // Only the empty string can reach this check, because null was already rejected. An
+            // Null and the empty string both reach this check. An
             // unnamed sample is shown in italics.
             if (string.IsNullOrEmpty(sampleName))
             {
