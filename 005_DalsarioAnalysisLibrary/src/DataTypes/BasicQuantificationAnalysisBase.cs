@@ -185,7 +185,11 @@ namespace Dalsario.AnalysisLibrary.DataTypes
 
             set
             {
-                this.normalizedMeltResults = value;
+                if (this.normalizedMeltResults != value)
+                {
+                    this.normalizedMeltResults = value;
+                    this.OnPropertyChanged("NormalizedMeltResults");
+                }
             }
         }
 
