@@ -91,7 +91,7 @@ namespace Dalsario.AnalysisLibrary.DataTypes
         {
             get
             {
-                var sortedValues = MeltPeaks.Cast<double>().ToList();
+                var sortedValues = MeltPeaks.Where(meltPeak => meltPeak.HasValue).Select(meltPeak => meltPeak.Value).ToList();
 
                 if (!TubeIsSelected || sortedValues.Count == 0)
                 {
