@@ -65,6 +65,8 @@ namespace Dalsario.AnalysisLibrary.DataTypes
 
                 OnPropertyChanged("CqValue");
                 OnPropertyChanged("CqValueDisplay");
+                OnPropertyChanged("TakeOffPointDisplay");
+                OnPropertyChanged("EfficiencyDisplay");
 
                 // With no Cq, take-off point and efficiency are cleared as well. This happens
                 // after the Cq notifications, so the dependent setters raise their own.
