@@ -153,9 +153,10 @@ namespace Dalsario.AnalysisLibrary.DataTypes
 
 		private void TubesAggregationResultsPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
 		{
-			// A member's warning change only recomputes the selection state here, not HasWarnings.
+			// A member's warning or selection change recomputes both the selection state and HasWarnings.
 			if (e.PropertyName == "HasWarnings" || e.PropertyName == "SelectedState") {
 				UpdateUnionSelectedState();
+				UpdateUnionWarningStatus();
 			}
 		}
 
