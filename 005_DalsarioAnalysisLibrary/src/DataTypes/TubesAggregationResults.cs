@@ -38,6 +38,8 @@ namespace Dalsario.AnalysisLibrary.DataTypes
     private int selectedCount;
     private bool hasValidationErrors;
     private double? givenConcentration;
+    [NonSerialized]
+    private List<Tube> subscribedTubes;
 
     #endregion
 
@@ -182,6 +184,7 @@ namespace Dalsario.AnalysisLibrary.DataTypes
           }
 
           tubes = value;
+          subscribedTubes = tubes == null ? null : tubes.ToList();
 
           if (tubes != null)
           {
@@ -445,10 +448,12 @@ namespace Dalsario.AnalysisLibrary.DataTypes
           hasValidationErrors = value;
 
           OnPropertyChanged("HasValidationErrors");
-          // Only the Cq display texts are re-announced here. The concentration display texts also
-          // depend on this flag, but bound views are not notified of their changes.
+          // The Cq and concentration display texts depend on this flag and are re-announced here.
           OnPropertyChanged("CqStandardDeviationDisplay");
           OnPropertyChanged("CqMeanDisplay");
+          OnPropertyChanged("GivenConcentrationDisplay");
+          OnPropertyChanged("ConcMeanDisplay");
+          OnPropertyChanged("ConcStandardDeviationDisplay");
         }
       }
     }
@@ -532,6 +537,8 @@ namespace Dalsario.AnalysisLibrary.DataTypes
         // tube changes are aggregated again.
         isUpdatingFromView = false;
 
+        this.UpdateAggregatedResults();
+
         this.RaiseEvenetAfterUpdateTubesSelectedState();
       }
     }
@@ -575,10 +582,29 @@ namespace Dalsario.AnalysisLibrary.DataTypes
             this.RemoveTubePropertyChangedHandler(removedItems);
             break;
           }
+
+        case NotifyCollectionChangedAction.Replace:
+          {
+            this.RemoveTubePropertyChangedHandler(e.OldItems.Cast<object>().Select(item => item as Tube).ToList());
+            this.AddTubePropertyChangedHandler(e.NewItems.Cast<object>().Select(item => item as Tube).ToList());
+            break;
+          }
+
+        case NotifyCollectionChangedAction.Reset:
+          {
+            if (subscribedTubes != null)
+            {
+              this.RemoveTubePropertyChangedHandler(subscribedTubes);
+            }
+
+            this.AddTubePropertyChangedHandler(GroupedTubes);
+            break;
+          }
       }
 
-      // Reset, Replace and Move fall through to here without changing subscriptions; for Replace,
-      // the new tubes are not subscribed.
+      subscribedTubes = GroupedTubes.ToList();
+
+      // Move falls through to here without changing subscriptions.
       this.UpdateAggregatedResults();
     }
 
