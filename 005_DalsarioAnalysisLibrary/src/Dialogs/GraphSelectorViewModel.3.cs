@@ -54,7 +54,8 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                         // For melt peaks, the hint follows the target's DetermineMeltPeaks
                         // setting. Curve types other than normalized data and melt peak never show
                         // it.
-                        showClick = Analysis.MeltSettings[singleSelectedTarget.Target].DetermineMeltPeaks;
+                        showClick = Analysis.MeltSettings.ContainsKey(singleSelectedTarget.Target) &&
+                                    Analysis.MeltSettings[singleSelectedTarget.Target].DetermineMeltPeaks;
                     }
 
                     return showClick;
