@@ -88,6 +88,8 @@ namespace Dalsario.AnalysisLibrary.Services.Calculators.Compatibility
             {
                 // calculate middle solution
                 upperBound = (downerbound + upperBoundPhysical) / 2.0;
+                if (upperBound == downerbound || upperBound == upperBoundPhysical)
+                    break;
 
                 // calculate interpolated values for cubic spline function at 4-times scale
                 var upperValue = CommonCalculator.ItemInterpolation(fluorescenceData, upperBound, 4);
