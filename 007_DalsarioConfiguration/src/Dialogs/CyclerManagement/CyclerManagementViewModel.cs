@@ -286,9 +286,9 @@ namespace Dalsario.Configuration.Dialogs.CyclerManagement
                 // A missing verification date is written as "never" so that the entry still shows
                 // both old and new values; set dates are formatted with the current culture.
                 var before_lastVerificationDate = before.LastVerificationDate == null
-                ? "never" : ((DateTime)before.LastVerificationDate).ToString("yyyy/MM/dd hh:mm", CultureInfo.CurrentCulture);
+                ? "never" : ((DateTime)before.LastVerificationDate).ToString("yyyy/MM/dd HH:mm", CultureInfo.CurrentCulture);
                 var after_lastVerificationDate = after.LastVerificationDate == null
-                    ? "never" :((DateTime)after.LastVerificationDate).ToString("yyyy/MM/dd hh:mm", CultureInfo.CurrentCulture);
+                    ? "never" :((DateTime)after.LastVerificationDate).ToString("yyyy/MM/dd HH:mm", CultureInfo.CurrentCulture);
 
                 var message = new RalsatraMessage(MessageKeys.CyclerRegistration_LastVerificationDate_Changed, after.Name, before_lastVerificationDate, after_lastVerificationDate);
                 logger.LogUserChanges(userName, message);
