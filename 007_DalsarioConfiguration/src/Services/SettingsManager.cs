@@ -278,9 +278,13 @@ namespace Dalsario.Configuration.Services
         /// </summary>   
         public string ReportPageHeaderImage
         {
-            // Throws if no system settings are stored, since GetReportSystemSettings then returns
-            // null. Each read opens a new unit of work.
-            get { return this.GetReportSystemSettings().ReportPageHeaderImage; }
+            // Returns null if no system settings are stored, since GetReportSystemSettings then
+            // returns null. Each read opens a new unit of work.
+            get
+            {
+                var settings = this.GetReportSystemSettings();
+                return settings == null ? null : settings.ReportPageHeaderImage;
+            }
         }
 
         /// <summary>
@@ -288,7 +292,11 @@ namespace Dalsario.Configuration.Services
         /// </summary>     
         public string ReportConcludingImage
         {
-            get { return this.GetReportSystemSettings().ReportConcludingImage; }
+            get
+            {
+                var settings = this.GetReportSystemSettings();
+                return settings == null ? null : settings.ReportConcludingImage;
+            }
         }
 
         #endregion IReportSystemSettingsService Implementation
