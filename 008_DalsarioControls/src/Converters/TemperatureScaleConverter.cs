@@ -46,13 +46,13 @@ namespace Dalsario.Controls.Converters
                 temperature = 0d;
                 // Both values are parsed through ToString with the current thread culture, not the
                 // culture argument, so decimal separators follow the thread.
-                success = double.TryParse(values[0].ToString(), out temperature) && double.TryParse(values[1].ToString(), out value);
+                success = double.TryParse(values[0].ToString(), out temperature) && values[1] != null && double.TryParse(values[1].ToString(), out value);
 
                 if (values.Length > 2)
                 {
                     // The non-short-circuit & still parses the offset after a failed earlier
                     // parse, so a non-null values[2] is always read.
-                    success = success & double.TryParse(values[2].ToString(), out offset);
+                    success = success & (values[2] != null && double.TryParse(values[2].ToString(), out offset));
                 }
             }
             else if (values.Length > 2 && values[1] != null && values[2] != null)
