@@ -12,9 +12,9 @@ namespace Dalsario.Controls.CurveControl.CurveHelper
     [ExcludeFromCodeCoverage]
     public class ChartPrimitive : FrameworkElement
     {
-        // Using a DependencyProperty as the backing store for Transform.  This enables animation, styling, binding, etc...
+        // Using a DependencyProperty as the backing store for ZoomTransformMatrix.  This enables animation, styling, binding, etc...
         public static readonly DependencyProperty ZoomTransformMatrixProperty =
-            DependencyProperty.Register("Transform",
+            DependencyProperty.Register("ZoomTransformMatrix",
                                         typeof(MatrixTransform),
                                         typeof(ChartPrimitive),
                                         new FrameworkPropertyMetadata(new MatrixTransform(Matrix.Identity),
