@@ -1329,8 +1329,7 @@ namespace Dalsario.Controls.CurveControl
                 control.CreateAndRegisterCurvePrimitives(newCurvesCollection2);
             }
 
-            // The primitives were cleared with the old curves, so both thresholds are rebuilt
-            // before the view is reset.
+            // Both thresholds are redrawn before the view is reset.
             control.ReDrawLeftThreshold();
             control.ReDrawThreshold();
             control.ResetViewbox();
@@ -1449,13 +1448,8 @@ namespace Dalsario.Controls.CurveControl
         /// <param name="curveDatas">CurveData collection (IEnumerable).</param>
         private void RemoveAndUnregisterCurvePrimitives(IEnumerable<CurveData> curveDatas)
         {
-            // All canvas children are removed, including the threshold lines and any highlight.
-            // The threshold properties are cleared so the next redraw creates new primitives.
-            this.clippedPlotCanvas.Children.Clear();
-
-            this.LeftThresholdPrimitive = null;
-            this.ThresholdPrimitive = null;
-
+            // Only the primitives of the given curves are removed from the canvas. Other curves
+            // and the threshold lines stay.
             foreach (CurveData curveData in curveDatas)
             {
                 if (this.curvePrimitives.ContainsKey(curveData))
@@ -1466,11 +1460,12 @@ namespace Dalsario.Controls.CurveControl
                     {
                         curvePrimitive.MouseEnter -= this.CurvePrimitive_MouseEnter;
                         curvePrimitive.MouseLeave -= this.CurvePrimitive_MouseLeave;
+                        this.clippedPlotCanvas.Children.Remove(curvePrimitive);
                     }
 
                     CurvePrimitive controller;
                     // Only the curves passed in are dropped from the dictionary. Curves not listed
-                    // remain registered even though their visuals were cleared above.
+                    // remain registered and drawn.
                     this.curvePrimitives.TryRemove(curveData, out controller);
                 }
             }
@@ -2856,9 +2851,8 @@ namespace Dalsario.Controls.CurveControl
             Point newMinimumPosition = new Point(leftBound, lowerBound);
 
             this.isInitializingZoomRange = false;
-            // The corners are passed with the maximum first, the reverse of the order used
-            // elsewhere.
-            this.CurrentZoom = new Tuple<Point, Point>(newMaximumPosition, newMinimumPosition);
+            // The corners are passed with the minimum first, as elsewhere.
+            this.CurrentZoom = new Tuple<Point, Point>(newMinimumPosition, newMaximumPosition);
 
             // The corners are converted to pixels with the current matrix before the calculator
             // zooms to that rectangle.
@@ -3075,8 +3069,9 @@ namespace Dalsario.Controls.CurveControl
             {
                 // The vertical line spans only the currently visible Y range, so it is rebuilt
                 // whenever the view changes. Resize does this.
-                Point leftThresholdStartPoint = new Point(this.LeftThreshold, this.minimumDisplayedValue.Y);
-                Point leftThresholdEndPoint = new Point(this.LeftThreshold, this.maximumDisplayedValue.Y);
+                double leftThresholdX = this.XAxisScale == ScaleRepresentation.Logarithmic10 ? Log10(this.LeftThreshold) : this.LeftThreshold;
+                Point leftThresholdStartPoint = new Point(leftThresholdX, this.minimumDisplayedValue.Y);
+                Point leftThresholdEndPoint = new Point(leftThresholdX, this.maximumDisplayedValue.Y);
 
                 if (this.LeftThresholdPrimitive == null)
                 {
@@ -3194,9 +3189,15 @@ namespace Dalsario.Controls.CurveControl
         {
             if (Equals(sender, this.LeftThresholdPrimitive))
             {
-                // The vertical line updates LeftThreshold with the X value as it is, without any
-                // logarithmic conversion.
-                this.LeftThreshold = point.X;
+                // The vertical line updates LeftThreshold with the real (linear) X value.
+                if (this.XAxisScale == ScaleRepresentation.Logarithmic10)
+                {
+                    this.LeftThreshold = Math.Pow(10.0, point.X);
+                }
+                else
+                {
+                    this.LeftThreshold = point.X;
+                }
             }
         }
         #endregion
@@ -3778,6 +3779,9 @@ namespace Dalsario.Controls.CurveControl
             // A NaN position leaves the band unplaced until the first press sets it.
             Canvas.SetTop(this.clipForOverlay, double.NaN);
             Canvas.SetLeft(this.clipForOverlay, double.NaN);
+
+            // Each instance gets its own curve collection, so curves added to it are drawn.
+            this.SetCurrentValue(CurvesProperty, new ObservableCollection<CurveData>());
         }
         #endregion
 
