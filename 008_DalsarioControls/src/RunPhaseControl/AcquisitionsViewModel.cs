@@ -187,7 +187,7 @@ namespace Dalsario.Controls.RunPhaseControl
 
                 if (selectableparChannels.Any(c => c.IsSelected)) //at least 1 channel is already chosen - verify if all of the already chosen channels can be combined with HRM or HRM-hybrid channels
                     {
-                        channelIsSelected = !hrmChannel.IsSelected; //further selection depends on HRM channel selection
+                        channelIsSelected = hrmChannel == null || !hrmChannel.IsSelected; //further selection depends on HRM channel selection
                         foreach (var selectableChannel in selectableparChannels.Where(selectableChannel => selectableChannel.WrappedChannel.Name != ReservedChannelNames.HRM)) 
                         {
                             selectableChannel.CanBeSelected = channelIsSelected;
@@ -202,6 +202,8 @@ namespace Dalsario.Controls.RunPhaseControl
                             }
                         }
 
+                        if (hrmChannel == null)
+                            return;
                         hrmChannel.CanBeSelected = !channelIsSelected;
                         if (!hrmChannel.CanBeSelected)
                         {
