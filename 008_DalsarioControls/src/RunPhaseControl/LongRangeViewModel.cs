@@ -193,7 +193,7 @@ namespace Dalsario.Controls.RunPhaseControl
                 this.LongRangeCycleAmount = Math.Min(Dalsario.Controls.Resources.ConstantValues.DefaultLongRangeRepetitionCount, pcr.RepetitionCount ?? 0);
                 // Caps the default delta at duration / cycles. Example: duration 10, 5 cycles
                 // gives at most 2 per cycle. Count is set first because this line reads it.
-                this.LongRangeDurationDelta = Math.Min(Dalsario.Controls.Resources.ConstantValues.DefaultLongRangeDurationDelta, this.cyclingStep.Duration.Value / (this.LongRangeCycleAmount ?? 1));
+                this.LongRangeDurationDelta = Math.Min(Dalsario.Controls.Resources.ConstantValues.DefaultLongRangeDurationDelta, (this.cyclingStep.Duration ?? 0) / (this.LongRangeCycleAmount ?? 1));
                 this.LongRangeSelected = true;
             }
             else
