@@ -484,7 +484,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
                 {
                     UpdateValidationErrors();
 
-                    OnPropertyChanged("TargetTemperature");
+                    OnPropertyChanged("Duration");
                 }
             }
         }
