@@ -424,6 +424,10 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
       // Both this line and IsEditable need the content view model to be set. Clearing the count
       // raises RunPhase, so bindings that depend on the phase refresh.
       _phaseContentViewModel.RepetitionCount = null;
+      UpdateValidationErrors();
+      OnPropertyChanged("RepetitionCount");
+      OnPropertyChanged("HasRepetitions");
+      OnPropertyChanged("CyclesCountOutsideRecommended");
       OnPropertyChanged("RunPhase");
     }
     #endregion
