@@ -757,6 +757,7 @@ namespace Dalsario.Controls.RunPhaseControl
             // Every handled runPhaseType assigns runPhase in the switch above. The value must be
             // one of those cases.
             runPhase.Prepare(this.ScopedRegionManager);
+            runPhase.IsEditable = this.IsEditable;
 
             // The view list is updated first. The object model list is updated below only for
             // newly created phases, because loaded phases are already there.
