@@ -166,6 +166,8 @@ namespace Dalsario.Controls.StylePicker
 
         private void Popup_Opened(object sender, EventArgs e)
         {
+            _palette.SelectionChanged -= Palette_SelectedColorChanged;
+            _palette.SelectionMaintained -= Palette_SelectionMaintained;
             _palette.SelectionChanged += Palette_SelectedColorChanged;
             _palette.SelectionMaintained += Palette_SelectionMaintained;
         }
