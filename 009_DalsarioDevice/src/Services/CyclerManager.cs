@@ -235,9 +235,9 @@ namespace Dalsario.Device.Services
                 // untouched.
                 if (this.currentInstrumentState != value)
                 {
-                    // The last state is stored before any Error flag is added below. Confirming
+                    // The last state is stored without any Error flag. Confirming
                     // the error can then restore the state as the device last reported it.
-                    this.lastInstrumentState = value;
+                    this.lastInstrumentState = value & ~CyclerStates.Error;
                     this.currentInstrumentState = value;
 
                     if (this.UnconfirmedCyclerError)
