@@ -178,11 +178,10 @@ namespace Dalsario.GeneExpressionPlugin.Common.AnalysisControllerExtensions
         /// <param name="obj">The controller id argument.</param>
         protected virtual async void OnRunIsFinished(ControllerIdArgument obj)
         {
-            // After the analysis, aggregated results are initialized through the abstract method
-            // directly. The extension pre and post hooks in
-            // InitializeAggregatedQuantificationResults are not called on this path.
+            // After the analysis, aggregated results are initialized through the sealed wrapper,
+            // so the extension pre and post hooks in InitializeAggregatedQuantificationResults run.
             await this.PerformAnalysisAsync();
-            this.PerformInitializeAggregatedQuantificationResults();
+            this.InitializeAggregatedQuantificationResults();
         }
 
         /// <summary>
