@@ -131,7 +131,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Extensions
             // The excluded fraction is applied relative to the strongest curve of this target;
             // curves whose fluorescence lies below that fraction of the maximum are dropped before
             // any per-tube threshold is computed.
-            var excludedLimit = _autoThresholdConstantsService.DefaultExcludedFluorescence * maximumFluorescence;
+            var excludedLimit = _excludedFluorescence * maximumFluorescence;
             _fluorescenceCurveService.RemoveCurvesBelow(excludedLimit, targetResult);
 
             var autoThresholds = new List<double> { };
