@@ -38,6 +38,8 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
         private static readonly Char[] COLUMN_TERMINATORS = new Char[] { TAB_CHARACTER };
         #endregion Private constants
 
+        private Boolean isCopyInProgress;
+
         #region Public static variables
         /// <summary>
         /// These default to true, so a grid using the behavior gets every operation unless the
@@ -114,7 +116,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                     e.Handled = true;
                 }
             }
-            else if (e.Key == Key.Delete)
+            else if (e.Key == Key.Delete && !this.AssociatedObject.IsBeingEdited)
             {
                 if (this.IsDeletionEnabled)
                 {
@@ -292,8 +294,9 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
         }
         private void CopyCommandCanExecute(Object sender, CanExecuteRoutedEventArgs e)
         {
-            // Copy needs at least one selected column.
-            e.CanExecute = (this.IsCopyEnabled && this.GetSelectedColumnIndices().Any());
+            // Copy needs at least one selected column. While this behavior runs the grid's copy,
+            // the command is left to the grid.
+            e.CanExecute = (!this.isCopyInProgress && this.IsCopyEnabled && this.GetSelectedColumnIndices().Any());
         }
 
         private void CutCommandExecuted(Object sender, ExecutedRoutedEventArgs e)
@@ -383,7 +386,15 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
         /// </summary>
         private void CopyDataToClipboard()
         {
-          ApplicationCommands.Copy.Execute(null, this.AssociatedObject);
+          this.isCopyInProgress = true;
+          try
+          {
+              ApplicationCommands.Copy.Execute(null, this.AssociatedObject);
+          }
+          finally
+          {
+              this.isCopyInProgress = false;
+          }
             
           IDataObject cd = Clipboard.GetDataObject();
           if (cd == null)
@@ -407,8 +418,8 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
               // The header line gets one entry per selected column. A run name is written only
               // where the parent acquisition column differs from the previous column's parent, so
               // a run spanning several columns is named once above its first column. For example,
-              // columns under Run1, Run1, Run2 give "Run1<tab><tab>Run2<tab>". Every entry, the
-              // last one included, ends with a tab.
+              // columns under Run1, Run1, Run2 give "Run1<tab><tab>Run2". Entries are separated
+              // by tabs.
               foreach (ColumnBase selectedColumn in selectedColumns)
               {
                   AcquisitionColumn acquisitionColumn = selectedColumn.ParentMergedColumn as AcquisitionColumn;
@@ -428,6 +439,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
 
                   currentAcquisitionColumn  = selectedColumn.ParentMergedColumn;
               }
+              columnsData.Length            = columnsData.Length - 1;
 
               // The clipboard is replaced only if at least one column belongs to an acquisition.
               // Otherwise the grid's plain copy is left unchanged.
@@ -456,8 +468,8 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
             List<Int32> columnIndices                               
                                                 = this.GetSelectedColumnIndices();            
             List<Int32> rowIndices              = this.GetSelectedRowIndices();
-            // Every selected row is combined with every selected column, so the reset covers the
-            // bounding union of all selected ranges, not only the exact selected cells.
+            // Every selected row is combined with every selected column, and only the pairs that
+            // lie inside a selected range are reset.
             foreach (Int32 rowIndex in rowIndices)
             {
                 Object itemsSource              = this.AssociatedObject.Items.GetItemAt(rowIndex);
@@ -469,7 +481,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                 foreach (Int32 columnIndex in columnIndices)
                 {
                     ColumnBase column           = this.AssociatedObject.Columns.ElementAt(columnIndex);
-                    if (column == null)
+                    if (column == null || !this.IsCellSelected(rowIndex, columnIndex))
                     {
                         continue;
                     }
@@ -497,7 +509,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                         propertyInfo            = pasteItemSourceType.GetProperty(bindingProperty);
                         pasteItemSourceType     = pasteItemSourceType.GetProperty(bindingProperty).PropertyType;
                         propertyOwner           = tempSource;
-                        tempSource              = propertyInfo.GetValue(tempSource, null);
+                        tempSource              = propertyOwner == null ? null : propertyInfo.GetValue(propertyOwner, null);
                     }
 
                     if (propertyInfo != null && 
@@ -637,7 +649,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                         propertyInfo        = pasteItemSourceType.GetProperty(bindingProperty);
                         pasteItemSourceType = pasteItemSourceType.GetProperty(bindingProperty).PropertyType;
                         propertyOwner       = tempSource;
-                        tempSource          = propertyInfo.GetValue(tempSource, null);
+                        tempSource          = propertyOwner == null ? null : propertyInfo.GetValue(propertyOwner, null);
                     }
 
                     if (propertyInfo != null && 
@@ -668,7 +680,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                                 {
                                     // Value types are converted with the current UI culture, so
                                     // decimal separators follow the user's language settings.
-                                    pasteItem   = Convert.ChangeType(rawPasteItem, pasteItemSourceType, CultureInfo.CurrentUICulture);
+                                    pasteItem   = Convert.ChangeType(rawPasteItem, Nullable.GetUnderlyingType(pasteItemSourceType) ?? pasteItemSourceType, CultureInfo.CurrentUICulture);
                                 }
                                 else
                                 {
@@ -797,6 +809,15 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
             return rowIndices.OrderBy(index => index).ToList();
         }
         
+        private Boolean IsCellSelected(Int32 rowIndex, Int32 columnIndex)
+        {
+            return this.AssociatedObject.SelectedCellRanges.Any(cellRange =>
+                rowIndex >= Math.Min(cellRange.ItemRange.StartIndex, cellRange.ItemRange.EndIndex) &&
+                rowIndex <= Math.Max(cellRange.ItemRange.StartIndex, cellRange.ItemRange.EndIndex) &&
+                columnIndex >= Math.Min(cellRange.ColumnRange.StartIndex, cellRange.ColumnRange.EndIndex) &&
+                columnIndex <= Math.Max(cellRange.ColumnRange.StartIndex, cellRange.ColumnRange.EndIndex));
+        }
+
         private void RaiseDataContextPropertyChangedEvent(DataContextPropertyChangedSource originalSource)
         {
             // The payload travels as the event's OriginalSource, and the event is raised on the
