@@ -116,7 +116,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Report
                 new ReportDataSource(dataSourceNameCrosstalkSettings, crosstalkSettingsDatas));
 
             // Add loaded Coefficient Factors and Coefficient...
-            if (crosstalkSettingsDatas.Any())
+            if (!crosstalkSettingsDatas.Any())
             {
                 dataSources.Add(
                 dataSourceNameCrosstalkCoefficientFactors,
