@@ -162,7 +162,7 @@ namespace Dalsario.GeneExpressionPlugin.Common
             foreach (ValidationResult validationResult in tempResult)
             {
                 // Results whose key maps to no view-model property are silently dropped.
-                var prop = PropertiesMapping.FirstOrDefault(p => p.EntityPropertyName == validationResult.Key);
+                var prop = PropertiesMapping.FirstOrDefault(p => p.EntityPropertyName == validationResult.Key && (p.EntityType == null || p.EntityType == targetObject.GetType()));
                 if (prop != null)
                 {
                     bool add = true;
