@@ -237,6 +237,11 @@ namespace Dalsario.GeneExpressionPlugin.Common.UserControls
         /// <returns>Fill brush</returns>
         private System.Windows.Media.SolidColorBrush GetFillBrush()
         {
+            if (RgbColor == null)
+            {
+                return null;
+            }
+
             System.Windows.Media.Color markerColor = FromRgbColor(RgbColor);
             return new System.Windows.Media.SolidColorBrush(markerColor);
         }
