@@ -173,6 +173,8 @@ namespace Dalsario.GeneExpressionPlugin.Controller
             }
 
             this.isRunning = true;
+            try
+            {
             // Every announcement from this method carries the AllGroupsSelected change first,
             // followed by the per-group entries.
             var dataChangedList = new List<ChangedObject>()
@@ -209,7 +211,12 @@ namespace Dalsario.GeneExpressionPlugin.Controller
             await this.aggregationService.AggregateGroupsResultsAsync(this.analysisController.GeneExpressionAnalysis);
             this.AllAggregatedGroupsDetails.ForEach(d => dataChangedList.Add(new ChangedObject(d, DataChangedOperation.Updated)));
             this.eventAggregator.GetEvent<AggregatedDataChangedEvent>().Publish(new AggregatedDataChangedEventArgs(dataChangedList, this.instanceId));
-            this.isRunning = false;
+            }
+            finally
+            {
+                this.isRunning = false;
+            }
+
             // This re-runs once for all requests that arrived during the pass above, so those
             // changes are picked up without overlapping runs.
             if (this.needsUpdate)
