@@ -344,8 +344,8 @@ namespace Dalsario.GeneExpressionPlugin.Controller
                     if (UseSameEfficiencyForAllTargets)
                     {
                         // With a shared efficiency, a new target copies the first entry's value.
-                        // This throws if the list is empty or the first value is null.
-                        efficiency = GeneExpressionAnalysis.GeneExpressionSettings.Efficiencies.First().EfficiencyValue.Value;
+                        // It stays null if the list is empty or the first value is null.
+                        efficiency = GeneExpressionAnalysis.GeneExpressionSettings.Efficiencies.Select(x => x.EfficiencyValue).FirstOrDefault();
                     }
                     GeneExpressionAnalysis.GeneExpressionSettings.Efficiencies.Add(new Efficiency(target, efficiency));
                 }
