@@ -97,10 +97,9 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             if (AnalysisScreenDrawerViewModel.CanPrepare)
                 AnalysisScreenDrawerViewModel.Prepare(ScopedRegionManager);
 
-            // Subscribes only while the first run is still in progress. Runs[0] is read before the
-            // Runs.Count check, so an experiment without runs fails here instead of skipping the
-            // subscription.
-            if (!IsRunFinished && ExperimentController.Experiment.Runs.Count > 0)
+            // Subscribes only while the first run is still in progress. Runs.Count is checked
+            // before Runs[0] is read, so an experiment without runs skips the subscription.
+            if (ExperimentController.Experiment.Runs.Count > 0 && !IsRunFinished)
                 _eventAggregator.GetEvent<PostRunFinishedEvent>().Subscribe(OnIsRunFinishedChangedAsync, ThreadOption.PublisherThread, false, args => args.ControllerId == AnalysisController.ExperimentControllerId);
 
             // Subscribed on the publisher thread; starting the DispatcherTimer from a non-UI
@@ -157,7 +156,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             // Mirrors the condition used for subscribing in OnPrepare. Once the run has finished,
             // IsRunFinished is true, so this block does not run; the handler has then already
             // unsubscribed itself.
-            if (!IsRunFinished && ExperimentController.Experiment.Runs.Count > 0)
+            if (ExperimentController.Experiment.Runs.Count > 0 && !IsRunFinished)
                 _eventAggregator.GetEvent<PostRunFinishedEvent>().Unsubscribe(OnIsRunFinishedChangedAsync);
 
             // _analysisDetailsRegionIsAvailable is only ever set to false, so this Release call is
