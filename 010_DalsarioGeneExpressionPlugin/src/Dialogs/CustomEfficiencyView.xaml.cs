@@ -53,7 +53,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             {
                 // The target row has no container yet because it is virtualized off-screen. Scroll
                 // it into existence and retry the focus once, without starting an edit.
-                var scrollViewer = CustomEfficiencyDataGrid.Template.FindName("PART_ScrollContentPresenter", CustomEfficiencyDataGrid) as ScrollViewer;
+                var scrollViewer = GetChildOfType<ScrollViewer>(CustomEfficiencyDataGrid);
                 if (scrollViewer == null)
                 {
                     return;
