@@ -264,7 +264,8 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                         // Any operation other than Deleted, such as an add or an update, creates a
                         // container only for details not already shown. This keeps duplicates out
                         // of Groups when the same details are reported more than once.
-                        if (!Groups.Select(d => d.AssociatedGroupDetails).Contains(changedObject.Entity))
+                        if (!Groups.Select(d => d.AssociatedGroupDetails).Contains(changedObject.Entity) &&
+                            !groupsToAdd.Select(d => d.AssociatedGroupDetails).Contains(changedObject.Entity))
                         {
                             // The entity is cast to AggregatedGeneExpressionGroupDetails, so
                             // AggregatedDetails of any other subtype would throw
