@@ -640,9 +640,10 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
         /// </summary>
         private void FillResults()
         {
-            // True when there is at least one aggregated group result. This reads
-            // GeneExpressionAnalysis, which must be set at this point.
-            this.GroupsAvailable = this.GeneExpressionAnalysis.AggregatedGroupsResults.Count > 0;
+            // True when there is at least one aggregated group result. With no
+            // GeneExpressionAnalysis assigned, this is false.
+            this.GroupsAvailable = this.GeneExpressionAnalysis != null
+                                   && this.GeneExpressionAnalysis.AggregatedGroupsResults.Count > 0;
             // The normalization flag is recomputed from the current target selection on every
             // fill.
             this.RelativeQuantityPlotViewModel.FillResults(HasGlobalNormalizedTarget());
