@@ -52,8 +52,15 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 foreach (var pnlFirstRowItem in pnlFirstRow.Children.Cast<object>().Select(child => child as FrameworkElement))
                     {
                         // ActualWidth of an already collapsed item is 0, so an item hidden earlier
-                        // adds only its margins here.
-                        elementWidth += (pnlFirstRowItem.ActualWidth + pnlFirstRowItem.Margin.Left + pnlFirstRowItem.Margin.Right);
+                        // is measured again to get the width it needs.
+                        var itemWidth = pnlFirstRowItem.ActualWidth;
+                        if (pnlFirstRowItem.Visibility == Visibility.Collapsed)
+                        {
+                            pnlFirstRowItem.Visibility = Visibility.Visible;
+                            pnlFirstRowItem.Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+                            itemWidth = pnlFirstRowItem.DesiredSize.Width - pnlFirstRowItem.Margin.Left - pnlFirstRowItem.Margin.Right;
+                        }
+                        elementWidth += (itemWidth + pnlFirstRowItem.Margin.Left + pnlFirstRowItem.Margin.Right);
 
                         if (elementWidth <= ActualWidth)
                         {
