@@ -70,7 +70,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             column = new Xceed.Wpf.DataGrid.Column
             {
                 Title = Labels.ResultsTables_CqMean_ColHeader,
-                FieldName = StringFormatter.Format(SampleBiologicalGroupsPath, acquisition.AcquisitionPointID),
+                FieldName = StringFormatter.Format(CqMeanDisplayPath, acquisition.AcquisitionPointID),
                 Width = 60,
                 CellHorizontalContentAlignment = HorizontalAlignment.Right,
                 TitleTemplate = titleTemplate,
@@ -85,7 +85,7 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             column = new Xceed.Wpf.DataGrid.Column
             {
                 Title = Labels.ResultsTables_CqSd_ColHeader,
-                FieldName = StringFormatter.Format(TargetNamePath, acquisition.AcquisitionPointID),
+                FieldName = StringFormatter.Format(CqStandardDeviationDisplayPath, acquisition.AcquisitionPointID),
                 Width = 60,
                 CellHorizontalContentAlignment = HorizontalAlignment.Right,
                 TitleTemplate = titleTemplate,
