@@ -207,6 +207,8 @@ namespace Dalsario.GeneExpressionPlugin.Services
 			}
 			_isInProgress = true;
 
+			try
+			{
 			await Task.Run(() =>
 			{
 				// Rebuild from scratch when the results are missing, empty, or no longer match the
@@ -258,6 +260,12 @@ namespace Dalsario.GeneExpressionPlugin.Services
 					}
 				}
 			});
+			}
+			catch
+			{
+				_isInProgress = false;
+				throw;
+			}
 
 			// Runs after the background pass, on the caller's context when one was captured, so
 			// the AllGroupsSelected change is raised from there; it is assigned only when the
