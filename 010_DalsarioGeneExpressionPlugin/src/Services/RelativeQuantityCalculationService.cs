@@ -75,15 +75,10 @@ namespace Dalsario.GeneExpressionPlugin.Services
                 var calibratorSample = analysis.GeneExpressionSettings.CalibratorSample;
 
                 // Perform calculation of relative quantity in a Task.Run
+                try
+                {
                 await Task.Run(() =>
                 {
-                    // Without a calibrator or reference genes, nothing is reset. Values from the
-                    // previous run stay on the replicates, but completion is still announced.
-                    if (calibratorSample == null || referenceGenesList.Count == 0)
-                    {
-                        return;
-                    }
-
                     // Reset the values to default to perform a new calculalion on already calculated results (for example induction of target ref gene or calibration only)
                     foreach (var replicate in analysis.Replicates)
                     {
@@ -97,12 +92,19 @@ namespace Dalsario.GeneExpressionPlugin.Services
                         replicate.NormalizationFactor = null;
                     }
 
+                    // Without a calibrator or reference genes, the replicates keep the cleared
+                    // values, and completion is still announced.
+                    if (calibratorSample == null || referenceGenesList.Count == 0)
+                    {
+                        return;
+                    }
+
                     // Only gene and reference targets are calculated. Reference genes are also
                     // tested targets here, so each one receives its own normalized value.
                     foreach (var test in analysis.Replicates.Where(x => ((TubesAggregationResults)x.SampleResults).Target.TargetType == TargetType.Test || ((TubesAggregationResults)x.SampleResults).Target.TargetType == TargetType.RG))
                     {
                         // First throws if a target has no efficiency entry. This exception escapes
-                        // through the awaited task and skips the flag reset below.
+                        // through the awaited task; the finally block below still clears the flag.
                         var efficiency = efficienciesList.First(x => x.Target == ((TubesAggregationResults)test.SampleResults).Target).EfficiencyValue;
                         // A missing calibrator replicate for this target leaves this test unset,
                         // because of the guard further down.
@@ -223,10 +225,13 @@ namespace Dalsario.GeneExpressionPlugin.Services
                         }
                     }
                 });
-
-                // The flag is cleared before the pending request is handled, so the recursive call
-                // below can pass the guard.
-                this.calculationIsRunning = false;
+                }
+                finally
+                {
+                    // The flag is cleared before the pending request is handled, so the recursive
+                    // call below can pass the guard, and also when the calculation throws.
+                    this.calculationIsRunning = false;
+                }
 
                 // calculation was performed - ensure that the one which requested pending calculation is called as well
                 if (this.needReCalculate)
