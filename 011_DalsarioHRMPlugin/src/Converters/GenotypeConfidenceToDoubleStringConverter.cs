@@ -63,8 +63,8 @@ namespace Dalsario.HRMPlugin.Converters
                 value = genotypesConfidence.GenotypesConfidence[0].Confidence == null ? null : genotypesConfidence.GenotypesConfidence[0].Confidence * 100;
             }
 
-            // Builds "F" followed by values[1] zeros.
-            string stringFormat = "F" + new string('0', (int)values[1]);
+            // Builds "F" followed by the number of decimals in values[1].
+            string stringFormat = "F" + ((int)values[1]).ToString(CultureInfo.InvariantCulture);
 
             // Several candidates show "-" here, unlike the name converter, which shows "*".
             if (genotypesConfidence.GenotypesConfidence.Count == 1)
