@@ -38,7 +38,7 @@ namespace Dalsario.HRMPlugin.Converters
                 return _defaultValue;
             }
             
-            string stringFormat = "F" + new string('0', (int)parameter);
+            string stringFormat = "F" + ((int)parameter).ToString(CultureInfo.InvariantCulture);
             if (genotypesConfidence.GenotypesConfidence.Count == 1)
             {
                 // A null confidence shows as 0. The value is rounded to four places before
