@@ -124,7 +124,7 @@ namespace Dalsario.HRMPlugin.Dialogs
             // Waits for the run to finish only when it has not finished yet. The filter ignores
             // runs finishing on other experiment controllers. With keepSubscriberReferenceAlive
             // set to false, the aggregator does not keep this page alive through the subscription.
-            if (!this.IsRunFinished && this.ExperimentController.Experiment.Runs.Count > 0)
+            if (this.ExperimentController.Experiment.Runs.Count > 0 && !this.IsRunFinished)
                 this._eventAggregator.GetEvent<PostRunFinishedEvent>().Subscribe(this.OnIsRunFinishedChanged, ThreadOption.PublisherThread, false, (args) => args.ControllerId == this.AnalysisController.ExperimentControllerId);
 
             // Both analysis events are filtered to this page's own analysis controller, so
@@ -166,7 +166,7 @@ namespace Dalsario.HRMPlugin.Dialogs
 
             // Uses the same condition as the subscription in OnPrepare. If the run finished while
             // the page was open, OnIsRunFinishedChanged has already unsubscribed.
-            if (!IsRunFinished && ExperimentController.Experiment.Runs.Count > 0)
+            if (ExperimentController.Experiment.Runs.Count > 0 && !IsRunFinished)
                 _eventAggregator.GetEvent<PostRunFinishedEvent>().Unsubscribe(OnIsRunFinishedChanged);
 
             // Release is called only on a details view model that PrepareAnalysisDetailsViewModel
