@@ -223,10 +223,10 @@ namespace Dalsario.HRMPlugin.Dialogs
             {
                 if (info.Operation == DataChangedOperation.Deleted)
                 {
-                    var genotype = obj.DataChangedObjects[0].Entity as Dalsario.HRMPlugin.ObjectModel.Genotype;
+                    var genotype = info.Entity as Dalsario.HRMPlugin.ObjectModel.Genotype;
                     if (genotype == null) continue;
 
-                    RemoveGenotype(genotype, obj.DataChangedObjects[0].Parameters[0]);
+                    RemoveGenotype(genotype, info.Parameters[0]);
 
                 }
             }
