@@ -442,10 +442,9 @@ namespace Dalsario.HRMPlugin.Dialogs
 
         private void RaiseSelectedTargetChanged()
         {
-            // Published from a thread pool task, so subscribers run off the UI thread unless they
-            // asked for UIThread dispatch. Delivery order relative to later selections is not
-            // guaranteed.
-            Task.Run(() => EventAggregator.GetEvent<SelectedTargetChangedEvent>().Publish(new SelectedTargetChangedEventArgument(SelectedTarget)));
+            // Published on the calling thread, so subscribers receive selections in the order
+            // they were made.
+            EventAggregator.GetEvent<SelectedTargetChangedEvent>().Publish(new SelectedTargetChangedEventArgument(SelectedTarget));
         }
 
         /// <summary>
