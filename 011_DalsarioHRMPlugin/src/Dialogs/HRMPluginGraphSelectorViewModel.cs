@@ -110,7 +110,7 @@ namespace Dalsario.HRMPlugin.Dialogs
             eventAggregator.GetEvent<SelectedTargetChangedEvent>().Subscribe(OnSelectedTargetChanged);
             this.InitializeOnlyOnce();
             if (SelectedCurves == null && SelectedCurveType != null
-                                       && SelectedCurveType.CurveType.Key != PluginExtensionCurveType.Key)
+                                       && (PluginExtensionCurveType == null || SelectedCurveType.CurveType.Key != PluginExtensionCurveType.Key))
             {
                 SelectedCurves = this.DisplayedCurveData.Cast<ChartData>().ToList();
             }
@@ -314,7 +314,7 @@ namespace Dalsario.HRMPlugin.Dialogs
                                 this.Analysis, 
                                 this.AnalysisController.UniqueId));
 
-                    if (this.SelectedCurveType.CurveType.Key != this.PluginExtensionCurveType.Key)
+                    if (this.PluginExtensionCurveType == null || this.SelectedCurveType.CurveType.Key != this.PluginExtensionCurveType.Key)
                     {
                         this.IsPluginExtensionActive = false;
                         switch (this.selectedCurveType.CurveType.Key)
@@ -976,7 +976,7 @@ namespace Dalsario.HRMPlugin.Dialogs
         private void AddSelectedCurvesToDisplayedCurves()
         {
             if (!this.AvailableTargets.Contains(this.SelectedTarget)
-                || this.SelectedCurveType.CurveType.Key == this.PluginExtensionCurveType.Key)
+                || (this.PluginExtensionCurveType != null && this.SelectedCurveType.CurveType.Key == this.PluginExtensionCurveType.Key))
             {
                 this.DisplayedCurveData.Clear();
                 return;
