@@ -33,15 +33,15 @@ namespace Dalsario.HRMPlugin.Tests
 
             // The default regions lie at 5-10 % and 90-95 % of the 70-90 °C phase's points.
             var region = builder.Analysis.NormalizationRegionGroup.Single().NormalizationRegion;
-            Assert.Equal(new double?[] { 70.9, 71.8, 86.2, 87.1 }, new[] { region.StartRegionFrom, region.StartRegionTo, region.EndRegionFrom, region.EndRegionTo });
+            Assert.Equal(new double?[] { 71.0, 72.0, 88.0, 89.0 }, new[] { region.StartRegionFrom, region.StartRegionTo, region.EndRegionFrom, region.EndRegionTo });
             Assert.True(region.IsValid());
 
             var curves = normalized.Single().TubeFluorescences;
             Assert.Equal(2, curves.Count);
             foreach (var curve in curves.Select(c => c.CurveData))
             {
-                Assert.InRange(curve.First().X, 70.85, 71.0);
-                Assert.InRange(curve.Last().X, 87.0, 87.15);
+                Assert.InRange(curve.First().X, 70.95, 71.1);
+                Assert.InRange(curve.Last().X, 88.9, 89.05);
                 Assert.InRange(curve.First().Y, 95, 105);
                 Assert.InRange(curve.Last().Y, -5, 5);
             }

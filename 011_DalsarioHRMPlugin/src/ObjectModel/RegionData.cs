@@ -86,9 +86,9 @@ namespace Dalsario.HRMPlugin.ObjectModel
 			this.EndRegionFromRelativePercentage = 0.9;
 			this.EndRegionToRelativePercentage = 0.95;
 			this.DataPointRoundDigitsCount = 1;
-			// Example: startX 65, endX 95, dataPointAmount 301 gives 301 - 31 = 270 points; with
-			// StepX 0.1 the start region is 66.4-67.7 and the end region 89.3-90.7.
-			this.DataPointAmount = dataPointAmount - ((endX - startX) + 1);
+			// Example: startX 65, endX 95, dataPointAmount 301 gives 301 - 1 = 300 steps; with
+			// StepX 0.1 the start region is 66.5-68 and the end region 92-93.5.
+			this.DataPointAmount = dataPointAmount - 1;
 			this.StartRangeValue = startX;
 			this.StepX = stepX;
 		}
