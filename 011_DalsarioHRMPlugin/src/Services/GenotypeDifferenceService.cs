@@ -76,12 +76,15 @@ namespace Dalsario.HRMPlugin.Services
 			foreach (var referenceTube in referenceTubes)
 			{
 				var curReferenceNormTube = normTargetTubes.Where(ntt => ntt.Tube.Equals(referenceTube));
-				// Matches are flattened and summed by index, so a tube present twice adds its
+				// Each match is summed by index, so a tube present twice adds its
 				// curve twice.
-				var curReferenceNormTubeFluorescences = curReferenceNormTube.SelectMany(ntt => ntt.CurveData.Select(point => point.Y)).ToList();
-				for (var i = 0; i < curReferenceNormTubeFluorescences.Count; i++)
+				var curReferenceNormTubeFluorescences = curReferenceNormTube.Select(ntt => ntt.CurveData.Select(point => point.Y).ToList()).ToList();
+				foreach (var curveFluorescences in curReferenceNormTubeFluorescences)
 				{
-					avgFluorescences[i] += curReferenceNormTubeFluorescences[i];
+					for (var i = 0; i < curveFluorescences.Count; i++)
+					{
+						avgFluorescences[i] += curveFluorescences[i];
+					}
 				}
 			}
 			for (var i = 0; i < avgFluorescences.Length; i++)
