@@ -148,7 +148,7 @@ namespace Dalsario.HRMPlugin.Services
             {
                 // A target without a normalization region group gets no raw-curve image, because
                 // its region overlay cannot be built.
-                var normGroup = _plugin.NormalizationRegionGroup.FirstOrDefault(n => n.Target.Equals(keyValuePair.Key));
+                var normGroup = _plugin.NormalizationRegionGroup.FirstOrDefault(n => n != null && n.Target.Equals(keyValuePair.Key));
                 if (normGroup != null)
                 {
                     var region = new NormalizationRegionContainer(normGroup.NormalizationRegion, null);
