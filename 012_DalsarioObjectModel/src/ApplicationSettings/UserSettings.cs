@@ -153,10 +153,8 @@ namespace Dalsario.ObjectModel.ApplicationSettings
 
             set
             {
-                // Calls Equals on the incoming value, so assigning null throws
-                // NullReferenceException; the same applies to the other path setters written this
-                // way.
-                if (!value.Equals(createExperimentFromTemplatePath))
+                // Compares with the string inequality operator, so null can be assigned.
+                if (value != createExperimentFromTemplatePath)
                 {
                     createExperimentFromTemplatePath = value;
                     base.OnPropertyChanged(EncryptedStrings.Get(7092));
@@ -173,8 +171,8 @@ namespace Dalsario.ObjectModel.ApplicationSettings
 
             set
             {
-                // Null assignment throws here as well; an unchanged value raises no notification.
-                if (!value.Equals(addFavoriteTemplatePath))
+                // An unchanged value raises no notification.
+                if (value != addFavoriteTemplatePath)
                 {
                     addFavoriteTemplatePath = value;
                     base.OnPropertyChanged(EncryptedStrings.Get(7160));
@@ -191,7 +189,7 @@ namespace Dalsario.ObjectModel.ApplicationSettings
 
             set
             {
-                if (!value.Equals(importReportImagePath))
+                if (value != importReportImagePath)
                 {
                     importReportImagePath = value;
                     base.OnPropertyChanged(EncryptedStrings.Get(7210));
@@ -208,7 +206,7 @@ namespace Dalsario.ObjectModel.ApplicationSettings
 
             set
             {
-                if (!value.Equals(importRexRetFilePath))
+                if (value != importRexRetFilePath)
                 {
                     importRexRetFilePath = value;
                     base.OnPropertyChanged(EncryptedStrings.Get(7256));
@@ -225,7 +223,7 @@ namespace Dalsario.ObjectModel.ApplicationSettings
 
             set
             {
-                if (!value.Equals(importRunProfilePath))
+                if (value != importRunProfilePath)
                 {
                     importRunProfilePath = value;
                     base.OnPropertyChanged(EncryptedStrings.Get(7300));
@@ -242,7 +240,7 @@ namespace Dalsario.ObjectModel.ApplicationSettings
 
             set
             {
-                if (!value.Equals(openExperimentPath))
+                if (value != openExperimentPath)
                 {
                     openExperimentPath = value;
                     base.OnPropertyChanged(EncryptedStrings.Get(7344));
@@ -259,7 +257,7 @@ namespace Dalsario.ObjectModel.ApplicationSettings
 
             set
             {
-                if (!value.Equals(openTemplatePath))
+                if (value != openTemplatePath)
                 {
                     openTemplatePath = value;
                     base.OnPropertyChanged(EncryptedStrings.Get(7384));
@@ -276,7 +274,7 @@ namespace Dalsario.ObjectModel.ApplicationSettings
 
             set
             {
-                if (!value.Equals(saveExperimentPath))
+                if (value != saveExperimentPath)
                 {
                     saveExperimentPath = value;
                     base.OnPropertyChanged(EncryptedStrings.Get(7420));
@@ -293,7 +291,7 @@ namespace Dalsario.ObjectModel.ApplicationSettings
 
             set
             {
-                if (!value.Equals(saveTemplatePath))
+                if (value != saveTemplatePath)
                 {
                     saveTemplatePath = value;
                     base.OnPropertyChanged(EncryptedStrings.Get(7460));
