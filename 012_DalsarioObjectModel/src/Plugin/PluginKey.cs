@@ -132,8 +132,9 @@ namespace Dalsario.ObjectModel.Plugin
 
         public override bool Equals(object obj)
         {
-            // Any object, even of another type, whose hash code matches counts as equal.
-            return obj != null && this.GetHashCode() == obj.GetHashCode();
+            // Another PluginKey with equal Name and Version counts as equal.
+            var other = obj as PluginKey;
+            return !ReferenceEquals(other, null) && string.Equals(this.Name, other.Name) && object.Equals(this.Version, other.Version);
         }
 
         public static bool operator ==(PluginKey leftPluginKey, PluginKey rightPluginKey)
@@ -148,8 +149,8 @@ namespace Dalsario.ObjectModel.Plugin
                 return false;
             }
 
-            // Same hash rule as Equals, after null checks.
-            return leftPluginKey.GetHashCode() == rightPluginKey.GetHashCode();
+            // Same rule as Equals, after null checks.
+            return leftPluginKey.Equals(rightPluginKey);
         }
 
         public static bool operator !=(PluginKey leftPluginKey, PluginKey rightPluginKey)
