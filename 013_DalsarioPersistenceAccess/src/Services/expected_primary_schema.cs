@@ -17,8 +17,6 @@ namespace Dalsario.PersistenceAccess.Services {
 		
 		private readonly System.Collections.Generic.Dictionary<NHibernate.ISession, System.Collections.Generic.Dictionary<string, Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWork>> _unitOfWorkFactories = new System.Collections.Generic.Dictionary<NHibernate.ISession, System.Collections.Generic.Dictionary<string, Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWork>>();
 		
-		private readonly object _factoriesPadlock = new object();
-		
 		private readonly object _callBasedFactoryLookupPadlock = new object();
 		
 		private readonly object _unitOfWorkLookupPadlock = new object();
@@ -115,8 +113,10 @@ namespace Dalsario.PersistenceAccess.Services {
 		
         [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage()]
 		public Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWork GetAttachedUnitOfWork(string dataSourceName, NHibernate.ISession ambientSession) {
-			if (_unitOfWorkFactories.ContainsKey(ambientSession) && _unitOfWorkFactories[ambientSession].ContainsKey(dataSourceName)) {
-				return _unitOfWorkFactories[ambientSession][dataSourceName];
+			lock (_unitOfWorkLookupPadlock) {
+				if (_unitOfWorkFactories.ContainsKey(ambientSession) && _unitOfWorkFactories[ambientSession].ContainsKey(dataSourceName)) {
+					return _unitOfWorkFactories[ambientSession][dataSourceName];
+				}
 			}
 			return null;
 		}
@@ -136,11 +136,13 @@ namespace Dalsario.PersistenceAccess.Services {
 			// Builds at most one factory per data source name and caches it for the life of the
 			// proxy. Building a session factory is costly, so it happens only on the first request
 			// for each name.
+			NHibernate.ISessionFactory cachedFactory;
 			lock (_callBasedFactoryLookupPadlock) {
 				if (!_callBasedFactories.ContainsKey(dataSourceName)) {
 					NHibernate.ISessionFactory factory = BuildCallBasedFactory(dataSourceName);
 					_callBasedFactories.Add(dataSourceName, factory);
 				}
+				cachedFactory = _callBasedFactories[dataSourceName];
 			}
 			// Without an ambient session the caller gets only the cached factory, with no unit of
 			// work attached and nothing bound to the current session context.
@@ -150,23 +152,23 @@ namespace Dalsario.PersistenceAccess.Services {
 						_unitOfWorkFactories.Add(ambientSession, new System.Collections.Generic.Dictionary<string, Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWork>());
 					}
 				}
-				// At this point the factory for dataSourceName is already cached by the block
-				// above, so the dictionary lookups below cannot miss. Keep that block first.
-				lock (_factoriesPadlock) {
+				// At this point the factory for dataSourceName is already cached and held in
+				// cachedFactory by the block above. Keep that block first.
+				lock (_unitOfWorkLookupPadlock) {
 					// Each ambient session holds one unit of work per data source. For example,
 					// two calls with session S and source "A" create one unit of work, and a call
 					// with S and "B" creates a second.
 					if (!_unitOfWorkFactories[ambientSession].ContainsKey(dataSourceName)) {
-						NHibernate.ISessionFactory callBasedFactory = _callBasedFactories[dataSourceName];
+						NHibernate.ISessionFactory callBasedFactory = cachedFactory;
 						Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWorkFactory unitOfWorkFactory = new Ralsatra.ApplicationFramework.NH.Persistence.UnitOfWorkFactory(_loggerFacade, callBasedFactory);
 						_unitOfWorkFactories[ambientSession].Add(dataSourceName, unitOfWorkFactory.Create());
-					} else if (!NHibernate.Context.CurrentSessionContext.HasBind(_callBasedFactories[dataSourceName])) {
+					} else if (!NHibernate.Context.CurrentSessionContext.HasBind(cachedFactory)) {
 						Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWork unitOfWork = _unitOfWorkFactories[ambientSession][dataSourceName];
 						NHibernate.Context.CurrentSessionContext.Bind(((Ralsatra.ApplicationFramework.NH.Persistence.ISessionOwner)unitOfWork).ManagedSession);
 					}
 				}
 			}
-			return _callBasedFactories[dataSourceName];
+			return cachedFactory;
 		}
 		
 		/// <summary>
@@ -368,12 +370,14 @@ namespace Dalsario.PersistenceAccess.Services {
 		
         [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage()]
 		private void SessionFactoryProxySessionTerminated(object sender, Ralsatra.ApplicationFramework.NH.Persistence.SessionLifetimeEventArgs e) {
-			if (_unitOfWorkFactories.ContainsKey(e.Session)) {
-				foreach (System.Collections.Generic.KeyValuePair<string, Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWork> entry in _unitOfWorkFactories[e.Session]) {
-					((System.IDisposable)entry.Value).Dispose();
+			lock (_unitOfWorkLookupPadlock) {
+				if (_unitOfWorkFactories.ContainsKey(e.Session)) {
+					foreach (System.Collections.Generic.KeyValuePair<string, Ralsatra.ApplicationFramework.Foundation.Data.IUnitOfWork> entry in _unitOfWorkFactories[e.Session]) {
+						((System.IDisposable)entry.Value).Dispose();
+					}
+					_unitOfWorkFactories[e.Session].Clear();
+					_unitOfWorkFactories.Remove(e.Session);
 				}
-				_unitOfWorkFactories[e.Session].Clear();
-				_unitOfWorkFactories.Remove(e.Session);
 			}
 		}
 	}
