@@ -47,7 +47,7 @@ namespace Dalsario.Process.Behaviors
 
             // The pattern is rebuilt on every keystroke from the current culture's decimal
             // separator, so it follows culture changes made at runtime.
-            var re = new Regex(@"^[0-9]+$" + NumberFormatInfo.CurrentInfo.NumberDecimalSeparator + @"$");
+            var re = new Regex(@"^([0-9]|" + Regex.Escape(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator) + @")+$");
             // Setting Handled on the preview event stops any text that does not match from
             // reaching the editor.
             e.Handled = !re.IsMatch(e.Text);
