@@ -392,7 +392,7 @@ namespace Dalsario.Process.Behaviors
 
                             type = type.GetProperty(str).PropertyType;
                             parentInstance = dataContext;
-                            dataContext = propInfo.GetValue(dataContext, null);
+                            dataContext = dataContext == null ? null : propInfo.GetValue(dataContext, null);
                         }
 
                         // Nothing is written if the path could not be resolved, or if an
@@ -538,7 +538,7 @@ namespace Dalsario.Process.Behaviors
                         var dataGridColumn = base.AssociatedObject.Columns.ElementAt(selectedColumnIndex);
 
                         var propertyName = DataGridHelper.GetPropertyName(dataGridColumn);
-                        if (string.IsNullOrEmpty(propertyName)) continue;
+                        if (string.IsNullOrEmpty(propertyName) || dataGridColumn.ReadOnly) continue;
 
                         var propertyPath = propertyName.Split('.');
                         object dataContext = objAt;
@@ -617,7 +617,7 @@ namespace Dalsario.Process.Behaviors
                 {
                     type = type.GetProperty(str).PropertyType;
                     parentInstance = currentContext;
-                    currentContext = propertyInfo.GetValue(currentContext, null);
+                    currentContext = currentContext == null ? null : propertyInfo.GetValue(currentContext, null);
                 }
             }
             return propertyInfo;
@@ -642,7 +642,14 @@ namespace Dalsario.Process.Behaviors
             int itemIndex;
             if (!type.IsGenericType || !int.TryParse(propertyPath.Substring(index + 1, 1), out itemIndex))
                 return reflectionInfo;
-            object collection = reflectionInfo.PropertyInfo.GetValue(reflectionInfo.DataContext, null);
+            object collection = reflectionInfo.DataContext == null ? null : reflectionInfo.PropertyInfo.GetValue(reflectionInfo.DataContext, null);
+            System.Collections.ICollection items = collection as System.Collections.ICollection;
+            if (collection == null || (items != null && itemIndex >= items.Count))
+            {
+                reflectionInfo.PropertyInfo = null;
+                reflectionInfo.DataContext = null;
+                return reflectionInfo;
+            }
             reflectionInfo.DataContext = type.GetProperty(QfvaQCll3i9Cf1Bebq.aPQlY7SGyNiql2b0dy.hIexe1p8v(228)).GetMethod.Invoke(collection, new object[]
             {
                 itemIndex
@@ -739,7 +746,10 @@ namespace Dalsario.Process.Behaviors
             // that single cell and the paste goes on.
             if (propertyType.IsValueType)
             {
-                propertyValue = System.Convert.ChangeType(stringValue, propertyType, System.Globalization.CultureInfo.CurrentUICulture);
+                Type targetType = Nullable.GetUnderlyingType(propertyType) ?? propertyType;
+                propertyValue = targetType.IsEnum
+                    ? Enum.Parse(targetType, stringValue, true)
+                    : System.Convert.ChangeType(stringValue, targetType, System.Globalization.CultureInfo.CurrentUICulture);
                 return true;
             }
 
