@@ -1083,7 +1083,11 @@ namespace Dalsario.Process.Controller
                 },
                 CancellationToken.None,
                 TaskContinuationOptions.OnlyOnRanToCompletion,
-                this.Scheduler);
+                this.Scheduler).ContinueWith(
+                    failedTask => this.OnExperimentBackgroundCreationFailure(failedTask, importProp),
+                    CancellationToken.None,
+                    TaskContinuationOptions.OnlyOnFaulted,
+                    this.Scheduler);
 
             // This continuation handles faulted loads only and reports a load or an import failure
             // depending on importProp.
@@ -1208,7 +1212,7 @@ namespace Dalsario.Process.Controller
             catch (Exception e)
             {
                 // Reflection failures are logged with the property name; every exception is
-                // rethrown so the failure continuation of the load task can report it.
+                // rethrown so the failure continuation of the success continuation can report it.
                 if (e is ArgumentException ||
                     e is TargetException ||
                     e is TargetParameterCountException ||
@@ -1793,7 +1797,10 @@ namespace Dalsario.Process.Controller
             }
 
             // The experiment name follows the chosen file name.
-            localExperiment.ExperimentFileName = this.GetExperimentNameFromPath(path);
+            if (!string.IsNullOrEmpty(path))
+            {
+                localExperiment.ExperimentFileName = this.GetExperimentNameFromPath(path);
+            }
             //// this implies that the Save As button always uses the System.Windows.Controls.SaveFileDialog, 
             //// which has buitin functionality to check, if an existing not read-only file is overwritten.  
             //// Whilst, the System.Windows.Controls.OpenFileDialog provides no functionality to check, if a file is read-only, 
