@@ -186,10 +186,11 @@ namespace Dalsario.Process.Dialogs.CommonControls
                 // so a range starting on a selected tube clears every tube in it.
                 var shouldSelect = !startRow.IsSelected;
 
-                // Indices are positions in TubeListRows, so NTC tubes lying between the two
-                // clicked rows are set along with the rest, although the panel does not show them.
+                // Indices are positions in TubeListRows; NTC tubes lying between the two
+                // clicked rows are left out, as the panel does not show them.
                 // Example: start 2, end 5 takes 5 - 2 + 1 = 4 rows, both ends included.
-                var selection = this.tubeListRows.Skip(start).Take(end - start + 1);
+                var selection = this.tubeListRows.Skip(start).Take(end - start + 1)
+                    .Where(t => t.Sample.SampleType != SampleType.NonTemplateControl);
                 // Publishing the start event unhooks the per-tube listeners before the loop, so
                 // the commands are not reevaluated once for every changed tube; the finished event
                 // after the loop hooks them again and reevaluates once.
