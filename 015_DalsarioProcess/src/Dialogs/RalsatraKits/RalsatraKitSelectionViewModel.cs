@@ -341,6 +341,7 @@ public class RalsatraKitSelectionViewModel : ViewModelBase, IRalsatraKitSelectio
                 }
 
                 OnPropertyChanged("KitApplications");
+                OnPropertyChanged("IsKitApplicationsEnabled");
 
                 var startMaterialList = rows.Select(fields => fields.Field<string>(5))
                 .Distinct()
