@@ -292,8 +292,8 @@ namespace Dalsario.Process.Dialogs.Run
             if (args.PropertyName.Equals("StartTime"))
             {
                 this.StartTime = Experiment.Runs[0].StartTime;
-                // Only raises a notification; EndTime itself is not recalculated here.
-                OnPropertyChanged(() => EndTime);
+                // EndTime is recalculated from the new start time.
+                RecalculateEndTime();
             }
             else if (args.PropertyName.Equals("EndTime"))
             {
