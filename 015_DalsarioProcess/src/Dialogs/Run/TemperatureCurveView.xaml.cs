@@ -59,7 +59,7 @@ namespace Dalsario.Process.Dialogs.Run
             if (this.isGraphWindowUpdateEnabled)
             {
                 this.DisableGraphWindowUpdate();
-                this.TemperatureChart.AxesX[0].Zoom(maxValue, minValue);
+                this.TemperatureChart.AxesX[0].Zoom(minValue, maxValue);
                 // Uses only the time of day of maxValue, in minutes, divided by 4; e.g. 02:00
                 // gives 120 / 4 = 30.
                 int hours = (int)((maxValue.Hour * 60) + maxValue.Minute) / 4;
