@@ -286,20 +286,19 @@ namespace Dalsario.Process.Dialogs.Run
             if (isFullScreen && _experimentController.Experiment.Runs[0].IsRunFinished)
             {
                 var list = new List<double>();
-                if (TubeTemperature.Any())
+                if (TubeTemperature.Any(t => t.YValue != 0))
                 {
-                    // Zero readings are excluded from the minimum. If a series is non-empty but
-                    // holds only zeros, Min on the empty filtered sequence throws
-                    // InvalidOperationException.
+                    // Zero readings are excluded from the minimum. A series that holds only
+                    // zeros adds nothing to the list.
                     list.Add(TubeTemperature.Where(t => t.YValue != 0).Min(t => t.YValue));
                 }
 
-                if (AmbientTemperature.Any())
+                if (AmbientTemperature.Any(t => t.YValue != 0))
                 {
                     list.Add(AmbientTemperature.Where(t => t.YValue != 0).Min(t => t.YValue));
                 }
 
-                if (ChamberTemperature.Any())
+                if (ChamberTemperature.Any(t => t.YValue != 0))
                 {
                     list.Add(ChamberTemperature.Where(t => t.YValue != 0).Min(t => t.YValue));
                 }
