@@ -535,7 +535,7 @@ namespace Dalsario.Process.Dialogs.RunPhaseControl
                     case MeltType.Melt:
                     case MeltType.HRM:
 
-                        if (temperature > (endTemperature * (1 + tempDecreaseThreshold)))
+                        if (temperature > (endTemperature + tempDecreaseThreshold))
                             return stepCount;
 
                         break;
@@ -543,7 +543,7 @@ namespace Dalsario.Process.Dialogs.RunPhaseControl
                     case MeltType.Hybrid:
                     case MeltType.HRMHybrid:
 
-                        if (temperature < (endTemperature * (1 - tempDecreaseThreshold)))
+                        if (temperature < (endTemperature - tempDecreaseThreshold))
                             return stepCount;
 
                         break;
