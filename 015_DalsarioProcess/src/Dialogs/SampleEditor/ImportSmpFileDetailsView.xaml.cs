@@ -101,10 +101,12 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             // on selection.
             if (importSmpFileDetailsViewModel != null && importSmpFileDetailsViewModel.AvailablePageContainers.Count == 0)
             {
-                // SelectedIndex is used directly as an index into PageMappings; with no selection
-                // it is -1 and this lookup throws.
-                var pageMapping = importSmpFileDetailsViewModel.PageMappings[this.PageMappingDataGrid.SelectedIndex];
-                importSmpFileDetailsViewModel.CreateMenuItemsWithPages(pageMapping);
+                // The selected item is used directly; with no selection nothing is built.
+                var pageMapping = this.PageMappingDataGrid.SelectedItem as PageMapping;
+                if (pageMapping != null)
+                {
+                    importSmpFileDetailsViewModel.CreateMenuItemsWithPages(pageMapping);
+                }
             }
         }
     }
