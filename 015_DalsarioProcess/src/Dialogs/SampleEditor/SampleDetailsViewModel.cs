@@ -642,6 +642,8 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             if (this.experimentSampleGroups != null)
             {
                 this.experimentSampleGroups.CollectionChanged -= OnSampleGroupsChanged;
+                this.experimentSampleGroups = ExperimentController.Experiment.SampleGroups;
+                this.experimentSampleGroups.CollectionChanged += OnSampleGroupsChanged;
             }
 
             CreateTubeDetails();
@@ -1093,7 +1095,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
         /// </summary>
         public void NameTubesAutomatically(EmptyCommandArgument arg)
         {
-            var names = this.autoNamingService.GenerateNames(this.SelectedTubeDetails.Select(t => t.Name).ToList(), this.autoNamingEnabledResult);
+            var names = this.autoNamingService.GenerateNames(this.SelectedTubeDetails.OrderBy(t => t.Tube.Position).Select(t => t.Name).ToList(), this.autoNamingEnabledResult);
 
             if (names != null && names.Count > 0)
             {
