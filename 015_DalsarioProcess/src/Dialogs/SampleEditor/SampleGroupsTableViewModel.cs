@@ -119,18 +119,17 @@ namespace Dalsario.Process.Dialogs.SampleEditor
             if (!value)
             {
                message = new RalsatraMessage(MessageKeys.Experiment_UserDefindedSampleGroups_NotUsed);
-               ExperimentController.ExperimentAuditTrailService.LogMessage(message, MessageType.Information);
             }
             else
             {
                message = new RalsatraMessage(MessageKeys.Experiment_UserDefindedSampleGroups_Used);
-               ExperimentController.ExperimentAuditTrailService.LogMessage(message, MessageType.Information);
             }
 
             if (value != Experiment.UserDefinedSampleGroups)
             {
                if (value || SampleGroups.Count == 0)
                {
+                  ExperimentController.ExperimentAuditTrailService.LogMessage(message, MessageType.Information);
                   Experiment.UserDefinedSampleGroups = value;
                   this.OnPropertyChanged("UserDefinedSampleGroups");
 
@@ -145,6 +144,11 @@ namespace Dalsario.Process.Dialogs.SampleEditor
                 == System.Windows.MessageBoxResult.OK)
             {
                SampleGroups.Clear();
+               if (value != Experiment.UserDefinedSampleGroups)
+               {
+                  ExperimentController.ExperimentAuditTrailService.LogMessage(message, MessageType.Information);
+               }
+
                Experiment.UserDefinedSampleGroups = value;
                OnPropertyChanged("UserDefinedSampleGroups");
             }
@@ -336,7 +340,7 @@ namespace Dalsario.Process.Dialogs.SampleEditor
       void OnAddSampleGroupCommandExecute(EmptyCommandArgument args)
       {
          var newGroup = new SampleGroup();
-         newGroup.GroupId = sampleGroups.Count;
+         newGroup.GroupId = sampleGroups.Any() ? sampleGroups.Max(g => g.GroupId) + 1 : 0;
          SampleGroups.Add(newGroup);
          OnNewSampleGroupAdded(newGroup);
       }
