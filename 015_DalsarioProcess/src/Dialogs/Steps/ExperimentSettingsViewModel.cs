@@ -177,9 +177,12 @@ namespace Dalsario.Process.Dialogs.Steps
                 {
                     _isEditable = value;
 
-                    // Mirrors the flag into the kit list; this needs OnPrepare to have run, or the
-                    // list is still null.
-                    _qiagenkitselectionlist.IsEditable = value;
+                    // Mirrors the flag into the kit list once OnPrepare has created it; before that,
+                    // OnPrepare copies the current flag itself.
+                    if (_qiagenkitselectionlist != null)
+                    {
+                        _qiagenkitselectionlist.IsEditable = value;
+                    }
 
                     OnPropertyChanged("IsEditable");
                 }
