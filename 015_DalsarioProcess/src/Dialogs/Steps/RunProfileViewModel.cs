@@ -364,14 +364,18 @@ namespace Dalsario.Process.Dialogs.Steps
 
             private set
             {
-                // Editability is pushed to the editor, settings and tool box children, and the
-                // acquisitions state is re-raised because it depends on it.
-                if (value != this.isEditable)
+                // Editability is pushed to the editor, settings and tool box children once they
+                // exist, and the acquisitions state is re-raised because it depends on it.
+                if (this.RunPhaseToolBoxViewModel != null)
                 {
-                    this.isEditable = value;
                     this.RunPhaseEditorViewModel.IsEditable = value;
                     this.BasicProfileSettingsViewModel.IsEditable = value;
                     this.RunPhaseToolBoxViewModel.IsEditable = value;
+                }
+
+                if (value != this.isEditable)
+                {
+                    this.isEditable = value;
 
                     this.OnPropertyChanged("IsEditable");
                     this.OnPropertyChanged("AreAcquisitionsEnabled");
@@ -416,7 +420,7 @@ namespace Dalsario.Process.Dialogs.Steps
                 if (this.acquisitionsTableNameWithPhaseAndStep != value)
                 {
                     this.acquisitionsTableNameWithPhaseAndStep = value;
-                    this.OnPropertyChanged("AcquisitionsTableHeader");
+                    this.OnPropertyChanged("AcquisitionsTableNameWithPhaseAndStep");
                 }
             }
         }
@@ -586,6 +590,7 @@ namespace Dalsario.Process.Dialogs.Steps
             // a null check.
             foreach (var runPhase in runPhases.Select(item => item as ObjectModelBase))
             {
+                runPhase.PropertyChanged -= this.RunPhase_PropertyChanged;
                 runPhase.PropertyChanged += this.RunPhase_PropertyChanged;
 
                 var cycling = runPhase as Cycling;
@@ -593,6 +598,7 @@ namespace Dalsario.Process.Dialogs.Steps
                 {
                     foreach (var cycleStep in cycling.CycleSteps)
                     {
+                        cycleStep.PropertyChanged -= this.RunPhase_PropertyChanged;
                         cycleStep.PropertyChanged += this.RunPhase_PropertyChanged;
                     }
                 }
@@ -641,6 +647,8 @@ namespace Dalsario.Process.Dialogs.Steps
             this.RunPhaseEditorViewModel.UpdatePhases();
             this.SubscribeForRunPhasePropertyChanges();
             this.BirdViewViewModel.RunPhases = new ReadOnlyObservableCollection<IRunPhase>(
+                this.experimentController.Experiment.RunProfile.RunPhases);
+            this.AcquisitionsDataGridViewModel.RunPhases = new ReadOnlyObservableCollection<IRunPhase>(
                 this.experimentController.Experiment.RunProfile.RunPhases);
             this.BirdViewViewModel.UpdateBirdViewPointArrays();
             this.OnPropertyChanged("RunPhases");
@@ -1117,9 +1125,11 @@ namespace Dalsario.Process.Dialogs.Steps
                             var correspondingChannel = customChannels.FirstOrDefault(item => item.Id == movedChannel.Id);
                             if (correspondingChannel != null)
                             {
-                                // Melt acquisitions get the new channel without the handler being
-                                // detached first.
+                                // Melt acquisitions get the new channel with the handler detached
+                                // meanwhile, as for cycle steps.
+                                acquisition.PropertyChanged -= this.OnAcquisitionChanged;
                                 acquisition.Channel = correspondingChannel;
+                                acquisition.PropertyChanged += this.OnAcquisitionChanged;
                                 acqsToReOrder.Add(acquisition);
                             }
                         }
