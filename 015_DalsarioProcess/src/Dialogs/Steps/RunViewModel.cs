@@ -325,9 +325,10 @@ namespace Dalsario.Process.Dialogs.Steps
             // unchanged.
             if (_experimentController != null && _experimentController.Experiment.Runs.Count > 0)
             {
-                // Runs[0] is subscribed again after an import. If the run instance stayed the
-                // same, a second handler is attached and every change is handled twice, while
-                // OnRelease detaches only one of them.
+                // Runs[0] is subscribed again after an import. Handlers already attached to the
+                // same run instance are detached first, so each handler is attached only once.
+                _experimentController.Experiment.Runs[0].AutogainPoints.CollectionChanged -= OnAutogainChanged;
+                _experimentController.Experiment.Runs[0].AutogainAcquisitions.CollectionChanged -= OnAutogainAcquisitionsChanged;
                 _experimentController.Experiment.Runs[0].AutogainPoints.CollectionChanged += OnAutogainChanged;
                 _experimentController.Experiment.Runs[0].AutogainAcquisitions.CollectionChanged += OnAutogainAcquisitionsChanged;
                 _tubeSelectorViewModel.TubeListRows = _experimentController.Experiment.Runs[0].Tubes;
@@ -414,8 +415,7 @@ namespace Dalsario.Process.Dialogs.Steps
                     // records this so that IgnoreWarning can resume it.
                     if (_autogainViewModel.IsAutogainActive)
                     {
-                        // This flag is never reset in the code shown. After one suspension, each
-                        // later IgnoreWarning turns autogain back on.
+                        // This flag is cleared when the user answers the error dialog.
                         _isAutogainDialogActive = true;
                         _autogainViewModel.IsAutogainActive = false;
                     }
@@ -499,6 +499,7 @@ namespace Dalsario.Process.Dialogs.Steps
                         // Autogain resumes only if it was suspended because of an error.
                         _autogainViewModel.IsAutogainActive = true;
                     }
+                    _isAutogainDialogActive = false;
                 }
                 else if (dialogResult.Equals(RunErrorHandlingDialogResultType.StopRun))
                 {
@@ -506,6 +507,7 @@ namespace Dalsario.Process.Dialogs.Steps
                     _errorReports.Clear();
                     _errorsRecoverable = true;
                     ErrorsOccurDuringRun = false;
+                    _isAutogainDialogActive = false;
                     // Stopping the run goes through the experiment controller, and the page takes
                     // no further action.
                     _experimentController.StopExperiment();
@@ -516,6 +518,7 @@ namespace Dalsario.Process.Dialogs.Steps
                     _errorReports.Clear();
                     _errorsRecoverable = true;
                     ErrorsOccurDuringRun = false;
+                    _isAutogainDialogActive = false;
                     // An unrecoverable error is acknowledged through the event aggregator. The
                     // page does not stop the run itself.
                     _eventAggregator.GetEvent<CyclerErrorConfirmed>().Publish(EmptyEventArgument.Empty);
