@@ -104,7 +104,7 @@ namespace Dalsario.Process.Dialogs.TabControl
             // While set, SelectedTabChanged ignores selection changes, so the add and explicit
             // activation below do not reorder the most-recent list through that path.
             _DoNotAddIndependentlyActivatedChildVms = true;
-            base.AddChildViewModel(_FlexibleRegionName, childViewModel);
+            this.AddChildViewModel(_FlexibleRegionName, childViewModel);
             childViewModel.Prepare(ScopedRegionManager, this._FlexibleRegionName, true);
             base.SetActiveViewModel(_FlexibleRegionName, childViewModel);
             _DoNotAddIndependentlyActivatedChildVms = false;
@@ -121,7 +121,7 @@ namespace Dalsario.Process.Dialogs.TabControl
         {
             // Removing first means the list and the open-experiment count already exclude the
             // closed tab before TabCount is read below.
-            base.RemoveChildViewModel(_FlexibleRegionName, childViewModel);
+            this.RemoveChildViewModel(_FlexibleRegionName, childViewModel);
             // Workaround for QRX-28034
             if(childViewModel.State != ViewModelState.Prepared)
             {
