@@ -43,12 +43,11 @@ namespace Dalsario.Process.Services
                     continue;
                 }
 
-                // An exact match sets count to 0 only when nothing higher was found. Otherwise a
-                // later exact match resets a higher postfix already seen, because the assignment
-                // is unconditional.
+                // An exact match sets count to 0 only when nothing higher was found. A higher
+                // postfix already seen is kept when a later exact match is met.
                 if (a.Name.Equals(key.DisplayedName))
                 {
-                    count = 0;
+                    count = Math.Max(count, 0);
                 }
                 else
                 {
