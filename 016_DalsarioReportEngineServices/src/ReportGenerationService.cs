@@ -7,6 +7,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using iTextSharp.text.pdf;
@@ -61,6 +62,9 @@ namespace Dalsario.ReportEngine.Services
         private KeyValuePair<string, string>[] subReportTemplates;
 
         private Dictionary<Dictionary<string, ReportDataSource>, bool> subReportsUsedStatus;
+
+        private readonly ConditionalWeakTable<ReportPayload, List<Dictionary<string, ReportDataSource>>> subReportDataPayloads =
+            new ConditionalWeakTable<ReportPayload, List<Dictionary<string, ReportDataSource>>>();
 
         #endregion
 
@@ -169,10 +173,12 @@ namespace Dalsario.ReportEngine.Services
             // This counter is used only to suffix duplicate subreport keys.
             int index = 0;
             var settings = experiment.ReportSettings;
+            var dataPayloads = new List<Dictionary<string, ReportDataSource>>();
+            subReportDataPayloads.Add(reportPayload, dataPayloads);
             if (settings.SelectedAnalyses.Any(x => x.IsSelected))
             {
                 // The status map is rebuilt only when at least one analysis is selected. Otherwise
-                // the previous call's map stays in place for the subreport handler.
+                // the previous call's map stays in place.
                 subReportsUsedStatus = new Dictionary<Dictionary<string, ReportDataSource>, bool>();
 
                 foreach (var currentAnalysis in settings.SelectedAnalyses.Where(x => x.IsSelected))
@@ -199,6 +205,7 @@ namespace Dalsario.ReportEngine.Services
                         // same payload instance would throw on Add. The false flag means "not yet
                         // bound to a rendered subreport".
                         this.subReportsUsedStatus.Add(analysisController.ReportDataPayload, false);
+                        dataPayloads.Add(analysisController.ReportDataPayload);
                         var report = analysisController.GetReport(settings.ReportType);
                         string key = analysisController.Analysis.Name;
                         // Duplicate analysis names get a running suffix. With two analyses both
@@ -245,6 +252,13 @@ namespace Dalsario.ReportEngine.Services
                 // the report is built, so that it is part of the render.
                 payload.ReportMetadata.FileName = StringFormatter.Format(CultureInfo.CurrentUICulture, ReportTranslation.ReportFile_Format,
                     ReportTranslation.TranslationFileName, Path.GetFileName(path));
+
+                List<Dictionary<string, ReportDataSource>> dataPayloads;
+                if (subReportDataPayloads.TryGetValue(payload, out dataPayloads))
+                {
+                    subReportsUsedStatus = new Dictionary<Dictionary<string, ReportDataSource>, bool>();
+                    dataPayloads.ForEach(entry => subReportsUsedStatus.Add(entry, false));
+                }
 
                 AddReportToReportViewer(viewer, payload, reportType, userInfo);
 
@@ -821,7 +835,7 @@ namespace Dalsario.ReportEngine.Services
                Report.Resources.ReportTranslation.TranslationPrintedBy, 
                userInfo, 
                ReportTranslation.TranslationOn, 
-               GetFormattedDateTime(DateTime.Now),
+               GetFormattedDateTime(DateTime.UtcNow),
             };
 
              var created = StringFormatter.Format(CultureInfo.CurrentUICulture, ReportTranslation.CreatedBy_On_DateTime_Format,
@@ -846,8 +860,7 @@ namespace Dalsario.ReportEngine.Services
             }
 
             // The date, time and seconds are formatted separately, and the result is always
-            // labelled UTC. Whether that label is accurate depends on the value passed in, which
-            // for the print time is DateTime.Now.
+            // labelled UTC, so the value passed in must be a UTC time.
             var date = dateTime.ToString(ReportTranslation.Date_Format, CultureInfo.CurrentCulture);
             var time = dateTime.ToString(ReportTranslation.Time_Format, CultureInfo.CurrentCulture);
             var seconds = dateTime.ToString(ReportTranslation.Secons_Format_no_colon, CultureInfo.CurrentCulture);
