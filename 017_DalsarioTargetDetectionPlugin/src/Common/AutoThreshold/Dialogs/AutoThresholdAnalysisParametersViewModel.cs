@@ -60,12 +60,20 @@ namespace Dalsario.TargetDetectionPlugin.Common.AutoThreshold.Dialogs
                 return;
             }
 
-            // The extension is resolved from the controller on each call, and the call assumes the
-            // controller provides it.
-            var autoThresholdExtension = controller.GetExtension<IAutoThresholdQuantificationACE>();
-            // SelectedTarget is read before the await, so the result belongs to the target that
-            // was selected when the command started.
-            Threshold = await autoThresholdExtension.CalculateAutoThresholdAsync(SelectedTarget);
+            // The extension is resolved from the controller on each call; if it is missing or the
+            // calculation fails, the error is shown and Threshold is left unchanged.
+            try
+            {
+                var autoThresholdExtension = controller.GetExtension<IAutoThresholdQuantificationACE>();
+                // SelectedTarget is read before the await, so the result belongs to the target that
+                // was selected when the command started.
+                Threshold = await autoThresholdExtension.CalculateAutoThresholdAsync(SelectedTarget);
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
+                this.container.Resolve<IErrorDialogViewModel>().ShowError(new FixedValueRalsatraMessage(ex.Message), Dalsario.Infrastructure.Resources.Labels.ErrorDialog_title);
+            }
         }
 
         [ControllerTargetValidationProperty]
