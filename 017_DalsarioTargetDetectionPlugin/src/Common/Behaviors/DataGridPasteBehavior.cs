@@ -117,13 +117,13 @@ namespace Dalsario.TargetDetectionPlugin.Common.Behaviors
 
             // treat the DEL key, the selected cells are only reset
             // if the delete functionality is enabled
-            else if (e.Key == Key.Delete)
+            else if (e.Key == Key.Delete && !this.AssociatedObject.IsBeingEdited)
             {
                 if (IsDeletionEnabled)
                 {
                     this.ResetSelectedCells();
+                    e.Handled = true;
                 }
-                e.Handled = true;
             }
         }
 
@@ -424,7 +424,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Behaviors
                 foreach (var columnIndex in selectedColumnIndices)
                 {
                     ColumnBase column = this.AssociatedObject.Columns.ElementAt(columnIndex);
-                    if (column == null)
+                    if (column == null || column.ReadOnly)
                     {
                         continue;
                     }
@@ -446,7 +446,12 @@ namespace Dalsario.TargetDetectionPlugin.Common.Behaviors
                     foreach (string nestedProperty in property)
                     {
                         currentPropertyInfo = pastedType.GetProperty(nestedProperty);
-                        pastedType = pastedType.GetProperty(nestedProperty).PropertyType;
+                        if (currentPropertyInfo == null || getValue == null)
+                        {
+                            currentPropertyInfo = null;
+                            break;
+                        }
+                        pastedType = currentPropertyInfo.PropertyType;
                         obtainedValue = getValue;
                         getValue = currentPropertyInfo.GetValue(getValue, null);
                     }
@@ -562,7 +567,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Behaviors
 
                     ColumnBase column = this.AssociatedObject.Columns.ElementAt(columnIndex);
                     String propertyName = DataGridHelper.GetPropertyName(column);
-                    if (string.IsNullOrEmpty(propertyName))
+                    if (string.IsNullOrEmpty(propertyName) || column.ReadOnly)
                     {
                         continue;
                     }
@@ -576,7 +581,12 @@ namespace Dalsario.TargetDetectionPlugin.Common.Behaviors
                     foreach (string nestedProperty in property)
                     {
                         currentPropertyInfo = pastedType.GetProperty(nestedProperty);
-                        pastedType = pastedType.GetProperty(nestedProperty).PropertyType;
+                        if (currentPropertyInfo == null || getValue == null)
+                        {
+                            currentPropertyInfo = null;
+                            break;
+                        }
+                        pastedType = currentPropertyInfo.PropertyType;
                         obtainedValue = getValue;
                         getValue = currentPropertyInfo.GetValue(getValue, null);
                     }
@@ -614,7 +624,19 @@ namespace Dalsario.TargetDetectionPlugin.Common.Behaviors
                             // all other types
                             else if (pastedType.IsValueType)
                             {
-                                convertedValue = Convert.ChangeType(value, pastedType, CultureInfo.CurrentUICulture);
+                                Type targetType = Nullable.GetUnderlyingType(pastedType) ?? pastedType;
+                                if (targetType != pastedType && string.IsNullOrEmpty(value))
+                                {
+                                    convertedValue = null;
+                                }
+                                else if (targetType.IsEnum)
+                                {
+                                    convertedValue = Enum.Parse(targetType, value);
+                                }
+                                else
+                                {
+                                    convertedValue = Convert.ChangeType(value, targetType, CultureInfo.CurrentUICulture);
+                                }
                             }
                             else
                             {
