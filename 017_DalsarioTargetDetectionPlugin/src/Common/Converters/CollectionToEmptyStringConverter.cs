@@ -47,7 +47,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Converters
             if (!string.IsNullOrEmpty(propertyName))
             {
                 var propInfo = valueType.GetProperty(propertyName);
-                result.AddRange(collection.Cast<object>().Select(item => propInfo.GetValue(item, BindingFlags.Default, null, null, culture).ToString()));
+                result.AddRange(collection.Cast<object>().Select(item => (propInfo.GetValue(item, BindingFlags.Default, null, null, culture) ?? string.Empty).ToString()));
             }
             else
             {
