@@ -40,10 +40,8 @@ namespace Dalsario.TargetDetectionPlugin.Common.Converters
                 return MissingValue;
             }
 
-            // Only items that are strings and not blank are kept. Non-string items are dropped
-            // too, because the "as string" cast yields null for them, so the ToString of other
-            // objects is never used.
-            var strings = (from x in input where !string.IsNullOrWhiteSpace(x as string) select x).ToList();
+            // Only items whose ToString value is not blank are kept. Null items are dropped.
+            var strings = (from x in input let s = x == null ? null : x.ToString() where !string.IsNullOrWhiteSpace(s) select s).ToList();
 
             // This covers both an empty sequence and one whose items were all filtered out. Both
             // show the placeholder instead of an empty string.
