@@ -107,9 +107,9 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller
             CrosstalkSettings.CrosstalkToCompensateList.Add(crosstalkPair);
 
             var crosstalkTubesPair = new CrosstalkTubesPair(crosstalkPair);
-            // The reference tubes are filled only under UseColorControlTubes. Under any other
-            // reference the new entry starts with no tubes.
-            if (CrosstalkSettings.CrosstalkReference == CrosstalkReference.UseColorControlTubes)
+            // The reference tubes are filled only when the reference is not UseColorControlTubes.
+            // Under UseColorControlTubes the new entry starts with no tubes.
+            if (CrosstalkSettings.CrosstalkReference != CrosstalkReference.UseColorControlTubes)
             {
                 crosstalkTubesPair.Tubes.AddRange(GetTubes().Where(t => t.Sample.SampleType != SampleType.NotInUse));
             }
