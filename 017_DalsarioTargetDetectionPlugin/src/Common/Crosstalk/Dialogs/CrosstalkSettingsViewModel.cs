@@ -424,6 +424,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Dialogs
                             // tube grid is rebuilt.
                             UpdateAndValidateTubeContainer(ReferenceTubesPairs);
                             UpdateTubeSelection();
+                            OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.TubeSelection));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.CrosstalkReference));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.AllowTubeSelection));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.TubeSelectorTableHeader));
@@ -434,6 +435,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.Dialogs
                             // so those are refreshed in the same way.
                             UpdateAndValidateTubeContainer(NTCTubesPairs);
                             UpdateTubeSelection();
+                            OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.TubeSelection));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.CompensationLimit));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.AllowTubeSelection));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.TubeSelectorTableHeader));
