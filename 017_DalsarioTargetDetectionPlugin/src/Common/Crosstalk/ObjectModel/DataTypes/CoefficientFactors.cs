@@ -32,8 +32,8 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes
 
         public CoefficientFactors()
         {
-            this.coefficients = new ObservableCollection<Coefficient>();
-            // The handler enforces one coefficient per pair, so every way of adding, including the
+            this.coefficients = new CoefficientCollection();
+            // The collection enforces one coefficient per pair, so every way of adding, including the
             // indexer and deserialization, replaces an older entry instead of duplicating it.
             this.coefficients.CollectionChanged += this.OnCoefficientsCollectionChanged;
         }
@@ -256,6 +256,31 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes
                 clone.Coefficients.Add(coefficient.DeepClone());
             }
             return clone;
+        }
+
+        /// <summary>
+        /// Removes older entries with the same origin and affected channel before an item is
+        /// inserted, outside any change event.
+        /// </summary>
+        [Serializable]
+        private sealed class CoefficientCollection : ObservableCollection<Coefficient>
+        {
+            protected override void InsertItem(int index, Coefficient item)
+            {
+                for (var i = this.Count - 1; i >= 0; i--)
+                {
+                    var x = this[i];
+                    if (x != item && x.Origin.Equals(item.Origin) && x.Affected.Equals(item.Affected))
+                    {
+                        this.RemoveItem(i);
+                        if (i < index)
+                        {
+                            index--;
+                        }
+                    }
+                }
+                base.InsertItem(index, item);
+            }
         }
     }
 }
