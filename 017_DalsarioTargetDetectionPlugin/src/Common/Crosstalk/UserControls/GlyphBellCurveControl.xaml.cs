@@ -92,10 +92,10 @@ namespace Dalsario.TargetDetectionPlugin.Common.Crosstalk.UserControls
              }
              else
              {
-                 // Turning blending off hides the outline and clears the fill, so the glyph stays
-                 // invisible until RgbColor changes again.
+                 // Turning blending off hides the outline and redraws the fill with the stored
+                 // colour as a solid brush.
                  control.SetStrokeColor(Brushes.Transparent);
-                 control.SetTransparent();
+                 control.SetFillColor();
              }
          }
  
