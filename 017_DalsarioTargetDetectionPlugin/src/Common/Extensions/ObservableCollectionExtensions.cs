@@ -60,9 +60,9 @@ namespace Dalsario.TargetDetectionPlugin.Common.Extensions
                 return false;
             }
 
-            // This starts false and only the loop sets it, so two distinct empty collections
-            // compare unequal.
-            bool result = false;
+            // This starts true and only a missing item clears it, so two distinct empty collections
+            // compare equal.
+            bool result = true;
             foreach (var item in otherCollection)
             {
                 if (sourceCollection.Contains(item))
