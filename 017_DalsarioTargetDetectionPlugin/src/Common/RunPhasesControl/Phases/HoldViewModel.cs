@@ -147,6 +147,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
         if (this.ObjModelHold != null && (this.ObjModelHold.Duration != value))
         {
           this.ObjModelHold.Duration = value;
+          this.UpdateValidationErrors();
           this.OnPropertyChanged("Duration");
         }
       }
