@@ -51,9 +51,9 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
                 this.isDragging = true;
                 var item = sender as Thumb;
                 Canvas.SetTop(item, Canvas.GetTop(item) + e.VerticalChange);
-                // The vertical change is added once more after SetTop has already applied it, so
-                // the temperature is worked out from a position one delta further than the thumb.
-                double currentTop = Canvas.GetTop(item) + e.VerticalChange;
+                // SetTop has already applied the vertical change, so the temperature is worked out
+                // from the thumb's current position.
+                double currentTop = Canvas.GetTop(item);
                 // The thumb's top edge is mapped to 0–100 °C across the row height, rounded to
                 // whole degrees. With a height of 200 and a top of 50, this gives round(100 * 150
                 // / 200) = 75.
