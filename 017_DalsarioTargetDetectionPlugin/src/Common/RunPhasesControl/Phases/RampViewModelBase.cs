@@ -205,9 +205,9 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
         /// </summary>
         public override bool HasAcquisitions
         {
-            // Throws if the melt or its acquisitions collection is null; the count is kept fresh
-            // by AcquisitionCollectionChanged.
-            get { return ObjModelMelt.Acquisitions.Count > 0; }
+            // Throws if no melt is attached; a null acquisitions collection reads as false. The
+            // count is kept fresh by AcquisitionCollectionChanged.
+            get { return ObjModelMelt.Acquisitions != null && ObjModelMelt.Acquisitions.Count > 0; }
         }
 
         /// <summary>
