@@ -59,11 +59,10 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
                 var thumb = sender as Thumb;
                 Canvas.SetTop(thumb, Canvas.GetTop(thumb) + e.VerticalChange);
 
-                // The vertical change is added again on top of the already moved thumb, so the
-                // temperature is computed from a point one delta further than the thumb. The bar
+                // The temperature is computed from the thumb's new position. The bar
                 // maps height to 0..100: with a row 200 px high and y = 50, (200 - 50) / 200 * 100
                 // = 75.
-                double y = Canvas.GetTop(thumb) + e.VerticalChange;
+                double y = Canvas.GetTop(thumb);
                 var temperature = Math.Round(100.0*(TemperatureRow.ActualHeight - y)/TemperatureRow.ActualHeight);
                 double correctedTemp = TemperatureCorrector.CorrectTemperature(temperature);
 
