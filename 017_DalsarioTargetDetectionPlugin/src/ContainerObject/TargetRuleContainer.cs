@@ -87,9 +87,9 @@ namespace Dalsario.TargetDetectionPlugin.ContainerObject
 
            set
             {
-                // A nullable compared with the stored value; setting null counts as a change, and
+                // A nullable compared with the value the getter shows; setting null counts as a change, and
                 // GetValueOrDefault then passes the enum's default value to the controller.
-                if (TargetRule.SampleType != value)
+                if (SampleType != value)
                 {
                     // The flag is set before the controller call, so the getter stops returning
                     // null once this setter has run.
@@ -116,7 +116,7 @@ namespace Dalsario.TargetDetectionPlugin.ContainerObject
             {
                 // As with SampleType, null is written as the enum default and still marks the rule
                 // as set.
-                if (TargetRule.Rule != value )
+                if (Rule != value )
                 {
                     RuleSetOnce = true;
                     wizardController.SetTargetRuleRule(TargetRule, value.GetValueOrDefault());
