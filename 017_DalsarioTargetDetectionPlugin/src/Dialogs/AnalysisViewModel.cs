@@ -598,9 +598,17 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
             }
 
             // The handler unsubscribes only after the analyses are awaited. It is an async void
-            // event handler, so exceptions from the analyses surface on the publisher's context
-            // rather than to a caller.
-            await this.PerformInitialisationForRunFinishedAsync();
+            // event handler, so exceptions from the analyses are caught and traced here rather
+            // than left to surface on the publisher's context.
+            try
+            {
+                await this.PerformInitialisationForRunFinishedAsync();
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
+            }
+
             this.eventAggregator.GetEvent<PostRunFinishedEvent>().Unsubscribe(this.OnIsRunFinishedChanged);
         }
 
