@@ -100,10 +100,15 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
 
         /// <summary>
         /// Applies only the delta of a selection change, then re-sorts, instead of rebuilding every
-        /// result.
+        /// result; a Reset carries no delta and rebuilds every result.
         /// </summary>
         private void OnSelectedAssaysChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
+            if (e.Action == System.Collections.Specialized.NotifyCollectionChangedAction.Reset)
+            {
+                UpdateAssayResults();
+                return;
+            }
             // handle removed Assays
             if (e.OldItems != null)
             {
