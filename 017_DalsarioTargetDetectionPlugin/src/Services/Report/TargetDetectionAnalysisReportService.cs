@@ -63,7 +63,7 @@ namespace Dalsario.TargetDetectionPlugin.Services.Report
         /// <summary>
         /// Emits one row per selected, non-blank tube and sample-data acquisition that has a
         /// matching quantification result. A tube with several assay rule results gets one row per
-        /// result for each target.
+        /// result that covers each target.
         /// </summary>
         private List<TargetDetectionTubeResultsData> GetTubesResults(TargetDetectionAnalysis targetDetectionAnalysis)
         {
@@ -110,8 +110,7 @@ namespace Dalsario.TargetDetectionPlugin.Services.Report
 
                                 // The flags come from the first assay rule result that covers this
                                 // target. Those same flags are then written on the row for every
-                                // assay rule result of the tube, including results that do not
-                                // cover the target.
+                                // assay rule result of the tube that covers the target.
                                 if (assayRuleResults.Any(x => x.TargetResults.Any(t => t.Target == target)))
                                 {
                                     // The Where clause repeats the tube position filter already
@@ -131,7 +130,7 @@ namespace Dalsario.TargetDetectionPlugin.Services.Report
                                         flags = string.Join(_constantsService.ListSeparator, targetResult.Flags.Where(x => !string.IsNullOrWhiteSpace(x)));
                                     }
 
-                                    foreach (var assayRuleResult in assayRuleResults)
+                                    foreach (var assayRuleResult in assayRuleResults.Where(x => x.TargetResults.Any(t => t.Target == target)))
                                     {
                                         var tubeResult = new TargetDetectionTubeResultsData(analysisTubeResult, quantificationResultDetails, assayRuleResult, acquisition.Acquisition, sampleType, biologicalGroups, flags, upstreamStatus) { Comment = comment };
 
