@@ -238,12 +238,12 @@ namespace Dalsario.TargetDetectionPlugin.Services
             // inside the loop without invalidating the enumeration.
             foreach (var assayAssignment in assayAssignments.ToList())
             {
-                // Every assignment's TubePosition must match a tube in tubes; First throws
-                // InvalidOperationException otherwise.
-                var tube = tubes.First(x => x.Position == assayAssignment.TubePosition);
+                // An assignment whose TubePosition matches no tube in tubes loses all its assays.
+                var tube = tubes.FirstOrDefault(x => x.Position == assayAssignment.TubePosition);
                 // The list is materialised before anything is removed, so AssociatedAssays can be
                 // changed while walking the result.
                 var assaysNotAvailableInTube = assayAssignment.AssociatedAssays.Where(associatedAssay =>
+                                    tube == null ||
                                     associatedAssay.Targets.Any(target => 
                                         tube.AcquisitionInformations.All(info => info.Target != target))).ToList();
                 foreach (var assay in assaysNotAvailableInTube)
