@@ -53,10 +53,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
                     if (temporaryAssayAssignmentInfo == null)
                     {
-                        // The first position without a temporary entry ends the whole copy, not
-                        // just that sample. Later samples keep their old values, but changes
-                        // already made are still validated and reported.
-                        break;
+                        // A position without a temporary entry is skipped, and the copy goes on
+                        // with the later samples.
+                        continue;
                     }
 
                     // Names are trimmed so that samples matched by name elsewhere are not split by
@@ -210,13 +209,15 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         /// </param>
         public void SetTemporaryAssayAssignmentAssociatedAssays(int tubePosition, AssayAssignment assayAssignment = null)
         {
-            // Entries are matched by sample name. With an empty name, every unnamed entry receives
-            // the same assignment.
+            // Entries are matched by sample name. With an empty name, only the chosen entry receives
+            // the assignment.
             var temporaryAssayAssignmentInfo = this.GetTemporaryAssayAssignmentDetails(tubePosition);
             List<ChangedObject> changedObjectses = new List<ChangedObject>();
             foreach (var enumerator in _temporaryAssayAssignmentInformationList)
             {
-                if (enumerator.SampleName != temporaryAssayAssignmentInfo.SampleName)
+                if (!ReferenceEquals(enumerator, temporaryAssayAssignmentInfo) &&
+                    (string.IsNullOrEmpty(temporaryAssayAssignmentInfo.SampleName) ||
+                     enumerator.SampleName != temporaryAssayAssignmentInfo.SampleName))
                 {
                     continue;
                 }
