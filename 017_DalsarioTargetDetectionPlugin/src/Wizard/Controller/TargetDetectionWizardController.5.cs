@@ -179,7 +179,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 var nameElements = targetRule.Name.Split(' ');
 
                 //join two strings with rule ruleConverter.ToString()
-                var newName = nameElements[0] + Resources.Labels.Space + nameElements[1] + Resources.Labels.Space +
+                var newName = (nameElements.Length > 1
+                                  ? nameElements[0] + Resources.Labels.Space + nameElements[1]
+                                  : nameElements[0]) + Resources.Labels.Space +
                               ruleConverter;
 
                 // SetTargetRuleName is called while the lock is already known to be off, so the
