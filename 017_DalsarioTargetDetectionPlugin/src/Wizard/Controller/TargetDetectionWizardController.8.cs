@@ -92,10 +92,12 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         /// </param>
         private void RemoveAnalysisParameters(Target target)
         {
-            // The read-only flags are left in place, so re-adding the target skips its threshold
-            // defaults only if the threshold entry still exists.
+            // The read-only flags are removed together with their thresholds, so re-adding the
+            // target restores both defaults.
             Analysis.FluorescenceThreshold.Remove(target);
+            Analysis.IsFluorescenceThresholdReadOnly.Remove(target);
             Analysis.LeftThreshold.Remove(target);
+            Analysis.IsLeftThresholdReadOnly.Remove(target);
             Analysis.NormalizationSettings.Remove(target);
             Analysis.MeltSettings.Remove(target);
             // Revalidates the whole step rather than one target, since the removed target no
