@@ -278,9 +278,10 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
                     }
                 }
 
-                // Without individual auto gain every tube is reset to gain 5, modulo 2 and no
-                // multichannel coupling; an assignment below then overrides the gain.
-                if (!Experiment.Runs[0].IndividualAutoGain)
+                // Without individual auto gain every tube without an assignment is reset to gain 5,
+                // modulo 2 and no multichannel coupling; a tube with an assignment gets its values
+                // below, compared with the ones it had.
+                if (!Experiment.Runs[0].IndividualAutoGain && assignment == null)
                     oldTube.AcquisitionInformations.ForEach(acquisitionInformation => {
                         acquisitionInformation.Gain = 5;
                         acquisitionInformation.Modulo = 2;
@@ -304,6 +305,10 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 			// Copies gain, acquisition type and mode from the assignment; modulo is always 2 and
 			// coupling always off.
 			oldTube.AcquisitionInformations.ForEach(acquisitionInformation => {
+				if (!object.Equals(acquisitionInformation.Gain, assignment.Acquisition.Gain)
+					|| !object.Equals(acquisitionInformation.AcquisitionType, assignment.Acquisition.AcquisitionType)
+					|| !object.Equals(acquisitionInformation.AcquisitionMode, assignment.Acquisition.AcquisitionMode))
+					tubeInformationHaveChanged = true;
 				acquisitionInformation.Gain = assignment.Acquisition.Gain;
 				acquisitionInformation.Modulo = 2;
 				acquisitionInformation.MultichannelCoupling = false;
@@ -311,7 +316,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
 				acquisitionInformation.AcquisitionMode = assignment.Acquisition.AcquisitionMode;
             });
 			
-			// Always returns false, so this call never marks the experiment as changed by itself.
+			// Returns true when the gain, acquisition type or mode of any acquisition differed from the assignment.
 			return tubeInformationHaveChanged;
 		}
 		#endregion
