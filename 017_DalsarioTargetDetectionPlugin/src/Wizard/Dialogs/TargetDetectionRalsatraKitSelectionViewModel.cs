@@ -199,6 +199,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Dialogs
                     OnPropertyChanged(nameof(KitApplications));
 
                     // Fill in list of Start Material
+                    startMaterial.Clear();
                     startMaterial.Add(string.Empty);
                 
                     var startMaterials = ralsatraKits.Select(x => x.StartMaterial).Distinct().OrderBy(x => x);
@@ -209,6 +210,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Dialogs
                     OnPropertyChanged(nameof(StartMaterial));
 
                     // Fill in list of Reagent Types
+                    this.reagentTypes.Clear();
                     this.reagentTypes.Add(string.Empty);
                     var reagentTypes = ralsatraKits.Select(x => x.ReagentType).Distinct().OrderBy(x => x);
 
