@@ -444,10 +444,10 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages {
                         OnPropertyChanged("WarningMessage");
                     }
                     else {
-                        // With no targets left, the selection is cleared without notification and
-                        // the parameters count as invalid. The page can still be valid if a
-                        // template was chosen.
-                        _selectedTarget = null;
+                        // With no targets left, the selection is cleared and the parameters count
+                        // as invalid. The page can still be valid if a template was chosen.
+                        SelectedTarget = null;
+                        OnPropertyChanged("Targets");
                         _isPageValid = false;
                         IsPageValid = _isPageValid || !_isDefaultTemplate;
                     }
