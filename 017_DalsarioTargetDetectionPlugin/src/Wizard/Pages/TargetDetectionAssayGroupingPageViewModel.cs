@@ -208,11 +208,11 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
             {
                 if (this._AvailableAssayGroupingTargetContainers == null)
                 {
-                    this._AvailableAssayGroupingTargetContainers = new ObservableCollection<AssayGroupingTargetContainer>();
                     if (SelectedAssay == null)
                     {
-                        return null;
+                        return new ObservableCollection<AssayGroupingTargetContainer>();
                     }
+                    this._AvailableAssayGroupingTargetContainers = new ObservableCollection<AssayGroupingTargetContainer>();
                     foreach (Target target in WizardController.Experiment.Targets)
                     {
                         var container = new AssayGroupingTargetContainer(WizardController, SelectedAssay.Assay, target);
