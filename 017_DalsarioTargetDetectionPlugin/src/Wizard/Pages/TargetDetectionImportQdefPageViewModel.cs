@@ -228,8 +228,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                 if (this._selectedFileName != value)
                 {
                     this._selectedFileName = value;
+                    this.OnPropertyChanged("SelectedFileName");
                     // The page validity depends only on the file name, so the derived properties
-                    // are raised here; the name itself is not re-announced.
+                    // are raised here as well.
                     this.OnPropertyChanged("IsPageValid");
                     this.OnPropertyChanged("NextButtonEnabled");
                 }
