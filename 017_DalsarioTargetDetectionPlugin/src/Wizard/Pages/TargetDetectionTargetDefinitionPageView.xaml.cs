@@ -136,17 +136,17 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
         {
             var comboBox = sender as ComboBox;
 
-            // Any selection other than the current item is undone, so the user cannot change the
-            // rotor from this combo box.
-            if (e.AddedItems.Count > 0 && e.AddedItems[0] != comboBox.SelectedItem)
+            var context = this.ViewModel as TargetDetectionTargetDefinitionPageViewModel;
+
+            // Any selection other than the view model's chosen carrier is undone, so the combo box
+            // cannot show a rotor that the view model did not take.
+            if (context != null && e.AddedItems.Count > 0 && e.AddedItems[0] != context.SelectedCarrierTypeUI)
             {
                 // Rotor Selection combo box must be disable when SelectedRotor
                 // has been selected within Qdef file(s) import.
                 comboBox.SelectedValue = comboBox.SelectedItem;
 
-                var context = this.ViewModel as TargetDetectionTargetDefinitionPageViewModel;
-                // The index is taken from the view model's chosen carrier; a view model of another
-                // type makes context null and this line throws.
+                // The index is taken from the view model's chosen carrier.
                 comboBox.SelectedIndex = context.Carriers.IndexOf(context.SelectedCarrierTypeUI);
             }
         }
