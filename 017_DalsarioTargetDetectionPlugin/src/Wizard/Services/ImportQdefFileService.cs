@@ -191,10 +191,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
 
         private bool CheckExperimentReactionVolumeCompatibility(double firstReactionVolumeOccurrence, double? experimentReactionVolume)
         {
-            // Throws InvalidOperationException when experimentReactionVolume is null, so a null
-            // volume is never treated as a mismatch. The comparison is exact, so 25.0 against
-            // 25.0000001 counts as incompatible.
-            return firstReactionVolumeOccurrence == experimentReactionVolume.Value;
+            // A null experimentReactionVolume counts as a mismatch. The comparison is exact, so
+            // 25.0 against 25.0000001 counts as incompatible.
+            return firstReactionVolumeOccurrence == experimentReactionVolume;
         }
         
         /// <summary>
