@@ -248,9 +248,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
                         {
                             // Only a target no longer in the experiment is replaced, so a valid
                             // one already set is kept. If the acquisition got no entry in the
-                            // mapping (a melt acquisition with no cycling targets), the indexer
-                            // throws KeyNotFoundException.
-                            acqisitionInformationLocal.Target = mapping[acqisitionInformationLocal.Acquisition];
+                            // mapping (a melt acquisition with no cycling targets), the target
+                            // is cleared.
+                            acqisitionInformationLocal.Target = mapping.ContainsKey(acqisitionInformationLocal.Acquisition) ? mapping[acqisitionInformationLocal.Acquisition] : null;
                         }
                     }
                     else
@@ -258,7 +258,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
                         AcquisitionInformation acquisitionInformation = new AcquisitionInformation
                         {
                             Acquisition = availableAcquisition,
-                            Target = mapping[availableAcquisition]
+                            Target = mapping.ContainsKey(availableAcquisition) ? mapping[availableAcquisition] : null
                         };
 
                         tube.AcquisitionInformations.Add(acquisitionInformation);
