@@ -58,6 +58,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
                     target.SetExternalValidationResult(this, results);
                 }
                 else if (targets.Any(anotherTarget => !anotherTarget.Equals(target) &&
+                    anotherTarget.Name != null &&
                     anotherTarget.Name.Trim().Equals(target.Name.Trim())))
                 {
                     var results = new ValidationResults();
