@@ -437,14 +437,16 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
         {
             // An empty name throws here, because Substring gets a start index of -1.
             string lastChar = nameToChange.Substring(nameToChange.Length - 1);
+            short parsedSuffix;
 
-            if (lastChar == HardCodedValues.EndParenthesis)
+            if (lastChar == HardCodedValues.EndParenthesis
+                && short.TryParse(nameToChange.Substring(nameToChange.LastIndexOf('(') + 1, nameToChange.LastIndexOf(')') - nameToChange.LastIndexOf('(') - 1), NumberStyles.Integer, CultureInfo.InvariantCulture, out parsedSuffix))
             {
-                // A name ending in ")" is taken to carry a numeric suffix, e.g. "FAM (1)" becomes
-                // "FAM (2)"; a non-numeric or out-of-range Int16 value throws on conversion.
+                // A name ending in a numeric suffix in parentheses is incremented, e.g. "FAM (1)"
+                // becomes "FAM (2)"; other names get a new suffix appended.
                 int indexStart = nameToChange.LastIndexOf('(') + 1;
                 int indexEnd = nameToChange.LastIndexOf(')');
-                int suffixIndex = Convert.ToInt16(nameToChange.Substring(indexStart, indexEnd - indexStart), System.Globalization.CultureInfo.InvariantCulture) + 1;
+                int suffixIndex = parsedSuffix + 1;
 
                 // Removing from indexStart - 2 drops the connector and the "(", on the assumption
                 // that the connector is one character long.
