@@ -428,8 +428,8 @@ namespace Xceed.Wpf.DataGrid.Automation
 
       protected virtual bool IsOffscreenOverride()
       {
-         // By default the content is reported as offscreen until a subclass says otherwise.
-         return true;
+         // By default the content is reported as onscreen until a subclass says otherwise.
+         return false;
       }
 
       #endregion 
