@@ -239,6 +239,12 @@ namespace Xceed.Wpf.DataGrid
         }
       }
 
+      if( m_currentStatCellConfiguration != null )
+      {
+        m_currentStatCellConfiguration.PropertyChanged -= this.OnStatCellConfigurationPropertyChanged;
+        m_currentStatCellConfiguration = null;
+      }
+
       // Remove the Content and IsContentBindingAlive
       // Needed because a StatCell will never be recycled if the property Visibilty = Visible.
       this.RemoveContentBinding();
