@@ -43,7 +43,7 @@ namespace Dalsario.Process.Services
         public KitInfo ImportKitInfo(string fileName)
         {
             this.fileName = fileName;
-            var serializer = XmlSerializer.FromTypes(new[] { typeof(KitInfo) })[0];
+            var serializer = new XmlSerializer(typeof(KitInfo));
             serializer.UnknownNode += this.SerializerUnknownNode;
 
             KitInfo kitInfo = null;
