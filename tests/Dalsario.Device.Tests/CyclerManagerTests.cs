@@ -11,6 +11,8 @@ using Dalsario.Infrastructure.Interfaces;
 using Dalsario.ObjectModel.Cycler;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Unity;
+using Ralsatra.ApplicationFramework.Foundation.Events;
+using VALRIFENCyclerSimulator;
 using Xunit;
 
 namespace Dalsario.Device.Tests
@@ -24,13 +26,14 @@ namespace Dalsario.Device.Tests
         private readonly DeviceFixture.TestPortScanner ports = new DeviceFixture.TestPortScanner();
         private readonly DeviceFixture.AuditTrailLogger auditTrail = new DeviceFixture.AuditTrailLogger();
         private readonly List<CyclerStates> states = new List<CyclerStates>();
+        private readonly SimulatedCycler cycler = DeviceFixture.CreateCycler();
         private readonly IUnityContainer container;
         private readonly IEventAggregator events;
         private readonly ICyclerManager cyclerManager;
 
         public CyclerManagerTests()
         {
-            this.container = DeviceFixture.CreateContainer(DeviceFixture.CreateCycler(), this.ports, this.auditTrail);
+            this.container = DeviceFixture.CreateContainer(this.cycler, this.ports, this.auditTrail);
             this.events = this.container.Resolve<IEventAggregator>();
             this.events.GetEvent<CyclerStateChangedEvent>().Subscribe(e => { lock (this.states) { this.states.Add(e.CyclerState); } }, true);
             this.cyclerManager = this.container.Resolve<ICyclerManager>();
@@ -104,6 +107,25 @@ namespace Dalsario.Device.Tests
             Assert.All(data, e => Assert.Equal(acquisitionId, e.AcquisitionPointId));
             Assert.All(data, e => Assert.Equal(72, e.FluorescenceData.Length));
             Assert.NotEmpty(temperatures);
+        }
+
+        [Fact]
+        public void ErrorOfARunIsClearedWhenTheUserConfirmsIt()
+        {
+            this.ports.Plug("COM3");
+            Assert.True(DeviceFixture.WaitFor(() => this.cyclerManager.CurrentCyclerState == CyclerStates.Ready));
+            var experiment = DeviceFixture.CreateExperiment(1, Emitter.Wavelength470, Detector.Wavelength510);
+            var finished = new ManualResetEventSlim();
+            this.events.GetEvent<RunFinishedEvent>().Subscribe(e => finished.Set(), true);
+            this.cycler.NextFault = SimulatedFault.CorruptChecksum;
+
+            this.container.Resolve<IRunController>().StartExperiment(new DeviceFixture.ExperimentHolder(experiment), null);
+
+            Assert.True(finished.Wait(TimeSpan.FromSeconds(60)));
+            Assert.Equal(CyclerStates.Error, this.cyclerManager.CurrentCyclerState & CyclerStates.Error);
+            this.events.GetEvent<CyclerErrorConfirmed>().Publish(EmptyEventArgument.Empty);
+            Assert.Equal(CyclerStates.None, this.cyclerManager.CurrentCyclerState & CyclerStates.Error);
+            Assert.Equal(CyclerStates.None, this.states.Last() & CyclerStates.Error);
         }
 
         [Fact]
