@@ -67,7 +67,8 @@ namespace Ralsatra.ApplicationFramework.Presentation.Dialogs.UserManagement
       copyContent = DataGridCopyUtility.CopySingleSelectedRow(dataGridControl, new List<int>() { 1, 2, 3, 4 });
 
       //remove last carriage return
-      Clipboard.SetText(copyContent.Remove(copyContent.Length - 1, 1)); 
+      if (copyContent.Length > 0)
+        Clipboard.SetText(copyContent.Remove(copyContent.Length - 1, 1)); 
     }
     #endregion Methods
   }//class UserManagementView
