@@ -27,6 +27,21 @@ namespace Ralsatra.ApplicationFramework.Presentation.Tests
             Assert.False(undoManager.CanRedo());
         }
 
+        [Fact]
+        public void A_new_edit_after_an_undo_leaves_nothing_to_redo()
+        {
+            var document = new Document { Text = "b" };
+            var undoManager = new UndoManager(new EventAggregator());
+            undoManager.AddUndoItem(new SetText(document, "a", "a to b"));
+            undoManager.Undo();
+
+            document.Text = "c";
+            undoManager.AddUndoItem(new SetText(document, "a", "a to c"));
+
+            Assert.False(undoManager.CanRedo());
+            Assert.Equal("c", document.Text);
+        }
+
         private class Document
         {
             public string Text { get; set; }
