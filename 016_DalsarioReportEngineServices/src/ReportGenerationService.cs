@@ -105,8 +105,8 @@ namespace Dalsario.ReportEngine.Services
             reportPayload.ExperimentSummary = new ExperimentSummary
             {
                 Name = experiment.ExperimentFileName,
-                RunStart = GetFormattedDateTime(experiment.Runs[0].StartTime),
-                RunFinished = GetFormattedDateTime(experiment.Runs[0].EndTime),
+                RunStart = GetFormattedDateTime(ToUniversalTime(experiment.Runs[0].StartTime)),
+                RunFinished = GetFormattedDateTime(ToUniversalTime(experiment.Runs[0].EndTime)),
                 User = experiment.ExperimentOperator,
                 Notes = experiment.Comment,
                 RunOnSoftwareVersion = string.IsNullOrEmpty(experiment.Runs[0].ExperimentRunWithVersion)
@@ -841,6 +841,17 @@ namespace Dalsario.ReportEngine.Services
              var created = StringFormatter.Format(CultureInfo.CurrentUICulture, ReportTranslation.CreatedBy_On_DateTime_Format,
                                                     messageArgs);
             return created;
+        }
+
+        /// <summary>
+        /// Converts a run time, which the run holds as local time, to UTC; DateTime.MinValue (not
+        /// set) stays as it is.
+        /// </summary>
+        /// <param name="localTime">The local time.</param>
+        /// <returns>The UTC time.</returns>
+        private static DateTime ToUniversalTime(DateTime localTime)
+        {
+            return localTime == DateTime.MinValue ? localTime : localTime.ToUniversalTime();
         }
 
         /// <summary>
