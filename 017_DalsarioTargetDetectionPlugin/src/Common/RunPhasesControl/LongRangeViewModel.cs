@@ -319,7 +319,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl
 
                 LongRangeDurationDelta =
                     Math.Min(constants.DefaultLongRangeDurationDelta,
-                             (double)_cyclingStepViewModel.Duration / LongRangeCycleAmount.GetValueOrDefault());
+                             (double)_cyclingStepViewModel.Duration.GetValueOrDefault() / LongRangeCycleAmount.GetValueOrDefault());
 
                 LongRangeSelected = true;
             }
