@@ -385,12 +385,12 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
         /// <param name="e">Event argument</param>
         private void OnObjectModelMelt_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            // A hold-time change made directly on the melt revalidates and refreshes
-            // TargetTemperature, since that binding's error state may depend on it.
+            // A hold-time change made directly on the melt revalidates and refreshes Duration,
+            // which shows the hold time.
             if (sender == ObjModelMelt && e.PropertyName == "HoldFor")
             {
                 UpdateValidationErrors();
-                OnPropertyChanged("TargetTemperature");
+                OnPropertyChanged("Duration");
             }
         }
 
