@@ -2917,8 +2917,9 @@ namespace Dalsario.Controls.CurveControl
             }
 
             // Without a left threshold, the horizontal line starts at the lower end of
-            // ValueRangeMin in X.
-            double localLeftThreshold = double.IsNaN(this.LeftThreshold) ? this.ValueRangeMin.X : this.LeftThreshold;
+            // ValueRangeMin in X; on a logarithmic X axis it starts at the log of the left threshold.
+            double localLeftThreshold = double.IsNaN(this.LeftThreshold) ? this.ValueRangeMin.X
+                : this.XAxisScale == ScaleRepresentation.Logarithmic10 ? Log10(this.LeftThreshold) : this.LeftThreshold;
 
             // A NaN Threshold means no threshold, and the line is removed above.
             if (this.ShowThreshold && !double.IsNaN(this.Threshold))
