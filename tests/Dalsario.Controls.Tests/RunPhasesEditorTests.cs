@@ -68,5 +68,21 @@ namespace Dalsario.Controls.Tests
             Assert.Empty(editor.RunPhases);
             Assert.True(editor.HasValidationErrors);
         }
+
+        [Fact]
+        public void PhasesLoadedIntoAReadOnlyEditor_AreReadOnly()
+        {
+            var container = EditorContainer.Create();
+            var editor = EditorContainer.CreateEditor(container);
+            editor.IsEditable = false;
+
+            editor.ObjectModelRunPhases.Add(new Hold { Temperature = 95, Duration = 120 });
+            editor.ObjectModelRunPhases.Add(new Melt { MeltType = MeltType.Melt, StartTemperature = 72, EndTemperature = 95, TemperatureDelta = 1, HoldFor = 5 });
+            editor.UpdatePhases();
+
+            Assert.Equal(2, editor.RunPhases.Count);
+            Assert.All(editor.RunPhases, phase => Assert.False(phase.IsEditable));
+            Assert.All(editor.RunPhases, phase => Assert.False(phase.PhaseContentViewModel.IsEditable));
+        }
     }
 }
