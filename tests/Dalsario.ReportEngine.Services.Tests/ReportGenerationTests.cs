@@ -105,6 +105,44 @@ namespace Dalsario.ReportEngine.Services.Tests
             }
         }
 
+        [Fact]
+        public async Task ReportSavedTwiceHoldsTheTargetResultsBothTimes()
+        {
+            var container = ReportContainer.Create();
+            var plugin = new TargetResultsPlugin(container);
+            plugin.Initialize();
+            container.Resolve<IPluginController>().AddPlugin(plugin);
+            var experiment = BuildExperiment(new[] { "GeneA" }, new double[] { 20 }, plugin, out var analysis);
+            var service = container.Resolve<IReportGenerationService>();
+            var payload = await service.GenerateReportPayloadAsync(experiment);
+            var cq = TargetResultsController.FormatCq(analysis.CQValues[0][experiment.Targets[0]]);
+
+            foreach (var attempt in new[] { "first", "second" })
+            {
+                var path = Path.Combine(Path.GetTempPath(), "dalsario-report-" + Guid.NewGuid().ToString("N") + ".pdf");
+                try
+                {
+                    try
+                    {
+                        service.SaveReportToFileSystem(payload, path, ReportType.Detailed, "Test User");
+                    }
+                    catch (Win32Exception)
+                    {
+                        // No program opens PDF files here; the file is written before.
+                    }
+
+                    var reader = new PdfReader(path, Encoding.ASCII.GetBytes(ConstantValues.RenderReportFilePassword));
+                    var text = ReadText(reader);
+                    reader.Close();
+                    Assert.True(text.Contains(cq), "The " + attempt + " report lacks the Cq " + cq + ".");
+                }
+                finally
+                {
+                    File.Delete(path);
+                }
+            }
+        }
+
         /// <summary>
         /// An experiment whose tubes hold logistic amplification curves, one per target (channel),
         /// shifted by the given cycles, with a quantification analysis selected for the report.
