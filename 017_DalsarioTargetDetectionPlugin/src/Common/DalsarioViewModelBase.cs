@@ -126,7 +126,7 @@ namespace Dalsario.TargetDetectionPlugin.Common
             foreach (ValidationResult validationResult in objectValidationResults)
             {
                 var affectedProperty =
-                        PropertiesMapping.FirstOrDefault(prop => prop.EntityPropertyName == validationResult.Key);
+                        PropertiesMapping.FirstOrDefault(prop => prop.EntityPropertyName == validationResult.Key && (prop.EntityType == null || prop.EntityType == targetObject.GetType()));
 
                 if (affectedProperty != null)
                 {
