@@ -376,9 +376,9 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
 
             this.analysisScreenDrawerViewModel.Prepare(this.ScopedRegionManager);
 
-            // IsRunFinished is evaluated before the run count, so an experiment with no runs
-            // throws here. It does not fall through to the count check.
-            if (!this.IsRunFinished && this.ExperimentController.Experiment.Runs.Count > 0)
+            // The run count is checked before IsRunFinished, so an experiment with no runs skips
+            // the subscription.
+            if (this.ExperimentController.Experiment.Runs.Count > 0 && !this.IsRunFinished)
             {
                 // Subscribes only while the run is still unfinished, with a filter so that only
                 // finishes of this page's own experiment controller arrive. OnRelease repeats the
@@ -466,7 +466,7 @@ namespace Dalsario.TargetDetectionPlugin.Dialogs
             // Mirrors the subscription condition in OnPrepare, so the run-finished handler is only
             // unsubscribed when it was subscribed. If the run finished in between, this check is
             // false.
-            if (!this.IsRunFinished && this.ExperimentController.Experiment.Runs.Count > 0)
+            if (this.ExperimentController.Experiment.Runs.Count > 0 && !this.IsRunFinished)
             {
                 this.eventAggregator.GetEvent<PostRunFinishedEvent>().Unsubscribe(this.OnIsRunFinishedChanged);
             }
