@@ -128,8 +128,8 @@ namespace Dalsario.Process.Behaviors
             }
 
             // Delete is marked handled even when deletion is disabled, so the grid's own delete
-            // handling never runs.
-            if (e.Key == System.Windows.Input.Key.Delete)
+            // handling never runs. In a cell editor the key is left to the editor.
+            if (e.Key == System.Windows.Input.Key.Delete && !base.AssociatedObject.IsBeingEdited)
             {
                 if (IsDeletionEnabled)
                 {
