@@ -33,6 +33,9 @@ namespace Dalsario.Process.Behaviors
         private const char QuoteCharacter = '"';
         
         private const char TabCharacter = '\t';
+
+        private bool isCopyInProgress;
+
         [SuppressMessage("Microsoft.Security", "CA2105:ArrayFieldsShouldNotBeReadOnly", Justification =
         "TK: That is fine.")]
         public static readonly char[] LineTerminators = new[] {
@@ -304,7 +307,8 @@ namespace Dalsario.Process.Behaviors
         
         private void CopyCommandCanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = GetSelectedColumnIndices().Any();
+            // While this behavior runs the grid's copy, the command is left to the grid.
+            e.CanExecute = !isCopyInProgress && GetSelectedColumnIndices().Any();
         }
 
         private void CopyCommandExecuted(object sender, ExecutedRoutedEventArgs e)
@@ -768,7 +772,15 @@ namespace Dalsario.Process.Behaviors
                 return;
             }
             
-            System.Windows.Input.ApplicationCommands.Copy.Execute(null, base.AssociatedObject);
+            isCopyInProgress = true;
+            try
+            {
+                System.Windows.Input.ApplicationCommands.Copy.Execute(null, base.AssociatedObject);
+            }
+            finally
+            {
+                isCopyInProgress = false;
+            }
         }
         
         /// <summary>
