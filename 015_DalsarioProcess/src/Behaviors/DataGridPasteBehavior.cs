@@ -359,10 +359,8 @@ namespace Dalsario.Process.Behaviors
                 if (base.AssociatedObject.IsBeingEdited) base.AssociatedObject.CancelEdit();
                 List<int> selectedColumnIndices = GetSelectedColumnIndices();
                 List<int> selectedRowIndices = GetSelectedRowIndices();
-                int count = 0;
                 foreach (int selectedRowIndex in selectedRowIndices)
                 {
-                    count++;
                     // The row index is looked up in the grid's item view, so it follows the
                     // current sort order and filter.
                     object objAt = base.AssociatedObject.Items.GetItemAt(selectedRowIndex);
@@ -370,7 +368,9 @@ namespace Dalsario.Process.Behaviors
                     foreach (int selectedColumnIndex in selectedColumnIndices)
                     {
                         var dataGridColumn = base.AssociatedObject.Columns.ElementAt(selectedColumnIndex);
-                        if (dataGridColumn == null) continue;
+                        // Only cells inside a selected range are reset, not every pair of a
+                        // selected row and a selected column.
+                        if (dataGridColumn == null || !IsCellSelected(selectedRowIndex, selectedColumnIndex)) continue;
                         string propertyName = DataGridHelper.GetPropertyName(dataGridColumn);
                         if (string.IsNullOrWhiteSpace(propertyName) ||
                             !DataGridHelper.GetIsDeletionEnabled(dataGridColumn)) continue;
@@ -421,11 +421,11 @@ namespace Dalsario.Process.Behaviors
                             //ReSharper disable once PossibleNullReferenceException
                             propInfo.SetValue(parentInstance, defaultValue, null);
                             // Unlike the paste path, this event carries grid row and column
-                            // indices. The flag is true only while the last selected row is
-                            // processed.
+                            // indices. The flag is true only for the last selected row of the
+                            // column.
                             RaiseDataContextPropertyChangedEvent(new DataContextPropertyChangedSource(selectedRowIndex,
                                 selectedColumnIndex, propertyName,
-                                objAt, parentInstance, count == selectedRowIndices.Count));
+                                objAt, parentInstance, selectedRowIndex == selectedRowIndices.Last(rowIndex => IsCellSelected(rowIndex, selectedColumnIndex))));
                         }
                         catch (Exception)
                         {
@@ -720,6 +720,15 @@ namespace Dalsario.Process.Behaviors
 
             return
                 selectedRowIndices.OrderBy(index => index).ToList();
+        }
+
+        private bool IsCellSelected(int rowIndex, int columnIndex)
+        {
+            return base.AssociatedObject.SelectedCellRanges.Any(selectedCellRange =>
+                rowIndex >= Math.Min(selectedCellRange.ItemRange.StartIndex, selectedCellRange.ItemRange.EndIndex) &&
+                rowIndex <= Math.Max(selectedCellRange.ItemRange.StartIndex, selectedCellRange.ItemRange.EndIndex) &&
+                columnIndex >= Math.Min(selectedCellRange.ColumnRange.StartIndex, selectedCellRange.ColumnRange.EndIndex) &&
+                columnIndex <= Math.Max(selectedCellRange.ColumnRange.StartIndex, selectedCellRange.ColumnRange.EndIndex));
         }
         
         [SuppressMessage("Microsoft.Globalization", "CA1305:SpecifyIFormatProvider", Justification =
