@@ -115,6 +115,22 @@ namespace Dalsario.GeneExpressionPlugin.Tests
             Assert.Equal(12.3462, treated.RelativeQuantity.Value, 9);
         }
 
+        [Fact]
+        public async Task RemovingTheCalibratorClearsTheRelativeQuantities()
+        {
+            this.analysis.GeneExpressionSettings.ReferenceGenes.Add(this.firstReference);
+            await this.CalculateAsync();
+            Replicate treated = this.ReplicateOf(this.test, this.geneOfInterest);
+            Assert.Equal(16.0, treated.RelativeQuantity.Value, 9);
+
+            // Without a calibrator there is nothing to relate to: no results stay from the run before.
+            this.analysis.GeneExpressionSettings.CalibratorSample = null;
+            await this.CalculateAsync();
+
+            Assert.Null(treated.RelativeQuantity);
+            Assert.Null(treated.NormalizationFactor);
+        }
+
         private async Task CalculateAsync()
         {
             var service = PluginContainer.Create().Resolve<IRelativeQuantityCalculationService>();
