@@ -131,6 +131,23 @@ namespace Dalsario.GeneExpressionPlugin.Tests
             Assert.Null(treated.NormalizationFactor);
         }
 
+        [Fact]
+        public async Task ACalculationThatFailsDoesNotStopTheNextOne()
+        {
+            this.analysis.GeneExpressionSettings.ReferenceGenes.Add(this.firstReference);
+            var service = PluginContainer.Create().Resolve<IRelativeQuantityCalculationService>();
+
+            // The gene of interest has no efficiency yet, so this calculation fails.
+            var efficiency = this.analysis.GeneExpressionSettings.Efficiencies.Single(e => e.Target == this.geneOfInterest);
+            this.analysis.GeneExpressionSettings.Efficiencies.Remove(efficiency);
+            await Assert.ThrowsAnyAsync<Exception>(() => service.AnalyzeRelativeQuantityAsync(this.experiment, this.analysis));
+
+            this.analysis.GeneExpressionSettings.Efficiencies.Add(efficiency);
+            await service.AnalyzeRelativeQuantityAsync(this.experiment, this.analysis);
+
+            Assert.Equal(16.0, this.ReplicateOf(this.test, this.geneOfInterest).RelativeQuantity.Value, 9);
+        }
+
         private async Task CalculateAsync()
         {
             var service = PluginContainer.Create().Resolve<IRelativeQuantityCalculationService>();
