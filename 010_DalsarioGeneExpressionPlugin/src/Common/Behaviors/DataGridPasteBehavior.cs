@@ -630,7 +630,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                     ColumnBase column       = this.AssociatedObject.Columns.ElementAt(columnOrdinal);
 
                     String propertyBinding  = DataGridHelper.GetPropertyName(column);
-                    if (String.IsNullOrEmpty(propertyBinding))
+                    if (String.IsNullOrEmpty(propertyBinding) || column.ReadOnly)
                     {
                         continue;
                     }
@@ -680,7 +680,10 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                                 {
                                     // Value types are converted with the current UI culture, so
                                     // decimal separators follow the user's language settings.
-                                    pasteItem   = Convert.ChangeType(rawPasteItem, Nullable.GetUnderlyingType(pasteItemSourceType) ?? pasteItemSourceType, CultureInfo.CurrentUICulture);
+                                    Type targetType = Nullable.GetUnderlyingType(pasteItemSourceType) ?? pasteItemSourceType;
+                                    pasteItem   = targetType.IsEnum
+                                                    ? Enum.Parse(targetType, rawPasteItem, true)
+                                                    : Convert.ChangeType(rawPasteItem, targetType, CultureInfo.CurrentUICulture);
                                 }
                                 else
                                 {
