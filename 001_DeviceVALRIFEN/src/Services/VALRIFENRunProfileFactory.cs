@@ -420,16 +420,16 @@ namespace Device.VALRIFEN.Services
                     case MeltType.PostRun:
                     case MeltType.PreRun:
                         // This guards against a range that never meets the end value within
-                        // tolerance. The check multiplies EndTemperature by (1 + tolerance), so it
-                        // is a scaled bound, not an absolute margin.
-                        if (lastTemp > meltPhase.EndTemperature * (1 + tolerance))
+                        // tolerance: the ramp stops once it has passed EndTemperature by more
+                        // than the tolerance.
+                        if (lastTemp > meltPhase.EndTemperature + tolerance)
                         {
                             return meltSteps;
                         }
                         break;
                     case MeltType.Negative:
                     case MeltType.Both:
-                        if (lastTemp < meltPhase.EndTemperature * (1-tolerance))
+                        if (lastTemp < meltPhase.EndTemperature - tolerance)
                             return meltSteps;
                         break;
                 }
@@ -512,7 +512,7 @@ namespace Device.VALRIFEN.Services
                     case MeltType.PreRun:
                         // The directions here differ from CreateMeltTemperatureSteps: only PreRun
                         // uses the upper bound, and PostRun is grouped with the downward types.
-                        if (targetTemp > lastTemp*(1 + tolerance))
+                        if (targetTemp > lastTemp + tolerance)
                             return mSteps;
                         break;
                     case MeltType.PostRun:
