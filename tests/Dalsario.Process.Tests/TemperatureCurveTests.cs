@@ -1,13 +1,9 @@
 namespace Dalsario.Process.Tests
 {
     using System;
-    using System.Collections.Generic;
     using Microsoft.Practices.Unity;
     using Ralsatra.ApplicationFramework.Presentation.MVVM;
     using Dalsario.Device.Tests;
-    using Dalsario.Infrastructure.Interfaces;
-    using Dalsario.ObjectModel.ApplicationSettings;
-    using Dalsario.ObjectModel.Experiment;
     using Dalsario.ObjectModel.Experiment.Run;
     using Dalsario.Process.Controller;
     using Dalsario.Process.Dialogs.Run;
@@ -21,13 +17,9 @@ namespace Dalsario.Process.Tests
         [Fact]
         public void FinishedRunInFullScreen_WithOnlyZeroTubeReadings_KeepsTheAxisRange()
         {
-            // The container as RunTests fills it: the experiment controller needs the session of the device side.
             using (var ports = new DeviceFixture.TestPortScanner())
             {
-                var container = DeviceFixture.CreateContainer(DeviceFixture.CreateCycler(), ports, new DeviceFixture.AuditTrailLogger());
-                ProcessContainer.Fill(container);
-                container.RegisterInstance<IColorsAssignerService>(new NoColors());
-                container.RegisterInstance<ISettingsManager>(new DefaultSettings());
+                var container = ControllerContainer.Create(ports);
                 var controller = container.Resolve<ExperimentController>();
                 controller.CreateEmptyExperiment();
 
@@ -47,29 +39,11 @@ namespace Dalsario.Process.Tests
             }
         }
 
-        private class NoColors : IColorsAssignerService
-        {
-            public void AssignTubeColors(IEnumerable<Tube> tubes)
-            {
-            }
-
-            public void AssignColors(IEnumerable<IColoredObject> coloredObjects)
-            {
-            }
-        }
-
         private class PlainView : IView
         {
             public event EventHandler<ViewModelChangedEventArgs> PreviewViewModelChanged;
 
             public IViewModel ViewModel { get; set; }
-        }
-
-        private class DefaultSettings : ISettingsManager
-        {
-            public GlobalSettings GetGlobalSettings() => new GlobalSettings();
-
-            public SystemSettings GetSystemSettings() => new SystemSettings();
         }
     }
 }
