@@ -197,6 +197,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Dialogs
                         kitApplications.Add(kitApp);
                     }
                     OnPropertyChanged(nameof(KitApplications));
+                    OnPropertyChanged(nameof(IsKitApplicationsEnabled));
 
                     // Fill in list of Start Material
                     startMaterial.Clear();
