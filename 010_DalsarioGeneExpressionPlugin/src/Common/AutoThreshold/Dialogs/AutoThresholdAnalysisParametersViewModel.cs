@@ -1,7 +1,9 @@
 using System;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Unity;
+using Ralsatra.ApplicationFramework.Internationalization;
 using Ralsatra.ApplicationFramework.Presentation.Commands;
+using Ralsatra.ApplicationFramework.Presentation.Dialogs;
 using Ralsatra.ApplicationFramework.Presentation.MVVM;
 using Dalsario.AnalysisLibrary.DataTypes;
 using Dalsario.GeneExpressionPlugin.Common.AnalysisControllerExtensions;
@@ -67,11 +69,19 @@ namespace Dalsario.GeneExpressionPlugin.Common.AutoThreshold.Dialogs
             var analysisController = (IPluginAnalysisControllerBase) AnalysisController;
 
             // The extension is looked up on every execution rather than cached, so it always
-            // reflects the current analysis controller.
-            var autoThresholdExtension = analysisController.GetExtension<IAutoThresholdQuantificationACE>();
+            // reflects the current analysis controller. If it is missing or the calculation
+            // fails, the error is shown and Threshold is left unchanged.
+            try
+            {
+                var autoThresholdExtension = analysisController.GetExtension<IAutoThresholdQuantificationACE>();
 
-            // Call the ACE
-            Threshold = await autoThresholdExtension.CalculateAutoThresholdAsync(SelectedTarget);
+                // Call the ACE
+                Threshold = await autoThresholdExtension.CalculateAutoThresholdAsync(SelectedTarget);
+            }
+            catch (Exception ex)
+            {
+                Container.Resolve<IErrorDialogViewModel>().ShowError(new FixedValueRalsatraMessage(ex.Message), Dalsario.Infrastructure.Resources.Labels.ErrorDialog_title);
+            }
         }
 
         /// <summary>
