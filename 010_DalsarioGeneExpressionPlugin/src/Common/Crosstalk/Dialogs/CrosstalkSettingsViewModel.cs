@@ -425,6 +425,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Dialogs
                             // tube grid is rebuilt.
                             UpdateAndValidateTubeContainer(ReferenceTubesPairs);
                             UpdateTubeSelection();
+                            OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.TubeSelection));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.CrosstalkReference));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.AllowTubeSelection));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.TubeSelectorTableHeader));
@@ -435,6 +436,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Dialogs
                             // so those are refreshed in the same way.
                             UpdateAndValidateTubeContainer(NTCTubesPairs);
                             UpdateTubeSelection();
+                            OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.TubeSelection));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.CompensationLimit));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.AllowTubeSelection));
                             OnPropertyChanged(PropertyHelper.GetPropertyName<CrosstalkSettingsViewModel>(CSVM => CSVM.TubeSelectorTableHeader));
