@@ -348,6 +348,11 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Dialogs
         /// <param name="emptyCommandArgument">The empty command argument.</param>
         private void OnDeleteFactorsCommand(EmptyCommandArgument emptyCommandArgument)
         {
+            if (this.SelectedCoefficientFactors == null)
+            {
+                return;
+            }
+
             IWarningDialogViewModel warningDialogVM = Container.Resolve<IWarningDialogViewModel>();
             var messageKey = new RalsatraMessage(
                 Resources.Messages.MessageKeys.LoadCompensationFactorsView_FactorsDeleteConfirmation_wrn,
