@@ -39,7 +39,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.UserControls
 
         /// <summary>
         /// Turning blending on restores the original stroke and reapplies the fill; turning it off
-        /// hides both stroke and fill.
+        /// hides the stroke and redraws the fill as a solid colour.
         /// </summary>
         private static void OnDoBlendChanged(DependencyObject source, DependencyPropertyChangedEventArgs args)
         {
@@ -56,7 +56,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.UserControls
             else
             {
                 me.SetStrokeColor(Brushes.Transparent);
-                me.SetTransparent();
+                me.SetFillColor();
             }
         }
 
