@@ -50,10 +50,9 @@ namespace Dalsario.GeneExpressionPlugin.Common.Extensions
                 return false;
             }
 
-            // Starts false but is only returned unchanged when both collections are empty, which
-            // the reference check does not cover, so two distinct empty collections compare
-            // unequal.
-            bool result = false;
+            // Starts true and only a missing member clears it, so two distinct empty collections
+            // compare equal.
+            bool result = true;
 
             // Foreach member in otherCollection check if it exsists in the baseCollection
             foreach (var member in otherCollection)
