@@ -487,7 +487,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                     }
 
                     String propertyBinding      = DataGridHelper.GetPropertyName(column);
-                    if (String.IsNullOrWhiteSpace(propertyBinding))
+                    if (String.IsNullOrWhiteSpace(propertyBinding) || column.ReadOnly)
                     {
                         continue;
                     }
@@ -507,7 +507,12 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                     foreach (String bindingProperty in bindingProperties)
                     {
                         propertyInfo            = pasteItemSourceType.GetProperty(bindingProperty);
-                        pasteItemSourceType     = pasteItemSourceType.GetProperty(bindingProperty).PropertyType;
+                        if (propertyInfo == null)
+                        {
+                            break;
+                        }
+
+                        pasteItemSourceType     = propertyInfo.PropertyType;
                         propertyOwner           = tempSource;
                         tempSource              = propertyOwner == null ? null : propertyInfo.GetValue(propertyOwner, null);
                     }
@@ -647,7 +652,12 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                         // This walks the dotted binding path the same way as ResetSelectedCells,
                         // leaving propertyOwner as the object whose last property is set.
                         propertyInfo        = pasteItemSourceType.GetProperty(bindingProperty);
-                        pasteItemSourceType = pasteItemSourceType.GetProperty(bindingProperty).PropertyType;
+                        if (propertyInfo == null)
+                        {
+                            break;
+                        }
+
+                        pasteItemSourceType = propertyInfo.PropertyType;
                         propertyOwner       = tempSource;
                         tempSource          = propertyOwner == null ? null : propertyInfo.GetValue(propertyOwner, null);
                     }
