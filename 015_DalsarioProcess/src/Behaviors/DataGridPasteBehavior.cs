@@ -370,7 +370,7 @@ namespace Dalsario.Process.Behaviors
                         var dataGridColumn = base.AssociatedObject.Columns.ElementAt(selectedColumnIndex);
                         // Only cells inside a selected range are reset, not every pair of a
                         // selected row and a selected column.
-                        if (dataGridColumn == null || !IsCellSelected(selectedRowIndex, selectedColumnIndex)) continue;
+                        if (dataGridColumn == null || dataGridColumn.ReadOnly || !IsCellSelected(selectedRowIndex, selectedColumnIndex)) continue;
                         string propertyName = DataGridHelper.GetPropertyName(dataGridColumn);
                         if (string.IsNullOrWhiteSpace(propertyName) ||
                             !DataGridHelper.GetIsDeletionEnabled(dataGridColumn)) continue;
