@@ -137,8 +137,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
 
         return null;
       }
-      // Unlike TargetTemperature, a duration change does not rerun UpdateValidationErrors, so
-      // HasValidationErrors can lag until another property revalidates.
+      // Like TargetTemperature, a duration change reruns UpdateValidationErrors.
       set
       {
         if (ObjModelHold != null)
@@ -147,6 +146,7 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
           if (oldValue != value)
           {
             ObjModelHold.Duration = value;
+            UpdateValidationErrors();
             OnPropertyChanged( "Duration" );
           }
         }
