@@ -253,8 +253,8 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
         /// <value>True if this instance has acquisitions; otherwise, false.</value>
         public override bool HasAcquisitions
         {
-            // Requires both a melt and its acquisition collection; either being null throws.
-            get { return ObjModelMelt.Acquisitions.Count > 0; }
+            // Requires a melt, else throws; a null acquisition collection reads as false.
+            get { return ObjModelMelt.Acquisitions != null && ObjModelMelt.Acquisitions.Count > 0; }
         }
 
         /// <summary>
