@@ -59,12 +59,12 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.DataTypes
         private string filePath;
 
         /// <summary>
-        /// The handler is attached here, so every constructor that chains to this one drops older
+        /// The collection is created here, so every constructor that chains to this one drops older
         /// duplicates whenever coefficients are added.
         /// </summary>
         public CoefficientFactors()
         {
-            this.coefficients = new ObservableCollection<Coefficient>();
+            this.coefficients = new CoefficientCollection();
             this.coefficients.CollectionChanged += this.OnCoefficientsCollectionChanged;
         }
 
@@ -407,5 +407,29 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.ObjectModel.DataTypes
             return retVal;
         }
 
+        /// <summary>
+        /// Removes older entries with the same origin and affected channel before an item is
+        /// inserted, outside any change event.
+        /// </summary>
+        [Serializable]
+        private sealed class CoefficientCollection : ObservableCollection<Coefficient>
+        {
+            protected override void InsertItem(int index, Coefficient item)
+            {
+                for (var i = this.Count - 1; i >= 0; i--)
+                {
+                    var x = this[i];
+                    if (x != item && x.Origin.Equals(item.Origin) && x.Affected.Equals(item.Affected))
+                    {
+                        this.RemoveItem(i);
+                        if (i < index)
+                        {
+                            index--;
+                        }
+                    }
+                }
+                base.InsertItem(index, item);
+            }
+        }
     }
 }
