@@ -14,6 +14,7 @@ namespace Dalsario.TargetDetectionPlugin.Tests
     using Dalsario.ExternalInterfaces.Services.ImportedRotorGeneFiles;
     using Dalsario.ObjectModel.Cycler;
     using Dalsario.ObjectModel.Experiment;
+    using Dalsario.TargetDetectionPlugin.Common.Crosstalk.Controller;
     using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel;
     using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.DataTypes;
     using Dalsario.TargetDetectionPlugin.Common.Crosstalk.ObjectModel.Enums;
@@ -112,6 +113,22 @@ namespace Dalsario.TargetDetectionPlugin.Tests
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void NewPairUnderTheDynamicReferenceTakesTheTubesInUse()
+        {
+            var builder = new ExperimentBuilder();
+            Tube patient = builder.AddTube(builder.AddSample("patient 1", SampleType.TestSample), 22);
+            builder.AddTube(builder.AddSample("empty", SampleType.NotInUse), null);
+            var settings = new CrosstalkSettings { CrosstalkReference = CrosstalkReference.DynamicCrosstalkReference };
+            var controller = PluginContainer.Create().Resolve<ICrosstalkSettingsController>(
+                new ParameterOverrides { { "experiment", builder.Experiment }, { "crosstalkSettings", settings } });
+
+            controller.AddCrosstalkToCompensate(new Channel { Name = "Green" }, new Channel { Name = "Yellow" });
+
+            // The same tubes as switching to the dynamic reference gives every pair.
+            Assert.Equal(new[] { patient }, settings.ReferenceTubesPairs.Single().Tubes);
         }
     }
 }
