@@ -553,7 +553,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
             {
 
                 String[] strArray = targetContainer.Name.Split(' ');
-                strArray[1] = tempIndex.ToString();
+                if (strArray.Length > 1)
+                    strArray[1] = tempIndex.ToString();
                 string tempAssayName = strArray[0];
                 for (int i = 1; i < strArray.Length; i++)
                 {
