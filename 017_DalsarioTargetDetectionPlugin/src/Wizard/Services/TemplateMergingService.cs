@@ -482,12 +482,14 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Services
             int targetRuleNumber = 1;
             foreach (TargetRule targetRule in analysis.TargetDetectionSettings.TargetRules)
             {
-                // Rule names are expected to contain at least two space-separated words; a name
-                // without a space throws IndexOutOfRangeException.
+                // A name without a space is kept as it is.
                 string[] targetRuleInfo = targetRule.Name.Split(' ');
                 // The second word becomes a two-digit sequence number, e.g. "Rule 07 X" at
                 // position 3 becomes "Rule 03 X"; from 100 on the number has three digits.
-                targetRuleInfo[1] = targetRuleNumber.ToString("D2", CultureInfo.CurrentCulture);
+                if (targetRuleInfo.Length > 1)
+                {
+                    targetRuleInfo[1] = targetRuleNumber.ToString("D2", CultureInfo.CurrentCulture);
+                }
                 string targetRuleName = targetRuleInfo[0];
                 for (int index = 1; index < targetRuleInfo.Length; index++)
                 {
