@@ -446,7 +446,16 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             // initialisation activates it.
             PrepareAnalysisDetailsViewModel();
 
-            await PerformInitialisationForRunFinishedAsync();
+            // An async void event handler: exceptions from the analyses are caught and traced here
+            // rather than left to surface on the publisher's context.
+            try
+            {
+                await PerformInitialisationForRunFinishedAsync();
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.TraceError(ex.ToString());
+            }
 
             // Unsubscribes after the first run-finished notification, so the details view model is
             // prepared and the analyses started only once.
