@@ -5,9 +5,13 @@ namespace Dalsario.TargetDetectionPlugin.Tests
 
     using Microsoft.Practices.Unity;
 
+    using Dalsario.ObjectModel.Cycler;
+    using Dalsario.ObjectModel.Enums;
     using Dalsario.ObjectModel.Experiment;
+    using Dalsario.ObjectModel.Experiment.Run;
     using Dalsario.TargetDetectionPlugin.ObjectModel;
     using Dalsario.TargetDetectionPlugin.Services;
+    using Dalsario.TargetDetectionPlugin.Wizard.Services;
 
     using Xunit;
 
@@ -40,5 +44,23 @@ namespace Dalsario.TargetDetectionPlugin.Tests
             Assert.Same(assay, assignments.Single().AssociatedAssays.Single());
         }
 
+        [Fact]
+        public void AMeltAcquisitionWithoutCyclingTargetIsMappedToTheTubes()
+        {
+            var builder = new ExperimentBuilder();
+            Tube tube = builder.AddTube(builder.AddSample("patient 1", SampleType.TestSample), 20);
+
+            // A melt on a channel that no cycling step acquires.
+            var melt = new Melt();
+            var meltAcquisition = new Acquisition { Name = "Yellow", Channel = new Channel { Name = "Yellow" }, AcquisitionOrigin = AcquisitionOrigin.Melt };
+            melt.Acquisitions.Add(meltAcquisition);
+            builder.Experiment.RunProfile.RunPhases.Add(melt);
+
+            PluginContainer.Create().Resolve<ITargetDetectionAcquisitionAndTargetOperationService>().MapAcquisitionsAndTargetsToExistingTubes(builder.Experiment);
+
+            Assert.Equal(2, tube.AcquisitionInformations.Count);
+            Assert.Same(builder.Target, tube.AcquisitionInformations.Single(information => information.Acquisition == builder.Cycling).Target);
+            Assert.Null(tube.AcquisitionInformations.Single(information => information.Acquisition == meltAcquisition).Target);
+        }
     }
 }
