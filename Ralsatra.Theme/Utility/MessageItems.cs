@@ -54,6 +54,22 @@ namespace Ralsatra.Theme.Utility
         {
             return this.Text;
         }
+
+        /// <summary>Items of the same kind that show the same text are equal, as the lists that add and remove them by a new item expect.</summary>
+        /// <param name="obj">The other item.</param>
+        /// <returns>True if both show the same message the same way.</returns>
+        public override bool Equals(object obj)
+        {
+            var other = obj as MessageItem;
+            return other != null && other.GetType() == this.GetType() && other.Text == this.Text;
+        }
+
+        /// <summary>Returns the hash code of the text.</summary>
+        /// <returns>The hash code.</returns>
+        public override int GetHashCode()
+        {
+            return this.Text.GetHashCode();
+        }
     }
 
     /// <summary>
