@@ -154,7 +154,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             this.QuantificationAnalysisForAllSettingsPerformed = true;
         }
 
-        // Left out (README): CreateMeltAnalysisAsync and the OnNormalizedTube* overrides belong to a variant with a base class that raises normalized tube events and keeps per-tube melt result dictionaries; neither exists. PerformMeltAnalysisAsync runs the melt analysis through OnAnalysisPropertiesChanged (.7).
+        // Left out (README): CreateMeltAnalysisAsync and the OnNormalizedTube* overrides belong to a variant with a base class that raises normalized tube events and keeps per-tube melt result dictionaries; neither exists. PerformMeltAnalysisAsync runs the melt analysis through OnAnalysisPropertiesChanged (QuantificationAnalysisControllerBase.MeltAnalysisRun.cs).
 #if NORMALIZED_TUBE_EVENTS_VARIANT
         /// <summary>
         /// Create Melt Analysis.

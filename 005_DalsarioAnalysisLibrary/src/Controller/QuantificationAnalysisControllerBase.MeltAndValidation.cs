@@ -200,7 +200,7 @@ namespace Dalsario.AnalysisLibrary.Controller
 
         #region Private/Protected methods
 
-        // Left out (README): repeats PerformQuantificationAnalysisAsync(string) of .5, which analyses every target.
+        // Left out (README): repeats PerformQuantificationAnalysisAsync(string) of QuantificationAnalysisControllerBase.QuantificationAndMelt.cs, which analyses every target.
 #if CALCULATION_MANAGER_VARIANT
         /// <summary>
         /// Executes the analysis for all targets in cyclingTargets that are chosen for analysis. Sets the flipped sign for the melt analysis if specified
@@ -245,7 +245,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             BasicQuantificationAnalysis.CurrentAnalysisTaskList[GetType().FullName] = internalRunAnalysisTask;
         }
 
-        // Left out (README): this variant's InternalPerformAnalysisAsync and PerformQuantificationAnalysisAsync() repeat .6's, and its PerformMeltAnalysisAsync is built on CalculationManager, which exists nowhere.
+        // Left out (README): this variant's InternalPerformAnalysisAsync and PerformQuantificationAnalysisAsync() repeat those of QuantificationAnalysisControllerBase.QuantificationRun.cs, and its PerformMeltAnalysisAsync is built on CalculationManager, which exists nowhere.
 #if CALCULATION_MANAGER_VARIANT
         private async Task InternalPerformAnalysisAsync(Target target, string triggeredPropertyName, CancellationToken token)
         {
@@ -582,7 +582,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             return true;
         }
 
-        // Left out (README): the melt report curves of the variant built on CalculationManager, which exists nowhere; QuantificationAnalysisControllerBase.Members.cs draws them with Accept (.8).
+        // Left out (README): the melt report curves of the variant built on CalculationManager, which exists nowhere; QuantificationAnalysisControllerBase.Members.cs draws them with Accept (QuantificationAnalysisControllerBase.MeltPeakReportCurves.cs).
 #if CALCULATION_MANAGER_VARIANT
         /// <summary>
         /// Generates report data sources for melt curves and updates the analysisReportDataSources
