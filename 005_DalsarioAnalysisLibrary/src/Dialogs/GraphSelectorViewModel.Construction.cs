@@ -106,25 +106,25 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         private bool isAssignedTargetsUpdated;
 
         /// <summary>True after a manual zoom reset; auto scale, the replicate toggle and a context selection clear it.</summary>
-        private bool KIEFMCCNDCDDPJOLBKLIBFDHDONKANCAJNCK;
+        private bool isZoomReset;
 
         /// <summary>Backing store of <see cref="ZoomResetRequestedCommand"/>.</summary>
-        private RalsatraCommand DOHELHMEICNAMNCMNPHEJCMKFBCENKEMLPPP;
+        private RalsatraCommand zoomResetRequestedCommand;
 
         /// <summary>Backing store of <see cref="AutoScaleRequestedCommand"/>.</summary>
-        private RalsatraCommand ODIJJMIMGIPANJLJHJCDAOPOLIAJGJEDEBLN;
+        private RalsatraCommand autoScaleRequestedCommand;
 
         /// <summary>Backing store of <see cref="ChangeGraphSelectionCommand"/>.</summary>
-        private RalsatraCommand AJNJPDHAFBLCDNLKGBLINNFPDMNADONJPAHK;
+        private RalsatraCommand changeGraphSelectionCommand;
 
         /// <summary>Backing store of <see cref="ReplicateMeanCommand"/>.</summary>
-        private RalsatraCommand LKAPMIADGOOKKAIJNCMNDNPAOGHGELCNHDEH;
+        private RalsatraCommand replicateMeanCommand;
 
         /// <summary>Handlers of <see cref="ZoomResetRequested"/>.</summary>
-        private EventHandler DNDDPOJGOKFMKNHKEMECOJNCHOLPOMDGPKEG;
+        private EventHandler zoomResetRequestedHandlers;
 
         /// <summary>Handlers of <see cref="AutoScaleRequested"/>.</summary>
-        private EventHandler EKFBNIHOHDHDCMPJOAKIPIKBHPJEFALIMAGA;
+        private EventHandler autoScaleRequestedHandlers;
 
         #endregion
 

@@ -85,7 +85,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         /// <param name="args">not used</param>
         private void OnChangeZoomAfterContextSelection(EmptyCommandArgument args)
         {
-            KIEFMCCNDCDDPJOLBKLIBFDHDONKANCAJNCK = false;
+            isZoomReset = false;
 
             UpdateMostTopRightAndLeft();
         }

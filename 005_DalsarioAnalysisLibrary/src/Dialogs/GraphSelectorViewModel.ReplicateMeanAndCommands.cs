@@ -263,12 +263,12 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             get
             {
-                return DOHELHMEICNAMNCMNPHEJCMKFBCENKEMLPPP;
+                return zoomResetRequestedCommand;
             }
 
             private set
             {
-                DOHELHMEICNAMNCMNPHEJCMKFBCENKEMLPPP = value;
+                zoomResetRequestedCommand = value;
             }
         }
 
@@ -276,7 +276,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // The flag is set to true on a manual zoom reset. Auto scale and the replicate toggle
             // set it to false.
-            KIEFMCCNDCDDPJOLBKLIBFDHDONKANCAJNCK = true;
+            isZoomReset = true;
             // The extents are recomputed before listeners are told about the reset, so handlers
             // see the updated values.
             UpdateMostTopRightAndLeft();
@@ -290,7 +290,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // The delegate is copied to a local first, so the null check and the call use the same
             // instance even if a handler is removed in between.
-            EventHandler handler = DNDDPOJGOKFMKNHKEMECOJNCHOLPOMDGPKEG;
+            EventHandler handler = zoomResetRequestedHandlers;
             if (handler != null)
             {
                 handler(this, new EventArgs());
@@ -314,7 +314,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // Handlers are added and removed without a lock. The CompareExchange loop tries again
             // whenever another thread changed the handler list between the read and the write.
-            add { EventHandler handler = DNDDPOJGOKFMKNHKEMECOJNCHOLPOMDGPKEG; EventHandler curHandler; do { curHandler = handler; EventHandler newHandler = (EventHandler)Delegate.Combine(curHandler, value); handler = System.Threading.Interlocked.CompareExchange(ref DNDDPOJGOKFMKNHKEMECOJNCHOLPOMDGPKEG, newHandler, curHandler); } while (handler != curHandler); } remove { EventHandler handler = DNDDPOJGOKFMKNHKEMECOJNCHOLPOMDGPKEG; EventHandler curHandler; do { curHandler = handler; EventHandler newHandler = (EventHandler)Delegate.Remove(curHandler, value); handler = System.Threading.Interlocked.CompareExchange(ref DNDDPOJGOKFMKNHKEMECOJNCHOLPOMDGPKEG, newHandler, curHandler); } while (handler != curHandler); }
+            add { EventHandler handler = zoomResetRequestedHandlers; EventHandler curHandler; do { curHandler = handler; EventHandler newHandler = (EventHandler)Delegate.Combine(curHandler, value); handler = System.Threading.Interlocked.CompareExchange(ref zoomResetRequestedHandlers, newHandler, curHandler); } while (handler != curHandler); } remove { EventHandler handler = zoomResetRequestedHandlers; EventHandler curHandler; do { curHandler = handler; EventHandler newHandler = (EventHandler)Delegate.Remove(curHandler, value); handler = System.Threading.Interlocked.CompareExchange(ref zoomResetRequestedHandlers, newHandler, curHandler); } while (handler != curHandler); }
         }
         #endregion
 
@@ -327,12 +327,12 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             get
             {
-                return ODIJJMIMGIPANJLJHJCDAOPOLIAJGJEDEBLN;
+                return autoScaleRequestedCommand;
             }
 
             private set
             {
-                ODIJJMIMGIPANJLJHJCDAOPOLIAJGJEDEBLN = value;
+                autoScaleRequestedCommand = value;
             }
         }
 
@@ -346,7 +346,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         /// </summary>
         private void OnAutoScaleRequested()
         {
-            EventHandler handler = EKFBNIHOHDHDCMPJOAKIPIKBHPJEFALIMAGA;
+            EventHandler handler = autoScaleRequestedHandlers;
             if (handler != null)
             {
                 handler(this, new EventArgs());
@@ -363,7 +363,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
         private void ResetAutoScale()
         {
-            KIEFMCCNDCDDPJOLBKLIBFDHDONKANCAJNCK = false;
+            isZoomReset = false;
 
             // The zoom reset is raised first, then the extents are updated, then auto scale is
             // raised. Listeners of both events therefore run as part of one auto scale.
@@ -377,7 +377,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         /// </summary>
         public event EventHandler AutoScaleRequested
         {
-            add { EventHandler handler = EKFBNIHOHDHDCMPJOAKIPIKBHPJEFALIMAGA; EventHandler curHandler; do { curHandler = handler; EventHandler newHandler = (EventHandler)Delegate.Combine(curHandler, value); handler = System.Threading.Interlocked.CompareExchange(ref EKFBNIHOHDHDCMPJOAKIPIKBHPJEFALIMAGA, newHandler, curHandler); } while (handler != curHandler); } remove { EventHandler handler = EKFBNIHOHDHDCMPJOAKIPIKBHPJEFALIMAGA; EventHandler curHandler; do { curHandler = handler; EventHandler newHandler = (EventHandler)Delegate.Remove(curHandler, value); handler = System.Threading.Interlocked.CompareExchange(ref EKFBNIHOHDHDCMPJOAKIPIKBHPJEFALIMAGA, newHandler, curHandler); } while (handler != curHandler); }
+            add { EventHandler handler = autoScaleRequestedHandlers; EventHandler curHandler; do { curHandler = handler; EventHandler newHandler = (EventHandler)Delegate.Combine(curHandler, value); handler = System.Threading.Interlocked.CompareExchange(ref autoScaleRequestedHandlers, newHandler, curHandler); } while (handler != curHandler); } remove { EventHandler handler = autoScaleRequestedHandlers; EventHandler curHandler; do { curHandler = handler; EventHandler newHandler = (EventHandler)Delegate.Remove(curHandler, value); handler = System.Threading.Interlocked.CompareExchange(ref autoScaleRequestedHandlers, newHandler, curHandler); } while (handler != curHandler); }
         }
         #endregion
 
@@ -390,12 +390,12 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             get
             {
-                return AJNJPDHAFBLCDNLKGBLINNFPDMNADONJPAHK;
+                return changeGraphSelectionCommand;
             }
 
             private set
             {
-                AJNJPDHAFBLCDNLKGBLINNFPDMNADONJPAHK = value;
+                changeGraphSelectionCommand = value;
             }
         }
 
@@ -483,12 +483,12 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             get
             {
-                return LKAPMIADGOOKKAIJNCMNDNPAOGHGELCNHDEH;
+                return replicateMeanCommand;
             }
 
             private set
             {
-                LKAPMIADGOOKKAIJNCMNDNPAOGHGELCNHDEH = value;
+                replicateMeanCommand = value;
             }
         }
 
@@ -500,7 +500,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // Each call flips the mean mode, so two calls restore the previous state.
             IsReplicateMeanDown = !IsReplicateMeanDown;
-            KIEFMCCNDCDDPJOLBKLIBFDHDONKANCAJNCK = false;
+            isZoomReset = false;
         }
 
         #endregion
