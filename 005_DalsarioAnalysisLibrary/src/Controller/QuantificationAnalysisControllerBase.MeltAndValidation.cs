@@ -49,8 +49,8 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// </summary>
         public virtual bool QuantificationAnalysisForAllSettingsPerformed
         {
-            get { return KCDJICGGHEPGOJGIEKBIMCPCMLIDBNLOIALO; }
-            set { KCDJICGGHEPGOJGIEKBIMCPCMLIDBNLOIALO = value; }
+            get { return quantificationAnalysisForAllSettingsPerformed; }
+            set { quantificationAnalysisForAllSettingsPerformed = value; }
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             // done; a failure never resets it.
             if (discriminationSucceeded)
             {
-                KCDJICGGHEPGOJGIEKBIMCPCMLIDBNLOIALO = true;
+                quantificationAnalysisForAllSettingsPerformed = true;
             }
         }
 

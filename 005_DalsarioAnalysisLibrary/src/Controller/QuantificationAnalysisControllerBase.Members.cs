@@ -41,7 +41,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// <summary>
         /// Backing store of <see cref="QuantificationAnalysisForAllSettingsPerformed"/>.
         /// </summary>
-        private bool KCDJICGGHEPGOJGIEKBIMCPCMLIDBNLOIALO;
+        private bool quantificationAnalysisForAllSettingsPerformed;
 
         #endregion
 
