@@ -110,8 +110,6 @@ namespace Dalsario.AnalysisLibrary.Controller
       var allTubeFluorescenceCurves = new Dictionary<Tube, FluorescenceCurve>();
       foreach (var tube in filteredTubes)
       {
-        ObservableCollection<AcquisitionInformation> acquisitionInformations = tube.AcquisitionInformations;
-
         if (retrieveMeltInfo)
         {
           // Indexing throws KeyNotFoundException when the target has no entry in
@@ -134,7 +132,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         }
         else
         {
-          foreach (var acquisitionSet in acquisitionInformations)
+          foreach (var acquisitionSet in tube.AcquisitionInformations)
           {
             if (acquisitionSet.Target == target)
             {
@@ -181,10 +179,9 @@ namespace Dalsario.AnalysisLibrary.Controller
     /// </summary>
     protected virtual void SetIsAnalysisValid()
     {
-      Analysis analysis = Analysis;
       // The analysis is valid only when no target has validation errors; with no targets at all it
       // counts as valid.
-      analysis.IsAnalysisValid = !PropertiesValidationForTargets.Values.Any(hasErrors => hasErrors.AnyParameterInvalid);
+      Analysis.IsAnalysisValid = !PropertiesValidationForTargets.Values.Any(hasErrors => hasErrors.AnyParameterInvalid);
     }
     #endregion Protected Methods
 

@@ -452,15 +452,13 @@ namespace Dalsario.AnalysisLibrary.Controller
         {
             // Default melt settings flip signs and determine peaks, and leave both peak thresholds
             // unset.
-            var meltSettingsPerformance = new MeltSettings
+            return new MeltSettings
             {
                 MeltFlipSigns = true,
                 MeltPeakThreshold = null,
                 MeltTemperatureThreshold = null,
                 DetermineMeltPeaks = true
             };
-
-            return meltSettingsPerformance;
         }
         /// <summary>
         /// Used by static functions as well, so do not rely on virtual calls
