@@ -374,12 +374,12 @@ namespace Dalsario.AnalysisLibrary.Controller
                         this.Analysis.CQValues.TryGetValue(tube.Position - 1, out cqValueByTargetPerTube);
                         if (cqValueByTargetPerTube != null)
                         {
-                            double currentDetail;
+                            double cqValue;
                             // If the tube has Cq values but none for this target, the Cq
                             // is reported as null rather than 0.
-                            if (cqValueByTargetPerTube.TryGetValue(acquisitionInformation.Target, out currentDetail))
+                            if (cqValueByTargetPerTube.TryGetValue(acquisitionInformation.Target, out cqValue))
                             {
-                                quantificationResultDetail.CqValue = currentDetail;
+                                quantificationResultDetail.CqValue = cqValue;
                             }
                             else
                             {

@@ -62,23 +62,23 @@ namespace Dalsario.AnalysisLibrary.Controller
         // same way, by tube.
         if (retrieveMeltResult)
         {
-          foreach (var fluorescenceCurveOfTargetNames in normalizedTube.TargetAndMeltCurves)
+          foreach (var targetAndCurve in normalizedTube.TargetAndMeltCurves)
           {
-            if (fluorescenceCurveOfTargetNames.Key == target)
+            if (targetAndCurve.Key == target)
             {
               // Add throws ArgumentException if two normalized tubes share the same Tube, or if
               // the same target key appears twice in one tube's curves.
-              allTubeFluorescenceCurves.Add(normalizedTube.Tube, fluorescenceCurveOfTargetNames.Value);
+              allTubeFluorescenceCurves.Add(normalizedTube.Tube, targetAndCurve.Value);
             }
           }
         }
         else
         {
-          foreach (var fluorescenceCurveOfTargetNames in normalizedTube.TargetAndNormCurves)
+          foreach (var targetAndCurve in normalizedTube.TargetAndNormCurves)
           {
-            if (fluorescenceCurveOfTargetNames.Key == target)
+            if (targetAndCurve.Key == target)
             {
-              allTubeFluorescenceCurves.Add(normalizedTube.Tube, fluorescenceCurveOfTargetNames.Value);
+              allTubeFluorescenceCurves.Add(normalizedTube.Tube, targetAndCurve.Value);
             }
           }
         }

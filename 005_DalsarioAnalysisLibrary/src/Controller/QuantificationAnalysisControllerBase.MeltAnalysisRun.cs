@@ -95,9 +95,9 @@ namespace Dalsario.AnalysisLibrary.Controller
 							 (ValidationResult.IsValid | ValidationResult.IsNotValidated)) &&
 							(item.Value.MeltMaxTemperatureValidationResult ==
 							 (ValidationResult.IsValid | ValidationResult.IsNotValidated)));
-					foreach (KeyValuePair<Target, PropertiesValidationResults> application in result)
+					foreach (KeyValuePair<Target, PropertiesValidationResults> targetValidation in result)
 					{
-						this.EmptyMeltAnalysisResults(application.Key);
+						this.EmptyMeltAnalysisResults(targetValidation.Key);
 					}
 
 					this.MeltAnalysisOnly = false;

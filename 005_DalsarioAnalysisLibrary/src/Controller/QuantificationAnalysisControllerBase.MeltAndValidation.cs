@@ -514,10 +514,10 @@ namespace Dalsario.AnalysisLibrary.Controller
             {
                 if (BasicQuantificationAnalysisBase.AnalysisTubeResults[tubeIndex] != null)
                 {
-                    ObservableCollection<MeltResultsDetails> target = BasicQuantificationAnalysisBase.AnalysisTubeResults[tubeIndex].MeltResults;
-                    MeltResultsDetails selTarget = target.FirstOrDefault(x => x.Target.Id == selectedTarget.Id);
-                    if (selTarget != null)
-                        selTarget.MeltPeaks = new ObservableCollection<double?>();
+                    ObservableCollection<MeltResultsDetails> tubeMeltResults = BasicQuantificationAnalysisBase.AnalysisTubeResults[tubeIndex].MeltResults;
+                    MeltResultsDetails targetMeltResult = tubeMeltResults.FirstOrDefault(x => x.Target.Id == selectedTarget.Id);
+                    if (targetMeltResult != null)
+                        targetMeltResult.MeltPeaks = new ObservableCollection<double?>();
                 }
             }
         }

@@ -44,13 +44,13 @@ namespace Dalsario.AnalysisLibrary.Controller
 
                 var normalizationSettings = BasicQuantificationAnalysis.NormalizationSettings[target];
 
-                double deltaTemp = meltPhase == null ? 1 : meltPhase.StartTemperature.GetValueOrDefault();
-                double maxTemp = meltPhase == null ? 1 : meltPhase.EndTemperature.GetValueOrDefault();
+                double startTemp = meltPhase == null ? 1 : meltPhase.StartTemperature.GetValueOrDefault();
+                double endTemp = meltPhase == null ? 1 : meltPhase.EndTemperature.GetValueOrDefault();
                 double delta = meltPhase == null ? 1 : meltPhase.TemperatureDelta.GetValueOrDefault(1);
 
                 // Number of whole temperature steps in the melt range. For 60 to 95 degrees with a
                 // 0.5 step this gives 70; a partial last step is dropped.
-                double nDivisions = Math.Floor(Math.Abs(deltaTemp - maxTemp)/delta);
+                double nDivisions = Math.Floor(Math.Abs(startTemp - endTemp)/delta);
                 // Scales the step so the curves get roughly four times as many points as the run
                 // has steps. For 70 steps the factor is 70/277, about 0.253, so the 0.5 step
                 // becomes about 0.126. With 0 steps the factor is 0/-3 = 0, so delta becomes 0.
@@ -58,7 +58,7 @@ namespace Dalsario.AnalysisLibrary.Controller
                 delta = delta*nDivisions;
                 // A melt that runs from high to low temperature needs a negative step so the x
                 // values move in the same direction as the run.
-                if (deltaTemp > maxTemp)
+                if (startTemp > endTemp)
                     delta = delta*-1;
 
                 // The true argument and the melt phase select the melt curves for this target
@@ -75,8 +75,8 @@ namespace Dalsario.AnalysisLibrary.Controller
                                                                                        curve.Value,
                                                                                        curve.Key,
                                                                                        target.AcquisitionPointId,
-                                                                                       deltaTemp,
-                                                                                       maxTemp,
+                                                                                       startTemp,
+                                                                                       endTemp,
                                                                                        delta)));
 
                 // Targets without melt settings get NaN for both thresholds.
