@@ -135,15 +135,13 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         /// <returns></returns>
         protected Color GetColorFromRGBColor(RgbColor rgbColor)
         {
-            Color myColor = new Color
+            return new Color
             {
                 R = rgbColor.Red,
                 G = rgbColor.Green,
                 B = rgbColor.Blue,
                 A = rgbColor.Alpha
             };
-
-            return myColor;
         }
 
         /// <summary>

@@ -297,8 +297,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             get
             {
                 // Linear and logarithmic scaling apply only to normalized data.
-                var enabled = SelectedCurveType.CurveType == CurveType.NormalizedData;
-                return enabled;
+                return SelectedCurveType.CurveType == CurveType.NormalizedData;
             }
         }
 
@@ -310,8 +309,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             get
             {
                 // Replicate means are unavailable for both melt curve types.
-                var enabled = SelectedCurveType.CurveType != CurveType.MeltPeak && SelectedCurveType.CurveType != CurveType.MeltCurve;
-                return enabled;
+                return SelectedCurveType.CurveType != CurveType.MeltPeak && SelectedCurveType.CurveType != CurveType.MeltCurve;
             }
         }
 
@@ -342,7 +340,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                         // A null target is published when GetSingleSelectedTarget finds no single
                         // target.
                         eventAggregator.GetEvent<GraphSelectedDataChangedEvent>().Publish(new GraphSelectedDataChangedEventArguments(
-                            singleSelectedTarget == null ? null : (Target)singleSelectedTarget.Target,
+                            singleSelectedTarget == null ? null : singleSelectedTarget.Target,
                             SelectedCurveType.CurveType,
                             Analysis,
                             AnalysisController.UniqueId));
