@@ -119,7 +119,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
             // These mapped names, looked up by target below, become the acquisition point of each
             // melt peak curve. A melt result whose target is not in the map throws
             // KeyNotFoundException.
-            var assignedTargets = this.AnalysisController.MappedMeltTargets; // For later renaming
+            var mappedMeltTargets = this.AnalysisController.MappedMeltTargets; // For later renaming
 
             // Returns after the clear above, so the melt peak lists end up empty rather than
             // holding curves from an earlier run profile.
@@ -164,7 +164,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                             resultCurve.Target, 
                             resultCurve.NormalizedCurve, 
                             tubeResults.Tube, 
-                            assignedTargets[resultCurve.Target], 
+                            mappedMeltTargets[resultCurve.Target], 
                             meltPhase.StartTemperature.GetValueOrDefault(), 
                             meltPhase.EndTemperature.GetValueOrDefault(), 
                             delta);
@@ -181,10 +181,10 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // Get the appropriate melt phases to retrieve the speed of the steps
             var meltPhases = this.AnalysisController.Experiment.RunProfile.RunPhases.Where(phase => phase.PhaseTypesType == RunPhaseTypes.Melt).Cast<Melt>().ToList();
-            var assignedTargets = this.AnalysisController.MappedMeltTargets; // For later renaming
+            var mappedMeltTargets = this.AnalysisController.MappedMeltTargets; // For later renaming
 
             // if no melt phases are existing -> we cannot guess the speed of the steps and also no gaining of names
-            if (!meltPhases.Any() || assignedTargets.Values.All(string.IsNullOrEmpty))
+            if (!meltPhases.Any() || mappedMeltTargets.Values.All(string.IsNullOrEmpty))
             {
                 // Returns before the clear, so melt curves that were already built stay in place
                 // when no melt phase or no mapped name exists.
@@ -219,7 +219,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
                     // We need the original target to be renamed by the assigned targets once
                     var allTargetsToUpdate =
-                        assignedTargets.Where(ass => ass.Value == tubeMeltAcquisitionId);
+                        mappedMeltTargets.Where(mapping => mapping.Value == tubeMeltAcquisitionId);
                     var targetListToUpdate = allTargetsToUpdate.Select(t => t.Key).ToList();
 
                     // Skips mapped targets that this tube never acquired, so no tube shows a curve

@@ -98,10 +98,10 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
                 if (selectedTargets.Any())
                 {
-                    var availableTargetsList = new List<string>();
+                    var selectedTargetNames = new List<string>();
 
-                    availableTargetsList.AddRange(selectedTargets.Select(p => p.Target.Name));
-                    this.SelectedTargetsName = string.Join(Labels.LegendSeparator, availableTargetsList);
+                    selectedTargetNames.AddRange(selectedTargets.Select(p => p.Target.Name));
+                    this.SelectedTargetsName = string.Join(Labels.LegendSeparator, selectedTargetNames);
                 }
                 else
                 {
@@ -146,7 +146,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         private static List<Int32> GetTubePositionsFromChartDataList(List<ChartData> chartDataList)
         {
             // Duplicate positions are kept; callers only test membership with Contains.
-            var hashSet = new List<Int32>();
+            var tubePositions = new List<Int32>();
             foreach (ChartData data in chartDataList)
             {
                 // A CurveData may stand for several tubes, so its AggregatedTubes are used instead
@@ -154,14 +154,14 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 CurveData curveDataObject = data as CurveData;
                 if (curveDataObject == null)
                 {
-                    hashSet.Add(data.TubePosition);
+                    tubePositions.Add(data.TubePosition);
                 }
                 else
                 {
-                    hashSet.AddRange(curveDataObject.AggregatedTubes);
+                    tubePositions.AddRange(curveDataObject.AggregatedTubes);
                 }
             }
-            return hashSet;
+            return tubePositions;
         }
 
         #region Events Handling
@@ -172,9 +172,9 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         {
             // InitializeOnlyOnce unsubscribes first, so calling this there does not attach the
             // handler twice.
-            foreach (var tube in TubeResults)
+            foreach (var tubeResult in TubeResults)
             {
-                tube.Tube.PropertyChanged += this.TubeOnPropertyChanged;
+                tubeResult.Tube.PropertyChanged += this.TubeOnPropertyChanged;
             }
         }
 
@@ -183,9 +183,9 @@ namespace Dalsario.AnalysisLibrary.Dialogs
         /// </summary>
         private void UnSubscribeForTubeChanges()
         {
-            foreach (var tube in TubeResults)
+            foreach (var tubeResult in TubeResults)
             {
-                tube.Tube.PropertyChanged -= this.TubeOnPropertyChanged;
+                tubeResult.Tube.PropertyChanged -= this.TubeOnPropertyChanged;
             }
         }
 
@@ -425,16 +425,16 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
             if (SelectedCurveType.IsCurveType(CurveType.NormalizedData))
             {
-                foreach (var tube in AvailableTargets.Where(p => p.IsSelected))
+                foreach (var selectedTarget in AvailableTargets.Where(p => p.IsSelected))
                 {
                     // Selected targets with cropping enabled are redrawn through the crop handler.
                     // Each uncropped selected target re-adds all curves and recomputes the extents
                     // once.
-                    if (Analysis.NormalizationSettings[tube.Target].AreCropCycleOptionsEnabled)
+                    if (Analysis.NormalizationSettings[selectedTarget.Target].AreCropCycleOptionsEnabled)
                     {
-                        this.OnGraphCropped(new GraphCroppedEventArgs(tube.Target,
-                                                Analysis.NormalizationSettings[tube.Target]
-                                                  .CropFromStart, Analysis.NormalizationSettings[tube.Target]
+                        this.OnGraphCropped(new GraphCroppedEventArgs(selectedTarget.Target,
+                                                Analysis.NormalizationSettings[selectedTarget.Target]
+                                                  .CropFromStart, Analysis.NormalizationSettings[selectedTarget.Target]
                                                   .CropToEnd));
                     }
                     else

@@ -59,8 +59,8 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 // the result becomes the points of the mean curve.
                 var points = CommonCalculator.ArithmeticMean(curveList.Select(data => (IList<System.Windows.Point>)data.MeasurementPoints).ToList());
 
-                var metaList = curveList.Select(x => x.TubePosition).ToList();
-                string tubesString = GetTubesStringFromList(metaList);
+                var tubePositions = curveList.Select(x => x.TubePosition).ToList();
+                string tubesString = GetTubesStringFromList(tubePositions);
 
                 // The format string receives its arguments in this order: sample name, sample
                 // type, target, then the compressed tube list.
@@ -74,7 +74,7 @@ namespace Dalsario.AnalysisLibrary.Dialogs
                 // of its group. It also carries the tube numbers of every replicate it averages.
                 tempDisplayCurveData.Add(new CurveData(curve.TubePosition, curve.XAxisMinimum, curve.XAxisMaximum, points, curve.Color, curve.TubeCurveStyle, curve.SampleName,
                     curve.SampleType, curve.Target, curve.TargetType, curve.AssayProfileName, false, replicateDescriptionForCurve
-                    , curve.EnableHighlighting, false, curve.AcquisitionPointID, metaList));
+                    , curve.EnableHighlighting, false, curve.AcquisitionPointID, tubePositions));
             }
         }
         /// <summary>
