@@ -77,7 +77,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 return false;
             }
 
-            // associatedMeltName is filled by InitializeAnalysisParameters and is indexed without
+            // TargetsSourceId is filled by InitializeAnalysisParameters and is indexed without
             // a key check, so that must run first. A null or empty mapped melt name means melt
             // peak analysis is off for this target.
             return !string.IsNullOrEmpty(this.TargetsSourceId[target]);
@@ -257,8 +257,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
         {
             if (target == null)
             {
-                // A null target yields Average, while GetDefaultNormalizationSettings sets
-                // MovingAverage, so the null fallback differs from a newly added target's value.
+                // A null target yields None, while GetDefaultNormalizationSettings sets
+                // Light, so the null fallback differs from a newly added target's value.
                 return Dalsario.AnalysisLibrary.DataTypes.Compatibility.Filter.None;
             }
 

@@ -108,7 +108,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 var orgTube = tubes.FirstOrDefault(tube => tube.Position == tempInfo.TubePosition);
 
                 // A position with no matching tube, or a tube with no sample, gets defaults: an
-                // empty name, NonNuclease status and the Unknown type.
+                // empty name, None status and the TestSample type.
                 tempInfo.SampleName = orgTube != null && orgTube.Sample != null ? orgTube.Sample.Name : string.Empty;
                 tempInfo.UpstreamStatus = orgTube != null ? orgTube.UpstreamStatus : UpstreamStatus.None;
                 tempInfo.SampleType = orgTube != null && orgTube.Sample != null ? orgTube.Sample.SampleType : SampleType.TestSample;

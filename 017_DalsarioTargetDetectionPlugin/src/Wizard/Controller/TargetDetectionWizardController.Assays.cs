@@ -62,9 +62,9 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             {
                 if (operation.TargetRule == null)
                 {
-                    // An assay rule operation that pointed at the removed assay is reset to an
-                    // empty AssayTarget rather than deleted, so the operation stays in the rule
-                    // with no target.
+                    // An assay rule operation without a target rule keeps a null TargetRule
+                    // rather than being deleted, so the operation stays in the rule with no
+                    // target.
                     operation.TargetRule = null;
                 }
             }));

@@ -87,7 +87,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                     _isNotificationForSampleChangeExpected = true;
                     // During the initial call only the carrier part of the pending value is
                     // replaced, and the stored volume in Item2 is kept. This throws if
-                    // _afterFeedbackTargetValue is still null.
+                    // OriginalRunProfileCarrierReactionVolumeTuple is still null.
                     OriginalRunProfileCarrierReactionVolumeTuple = new Tuple<string, double?>(carrier, OriginalRunProfileCarrierReactionVolumeTuple.Item2);
                 }
 
@@ -198,7 +198,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                                 (PropertyHelper.GetPropertyName<TargetRule>(x => x.Parameter)))
                         }.ToList();
 
-                // AnyCq and Missing take no parameter, so the parameter is disabled for them. This
+                // AnyCq and NoCq take no parameter, so the parameter is disabled for them. This
                 // flag is set after the change list is built, but IsParameterEnabled is still
                 // listed there, so views read the new value when the event is handled.
                 if (targetRule.Rule == Rule.AnyCq || targetRule.Rule == Rule.NoCq)
@@ -278,8 +278,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             {
                 assayRule.SampleType = type;
                 // The type is set before the settings service runs, because the service works from
-                // the rule's new type. forceMixedValidation makes validation run in mixed mode
-                // whatever the type is.
+                // the rule's new type. validateOperations makes the validation cover the rule's
+                // operations too.
                 TargetDetectionSettingsUpdateService.UpdateAssayRuleForChangedType(assayRule, GetTargetDetectionSettings());
 
                 var validationResult = TargetDetectionSettingsValidationService.ValidateAssayRule(assayRule, validateOperations: true);

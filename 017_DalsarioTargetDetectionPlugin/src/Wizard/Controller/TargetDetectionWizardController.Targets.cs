@@ -157,7 +157,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             //new additional targets
             foreach (Acquisition newAcquisition in newAcquisitions)
             {
-                // Each new acquisition gets exactly one Assay target that shares its acquisition
+                // Each new acquisition gets exactly one Test target that shares its acquisition
                 // point id, colour and name.
                 var target = new Target()
                 {
