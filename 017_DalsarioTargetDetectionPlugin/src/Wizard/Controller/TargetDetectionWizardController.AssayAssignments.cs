@@ -168,7 +168,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 return;
             }
 
-            var with = new List<ChangedObject>();
+            var changedObjects = new List<ChangedObject>();
 
             // Every entry with the same sample name gets the new type, so replicates of one sample
             // stay consistent. For example, three tubes named S1 all change together.
@@ -181,7 +181,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
                 temporaryAssayAssignment.SampleType = type;
 
-                with.Add(new ChangedObject(
+                changedObjects.Add(new ChangedObject(
                              temporaryAssayAssignment,
                              DataChangedOperation.Updated,
                              PropertyHelper.GetPropertyName<AssayAssignmentContainer>(
@@ -194,7 +194,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
                 this.EventAggregator.GetEvent<ValidationChangedEvent>().Publish(new ValidationChangedEventArgs(this.UniqueId, validationErrors));
 
                 this.EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(
-                    new WizardAnalysisDataChangedEventArgs(with, this.UniqueId));
+                    new WizardAnalysisDataChangedEventArgs(changedObjects, this.UniqueId));
             }
         }
 
@@ -213,20 +213,20 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // the assignment.
             var temporaryAssayAssignmentInfo = this.GetTemporaryAssayAssignmentDetails(tubePosition);
             List<ChangedObject> changedObjectses = new List<ChangedObject>();
-            foreach (var enumerator in _temporaryAssayAssignmentInformationList)
+            foreach (var temporaryAssayAssignment in _temporaryAssayAssignmentInformationList)
             {
-                if (!ReferenceEquals(enumerator, temporaryAssayAssignmentInfo) &&
+                if (!ReferenceEquals(temporaryAssayAssignment, temporaryAssayAssignmentInfo) &&
                     (string.IsNullOrEmpty(temporaryAssayAssignmentInfo.SampleName) ||
-                     enumerator.SampleName != temporaryAssayAssignmentInfo.SampleName))
+                     temporaryAssayAssignment.SampleName != temporaryAssayAssignmentInfo.SampleName))
                 {
                     continue;
                 }
 
                 // All matching entries end up holding the same AssayAssignment instance, not
                 // copies. A null argument clears their assignment.
-                enumerator.Assignment = assayAssignment;
+                temporaryAssayAssignment.Assignment = assayAssignment;
                 changedObjectses.Add(new ChangedObject(
-                                enumerator,
+                                temporaryAssayAssignment,
                                 DataChangedOperation.Updated,
                                 PropertyHelper.GetPropertyName<AssayAssignmentContainer>(
                                 container => container.AssociatedAssays)));
