@@ -890,13 +890,13 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                 }
                 foreach (AssayRuleContainer assayRuleContainer in assayRuleContainersCollection)
                 {
-                    if (((ValidationBase)assayRuleContainer).Validate().Count > 0)
+                    if (assayRuleContainer.Validate().Count > 0)
                     {
                         return false;
                     }
                     foreach (AssayRuleOperationContainer operationContainer in assayRuleContainer.AssayRuleOperationContainers)
                     {
-                        if (((ValidationBase)operationContainer).Validate().Count > 0)
+                        if (operationContainer.Validate().Count > 0)
                         {
                             return false;
                         }
