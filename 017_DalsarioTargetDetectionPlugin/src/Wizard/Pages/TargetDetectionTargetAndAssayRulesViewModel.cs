@@ -528,21 +528,21 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
 
         private ObservableCollection<Target> GetAllAssayTargets()
         {
-            ObservableCollection<Target> tempeAssayTargetList, assayTargetList;
-            ObservableCollection<Assay> ass;
+            ObservableCollection<Target> assayTargets, experimentTargets;
+            ObservableCollection<Assay> assays;
             ObservableCollection<Target> tempTargetList = new ObservableCollection<Target>();
-            tempeAssayTargetList = new ObservableCollection<Target>();
-            assayTargetList = controller.Experiment.Targets;
-            ass = controller.GetTargetDetectionSettings().Assays;
-            foreach (Target tempTarget in ass.SelectMany(assay => assay.Targets.Where(target => !tempTargetList.Contains(target))))
+            assayTargets = new ObservableCollection<Target>();
+            experimentTargets = controller.Experiment.Targets;
+            assays = controller.GetTargetDetectionSettings().Assays;
+            foreach (Target tempTarget in assays.SelectMany(assay => assay.Targets.Where(target => !tempTargetList.Contains(target))))
             {
                 tempTargetList.Add(tempTarget);
             }
-            foreach (Target tempTarget in assayTargetList.SelectMany(existingTarget => tempTargetList.Where(target => existingTarget.Equals(target))))
+            foreach (Target tempTarget in experimentTargets.SelectMany(existingTarget => tempTargetList.Where(target => existingTarget.Equals(target))))
             {
-                tempeAssayTargetList.Add(tempTarget);
+                assayTargets.Add(tempTarget);
             }
-            return tempeAssayTargetList;
+            return assayTargets;
             
         }
 
