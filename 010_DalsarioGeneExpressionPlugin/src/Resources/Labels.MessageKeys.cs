@@ -4,8 +4,9 @@ namespace Dalsario.GeneExpressionPlugin.Resources
 
     /// <summary>
     /// The fields behind the message keys of <see cref="Labels"/>: the key properties of Labels.cs read them as
-    /// <c>NameKey</c>, those of Labels.5 under hidden names; neither part declared them, nor the <c>Initialize</c> that
-    /// the constructor of Labels.5 calls. Each key names its resource in the Labels resources.
+    /// <c>NameKey</c>, those of Labels.ResultsTableMessageKeys.Designer.cs under hidden names; neither part declared
+    /// them, nor the <c>Initialize</c> that the constructor of Labels.ResultsTableMessageKeys.Designer.cs calls. Each
+    /// key names its resource in the Labels resources.
     /// </summary>
     public partial class Labels
     {
@@ -212,7 +213,7 @@ namespace Dalsario.GeneExpressionPlugin.Resources
             private static MessageKey KJKAFADKNEBKENBCBHCHJEDHDGAKMHDHGBAC;
 
             /// <summary>
-            /// Creates the keys of Labels.5 once, for the static properties before any instance exists.
+            /// Creates the keys of Labels.ResultsTableMessageKeys.Designer.cs once, for the static properties before any instance exists.
             /// </summary>
             static MessageKeys()
             {
@@ -220,7 +221,7 @@ namespace Dalsario.GeneExpressionPlugin.Resources
             }
 
             /// <summary>
-            /// Creates the keys read by the properties of Labels.5 (the ones already created are kept).
+            /// Creates the keys read by the properties of Labels.ResultsTableMessageKeys.Designer.cs (the ones already created are kept).
             /// </summary>
             private static void Initialize()
             {
