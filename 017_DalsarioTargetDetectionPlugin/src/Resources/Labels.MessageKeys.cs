@@ -6,7 +6,8 @@ namespace Dalsario.TargetDetectionPlugin.Resources
     /// The fields behind the message keys of <see cref="Labels"/>: the key properties of the other
     /// parts of this class read them under two naming schemes (<c>_Name</c> and
     /// <c>MessageKeys_Name</c>), neither of which was declared (the <c>messageKeyNNN</c> fields
-    /// of Labels.3 are never read). Each key names its resource in the Labels resources.
+    /// of Labels.NumberedMessageKeyFields.Designer.cs are never read). Each key names its resource
+    /// in the Labels resources.
     /// </summary>
     public partial class Labels
     {
