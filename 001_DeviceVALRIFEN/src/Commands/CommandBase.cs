@@ -284,7 +284,7 @@ namespace Device.VALRIFEN.Commands
                     buffer[1 + i] == this.returnCommandByte &&
                     buffer[4 + i] == FixedEndOfFrameConstant)
                 {
-                    if (buffer[5 + i] == FixedStartOfFrameConstant &&
+                    if (buffer[FixedCommandPacketLength + i] == FixedStartOfFrameConstant &&
                        buffer[9 + i] == FixedEndOfFrameConstant)
                     {
                         Array.Copy(buffer, i, data, 0, payloadLength);

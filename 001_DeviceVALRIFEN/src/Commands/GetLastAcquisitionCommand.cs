@@ -163,7 +163,7 @@ namespace Device.VALRIFEN.Commands
             {
                 byte command = buffer[i];
 
-                if (command == 0xAC)
+                if (command == VariableStartOfFrameConstant)
                 {
                     offset = i;
                     break;
@@ -196,7 +196,7 @@ namespace Device.VALRIFEN.Commands
             }
 
             // The frame must end with 0xCA.
-            if (bufferLength >= dataLength && buffer[offset + dataLength - 1] == 0xCA)
+            if (bufferLength >= dataLength && buffer[offset + dataLength - 1] == VariableEndOfFrameConstant)
             {
                 length = dataLength;
 
@@ -221,7 +221,7 @@ namespace Device.VALRIFEN.Commands
         private bool RetrieveFixedFrame(byte[] buffer, int offset, int length)
         {
             // The fixed frame must be exactly 5 bytes, start with 0x35 and end with 0x53.
-            if (((length - offset) == 5) && (buffer[offset] == 0x35) && (buffer[(FixedFrameSize - 1) + offset] == 0x53))
+            if (((length - offset) == FixedFrameSize) && (buffer[offset] == FixedStartOfFrameConstant) && (buffer[(FixedFrameSize - 1) + offset] == FixedEndOfFrameConstant))
             {
                 return true;
             }
