@@ -243,11 +243,11 @@ namespace Device.VALRIFEN.Steps
     [SuppressMessage("Microsoft.Naming", "CA2204:Literals should be spelled correctly", MessageId = "AcquisitionStepException", Justification = "JD: Spelling is correct.")]
     protected override void FinalizeStep()
     {
-      this.ChamberTemperature = (double)this.getChamberTemperatureCommand.Value / 100.0;
+      this.ChamberTemperature = this.getChamberTemperatureCommand.Value / 100.0;
       // The ambient reading is divided by 10 and the chamber reading by 100, so the two sensors
       // report at different resolutions. A raw ambient value of 235 gives 23.5, and a raw chamber
       // value of 2350 also gives 23.5.
-      this.AmbientTemperature = (double)this.getAmbientTemperatureCommand.Value / 10.0;
+      this.AmbientTemperature = this.getAmbientTemperatureCommand.Value / 10.0;
       // Runs after the temperatures and before the error check, so AcquisitionCompleted subscribers
       // see ChamberTemperature and AmbientTemperature for this run.
       this.NotifyAcquisitionCompleted();

@@ -199,7 +199,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Exceptions
                     // deserialization, has no wrapper and is shown with a fixed placeholder
                     // instead of its base message.
                     string messageString = (messageWrapper != null)
-                        ? ((RalsatraMessageBase)messageWrapper).ToString(cultureInfo)
+                        ? messageWrapper.ToString(cultureInfo)
                         : "[No RalsatraMessage Available!]";
 
                     result.Append(messageString);

@@ -93,7 +93,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Utility
 					var size = Marshal.SizeOf(managedArray[i, j]);
 					// Moves to the next element. The block is read sequentially in row-major
 					// order.
-					ptrOffset = (IntPtr)(ptrOffset + size);
+					ptrOffset = ptrOffset + size;
 				}
 			}
 			Marshal.FreeCoTaskMem(outArray);

@@ -90,7 +90,7 @@ namespace Dalsario.Utility
             // "not found yet", so the loop ends at the first match or at the last entry.
             do
             {
-                if (currentPid == (uint)procStruct.Th32ProcessID)
+                if (currentPid == procStruct.Th32ProcessID)
                 {
                     parentPid = (int)procStruct.Th32ParentProcessID;
                 }

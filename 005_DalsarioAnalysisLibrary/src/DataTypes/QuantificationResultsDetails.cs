@@ -58,7 +58,7 @@ namespace Dalsario.AnalysisLibrary.DataTypes
             {
                 // A Cq of exactly 0 is stored as null, meaning no Cq. So both 0 and null clear the
                 // value.
-                double? valueToUse = value.GetValueOrDefault() == (double) 0 && value != null ? null : value;
+                double? valueToUse = value.GetValueOrDefault() == 0 && value != null ? null : value;
 
                 if (_cqValue == valueToUse) return;
                 _cqValue = valueToUse;

@@ -220,7 +220,7 @@ namespace Dalsario.AnalysisLibrary.DataTypes
 			}
 			try {
 				ignoreSetSelectedState = true;
-				foreach (KeyValuePair<string, T> acquisitionGroupResultPair in (SerializableDictionary<string, T>)AcquisitionGroupResults) {
+				foreach (KeyValuePair<string, T> acquisitionGroupResultPair in AcquisitionGroupResults) {
 					if (acquisitionGroupResultPair.Value != null) {
 						acquisitionGroupResultPair.Value.SelectedState = selectedState;
 					}

@@ -3434,7 +3434,7 @@ namespace Dalsario.Controls.CurveControl
                     // Max possible space for text added
                     yLabel.Measure(size);
 
-                    yLabel.SetValue(Canvas.LeftProperty, (double)(-yLabel.DesiredSize.Width - 4));
+                    yLabel.SetValue(Canvas.LeftProperty, -yLabel.DesiredSize.Width - 4);
                     yLabel.SetValue(Canvas.TopProperty, graphPointPosition - (yLabel.DesiredSize.Height * 0.5));
                     this.textCanvas.Children.Add(yLabel);
                     maxYLabelWidth = Math.Max(maxYLabelWidth, yLabel.DesiredSize.Width);
