@@ -66,8 +66,7 @@ namespace Device.VALRIFEN.Utility
             Justification = "Code from downunder")]
         public IEnumerable<SMatrixElement<T>> GetMatching(Dictionary<string, object> attributes)
         {
-            var l = matrixElements.Where(x => x.Matches(attributes)).ToList();
-            return l;
+            return matrixElements.Where(x => x.Matches(attributes)).ToList();
         }
 
         public bool HasMatching(Dictionary<string, object> attributes)
