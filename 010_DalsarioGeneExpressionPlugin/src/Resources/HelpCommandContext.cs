@@ -48,13 +48,13 @@ namespace Dalsario.GeneExpressionPlugin.Resources
         /// </summary>
         static HelpCommandContext()
         {
-            assayGrouping = new HelpCommandParameter("TDPlugin", "Dalsario.GeneExpressionPlugin.Panel.DataGridSortOrdersPanelUserDoc");
-            assayAssignment = new HelpCommandParameter("TDPlugin", "Dalsario.GeneExpressionPlugin.Panel.DataGridTargetGroupsPanelUserDoc");
-            targetRules = new HelpCommandParameter("TDPlugin", "Dalsario.GeneExpressionPlugin.Panel.TargetRulesViewUserDoc");
+            assayGrouping = new HelpCommandParameter(HelpNamespace, "Dalsario.GeneExpressionPlugin.Panel.DataGridSortOrdersPanelUserDoc");
+            assayAssignment = new HelpCommandParameter(HelpNamespace, "Dalsario.GeneExpressionPlugin.Panel.DataGridTargetGroupsPanelUserDoc");
+            targetRules = new HelpCommandParameter(HelpNamespace, "Dalsario.GeneExpressionPlugin.Panel.TargetRulesViewUserDoc");
             // This uses the same topic as TargetRules, so both properties open the same help page.
-            assayRules = new HelpCommandParameter("TDPlugin", "Dalsario.GeneExpressionPlugin.Panel.TargetRulesViewUserDoc");
+            assayRules = new HelpCommandParameter(HelpNamespace, "Dalsario.GeneExpressionPlugin.Panel.TargetRulesViewUserDoc");
             // The CrosstalkSettingsHelp property opens the calibrator dialog's topic.
-            crosstalkSettingsHelp = new HelpCommandParameter("TDPlugin", "Dalsario.GeneExpressionPlugin.Dialog.CalibratorDialogUserDoc");
+            crosstalkSettingsHelp = new HelpCommandParameter(HelpNamespace, "Dalsario.GeneExpressionPlugin.Dialog.CalibratorDialogUserDoc");
         }
     }
 }

@@ -87,11 +87,11 @@ namespace Dalsario.TargetDetectionPlugin.Resources
         /// </summary>
         static HelpCommandContext()
         {
-            _assayGrouping = new HelpCommandParameter("TDPlugin", "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm");
-            _assayAssignment = new HelpCommandParameter("TDPlugin", "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm" + "#" + "1" + "." + "Software" + "_" + "Configuring" + "_" + "FRET_" + "Analysis" + "_" + "Parameters" + "." + "htm" + "#" + "1" + "." + "18.Software" + "_" + "Assay" + "_" + "Analysis" + "_" + "Parameters" + "." + "htm");
-            _targetRules = new HelpCommandParameter("TDPlugin", "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm" + "#" + "1" + "." + "Software" + "_" + "Configuring" + "_" + "Analysis" + "_" + "Parameters" + "." + "htm" + "#" + "1" + "." + "21.Software" + "_" + "Configuring" + "_" + "target" + "_" + "analysis" + "_" + "parameters" + "." + "htm");
-            _assayRules = new HelpCommandParameter("TDPlugin", "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm" + "#" + "1" + "." + "Software" + "_" + "Configuring" + "_" + "FRET_" + "Analysis" + "_" + "Parameters" + "." + "htm" + "#" + "1" + "." + "19.Software" + "_" + "Configuring" + "_" + "assay" + "_" + "analysis" + "_" + "rules" + "." + "htm");
-            _crosstalkSettings = new HelpCommandParameter("TDPlugin", "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm" + "#" + "1" + "." + "Software" + "_" + "Configuring" + "_" + "FRET_" + "Analysis" + "_" + "Parameters" + "." + "htm" + "#" + "1" + "." + "23.Software" + "_" + "Configuring" + "_" + "crosstalk" + "_" + "settings" + "." + "htm");
+            _assayGrouping = new HelpCommandParameter(PluginHelpName, "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm");
+            _assayAssignment = new HelpCommandParameter(PluginHelpName, "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm" + "#" + "1" + "." + "Software" + "_" + "Configuring" + "_" + "FRET_" + "Analysis" + "_" + "Parameters" + "." + "htm" + "#" + "1" + "." + "18.Software" + "_" + "Assay" + "_" + "Analysis" + "_" + "Parameters" + "." + "htm");
+            _targetRules = new HelpCommandParameter(PluginHelpName, "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm" + "#" + "1" + "." + "Software" + "_" + "Configuring" + "_" + "Analysis" + "_" + "Parameters" + "." + "htm" + "#" + "1" + "." + "21.Software" + "_" + "Configuring" + "_" + "target" + "_" + "analysis" + "_" + "parameters" + "." + "htm");
+            _assayRules = new HelpCommandParameter(PluginHelpName, "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm" + "#" + "1" + "." + "Software" + "_" + "Configuring" + "_" + "FRET_" + "Analysis" + "_" + "Parameters" + "." + "htm" + "#" + "1" + "." + "19.Software" + "_" + "Configuring" + "_" + "assay" + "_" + "analysis" + "_" + "rules" + "." + "htm");
+            _crosstalkSettings = new HelpCommandParameter(PluginHelpName, "Dalsario2_0_ug_Software_Analyzing_data" + "." + "htm" + "#" + "1" + "." + "Software" + "_" + "Configuring" + "_" + "FRET_" + "Analysis" + "_" + "Parameters" + "." + "htm" + "#" + "1" + "." + "23.Software" + "_" + "Configuring" + "_" + "crosstalk" + "_" + "settings" + "." + "htm");
         }
     }
 }
