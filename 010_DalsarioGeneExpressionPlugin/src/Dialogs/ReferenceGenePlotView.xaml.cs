@@ -217,9 +217,8 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             // The handler is attached before the layout pass so the LayoutUpdated raised by that
             // pass is not missed.
             var taskCompletionSource = AwaitForLayoutUpdated(PlotContainer);
-            // Same size as CopyImageLogicalWidth and CopyImageLogicalHeight; the two must stay
-            // equal or the capture covers a different area than was laid out.
-            var availableSize = new System.Windows.Size(1024, 768);
+            // The capture uses the same size, so it covers the area laid out here.
+            var availableSize = new System.Windows.Size(CopyImageLogicalWidth, CopyImageLogicalHeight);
             PlotContainer.Measure(availableSize);
             PlotContainer.Arrange(new System.Windows.Rect(availableSize));
 

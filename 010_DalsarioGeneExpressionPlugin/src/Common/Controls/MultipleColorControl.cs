@@ -28,7 +28,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Controls
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            _partCanvas = GetTemplateChild("PART_CANVAS") as Canvas;
+            _partCanvas = GetTemplateChild(PartCanvasName) as Canvas;
             GenerateShape();
         }
 
