@@ -60,8 +60,8 @@ namespace Dalsario.GeneExpressionPlugin.Converters
                 double valueAsDouble;
                 // The text is parsed with the current culture. Anything that is not a number, such
                 // as a label, is passed through unformatted.
-                bool result1 = double.TryParse(valueAsString, out valueAsDouble);
-                if (!result1)
+                bool isNumber = double.TryParse(valueAsString, out valueAsDouble);
+                if (!isNumber)
                 {
                     // Returning here skips formatting entirely, so values[1] and values[2] are
                     // only read for numeric input.

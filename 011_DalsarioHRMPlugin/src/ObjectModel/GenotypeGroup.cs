@@ -103,10 +103,10 @@ namespace Dalsario.HRMPlugin.ObjectModel
         /// </summary>
         public bool IsValid()
         {
-            var b = base.IsValid();
-            var b1 = (Genotypes.Count > 0) && Genotypes.All(g => g.IsValid());
-            var b2 = Genotypes.Select(g => g.Name).Distinct(StringComparer.CurrentCultureIgnoreCase).Count() == Genotypes.Count;
-            return b && b1 && b2;
+            var baseValid = base.IsValid();
+            var genotypesValid = (Genotypes.Count > 0) && Genotypes.All(g => g.IsValid());
+            var namesUnique = Genotypes.Select(g => g.Name).Distinct(StringComparer.CurrentCultureIgnoreCase).Count() == Genotypes.Count;
+            return baseValid && genotypesValid && namesUnique;
         }
     }
 }

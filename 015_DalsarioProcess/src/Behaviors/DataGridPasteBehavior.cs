@@ -666,9 +666,9 @@ namespace Dalsario.Process.Behaviors
         {
             var columns = new List<ColumnBase>();
             List<int> selectedColumnIndices = GetSelectedColumnIndices();
-            foreach (int num in selectedColumnIndices)
+            foreach (int columnIndex in selectedColumnIndices)
             {
-                var dataGridColumn = base.AssociatedObject.Columns.ElementAt(num);
+                var dataGridColumn = base.AssociatedObject.Columns.ElementAt(columnIndex);
                 if (dataGridColumn != null)
                 {
                     columns.Add(dataGridColumn);

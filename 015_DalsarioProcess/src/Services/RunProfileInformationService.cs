@@ -255,7 +255,7 @@ namespace Dalsario.Process.Services
         {
             foreach (var target in targets)
             {
-                bool flag = false;
+                bool gainSettingFound = false;
                 bool autoGainNotCalculated = false;
               foreach (var tube in tubes)
               {
@@ -264,15 +264,15 @@ namespace Dalsario.Process.Services
                       autoGainNotCalculated = true;
                       if ((info.Acquisition.GainSettings.GainMethod == GainMethod.FixedGain) || (info.SelectedForAutoGain == true) || (info.Acquisition.AcquisitionPointID == target.AcquisitionPointId) || (info.Acquisition.AcquisitionOrigin != AcquisitionOrigin.Cycling && info.Acquisition.AcquisitionOrigin != AcquisitionOrigin.None))
                       {
-                          flag = true;
+                          gainSettingFound = true;
                           break;
                       }
                   }
 
-                  if (flag == true)
+                  if (gainSettingFound == true)
                       break;
               }
-              if (flag == false && autoGainNotCalculated == true)
+              if (gainSettingFound == false && autoGainNotCalculated == true)
               {
                   return false;
               }
