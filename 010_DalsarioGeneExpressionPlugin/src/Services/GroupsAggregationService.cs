@@ -114,8 +114,7 @@ namespace Dalsario.GeneExpressionPlugin.Services
 				var samplesResultsOfSampleGroup = new ObservableCollection<Replicate>();
 				samplesResultsOfSampleGroup.AddRange(replicates.Where(r => r.SampleResults.Sample.BiologicalGroups.Contains(groupSelector)));
 
-				var tmp = new AggregatedGroupResults(@group, samplesResultsOfSampleGroup);
-				aggregatedGroupsResults.Add(tmp);
+				aggregatedGroupsResults.Add(new AggregatedGroupResults(@group, samplesResultsOfSampleGroup));
 			}
 
 			analysis.AggregatedGroupsResults = aggregatedGroupsResults;

@@ -257,9 +257,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller {
                         if (this._temporaryAssayAssignmentInformationList.Any(po => po.SampleName.Equals(oldTube.Sample.Name))) {
                             var sampleInformation = new Sample {Name = tempInfo.SampleName};
                             sampleInformation.SampleType = tempInfo.SampleType;
-                            Sample newSample = sampleInformation;
-                            samples.Add(newSample);
-                            oldTube.Sample = newSample;
+                            samples.Add(sampleInformation);
+                            oldTube.Sample = sampleInformation;
                         } else {
                             oldTube.Sample.Name = tempInfo.SampleName;
                             oldTube.Sample.SampleType = tempInfo.SampleType;

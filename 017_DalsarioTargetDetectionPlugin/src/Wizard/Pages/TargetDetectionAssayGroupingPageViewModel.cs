@@ -287,8 +287,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Pages
                 {
                     SelectableTarget t = new SelectableTarget(target);
 
-                    var tmp = new SelectableTargetContainer { UseableTarget = t, IsEnabled = true };
-                    targetContainers.Add(tmp);
+                    targetContainers.Add(new SelectableTargetContainer { UseableTarget = t, IsEnabled = true });
                 }
             }
 

@@ -61,8 +61,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Controller
             var channels = tube.AcquisitionInformations.Where(
                 info => info.Acquisition.AcquisitionOrigin == AcquisitionOrigin.Cycling && info.Acquisition.Channel.HasSameDetectorAndEmitter(channel)).Select(info => info.Acquisition.Channel)
                 .ToList();
-            var result = channels.Count > 1;
-            return result;
+            return channels.Count > 1;
         }
 
         public void AddCrosstalkToCompensate(Channel origin, Channel affected)

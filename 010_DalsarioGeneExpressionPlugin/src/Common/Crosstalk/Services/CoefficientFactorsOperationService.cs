@@ -26,8 +26,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services
             {
                 // This copies only the reference to the pair. The pairs that are not affected stay
                 // shared with the input collection.
-                var tubesPairClone = tubesPair;
-                compensatedTubesPairCollectionClone.Add(tubesPairClone);
+                compensatedTubesPairCollectionClone.Add(tubesPair);
             }
 
             foreach (var coefficient in coefficientFactors.Coefficients.Where(coefficient => coefficient.HasFactor()))
