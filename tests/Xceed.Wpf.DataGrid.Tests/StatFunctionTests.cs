@@ -8,7 +8,7 @@ using Xunit;
 namespace Xceed.Wpf.DataGrid.Tests
 {
   /// <summary>
-  /// The statistical functions shipped in 018 (average, count, covariance, geometric mean), run the
+  /// The statistical functions shipped in Xceed.Wpf.DataGrid (average, count, covariance, geometric mean), run the
   /// way a group runs them: validate, initialize with the property types, prerequisites, accumulate.
   /// </summary>
   public class StatFunctionTests

@@ -4,7 +4,7 @@ namespace RALSATRA.Device.ApplicationServices.RotorGene
     /// Opening experiment files (the Rotor-Gene file family: experiments *.rex and templates *.ret).
     /// </summary>
     /// <remarks>
-    /// 015's open-experiment command imports this namespace, which no assembly of the tree declares; it is held
+    /// Dalsario.Process's open-experiment command imports this namespace, which no assembly of the tree declares; it is held
     /// here beside the other Rotor-Gene file services.
     /// </remarks>
     public static class OpenExperimentService
