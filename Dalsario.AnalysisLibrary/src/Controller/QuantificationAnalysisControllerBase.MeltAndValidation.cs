@@ -582,7 +582,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             return true;
         }
 
-        // Left out (README): the melt report curves of the variant built on CalculationManager, which exists nowhere; QuantificationAnalysisControllerBase.Members.cs draws them with Accept (QuantificationAnalysisControllerBase.MeltPeakReportCurves.cs).
+        // Left out (README): the melt report curves of the variant built on CalculationManager, which exists nowhere; QuantificationAnalysisControllerBase.Members.cs draws them with AddMeltPeakCurvesForTarget (QuantificationAnalysisControllerBase.MeltPeakReportCurves.cs).
 #if CALCULATION_MANAGER_VARIANT
         /// <summary>
         /// Generates report data sources for melt curves and updates the analysisReportDataSources

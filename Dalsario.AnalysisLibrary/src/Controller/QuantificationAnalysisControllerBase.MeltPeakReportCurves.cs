@@ -28,7 +28,7 @@ namespace Dalsario.AnalysisLibrary.Controller
         /// <param name="meltPhases">The melt phases of the run.</param>
         /// <param name="filteredNormalizedMeltTubes">The filtered normalized melt tubes.</param>
         /// <param name="meltPeakCurves">The melt peak curves to which the new curves are added.</param>
-        private void Accept(Target target, List<Melt> meltPhases, List<INormalizedTube> filteredNormalizedMeltTubes, List<MeltPeakDataCurves> meltPeakCurves)
+        private void AddMeltPeakCurvesForTarget(Target target, List<Melt> meltPhases, List<INormalizedTube> filteredNormalizedMeltTubes, List<MeltPeakDataCurves> meltPeakCurves)
         {
             // If the run has no melt phase for this target, nothing is added to the list.
             Melt meltPhase = GetMeltPhase(meltPhases, target);

@@ -274,7 +274,7 @@ namespace Dalsario.AnalysisLibrary.Controller
             List<INormalizedTube> normalizedMeltTubes = this.BasicQuantificationAnalysisBase.NormalizedMeltResults.ToList();
             foreach (Target target in cyclingTargets.Where(t => this.AreMeltAcquisitionInformationPresentForTarget(t) && this.BasicQuantificationAnalysis.NormalizationSettings.ContainsKey(t)))
             {
-                this.Accept(target, meltPhases, normalizedMeltTubes, meltPeakCurves);
+                this.AddMeltPeakCurvesForTarget(target, meltPhases, normalizedMeltTubes, meltPeakCurves);
             }
 
             this.reportDataSources[this.PrefixDatasourceName("MeltPeakData")] = new Microsoft.Reporting.WinForms.ReportDataSource(this.PrefixDatasourceName("MeltPeakData"), meltPeakCurves);
