@@ -370,7 +370,7 @@ namespace Dalsario.Process.Behaviors
                         var dataGridColumn = base.AssociatedObject.Columns.ElementAt(selectedColumnIndex);
                         // Only cells inside a selected range are reset, not every pair of a
                         // selected row and a selected column.
-                        if (dataGridColumn == null || dataGridColumn.ReadOnly || !IsCellSelected(selectedRowIndex, selectedColumnIndex)) continue;
+                        if (dataGridColumn == null || dataGridColumn.ReadOnly || !base.AssociatedObject.SelectedCellRanges.Contains(selectedRowIndex, selectedColumnIndex)) continue;
                         string propertyName = DataGridHelper.GetPropertyName(dataGridColumn);
                         if (string.IsNullOrWhiteSpace(propertyName) ||
                             !DataGridHelper.GetIsDeletionEnabled(dataGridColumn)) continue;
@@ -425,7 +425,7 @@ namespace Dalsario.Process.Behaviors
                             // column.
                             RaiseDataContextPropertyChangedEvent(new DataContextPropertyChangedSource(selectedRowIndex,
                                 selectedColumnIndex, propertyName,
-                                objAt, parentInstance, selectedRowIndex == selectedRowIndices.Last(rowIndex => IsCellSelected(rowIndex, selectedColumnIndex))));
+                                objAt, parentInstance, selectedRowIndex == selectedRowIndices.Last(rowIndex => base.AssociatedObject.SelectedCellRanges.Contains(rowIndex, selectedColumnIndex))));
                         }
                         catch (Exception)
                         {
@@ -720,15 +720,6 @@ namespace Dalsario.Process.Behaviors
 
             return
                 selectedRowIndices.OrderBy(index => index).ToList();
-        }
-
-        private bool IsCellSelected(int rowIndex, int columnIndex)
-        {
-            return base.AssociatedObject.SelectedCellRanges.Any(selectedCellRange =>
-                rowIndex >= Math.Min(selectedCellRange.ItemRange.StartIndex, selectedCellRange.ItemRange.EndIndex) &&
-                rowIndex <= Math.Max(selectedCellRange.ItemRange.StartIndex, selectedCellRange.ItemRange.EndIndex) &&
-                columnIndex >= Math.Min(selectedCellRange.ColumnRange.StartIndex, selectedCellRange.ColumnRange.EndIndex) &&
-                columnIndex <= Math.Max(selectedCellRange.ColumnRange.StartIndex, selectedCellRange.ColumnRange.EndIndex));
         }
         
         [SuppressMessage("Microsoft.Globalization", "CA1305:SpecifyIFormatProvider", Justification =

@@ -481,7 +481,7 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
                 foreach (Int32 columnIndex in columnIndices)
                 {
                     ColumnBase column           = this.AssociatedObject.Columns.ElementAt(columnIndex);
-                    if (column == null || !this.IsCellSelected(rowIndex, columnIndex))
+                    if (column == null || !this.AssociatedObject.SelectedCellRanges.Contains(rowIndex, columnIndex))
                     {
                         continue;
                     }
@@ -820,15 +820,6 @@ namespace Dalsario.GeneExpressionPlugin.Common.Behaviors
             }
 
             return rowIndices.OrderBy(index => index).ToList();
-        }
-        
-        private Boolean IsCellSelected(Int32 rowIndex, Int32 columnIndex)
-        {
-            return this.AssociatedObject.SelectedCellRanges.Any(cellRange =>
-                rowIndex >= Math.Min(cellRange.ItemRange.StartIndex, cellRange.ItemRange.EndIndex) &&
-                rowIndex <= Math.Max(cellRange.ItemRange.StartIndex, cellRange.ItemRange.EndIndex) &&
-                columnIndex >= Math.Min(cellRange.ColumnRange.StartIndex, cellRange.ColumnRange.EndIndex) &&
-                columnIndex <= Math.Max(cellRange.ColumnRange.StartIndex, cellRange.ColumnRange.EndIndex));
         }
 
         private void RaiseDataContextPropertyChangedEvent(DataContextPropertyChangedSource originalSource)

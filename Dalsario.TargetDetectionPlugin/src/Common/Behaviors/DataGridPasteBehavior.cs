@@ -425,7 +425,7 @@ namespace Dalsario.TargetDetectionPlugin.Common.Behaviors
                 {
                     ColumnBase column = this.AssociatedObject.Columns.ElementAt(columnIndex);
                     // only cells inside a selected range are reset
-                    if (column == null || column.ReadOnly || !this.IsCellSelected(itemIndex, columnIndex))
+                    if (column == null || column.ReadOnly || !this.AssociatedObject.SelectedCellRanges.Contains(itemIndex, columnIndex))
                     {
                         continue;
                     }
@@ -742,18 +742,6 @@ namespace Dalsario.TargetDetectionPlugin.Common.Behaviors
             }
 
             return selectedRowIndices.OrderBy(index => index).ToList();
-        }
-
-        /// <summary>
-        /// Gets a value indicating whether the cell lies inside one of the selected ranges
-        /// </summary>
-        private bool IsCellSelected(int rowIndex, int columnIndex)
-        {
-            return this.AssociatedObject.SelectedCellRanges.Any(cellRange =>
-                rowIndex >= Math.Min(cellRange.ItemRange.StartIndex, cellRange.ItemRange.EndIndex) &&
-                rowIndex <= Math.Max(cellRange.ItemRange.StartIndex, cellRange.ItemRange.EndIndex) &&
-                columnIndex >= Math.Min(cellRange.ColumnRange.StartIndex, cellRange.ColumnRange.EndIndex) &&
-                columnIndex <= Math.Max(cellRange.ColumnRange.StartIndex, cellRange.ColumnRange.EndIndex));
         }
 
         /// <summary>
