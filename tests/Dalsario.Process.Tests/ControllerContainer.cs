@@ -8,10 +8,10 @@ namespace Dalsario.Process.Tests
     using Dalsario.ObjectModel.Experiment;
 
     /// <summary>
-    /// A container in which an experiment controller makes a new experiment, filled as RunTests fills
-    /// it: the device side's registrations (among them the signed-in session), then the process
-    /// module's, with the tube colours and the settings (the defaults) that the program registers
-    /// elsewhere.
+    /// A container in which an experiment controller makes a new experiment: the device side's
+    /// registrations (among them the signed-in session), then the process module's, with the tube
+    /// colours (registered in the program by the bootstrapper) and the settings (by ConfigurationModule,
+    /// kept in the database: here the defaults).
     /// </summary>
     internal static class ControllerContainer
     {

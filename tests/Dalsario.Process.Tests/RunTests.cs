@@ -29,14 +29,9 @@ namespace Dalsario.Process.Tests
         public void RunOnTheCycler_LeavesItsFluorescenceDataInTheExperimentsTubes()
         {
             var ports = new DeviceFixture.TestPortScanner();
-            var container = DeviceFixture.CreateContainer(DeviceFixture.CreateCycler(), ports, new DeviceFixture.AuditTrailLogger());
-            ProcessContainer.Fill(container);
-
-            // Registered in the program by the bootstrapper (tube colours), by ConfigurationModule (settings, kept in
-            // the database: here the defaults), and by ProcessModule as SystemHelper, which calls kernel32 (not there
-            // under Mono).
-            container.RegisterInstance<IColorsAssignerService>(new NoColors());
-            container.RegisterInstance<ISettingsManager>(new DefaultSettings());
+            // The tube colours and the settings are registered by ControllerContainer; the system helper is registered
+            // in the program by ProcessModule as SystemHelper, which calls kernel32 (not there under Mono).
+            var container = ControllerContainer.Create(ports);
             container.RegisterInstance<ISystemHelper>(new AwakeSystem());
             try
             {
@@ -108,24 +103,6 @@ namespace Dalsario.Process.Tests
                 ports.Unplug("COM3");
                 ports.Dispose();
             }
-        }
-
-        private class NoColors : IColorsAssignerService
-        {
-            public void AssignTubeColors(IEnumerable<Tube> tubes)
-            {
-            }
-
-            public void AssignColors(IEnumerable<IColoredObject> coloredObjects)
-            {
-            }
-        }
-
-        private class DefaultSettings : ISettingsManager
-        {
-            public GlobalSettings GetGlobalSettings() => new GlobalSettings();
-
-            public SystemSettings GetSystemSettings() => new SystemSettings();
         }
 
         private class AwakeSystem : ISystemHelper
