@@ -9,6 +9,7 @@ namespace Dalsario.AnalysisLibrary.Tests
     using Dalsario.AnalysisLibrary.Exceptions;
     using Dalsario.AnalysisLibrary.Interfaces;
     using Dalsario.AnalysisLibrary.Services.Calculators.Compatibility;
+    using Dalsario.AnalysisLibrary.Services.Calculators.Compatibility.Utility;
     using Dalsario.ObjectModel.Experiment;
 
     using Xunit;
@@ -78,6 +79,15 @@ namespace Dalsario.AnalysisLibrary.Tests
             Assert.Equal(40, line.Offset, 6);
             Assert.InRange(concentration, 999.0, 1001.0);
             Assert.Throws<AnalysisException>(() => QuantificationCalculator.CalculateConcentration(null, 30));
+        }
+
+        [Fact]
+        public void SmoothingWithAWindowWiderThanTheReadings_LeavesThemAsTheyAre()
+        {
+            // Radius 2 needs five readings.
+            var readings = new List<double> { 1, 4, 2, 8 };
+
+            Assert.Equal(readings, FilterOperations.SmoothDeprecated(readings, 2));
         }
     }
 }

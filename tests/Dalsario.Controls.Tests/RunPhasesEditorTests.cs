@@ -2,8 +2,10 @@ namespace Dalsario.Controls.Tests
 {
     using System.Linq;
     using Microsoft.Practices.Composite.Events;
+    using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.Unity;
     using Dalsario.Controls.RunPhaseControl;
+    using Dalsario.Controls.RunPhaseControl.Phases;
     using Dalsario.Infrastructure.Events.Process;
     using Dalsario.ObjectModel.Experiment.Run;
     using Xunit;
@@ -83,6 +85,22 @@ namespace Dalsario.Controls.Tests
             Assert.Equal(2, editor.RunPhases.Count);
             Assert.All(editor.RunPhases, phase => Assert.False(phase.IsEditable));
             Assert.All(editor.RunPhases, phase => Assert.False(phase.PhaseContentViewModel.IsEditable));
+        }
+
+        [Fact]
+        public void AHoldOutsideTheRecommendedRange_IsWarnedOf_AndOneInsideItIsNot()
+        {
+            var container = EditorContainer.Create();
+            var editor = EditorContainer.CreateEditor(container);
+            editor.ObjectModelRunPhases.Add(new Hold { Temperature = 99, Duration = 120 });
+            editor.ObjectModelRunPhases.Add(new Hold { Temperature = 95, Duration = 120 });
+            editor.UpdatePhases();
+            var holds = editor.RunPhases.Select(phase => (TemperatureStepViewModelBase)phase.PhaseContentViewModel).ToList();
+
+            holds.ForEach(hold => hold.ValidateTargetTemperature(new ValidationResults()));
+
+            Assert.True(holds[0].TemperatureNotRecommended);
+            Assert.False(holds[1].TemperatureNotRecommended);
         }
     }
 }

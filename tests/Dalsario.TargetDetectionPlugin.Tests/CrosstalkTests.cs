@@ -84,6 +84,13 @@ namespace Dalsario.TargetDetectionPlugin.Tests
             settings.CompensationLimit = CompensationLimit.BasedOnNTC;
             Assert.InRange(container.Resolve<ICoefficientCalculatorService>().GetThresholdCoefficient(pair, curves, settings), -Bleeding - 0.002, -Bleeding + 0.002);
 
+            // A colour control tube as the reference: its factor is the last 0.1 % step whose curve
+            // still rises, one step short of taking out the whole bleeding.
+            settings.CompensationLimit = CompensationLimit.Automatically;
+            settings.CrosstalkReference = CrosstalkReference.UseColorControlTubes;
+            settings.ReferenceTubesPairs.Add(new CrosstalkTubesPair(pair) { Tubes = { greenTubes.Tubes[0].Tube } });
+            Assert.Equal(-Bleeding + 0.001, container.Resolve<ICoefficientCalculatorService>().GetThresholdCoefficient(pair, curves, settings), 3);
+
             // The factors are saved as a matrix file in the folder the serialization service reads
             // (DataDirectoryPath\Matrices, signed XML, the way SaveCoefficientFactors writes it;
             // that method itself cannot be run here, as its error branch shows a WPF dialog), and

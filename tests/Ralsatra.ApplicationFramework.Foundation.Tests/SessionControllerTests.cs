@@ -64,6 +64,9 @@ namespace Ralsatra.ApplicationFramework.Foundation.Tests
             Assert.Equal("alice", this.controller.CurrentSession.CurrentUser.UserName);
             Assert.True(this.controller.CurrentUserHasPermission("User.Activate"));
             Assert.False(this.controller.CurrentUserHasPermission("Service.Diagnose"));
+            // No permission asks only whether a session has been started.
+            Assert.True(this.controller.CurrentUserHasPermission(null));
+            Assert.True(this.controller.CurrentUserHasPermission(string.Empty));
             Assert.Equal("SessionStarted", string.Join(",", this.states));
             Assert.True(this.timer.IsTimerRunning());
         }
@@ -79,6 +82,7 @@ namespace Ralsatra.ApplicationFramework.Foundation.Tests
             Assert.False(this.controller.IsSessionActive);
             Assert.Null(this.controller.CurrentSession);
             Assert.False(this.controller.CurrentUserHasPermission("Run.Start"));
+            Assert.False(this.controller.CurrentUserHasPermission(null));
         }
 
         [Fact]

@@ -449,12 +449,15 @@ namespace Dalsario.AnalysisLibrary.Dialogs
 
             currentlySelectedTargets.ForEach(selectedCurveTarget =>
             {
-                // A selected target with no entry for this curve type throws KeyNotFoundException,
-                // because only empty dictionaries are caught above.
-                this.curvesAvailableForAddition[this.SelectedCurveType.CurveType][selectedCurveTarget].ForEach(item =>
-                    {
-                        tempDisplayCurveData.Add(item);
-                    });
+                // A selected target with no entry for this curve type adds no curves.
+                ObservableCollection<CurveData> curvesOfTarget;
+                if (this.curvesAvailableForAddition[this.SelectedCurveType.CurveType].TryGetValue(selectedCurveTarget, out curvesOfTarget))
+                {
+                    curvesOfTarget.ForEach(item =>
+                        {
+                            tempDisplayCurveData.Add(item);
+                        });
+                }
             });
 
             // A new collection is assigned instead of changing the old one, so bindings are told

@@ -185,14 +185,11 @@ namespace Dalsario.AnalysisLibrary.Utils
         /// <param name="interval">x-Axis interval.</param>
         /// <returns>Return curve data by applying crop.</returns>
         [SuppressMessage("Microsoft.Usage", "CA2233:OperationsShouldNotOverflow", MessageId = "xAxisMinimum-1", Justification = "RV: Refactoring is not feasible now.")]
-        [SuppressMessage("Microsoft.Usage", "CA1801:ReviewUnusedParameters", MessageId = "cropToEnd", Justification = "RV: Need to be fix in DALSARIO-2942.")]
         public static CurveData GetCroppedCurveData(FluorescenceCurve fluorescenceCurve, Tube tube, bool cropData, int cropFromStart, int cropToEnd, string acquisitionPointID, double xAxisMinimum, double xAxisMaximum, double interval)
         {
             //In CurveControl X-axis will be always located on AcquisitionPoint.PointNumber (This will be CycleIndex)
             double pointNumber = default(double) + xAxisMinimum - 1;
 
-            // The cropToEnd argument is not read, so this overload gives the same result as the
-            // one without it.
             List<Point> measurementPoints = new List<Point>();
             foreach (double pointValue in fluorescenceCurve.Data)
             {
@@ -202,8 +199,13 @@ namespace Dalsario.AnalysisLibrary.Utils
                 if (cropData)
                 {
                     // Cropped x values step by 1 regardless of interval, starting at xAxisMinimum
-                    // - 1 + cropFromStart.
+                    // - 1 + cropFromStart. Readings past the cycle cropToEnd are dropped; 0 keeps
+                    // them all, as in the normalized curve calculator.
                     xValue = pointNumber + cropFromStart;
+                    if (cropToEnd > 0 && xValue > cropToEnd)
+                    {
+                        break;
+                    }
                 }
                 else
                 {

@@ -61,11 +61,6 @@ namespace Dalsario.Controls.CurveControl
         #region private fields
 
         /// <summary>
-        /// The shared default tooltip of the curves.
-        /// </summary>
-        private static StackPanel defaultToolTipForAddAndRemove;
-
-        /// <summary>
         /// Clipping geometry of the plot area.
         /// </summary>
         private readonly PathGeometry clipPath;
@@ -1642,60 +1637,57 @@ namespace Dalsario.Controls.CurveControl
         [SuppressMessage("Microsoft.StyleCop.CSharp.ReadabilityRules", "SA1121:UseBuiltInTypeAlias", Justification = "EP: Unfix this rule. Use 'Document' instead of 'System.Documents'")]
         private static StackPanel GetDefaultToolTipForAddAndRemove()
         {
-            // The panel is built once per process and reused for every curve.
-            if (defaultToolTipForAddAndRemove == null)
-            {
-                defaultToolTipForAddAndRemove = new StackPanel { Orientation = Orientation.Horizontal };
-                var stackPanel1 = new StackPanel { Orientation = Orientation.Vertical };
+            // A new panel for every curve: an element can be the tooltip of one owner only.
+            var defaultToolTipForAddAndRemove = new StackPanel { Orientation = Orientation.Horizontal };
+            var stackPanel1 = new StackPanel { Orientation = Orientation.Vertical };
 
-                var tubeText = new TextBlock();
-                var boldInline = new Bold();
-                boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_Tube));
-                tubeText.Inlines.Add(boldInline);
-                tubeText.Inlines.Add(CreateRun("TubePosition"));
+            var tubeText = new TextBlock();
+            var boldInline = new Bold();
+            boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_Tube));
+            tubeText.Inlines.Add(boldInline);
+            tubeText.Inlines.Add(CreateRun("TubePosition"));
 
-                var targetText = new TextBlock();
-                boldInline = new Bold();
-                boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_Target));
-                targetText.Inlines.Add(boldInline);
-                targetText.Inlines.Add(CreateRun("AcquisitionPoint.TargetName"));
+            var targetText = new TextBlock();
+            boldInline = new Bold();
+            boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_Target));
+            targetText.Inlines.Add(boldInline);
+            targetText.Inlines.Add(CreateRun("AcquisitionPoint.TargetName"));
 
-                var targetTypeText = new TextBlock();
-                boldInline = new Bold();
-                boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_TargetType));
-                targetTypeText.Inlines.Add(boldInline);
-                var targetTypeRun = new Run();
-                targetTypeRun.SetBinding(Run.TextProperty, new Binding("AcquisitionPoint.TargetType") { Mode = BindingMode.OneWay });
-                targetTypeText.Inlines.Add(targetTypeRun);
+            var targetTypeText = new TextBlock();
+            boldInline = new Bold();
+            boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_TargetType));
+            targetTypeText.Inlines.Add(boldInline);
+            var targetTypeRun = new Run();
+            targetTypeRun.SetBinding(Run.TextProperty, new Binding("AcquisitionPoint.TargetType") { Mode = BindingMode.OneWay });
+            targetTypeText.Inlines.Add(targetTypeRun);
              
-                stackPanel1.Children.Add(tubeText);
-                stackPanel1.Children.Add(targetText);
-                stackPanel1.Children.Add(targetTypeText);
+            stackPanel1.Children.Add(tubeText);
+            stackPanel1.Children.Add(targetText);
+            stackPanel1.Children.Add(targetTypeText);
 
-                stackPanel1.Margin = new Thickness(0, 0, 10, 0);
+            stackPanel1.Margin = new Thickness(0, 0, 10, 0);
 
-                var stackPanel2 = new StackPanel { Orientation = Orientation.Vertical };
+            var stackPanel2 = new StackPanel { Orientation = Orientation.Vertical };
 
-                var sampleNameText = new TextBlock();
-                boldInline = new Bold();
-                boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_SampleName));
-                sampleNameText.Inlines.Add(boldInline);
-                sampleNameText.Inlines.Add(CreateRun("SampleName"));
+            var sampleNameText = new TextBlock();
+            boldInline = new Bold();
+            boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_SampleName));
+            sampleNameText.Inlines.Add(boldInline);
+            sampleNameText.Inlines.Add(CreateRun("SampleName"));
 
-                var sampleTypeText = new TextBlock();
-                boldInline = new Bold();
-                boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_SampleType));
-                sampleTypeText.Inlines.Add(boldInline);
-                var sampleTypeRun = new Run();
-                sampleTypeRun.SetBinding(Run.TextProperty, new Binding("SampleType") { Mode = BindingMode.OneWay });
-                sampleTypeText.Inlines.Add(sampleTypeRun);
+            var sampleTypeText = new TextBlock();
+            boldInline = new Bold();
+            boldInline.Inlines.Add(new Run(Labels.CurveControl_Curve_Tooltip_SampleType));
+            sampleTypeText.Inlines.Add(boldInline);
+            var sampleTypeRun = new Run();
+            sampleTypeRun.SetBinding(Run.TextProperty, new Binding("SampleType") { Mode = BindingMode.OneWay });
+            sampleTypeText.Inlines.Add(sampleTypeRun);
 
-                stackPanel2.Children.Add(sampleNameText);
-                stackPanel2.Children.Add(sampleTypeText);
+            stackPanel2.Children.Add(sampleNameText);
+            stackPanel2.Children.Add(sampleTypeText);
 
-                defaultToolTipForAddAndRemove.Children.Add(stackPanel1);
-                defaultToolTipForAddAndRemove.Children.Add(stackPanel2);
-            }
+            defaultToolTipForAddAndRemove.Children.Add(stackPanel1);
+            defaultToolTipForAddAndRemove.Children.Add(stackPanel2);
 
             return defaultToolTipForAddAndRemove;
         }

@@ -300,8 +300,8 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
             this.eventAggregator.GetEvent<Dalsario.Infrastructure.Events.Process.UpdateTubeSelectionStartedEvent>()
                 .Publish(EmptyEventArgument.Empty);
 
-            // With no filtered replicates nothing is recalculated, the handlers stay detached and
-            // no finished event is published.
+            // With no filtered replicates nothing is recalculated, but the handlers are attached
+            // again and the finished event still follows the started one.
             if (this.FilteredReplicates != null)
             {
                 foreach (var replicate in FilteredReplicates)
@@ -321,14 +321,14 @@ namespace Dalsario.GeneExpressionPlugin.Dialogs
                 // Awaited before resubscribing, so per-tube handlers cannot start a competing
                 // calculation while this one runs.
                 await this.quantityCalculationService.AnalyzeRelativeQuantityAsync(this.Experiment, this.GeneExpressionAnalysis);
-
-                this.SubscribeForResultsUnionChanged();
-
-                // This instance also receives this event through OnTubeUpdateFinishedAsync, which
-                // starts a further calculation.
-                this.eventAggregator.GetEvent<Dalsario.Infrastructure.Events.Process.UpdateTubeSelectionFinishedEvent>()
-                    .Publish(EmptyEventArgument.Empty);
             }
+
+            this.SubscribeForResultsUnionChanged();
+
+            // This instance also receives this event through OnTubeUpdateFinishedAsync, which
+            // starts a further calculation.
+            this.eventAggregator.GetEvent<Dalsario.Infrastructure.Events.Process.UpdateTubeSelectionFinishedEvent>()
+                .Publish(EmptyEventArgument.Empty);
         }
 
         private void CreateLocalCommands()

@@ -58,13 +58,12 @@ namespace Dalsario.Process.Behaviors
                         var range = new SelectionCellRange(dataGridControl.GetIndexFromContainer(dataCell.ParentRow), dataCell.ParentColumn.Index);
                         dataGridControl.SelectedCellRanges.Add(range);
                         dataCell.Focus();
+                        // Capture is released and the event marked handled, so the click that
+                        // selects the cell does not toggle; a click on a selected cell toggles.
+                        toggleButton.ReleaseMouseCapture();
+                        mouseButtonEventArgs.Handled = true;
                     }
                 }
-                // Capture is released and the event marked handled, so the button gets no mouse-up
-                // of its own. The toggle's own click processing is cut off for every click, even
-                // on cells that were already selected.
-                toggleButton.ReleaseMouseCapture();
-                mouseButtonEventArgs.Handled = true;
             }
         }
 

@@ -831,7 +831,14 @@ namespace Dalsario.Process.Dialogs
         /// <param name="args">The <see cref="RunFinishedAppLayerEventArgs"/> instance containing the event data.</param>
         private void OnRunFinished(RunFinishedAppLayerEventArgs args)
         {
-            this.RunInProgress = false;
+            // RunFinishedEvent is raised for every experiment, as RunStartedEvent is: only this
+            // experiment's own run unlocks this screen. The controller drops its run controller
+            // when that run finishes, whichever of the two hears of it first.
+            if (this.ExperimentController.RunController == null
+                || args.RunControllerUniqueId == this.ExperimentController.RunController.UniqueId)
+            {
+                this.RunInProgress = false;
+            }
         }
 
         /// <summary>

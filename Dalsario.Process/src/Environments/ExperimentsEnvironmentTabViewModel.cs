@@ -254,6 +254,11 @@ namespace Dalsario.Process.Environments
             _busyDialogViewModel.Show(Labels.Loading);
             var currentUiCulture = CultureInfo.CurrentUICulture;
 
+            // The view model is made and added to the pending list on the UI thread, which alone
+            // reads and changes that list, as for the other ways of opening an experiment.
+            viewModel = Container.Resolve<IExperimentViewModel>();
+            _pendingViewModels.Add(viewModel);
+
             // Do it asynchronously, because of de-fruity GUI freeze :-(
             var task = Task.Factory.StartNew(
                 () =>
@@ -261,12 +266,6 @@ namespace Dalsario.Process.Environments
                     // The worker thread does not inherit the UI culture, so it is copied over to
                     // keep messages produced during import in the user's language.
                     Thread.CurrentThread.CurrentUICulture = currentUiCulture;
-
-                    viewModel = Container.Resolve<IExperimentViewModel>();
-
-                    // The view model is added to the pending list from the worker thread while the
-                    // UI thread may be reading the same list.
-                    _pendingViewModels.Add(viewModel);
 
                     experiment = Container.Resolve<IRotorGeneImportService>().ImportRotorgeneFile(args.Path);
 

@@ -178,12 +178,13 @@ namespace Dalsario.Dialogs
             {
                 case RalsatraSessionState.SessionStarted: // session has been activated
                     {
-                        // A non-null selector means the main dialogs already exist from an earlier
-                        // activation. Disposing them before ShowMainDialogs keeps a single
-                        // selector in its region, and any lock screen still open is closed.
+                        // A lock screen still open, also one left over a session that ended while
+                        // locked, is closed. A non-null selector means the main dialogs already
+                        // exist from an earlier activation. Disposing them before ShowMainDialogs
+                        // keeps a single selector in its region.
+                        CloseLockScreen();
                         if (environmentSelectorViewModel != null)
                         {
-                            CloseLockScreen();
                             DisposeMainDialogs();
                         }
 

@@ -92,6 +92,14 @@ namespace Device.VALRIFEN.Commands
             runProfileKey = string.Empty;
         }
 
+        /// <summary>
+        /// Asks for the calibrated shoot value named by a key of the map, e.g. "SM1 Heating".
+        /// </summary>
+        public GetCalibratedOvershootForT1Command(string runProfileKey) : base(shootSettingMap[runProfileKey].CommandByte)
+        {
+            this.runProfileKey = runProfileKey;
+        }
+
         #region Properties
 
         public override int CalibratedShootValue

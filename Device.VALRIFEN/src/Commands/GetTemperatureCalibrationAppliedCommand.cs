@@ -8,7 +8,7 @@ namespace Device.VALRIFEN.Commands
     public class GetTemperatureCalibrationAppliedCommand : CommandBase
     {
         /// <summary>
-        /// No constructor passes this byte to CommandBase here.
+        /// The request byte, passed to CommandBase by the constructor.
         /// </summary>
         private const byte CommandByte = 0x3E;
 

@@ -42,9 +42,14 @@ namespace Device.VALRIFEN.Utility
         public PointPair this[int index]
         {
             get { return points[index]; }
-            // Replacing a point leaves the count unchanged, so cached sorted lists are not rebuilt
-            // and may still hold the old point.
-            set { points[index] = value; }
+            // Replacing a point leaves the count unchanged, so the cached sorted lists are dropped
+            // here, as AddPoint does.
+            set
+            {
+                points[index] = value;
+                pointsSortedByX = null;
+                pointsSortedByY = null;
+            }
         }
 
         public int Count

@@ -182,7 +182,8 @@ namespace Ralsatra.ApplicationFramework.Foundation.Security
 		{
 			// The permission list is not cleared when a session ends, so the null check on the
 			// session is what denies permissions after sign-out.
-			if(CurrentSession != null && _currentPermissions.Contains(permission))
+			// No permission at all asks only whether a session has been started.
+			if(CurrentSession != null && (string.IsNullOrEmpty(permission) || _currentPermissions.Contains(permission)))
 			{
 				return true;
 			}

@@ -697,21 +697,21 @@ namespace Dalsario.Controls.RunPhaseControl.Phases
             }
 
             // A null TargetTemperature makes both comparisons false, so it falls through to the
-            // else branch and the warning then depends only on the validation flag.
-            if (this.TargetTemperature < Infrastructure.Resources.ConstantValues.MinRecommendedTemperature
-              || this.TargetTemperature > Infrastructure.Resources.ConstantValues.MaxRecommendedTemperature
-              || this.HasStartEndRangeValidationErrors)
-            {
-                // Outside the recommended band, or with a start/end range error, the "not
-                // recommended" warning is switched off.
-                this.TemperatureNotRecommended = false;
-            }
-            else
+            // else branch and no warning is shown.
+            if ((this.TargetTemperature < Infrastructure.Resources.ConstantValues.MinRecommendedTemperature
+              || this.TargetTemperature > Infrastructure.Resources.ConstantValues.MaxRecommendedTemperature)
+              && !this.HasStartEndRangeValidationErrors)
             {
                 // validation error of real target temperature is exception, since,
                 // in this case, the value is out of the recommended range but the hardware supports
                 // the value.
                 this.TemperatureNotRecommended = !this.HasTargetTemperatureValidationErrors;
+            }
+            else
+            {
+                // Inside the recommended band, or with a start/end range error, the "not
+                // recommended" warning is switched off.
+                this.TemperatureNotRecommended = false;
             }
         }
 

@@ -235,7 +235,8 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
 
         /// <summary>
         /// The previous last operation is revalidated with isLast false, because once the new one
-        /// is appended it is no longer the last. This throws if the rule has no operations.
+        /// is appended it is no longer the last; the new one is validated as the last. This throws
+        /// if the rule has no operations.
         /// </summary>
         public void AddTargetRuleToAssayRule(AssayRule assayRule)
         {
@@ -252,7 +253,7 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             // Validate
             var validationErrors = TargetDetectionSettingsValidationService.ValidateAssayRuleOperation(lastRule, false);
             RaiseValidationChangeEvent(validationErrors);
-            var newValidationErrors = TargetDetectionSettingsValidationService.ValidateAssayRuleOperation(newOperation, false);
+            var newValidationErrors = TargetDetectionSettingsValidationService.ValidateAssayRuleOperation(newOperation, true);
             // This publish is placed between raising the two validation results. The new
             // operation's validation is computed before the publish and raised after it.
             EventAggregator.GetEvent<WizardAnalysisDataChangedEvent>().Publish(new WizardAnalysisDataChangedEventArgs(changedObjects, UniqueId));

@@ -200,16 +200,14 @@ namespace Dalsario.TargetDetectionPlugin.Wizard.Controller
             {
                 HashSet<ValidationBase> validationResult = new HashSet<ValidationBase>();
                 List<ChangedObject> changedObjects = new List<ChangedObject>();
-                // Every target rule that has a target set is cleared here, not only the rules
-                // whose target is the one being removed.
-                foreach (var targetRule in this.OriginalTargetDetectionSettings.TargetRules.Where(targetRule => targetRule.Target != null))
+                // Only the target rules whose target is the one being removed are cleared.
+                foreach (var targetRule in this.OriginalTargetDetectionSettings.TargetRules.Where(targetRule => targetRule.Target == target))
                 {
                     changedObjects.AddRange(
                         this.InternalSetTargetRuleTarget(targetRule, null));
-                    // This replaces the result from the previous iteration instead of merging into
-                    // it, so after the loop validationResult holds only the last rule's results
-                    // together with the assay rule validation.
-                    validationResult = this.TargetDetectionSettingsValidationService.ValidateTargetRules(targetRule);
+                    // Merged into the results of the earlier rules, so every cleared rule's
+                    // validation is raised together with the assay rule validation.
+                    validationResult.UnionWith(this.TargetDetectionSettingsValidationService.ValidateTargetRules(targetRule));
                     validationResult.UnionWith(
                         this.TargetDetectionSettingsValidationService.ValidateAssayRules(
                             this.GetTargetDetectionSettings().AssayRules));

@@ -71,10 +71,10 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Dialogs
             // runs.
             UpdateTubesPairContainers(_crosstalkSettingsController.GetNTCTubesPairs(), NTCTubesPairs);
             UpdateTubesPairContainers(_crosstalkSettingsController.GetReferenceTubesPairs(), ReferenceTubesPairs);
-            // Dynamic reference makes the NTC option read-only. The two flags start as opposites
-            // here, but the setters below change them independently.
+            // Dynamic reference makes the NTC option read-only, and a limit based on NTC the
+            // all-tubes option, as the two setters below do.
             IsBasedOnNTCReadOnly = _crosstalkSettings.CrosstalkReference == CrosstalkReference.DynamicCrosstalkReference;
-            IsAllTubesReadOnly = !IsBasedOnNTCReadOnly;
+            IsAllTubesReadOnly = CompensationLimit == CompensationLimit.BasedOnNTC;
 
             // The filter keeps only events raised by this dialog's controller, and delivery is on
             // the UI thread because handlers touch bound collections. The subscription is strong

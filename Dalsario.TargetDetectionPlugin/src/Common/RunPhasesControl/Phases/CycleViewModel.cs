@@ -343,8 +343,8 @@ namespace Dalsario.TargetDetectionPlugin.Common.RunPhasesControl.Phases
       // the chosen step is selected only if it was not.
       bool deselectedOthers = false;
       bool selectedMe = false;
-      // Example: when step 2 of three is chosen and step 1 was selected, only step 1 is cleared
-      // and nothing is published. A second event is needed to select step 2.
+      // Example: when step 2 of three is chosen and step 1 was selected, step 1 is cleared and
+      // step 2 selected; nothing is published, as the phase already held the selection.
       foreach (ICycleStepViewModel step in this.temperatureSteps)
       {
         if (((ITemperatureStepViewModel)step).IsStepSelected)

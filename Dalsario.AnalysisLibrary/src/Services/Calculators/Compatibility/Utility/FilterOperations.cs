@@ -45,9 +45,9 @@ namespace Dalsario.AnalysisLibrary.Services.Calculators.Compatibility.Utility
                 return result;
             }
 
-            // At least two points must remain past the window, or the gradient indices below would
-            // go out of range.
-            if (count - levelFloor < 2)
+            // A window of 2·radius+1 points must fit, or the values come back unchanged: the start
+            // and end extrapolations below would overlap.
+            if (count < (levelFloor * 2) + 1)
             {
                 return result;
             }

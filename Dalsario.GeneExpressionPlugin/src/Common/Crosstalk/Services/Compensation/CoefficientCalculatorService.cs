@@ -95,6 +95,9 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Compensation {
                 var bestCoefficientFactorForCurrentTube = currentCoefficient.Factor;
 
                 while (!AnyValueBelowThreshold(compensationToEvaluate) && evaluator.IsBestCurve(compensationToEvaluate)) {
+                    // The factor just evaluated passed the check, so it is the best one so far: a
+                    // tube whose check fails at 2.4 percent keeps -0.023.
+                    bestCoefficientFactorForCurrentTube = currentCoefficient.Factor;
                     currentCoefficientFactor += COEFFICIENT_RESOLUTION;
                     // The search stops above 25 percent; with ReferencedToZero it also stops above
                     // the level reached by the previous tube, so each later tube can only match or
@@ -104,10 +107,6 @@ namespace Dalsario.GeneExpressionPlugin.Common.Crosstalk.Services.Compensation {
 
                     currentCoefficient.Factor = currentCoefficientFactor / -100;
                     compensationToEvaluate = coefficientFactorsOperationService.MultiplyCoefficient(currentCoefficient, compensatedTube, compensatedTubesCollection);
-                    // This keeps the last factor that was actually tried; the factor that failed
-                    // the check is the one tried next, so a tube that stops at 2.3 percent keeps
-                    // -0.023.
-                    bestCoefficientFactorForCurrentTube = currentCoefficient.Factor;
                 }
 
                 // The cap is one step below where this tube stopped, for example 2.4 percent gives
